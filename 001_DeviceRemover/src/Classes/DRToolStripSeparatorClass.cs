@@ -1,0 +1,95 @@
+namespace DeviceRemover.Classes
+{
+    using System.Windows.Forms;
+    using System.ComponentModel;
+
+    using DeviceRemover.Globals.DRStaticMethods;
+
+    /// <summary>
+    /// Main ToolStripSeparator Class Constructor.
+    /// </summary>
+    internal sealed class DRToolStripSeparatorClass :
+        ToolStripSeparator
+    {
+        //Object Variables
+        private object tagEx = null;
+
+        /// <summary>
+        /// Create a new ToolStripSeparator and generate all the needed object instances. 
+        /// </summary>
+        public DRToolStripSeparatorClass()
+        {
+            //Attach the DeviceRemoverInternalEvent event handler to the global DeviceRemoverInternalEvent event handler.
+            DeviceRemoverOperations.DeviceRemoverInternalEvent += 
+                new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+        }
+
+        /// <summary>
+        /// DeviceRemoverOperations_DeviceRemoverInternalEvent
+        /// </summary>
+        private object DeviceRemoverOperations_DeviceRemoverInternalEvent
+            (object deviceRemoverEvent, object wParam, object lParam)
+        {
+            //Return the DeviceRemoverInternal object handler.
+            return DeviceRemoverOperations.HandleDeviceRemoverInternalEvent(this, deviceRemoverEvent, wParam, lParam);
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        public new void Dispose()
+        {
+            //Detach the DeviceRemoverInternalEvent event handler from the global DeviceRemoverInternalEvent event handler.
+            DeviceRemoverOperations.DeviceRemoverInternalEvent 
+                -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+
+            //Call the dispose method of the base class.
+            base.Dispose();
+        }
+
+        /// <summary>
+        /// Clone new ToolStripSeparator BY REFERENCE created with the same attributes of the calling one. 
+        /// </summary>
+        public DRToolStripSeparatorClass Clone(bool RemoveEventHandlers)
+        {
+            //Create a new object.
+            DRToolStripSeparatorClass drC;
+
+            // This instance is replaced on the next line, and its constructor has already attached
+            // a handler to the internal event channel.
+            drC = new DRToolStripSeparatorClass();
+            // MemberwiseClone copies every field shallowly and runs no constructor, so the clone
+            // shares tagEx and every other referenced object with the original, and subscribes no
+            // handler of its own to the internal event channel.
+            drC = (DRToolStripSeparatorClass)this.MemberwiseClone();
+
+            // Because the copy is shallow, the Events list disposed here is the same instance the
+            // original holds.
+            if (RemoveEventHandlers)
+            {
+                // Dispose cloned Events before the presetting the cloned object Events
+                drC.Events.Dispose();
+            }
+
+            // Callers get a separate separator object whose reference fields still point to the
+            // original's objects.
+            return drC;
+        }
+
+        /// <summary>
+        /// Exetended Information Property.
+        /// </summary>
+        [Category("Extra Properties"),
+        Description("Property to hold extended Object Information."),
+        Browsable(true),
+        ReadOnly(false),
+        Bindable(false),
+        DefaultValue(""),
+        DesignOnly(false)]
+        public new object TagEx
+        {
+            get { return tagEx; }
+            set { tagEx = value; return; }
+        }
+    }
+}
