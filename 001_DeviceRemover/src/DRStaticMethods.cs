@@ -14,14 +14,12 @@ using System.Collections;
 using System.Collections.Generic;
 
 using System.Management;
-using DRDataStructures;
+using static DeviceRemover.Globals.DRDataStructures;
 using System.ComponentModel;
-using RegistryHandler;
 using Microsoft.VisualBasic.Devices;
 using System.ServiceProcess;
-using FileOperationAPIWrapper;
 using System.Security.Cryptography;
-using DRWin32API;
+using static DeviceRemover.Globals.DRWin32API;
 using DeviceRemover.Classes;
 
 namespace DeviceRemover

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRWin32API;
 
 namespace DeviceRemover.Classes
     {

@@ -13,7 +13,7 @@ using System.Diagnostics.CodeAnalysis;
 using Microsoft.Win32;
 using DeviceRemover;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 namespace DeviceRemover.Classes
 {

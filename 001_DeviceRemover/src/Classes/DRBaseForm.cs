@@ -1,10 +1,9 @@
 using DeviceRemover.Forms;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRInterfaces;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRWin32API;
 using DeviceRemover.Properties;
 using System;
 using System.ComponentModel;

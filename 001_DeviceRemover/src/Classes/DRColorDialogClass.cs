@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRWin32API;
 
 namespace DeviceRemover.Classes
     {

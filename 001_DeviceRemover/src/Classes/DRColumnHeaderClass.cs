@@ -4,8 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRStaticData.Enumerators;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 #endregion
 

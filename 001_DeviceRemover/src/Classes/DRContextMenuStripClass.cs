@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 namespace DeviceRemover.Classes
 {

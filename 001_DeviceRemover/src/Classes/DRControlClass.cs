@@ -2,8 +2,7 @@ using System;
 using DeviceRemover.Globals;
 using System.Windows.Forms;
 using System.ComponentModel;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRStaticData.DRWindowMessages;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 namespace DeviceRemover.Classes
 {

@@ -9,10 +9,10 @@ namespace DeviceRemover.Classes
 	using System.Windows.Forms;
 	using System.Diagnostics;
 
-	using DeviceRemover.Globals.DRStaticMethods;
-	using DeviceRemover.Globals.DRStaticData.WindowsEnvironment;
-	using DeviceRemover.Globals.DRWin32API;
-	using DeviceRemover.Globals.DRDataStructures;
+	using static DeviceRemover.Globals.DRStaticMethods;
+	using static DeviceRemover.Globals.DRStaticData.WindowsEnvironment;
+	using static DeviceRemover.Globals.DRWin32API;
+	using static DeviceRemover.Globals.DRDataStructures;
 
 	/// <summary>
 	/// Wraps DbgHelp symbol handling for the current process and records the last Win32 error

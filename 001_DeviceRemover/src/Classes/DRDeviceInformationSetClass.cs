@@ -10,8 +10,8 @@ namespace DeviceRemover.Classes {
     using System.ServiceProcess;
     using System.IO;
     using DeviceRemover.Globals;
-    using DeviceRemover.Globals.DRWin32API;
-    using DeviceRemover.Globals.DRDataStructures;
+    using static DeviceRemover.Globals.DRWin32API;
+    using static DeviceRemover.Globals.DRDataStructures;
 
     /// <summary>
     /// The managed Device Information Set Class for doing all internal device management operations.

@@ -18,11 +18,9 @@ namespace DeviceRemover.Classes
     using Microsoft.Win32;
     using Microsoft.Win32.SafeHandles;
     using DeviceRemover.Globals;
-    using DeviceRemover.Resources;
-    using DeviceRemover.ApplicationForms;
-    using DeviceRemover.Globals.DRStaticMethods;
-    using DeviceRemover.Globals.DRWin32API;
-    using DeviceRemover.Globals.DRDataStructures;
+    using static DeviceRemover.Globals.DRStaticMethods;
+    using static DeviceRemover.Globals.DRWin32API;
+    using static DeviceRemover.Globals.DRDataStructures;
 
     ///<summary>
     ///Device object registry keys UserControl

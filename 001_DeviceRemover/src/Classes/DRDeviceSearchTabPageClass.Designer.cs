@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRDataStructures;
 using System.Security.Principal;
 using System.ServiceProcess;
 using System.Management;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRDataStructures;
 using System.Security.Principal;
 using System.ServiceProcess;
 using System.Management;

@@ -5,9 +5,9 @@ using System.Diagnostics;
 using System.Management;
 
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRDataStructures;
 
 
 namespace DeviceRemover.Classes

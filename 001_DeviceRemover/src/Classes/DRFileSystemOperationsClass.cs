@@ -15,10 +15,10 @@ using Microsoft.VisualBasic.FileIO;
 using System.Runtime.InteropServices;
 
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRWin32API;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRDataStructures;
 
 
 

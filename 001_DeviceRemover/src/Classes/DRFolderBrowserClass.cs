@@ -13,9 +13,9 @@ using DeviceRemover.Forms;
 using DeviceRemover.Properties;
 
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRWin32API;
 
 #endregion
 

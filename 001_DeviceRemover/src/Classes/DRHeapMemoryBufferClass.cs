@@ -6,9 +6,9 @@ using System.Security.Principal;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRWin32API;
 
 #endregion
 

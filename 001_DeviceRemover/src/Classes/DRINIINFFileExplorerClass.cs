@@ -7,8 +7,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Management;
 using System.Runtime.CompilerServices;
-using DeviceRemover.Globals.DRWin32API;
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRDataStructures;
 using DRStaticData = DeviceRemover.Globals.DRStaticData;
 using DRStaticMethods = DeviceRemover.Globals.DRStaticMethods;
 

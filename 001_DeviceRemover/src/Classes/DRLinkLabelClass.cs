@@ -4,8 +4,8 @@ namespace DeviceRemover.Classes
     using System.Windows.Forms;
     using System.ComponentModel;
 
-    using DeviceRemover.Globals.DRStaticData;
-    using DeviceRemover.Globals.DRStaticMethods;
+    using static DeviceRemover.Globals.DRStaticData;
+    using static DeviceRemover.Globals.DRStaticMethods;
 
     /// <summary>
     /// Main LinkLabel Class Constructor.

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 namespace DeviceRemover.Classes
 {

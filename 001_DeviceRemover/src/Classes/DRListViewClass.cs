@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRDataStructures;
 using DeviceRemover.Properties;
 
 namespace DeviceRemover.Classes

@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRStaticMethods;
 using System.Drawing;
-using DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticData;
 
 namespace DeviceRemover.Classes
 {

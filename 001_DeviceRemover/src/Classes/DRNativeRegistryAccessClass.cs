@@ -12,8 +12,8 @@ namespace DeviceRemover.Classes
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using DeviceRemover.Globals;
-    using DeviceRemover.Globals.DRStaticMethods;
-    using DeviceRemover.Globals.DRWin32API;
+    using static DeviceRemover.Globals.DRStaticMethods;
+    using static DeviceRemover.Globals.DRWin32API;
 
     ///<summary>
     ///Native Registry Access Class that provides complete wrappers around the undocumented Win32 Native Registry APIs.

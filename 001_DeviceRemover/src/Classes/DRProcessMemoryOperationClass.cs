@@ -1,9 +1,9 @@
 using System.Management;
 using System;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRWin32API;
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRDataStructures;
 using System.ComponentModel;
 
 namespace DeviceRemover.Classes

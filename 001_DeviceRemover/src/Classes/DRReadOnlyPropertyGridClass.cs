@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using DeviceRemover;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRStaticMethods;
 using DeviceRemover.Forms;
 
 namespace DeviceRemover.Classes

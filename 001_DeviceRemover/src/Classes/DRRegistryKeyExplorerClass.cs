@@ -2,8 +2,8 @@ namespace DeviceRemover.Classes
 {
     using DeviceRemover.Forms;
     using DeviceRemover.Globals;
-    using DeviceRemover.Globals.DRDataStructures;
-    using DeviceRemover.Globals.DRWin32API;
+    using static DeviceRemover.Globals.DRDataStructures;
+    using static DeviceRemover.Globals.DRWin32API;
     using Microsoft.Win32;
     using System;
     using System.ComponentModel;

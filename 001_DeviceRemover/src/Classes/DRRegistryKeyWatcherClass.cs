@@ -8,11 +8,10 @@ using System.Security.Principal;
 using System.Runtime.ConstrainedExecution;
 
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRStaticData.Enumerators;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
 
 using Microsoft.Win32;
 

@@ -16,15 +16,14 @@ namespace DeviceRemover.Classes
 
     using DeviceRemover.Classes;
     using DeviceRemover.Forms;
-    using DeviceRemover.Globals.DRStaticData;
+    using static DeviceRemover.Globals.DRStaticData;
     using DeviceRemover.Globals;
-    using DeviceRemover.Globals.DRStaticMethods;
+    using static DeviceRemover.Globals.DRStaticMethods;
     using DRDataStructs = DeviceRemover.Globals.DRDataStructures;
     using DeviceRemover.Properties;
     using DeviceRemover;
     using Microsoft.VisualBasic.Devices;
     using Microsoft.VisualBasic;
-    using DeviceProcess;
 
     partial class DRServiceOrDriverSearchTabPageClass
     {

@@ -16,11 +16,9 @@ namespace DeviceRemover.Classes
     using Microsoft.Win32;
     using Microsoft.Win32.SafeHandles;
     using DeviceRemover.Globals;
-    using DeviceRemover.Resources;
-    using DeviceRemover.Globals.DRStaticMethods;
-    using DeviceRemover.Globals.DRWin32API;
-    using DeviceRemover.Globals.DRDataStructures;
-    using DeviceRemover.ApplicationForms;
+    using static DeviceRemover.Globals.DRStaticMethods;
+    using static DeviceRemover.Globals.DRWin32API;
+    using static DeviceRemover.Globals.DRDataStructures;
 
     ///<summary>
     ///Driver watcher class to signal and raise events for when operating system drivers are being manipulated

@@ -9,7 +9,7 @@ using System.Timers;
 using System.Diagnostics.CodeAnalysis;
 using DeviceRemover;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 namespace DeviceRemover.Classes
 {

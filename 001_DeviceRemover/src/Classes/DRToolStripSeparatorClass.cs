@@ -3,7 +3,7 @@ namespace DeviceRemover.Classes
     using System.Windows.Forms;
     using System.ComponentModel;
 
-    using DeviceRemover.Globals.DRStaticMethods;
+    using static DeviceRemover.Globals.DRStaticMethods;
 
     /// <summary>
     /// Main ToolStripSeparator Class Constructor.

@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 namespace DeviceRemover.Classes
 {

@@ -5,9 +5,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRStaticData.Enumerators;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 #endregion
 

@@ -4,8 +4,8 @@ using System.Diagnostics;
 using System.Management;
 using System;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRWin32API;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 namespace DeviceRemover.Classes
 {

@@ -6,9 +6,9 @@ using System.Security;
 using System.Management;
 using System.Collections.Generic;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRWin32API;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRDataStructures;
 using ComIntf = System.Runtime.InteropServices.ComTypes;
 
 namespace DeviceRemover.Classes

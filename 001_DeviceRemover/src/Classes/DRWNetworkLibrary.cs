@@ -10,16 +10,8 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRWin32API;
-using DeviceRemover.Globals.DRAppAndSystemInformation;
-using DeviceRemover.Globals.DRCommandLineParameters;
-using DeviceRemover.Globals.DRDeviceOrFile;
-using DeviceRemover.Globals.DRFileVersionInformation;
-using DeviceRemover.Globals.DROpenFileOrFileSrystemInformationJaldetor;
-using DeviceRemover.Globals.DRProcessInformation;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRWindow;
-using DeviceRemover.Localization;
+using static DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 namespace DeviceRemover.Classes
 {

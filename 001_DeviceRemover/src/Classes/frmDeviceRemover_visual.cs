@@ -6,10 +6,9 @@ using System.Windows.Forms;
 
 using DeviceRemover.Classes;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRStaticData.Enumerators;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 #endregion
 

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
-using DeviceRemover.Classes.DRCompressionClass;
+using static DeviceRemover.Classes.DRCompressionClass;
 using DeviceRemover.Globals;
 using DeviceRemover.Properties;
 

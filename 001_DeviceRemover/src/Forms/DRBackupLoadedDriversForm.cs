@@ -1,6 +1,6 @@
 using DeviceRemover.Classes;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticData;
 using DeviceRemover.Properties;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRDataStructures;
 using DeviceRemover.Classes;
 
 namespace DeviceRemover.Forms

@@ -6,10 +6,10 @@ using System.Threading;
 
 using DeviceRemover.Properties;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRWin32API;
 using DRStaticMethods = DeviceRemover.Globals.DRStaticMethods;
 using DRStaticData = DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRDataStructures;
 using DeviceRemover.Classes;
 
 namespace DeviceRemover.Forms

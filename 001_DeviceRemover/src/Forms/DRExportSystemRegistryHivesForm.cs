@@ -11,8 +11,8 @@ using System.Security.Principal;
 using System.Windows.Forms;
 using DeviceRemover.Globals;
 using DeviceRemover.Classes;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
 using System.IO.Compression;
 
 namespace DeviceRemover.Forms

@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 namespace DeviceRemover.Forms
 {

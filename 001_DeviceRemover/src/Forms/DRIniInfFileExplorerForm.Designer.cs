@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using DeviceRemover.Classes;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 namespace DeviceRemover.Forms
 {

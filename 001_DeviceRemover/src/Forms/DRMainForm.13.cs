@@ -1,8 +1,7 @@
 using DeviceRemover.Classes;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRWin32API;
-using DeviceRemover.Globals.DRWin32API.ShimGdiPlus;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
 using DeviceRemover.Properties;
 using System;
 using System.Collections.Generic;
@@ -18,11 +17,6 @@ namespace DeviceRemover.Forms
     internal sealed partial class DRMainForm : DRBaseForm
     {
         #region Public FieldsProperties
-        /// <summary>
-        /// Holds the tree nodes that are currently checked, mapped to the device objects in their
-        /// tags. It is kept in step by the AfterCheck handler.
-        /// </summary>
-        internal Dictionary<TreeNode, DeviceInstanceObject> LocalCheckedTreeNodes;
         #endregion
 
         #region Event Handlers

@@ -13,8 +13,8 @@ namespace DeviceRemover.Forms
     using DeviceRemover;
     using DeviceRemover.Classes;
     using DeviceRemover.Globals;
-    using DeviceRemover.Globals.DRDataStructures;
-    using DeviceRemover.Globals.DRWin32API;
+    using static DeviceRemover.Globals.DRDataStructures;
+    using static DeviceRemover.Globals.DRWin32API;
     using System.Security.Cryptography;
     using System.Threading;
     using System.Reflection;

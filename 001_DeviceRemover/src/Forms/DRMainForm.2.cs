@@ -3,11 +3,7 @@
 using DeviceRemover.Classes;
 using DeviceRemover.Forms;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DROOBECustomControls;
-using DeviceRemover.Globals.DRSMBIOSDataStructures;
-using DeviceRemover.Globals.DRArchiveMethods.WinRAR;
-using DeviceRemover.InterOp.ObjectModel.Shell;
+using static DeviceRemover.Globals.DRDataStructures;
 using DeviceRemover.Properties;
 
 using Microsoft.VisualBasic;
@@ -575,7 +571,6 @@ namespace DeviceRemover.Forms
         #region Delegates and Events ...
 
         // Event Initial Hardware Tree completly Enumerated ...
-        public delegate void DeviceRemoverHardwareListEnumerationFinishedDelegate();
 
         /// <summary>
         /// Device Remover Hardware HardwareList filled with main device information.
@@ -583,7 +578,6 @@ namespace DeviceRemover.Forms
         public event DeviceRemoverHardwareListEnumerationFinishedDelegate DeviceRemoverHardwareListEnumerationFinished;
 
         // Start Initial Hardware Tree Enumeration ...
-        public delegate void DeviceRemoverHardwareListEnumerationStartedDelegate();
 
         /// <summary>
         /// Device Remover Hardware HardwareList filling started with main device information.
@@ -594,7 +588,6 @@ namespace DeviceRemover.Forms
         public delegate void UserActionOperationFinishedDelegate();
 
         // Wait till Windows Device Driver signals us ...
-        public delegate void WindowsDeviceNotificationArrivedDelegate();
 
         /// <summary>
         /// Raised by code elsewhere in the form; subscribers must expect a null check before each

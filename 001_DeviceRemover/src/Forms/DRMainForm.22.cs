@@ -13,21 +13,8 @@ using System.ServiceProcess;
 using System.Windows.Forms;
 
 using DeviceRemover.Classes;
-using DeviceRemover.Forms.Wrappers;
-using DeviceRemover.Globals.DRConstants.DRUIConstants;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRWin32API;
-using DeviceRemover.Globals.DRWin32API.AdvApi32API;
-using DeviceRemover.Globals.DRWin32API.Devices;
-using DeviceRemover.Globals.DRWin32API.FileSystem;
-using DeviceRemover.Globals.DRWin32API.Kernel32API.Native;
-using DeviceRemover.Globals.DRWin32API.Kernel32API.System;
-using DeviceRemover.Globals.DRWin32API.Ntdll;
-using DeviceRemover.Globals.DRWin32API.Ntdll.Native;
-using DeviceRemover.Globals.DRWin32API.PsaPi;
-using DeviceRemover.Globals.DRWin32API.WindowsNt.Devices;
-using DeviceRemover.Globals.DRWin32API.WindowsNt.Security;
-using DeviceRemover.Translation;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
 
 using DRStaticMethods = DeviceRemover.Globals.DRStaticMethods;
 using DRStaticData    = DeviceRemover.Globals.DRStaticData;
@@ -41,58 +28,6 @@ namespace DeviceRemover.Forms
 {
     internal sealed partial class DRMainForm : DRBaseForm
     {
-        internal DRTranslateErrorCodeForm          DRTranslateErrorMessageForm;
-        internal DRArchiveFilePackerForm           DRFileArchivePackerForm;
-        internal DRTextScratchPadForm              DRQuickScratchPadForm;
-        internal DRIniInfFileExplorerForm          DRIniInfFileExplorerForm;
-        internal DRDevicePowerStatesForm           DRCurrentDevicesPowerStatesForm;
-        internal DRDetectBadBrokenFiltersForm      DRBadBrokenFiltersForm;
-        internal DRWindowsProtectedResourcesForm   DRWindowsResourceProtectionForm;
-
-        private DRToolStripMenuItemClass   devicePropertiesToolStripMenuItem;
-
-        // ************************************************************************
-
-        internal DRListViewExClass         drListViewDRAvailableDevicesList;
-        internal DRTreeViewExClass         drTreeViewDRAvailableDevicesTree;
-        internal DRTabControlClass         drTabControlDRDevicesListAndTree;
-
-        internal DRTabPageClass            tabPageDevicesList;
-        internal DRTabPageClass            tabPageDevicesTree;
-
-        // ************************************************************************
-
-        internal DRTabPageClass            tabPageDriversAndServices;
-        internal DRListViewExClass         drListViewExClassDriversAndServices;
-        private  DRListViewExClass         drListViewExClassInMemoryLoadedDrivers;
-        
-        // ************************************************************************
-
-        internal DRTabPageClass            tabPageSystemRunningProcesses;
-        private  DRListViewExClass         drListViewExClassSystemRunningProcesses;
-        private  DRListViewExClass         drListViewExClassProcessOpenHandlesList;
-
-        private  DRToolStripMenuItemClass  modulePropertiesInMemLoadDrvdrToolStripMenuItemClass;
-        private  DRListViewExClass         drListViewExClassProcessLoadedModulesList;
-        private  DRContextMenuStripClass   drContextMenuStripClassProcessesMenu;
-        private  DRToolStripMenuItemClass  processPropertiesdrToolStripMenuItemClass;
-
-        private  OpenFileDialog            openFileDialogGenericOpenFileDialog;
-        private  DRToolStripMenuItemClass  selectedHandlePropertiesdrToolStripMenuItemClass;
-        private  DRToolStripMenuItemClass  loadedModulePropertiesdrToolStripMenuItemClass;
-
-        internal DRToolStripMenuItemClass  drToolStripMenuItemClassINIINFFileExplorer;
-        internal DRToolStripMenuItemClass  drToolStripMenuItemClassTryFindBadBrokenFilters;
-        internal DRToolStripMenuItemClass  drToolStripMenuItemClassShowWindowsProtectedResources;
-        internal DRToolStripMenuItemClass  showDevicePowerStatesdrToolStripMenuItemClass;
-        internal DRToolStripMenuItemClass  drToolStripMenuItemClassArchiveFilePacker;
-
-        // ************************************************************************
-
-        private DRToolStripMenuItemClass drToolStripMenuItemClassGoToServiceProcess;
-        internal DRToolStripMenuItemClass drToolStripMenuItemClassScratchPad;
-
-        // ************************************************************************
 
         private void DRPnPServicesManagerHardwareKeys_DeviceClassRegistryKeySelected(string className, string classGuidString, RegistryKey selectedRegistryKey)
         {

@@ -6,11 +6,7 @@ using System.Management;
 using System.Drawing;
 using Microsoft.Win32.SafeHandles;
 using DeviceRemover.Classes;
-using DeviceRemover.Win32APIs;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.UnManagedTypes;
-using DeviceRemover.Forms.Session;
-using DeviceRemover.Friend.Common;
 
 using System.Diagnostics;
 

@@ -18,18 +18,10 @@ using System.Windows.Forms;
 using System.Security.Principal;
 // -----------------------------------------------------------------------------
 using DeviceRemover.Classes;
-using DeviceRemover.DeviceAndServiceDriverFunctions;
 using DeviceRemover.Forms;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRApplicationSpecific;
-using DeviceRemover.Globals.DRApplicationSpecific.Functions;
-using DeviceRemover.Globals.DRConstants;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRLogger;
-using DeviceRemover.Globals.DRPrivilegedOperationMethod;
+using static DeviceRemover.Globals.DRDataStructures;
 using DeviceRemover.Properties;
-using DeviceRemover.Security_and_ACE_API_Code;
-using DeviceRemover.SetupDiGuid;
 // =============================================================================
 // =============================================================================
 #endregion

@@ -25,11 +25,10 @@ using System.Xml.XPath;
 
 using DeviceRemover.Classes;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRWin32API;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticMethods;
 using DeviceRemover.Properties;
-using DeviceRemover.Win32APIInterface;
 
 namespace DeviceRemover.Forms {
     /// <summary>

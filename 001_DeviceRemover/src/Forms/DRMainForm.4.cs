@@ -22,8 +22,8 @@ using System.Net.NetworkInformation;
 
 using DeviceRemover.Properties;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
 
 
 namespace DeviceRemover.Forms

@@ -14,8 +14,8 @@ using DeviceRemover;
 using DeviceRemover.Classes;
 using DeviceRemover.Globals;
 using Microsoft.Win32;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
 
 namespace DeviceRemover.Forms
 {

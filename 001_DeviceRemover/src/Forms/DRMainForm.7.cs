@@ -14,9 +14,9 @@ using System.Management;
 
 using DeviceRemover.Globals;
 
-using DeviceRemover.Globals.DRStaticData;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRDataStructures;
 using DeviceRemover.Classes;
 
 using System.Security.Permissions;

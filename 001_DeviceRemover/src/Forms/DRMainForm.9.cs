@@ -12,9 +12,9 @@ using System.Collections.Generic;
 using DeviceRemover;
 using DeviceRemover.Classes;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticData;
 using DeviceRemover.Forms;
 
 #endregion

@@ -21,26 +21,9 @@ using System.Management;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
 
-using DeviceRemover.Comparer;
-using DeviceRemover.Loader;
 using DeviceRemover.Classes;
-using DeviceRemover.Exceptions;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRDataStructures.Services;
-using DeviceRemover.Globals.DriverConstant;
-using DeviceRemover.Globals.DriverConstant.Guids;
-using DeviceRemover.Globals.DriverConstant.IoApi;
-using DeviceRemover.Globals.DriverConstant.DevicePathInfo;
-using DeviceRemover.Globals.DriverConstant.Misc;
-using DeviceRemover.Globals.DeviceMisc;
-using DeviceRemover.Globals.DriverConstant.Setup;
-using DeviceRemover.Globals.RegistryConstants;
-using DeviceRemover.Globals.RegistryConstants.Common;
-using DeviceRemover.Globals.RegistryConstants.Comparers;
-using DeviceRemover.Globals.RegistryConstants.Enumerators;
-using DeviceRemover.Interface;
-using DeviceRemover.Globals.UsbEnum;
+using static DeviceRemover.Globals.DRDataStructures;
 
 namespace DeviceRemover.Forms
 {

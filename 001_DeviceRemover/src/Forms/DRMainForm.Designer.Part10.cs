@@ -1,5 +1,4 @@
 using DeviceRemover.Classes;
-using DeviceRemover.Libraries;
 using DeviceRemover.Properties;
 using DeviceRemover.Globals;
 using Microsoft.Win32;

@@ -8,7 +8,6 @@ using System.ServiceProcess;
 using DeviceRemover.Globals;
 using DeviceRemover.Forms;
 using DeviceRemover.Classes;
-using DeviceRemover.Enums;
 
 namespace DeviceRemover.Forms {
 	partial class DRMainForm {

@@ -10,8 +10,8 @@ using System.Windows.Forms;
 using DeviceRemover.Classes;
 using DeviceRemover.Forms;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRWin32API;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
 using DeviceRemover.Properties;
 
 namespace DeviceRemover.Forms

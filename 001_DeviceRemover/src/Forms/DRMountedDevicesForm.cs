@@ -5,10 +5,10 @@ namespace DeviceRemover.Forms
     using System.IO;
     using Microsoft.Win32;
     using System.Collections.Generic;
-    using DeviceRemover.Globals.DRStaticMethods;
+    using static DeviceRemover.Globals.DRStaticMethods;
     using DeviceRemover.Globals;
-    using DeviceRemover.Globals.DRStaticData;
-    using DeviceRemover.Globals.DRDataStructures;
+    using static DeviceRemover.Globals.DRStaticData;
+    using static DeviceRemover.Globals.DRDataStructures;
     using DeviceRemover.Classes;
 
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRStaticMethods;
 using DeviceRemover.Classes;
 
 namespace DeviceRemover.Forms

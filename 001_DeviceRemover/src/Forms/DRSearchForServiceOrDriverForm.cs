@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using DeviceRemover.Classes;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticData;
 using DeviceRemover.Properties;
-using DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRStaticMethods;
 
 namespace DeviceRemover.Forms
 {

@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticData;
 using DeviceRemover.Properties;
 using DRStaticData = DeviceRemover.Globals.DRStaticData;
 

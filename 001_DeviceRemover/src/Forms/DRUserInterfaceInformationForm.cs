@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using DeviceRemover.Classes;
 using DeviceRemover.Globals;
-using DeviceRemover.Globals.DRCustomControlAbstractionLayers;
 
 namespace DeviceRemover.Forms
 {

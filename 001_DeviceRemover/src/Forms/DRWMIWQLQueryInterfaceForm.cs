@@ -11,9 +11,9 @@ using System.Threading;
 using System.Net.Sockets;
 using Microsoft.VisualBasic;
 using DeviceRemover.Classes;
-using DeviceRemover.Globals.DRDataStructures;
-using DeviceRemover.Globals.DRStaticMethods;
-using DeviceRemover.Globals.DRStaticData;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRStaticMethods;
+using static DeviceRemover.Globals.DRStaticData;
 
 namespace DeviceRemover.Forms
 {

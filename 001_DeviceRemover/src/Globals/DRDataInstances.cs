@@ -1,7 +1,7 @@
 #region Using directives
 
 
-using DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRDataStructures;
 
 #endregion
 

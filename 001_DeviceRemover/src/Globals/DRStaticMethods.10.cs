@@ -18,7 +18,7 @@ using Microsoft.Win32.SafeHandles;
 using DeviceRemover;
 using DeviceRemover.Forms;
 using DeviceRemover.Classes;
-using DRDataStructures;
+using static DeviceRemover.Globals.DRDataStructures;
 
 namespace DeviceRemover.Globals
 {

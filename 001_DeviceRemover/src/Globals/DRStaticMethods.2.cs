@@ -4,8 +4,8 @@ using System.ComponentModel;
 using System.IO;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
-using DRDataStructures;
-using DRWin32API;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
 
 namespace DeviceRemover.Globals
 {

@@ -4,10 +4,9 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using DeviceRemover.Globals.DRHelperObjects;
 using DeviceRemover.Classes;
-using DRDataStructures;
-using DRWin32API;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
 
 namespace DeviceRemover.Globals
 {

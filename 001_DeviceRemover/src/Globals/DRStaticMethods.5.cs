@@ -6,13 +6,12 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.ConstrainedExecution;
-using DeviceRemover.Globals.DRHelperObjects;
 using System.Collections.Generic;
 using DeviceRemover.Classes;
 using System.Windows.Forms;
 using DeviceRemover.Forms;
-using DRDataStructures;
-using DRWin32API;
+using static DeviceRemover.Globals.DRDataStructures;
+using static DeviceRemover.Globals.DRWin32API;
 
 namespace DeviceRemover.Globals
 {

@@ -14,8 +14,8 @@ using System.Data;
 using Microsoft.VisualBasic;
 using DeviceRemover.Classes;
 using DeviceRemover.Forms;
-using DRWin32API = DeviceRemover.Win32.Code.DRWin32API;
-using DRDataStructures = DeviceRemover.DataStructures.Code.DRDataStructures;
+using DRWin32API = DeviceRemover.Globals.DRWin32API;
+using DRDataStructures = DeviceRemover.Globals.DRDataStructures;
 using DRMiscellaneousHelpers = DeviceRemover.MiscellaneousHelpers.Code.DRMiscellaneousHelpers;
 using DRPnPOperations = DeviceRemover.PnPOperations.Code.DRPnPOperations;
 

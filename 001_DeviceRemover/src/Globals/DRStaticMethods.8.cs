@@ -6,10 +6,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Text;
 using DeviceRemover.Classes;
-using BackupRestoreInterfaces;
 
-using DeviceRemover.Controls;
-using DeviceRemover.Helpers;
 using DeviceRemover.Forms;
 using Microsoft.VisualBasic.Devices;
 
@@ -29,7 +26,7 @@ namespace DeviceRemover.Globals
 {
 	internal sealed partial class DRStaticMethods
 	{
-		public sealed class ListViewOperations
+		public sealed partial class ListViewOperations
 		{
 			// MB_SYSTEMMODAL
 			private const MessageBoxOptions MessageBoxSystemModal = (MessageBoxOptions)0x1000;

@@ -15,9 +15,9 @@ namespace DeviceRemover.Globals
     /// DRStaticMethods class built for DeviceRemover main application higher level operations
     /// </para>
     /// </summary>
-    internal static partial class DRStaticMethods
+    internal sealed partial class DRStaticMethods
     {
-        public static partial class DeviceRemoverOperations
+        public sealed partial class DeviceRemoverOperations
         {
             public sealed partial class ApplicationExtraToolsDatabase
             {

@@ -4,23 +4,19 @@ using System.Text;
 using System.Management;
 using System.Xml;
 using Microsoft.Win32.SafeHandles;
-using DeviceRemover.Classes.DRCompressionClass;
+using static DeviceRemover.Classes.DRCompressionClass;
 using System.IO.Compression;
 using System.IO;
 using DeviceRemover.Classes;
 using System.Drawing;
-using DRWin32API;
+using static DeviceRemover.Globals.DRWin32API;
 using System.ComponentModel;
 using Microsoft.VisualBasic.FileIO;
 using System.Windows.Forms;
-using DRDataStructures;
+using static DeviceRemover.Globals.DRDataStructures;
 using DeviceRemover.Forms;
 using System.Threading;
-using DeviceRemover.Classes.DRThreadsClasses;
-using DeviceRemover.Classes.DRProgressAndStatusClasses;
 using System.Runtime.InteropServices;
-using DRAPIClasses.DRAPI_Namespace.DRAPICommonClasses;
-using DRAPIClasses.DRAPI_Namespace.APIClass;
 
 namespace DeviceRemover.Globals
     {

@@ -16,8 +16,6 @@ using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using System.Xml.XPath;
 using System.Web;
-using DeviceRemover.DeviceRemoverService;
-using DeviceRemover.Library.Devcon;
 
 namespace DeviceRemover.Globals
 {

@@ -15,7 +15,7 @@ namespace DeviceRemover.Globals
         /// <summary>
         /// This class contains methods that perform external database operations.
         /// </summary>
-        public sealed class DatabaseOperations
+        public sealed partial class DatabaseOperations
         {
             /// <summary>
             /// Executes a SQL command on a Microsoft MDB database.

@@ -12,7 +12,7 @@ using System.Threading;
 using DeviceRemover.Classes;
 using DeviceRemover.Forms;
 using Microsoft.VisualBasic.FileIO;	// Required for some operations
-using DRDataStructures; // all available data structures
+using static DeviceRemover.Globals.DRDataStructures; // all available data structures
 
 namespace DeviceRemover.Globals
 {
