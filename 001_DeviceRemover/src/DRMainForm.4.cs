@@ -114,7 +114,7 @@ namespace DeviceRemover
 
                         DeviceEventItem.SubItems.Add(devBroadcastPort.dbcp_devicetype.ToString());
 
-                        DeviceName = Marshal.PtrToStringAuto(devBroadcastPort.dbcp_name);
+                        DeviceName = devBroadcastPort.dbcp_name;
                         DataDetails = "Port Name:{" + DeviceName + "}";
 
                         DeviceEventItem.SubItems.Add(DeviceName);

@@ -15,7 +15,7 @@ namespace DeviceRemover.Classes
     internal sealed partial class DRDeviceSearchTabPageClass : DRTabPageClass
     {
         private DRListViewExClass drListViewExClassFoundDevices;
-        private DRDeviceObjectPropertyGridClass drReadOnlyPropertyGridClassDeviceProperty;
+        private DRReadOnlyPropertyGridClass drReadOnlyPropertyGridClassDeviceProperty;
         private DRSplitContainerClass drSplitContainerClassDevicesAndProperties;
         private DeviceRemover.Forms.DRMainForm drMainForm;
         private DeviceRemover.Forms.DRSearchForDeviceForm drSearchForm;
@@ -56,7 +56,7 @@ namespace DeviceRemover.Classes
             drToolStripSeparatorClass4 = new DRToolStripSeparatorClass();
             drToolStripMenuItemClassDeviceDetails = new DRToolStripMenuItemClass();
             drToolStripMenuItemClassDeviceProperties = new DRToolStripMenuItemClass();
-            drReadOnlyPropertyGridClassDeviceProperty = new DRDeviceObjectPropertyGridClass();
+            drReadOnlyPropertyGridClassDeviceProperty = new DRReadOnlyPropertyGridClass();
             drToolTipClassDRDevice = new DRToolTipClass();
 
             this.drSplitContainerClassDevicesAndProperties.Panel1.SuspendLayout();

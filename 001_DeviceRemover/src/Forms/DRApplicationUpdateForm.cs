@@ -622,7 +622,7 @@ namespace DeviceRemover.Forms
 
                     this.drMainForm.WriteMessageLog(message);
 
-                    DRMessageBoxForm drMessageBoxForm = new DRMessageBoxForm();
+                    DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
 
                     drMessageBoxForm.ShowMessageBox(message,
                                                 this.Text,
@@ -767,7 +767,7 @@ namespace DeviceRemover.Forms
                     this.drTextBoxClassUpdateInformation.Text = this.drProgressBarExUpdateProgress.ProgressBarMessage;
                     this.drMainForm.WriteMessageLog(this.drProgressBarExUpdateProgress.ProgressBarMessage);
 
-                    DRMessageBoxForm drMessageBoxForm = new DRMessageBoxForm();
+                    DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
 
                     drMessageBoxForm.ShowMessageBox(messageString,
                                                     this.Text,
@@ -801,7 +801,7 @@ namespace DeviceRemover.Forms
                     this.drTextBoxClassUpdateInformation.Text = messageString;
                     this.drMainForm.WriteMessageLog(messageString);
                     
-                    DRMessageBoxForm drMessageBoxForm = new DRMessageBoxForm()
+                    DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx()
                                                         {
                                                             Height = 400
                                                         };
@@ -870,7 +870,7 @@ namespace DeviceRemover.Forms
 
                 this.drMainForm.WriteMessageLog(message);
 
-                DRMessageBoxForm drMessageBoxForm = new DRMessageBoxForm();
+                DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
 
                 drMessageBoxForm.ShowMessageBox(message,
                                                 this.Text,

@@ -309,9 +309,9 @@ namespace DeviceRemover.Forms
             try
             {
                 this.Text = DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion + " - Backup all current Display Mode Device Drivers ...";
-                // The cast requires the menu item's image to be a Bitmap; anything else throws and
+                // The window takes the icon of the backup image; a failure to convert it
                 // reaches the catch below.
-                this.Icon = DRStaticMethods.GraphicsOperations.GetIconFromImage((Bitmap)drMainForm.backupAllCurrentDisplayModeDeviceDriversDRToolStripMenuItemClass.Image);
+                this.Icon = DRStaticMethods.GraphicsOperations.GetIconFromImage(Properties.Resources.DRBackupData);
             }
             catch (Exception exc)
             {

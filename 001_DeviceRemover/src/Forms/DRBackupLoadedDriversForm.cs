@@ -462,7 +462,7 @@ namespace DeviceRemover.Forms
                 }
 
                 // Initialize our message box:
-                DRMessageBoxForm dmb = new DRMessageBoxForm();
+                DRMessageBoxFormEx dmb = new DRMessageBoxFormEx();
 
                 // Finished. Inform User and open explorer window when desired.
                 if (dmb.ShowMessageBox("The Backup Procedure has been finished. Please check your Backup Target Location! Do you want it to be opened now?", this.Text, MessageBoxButtons.YesNo, SystemIcons.Information.ToBitmap(), DRWin32API.BeepType.OK,this) == DialogResult.Yes)

@@ -624,7 +624,7 @@ namespace DeviceRemover.Forms
                     }
 
                     //Cannot find, then alert the user:
-                    using (DRMessageBoxForm drm = new DRMessageBoxForm())
+                    using (DRMessageBoxFormEx drm = new DRMessageBoxFormEx())
                     {
                         drm.ShowMessageBox("The Device Object:\n\n" + noItemFoundString + "\n\ncould not be found.",
                                            this.Text,

@@ -22,7 +22,7 @@ namespace DeviceRemover.Forms
 				DRMessageBoxFormEx drTaskDialogOptions = new DRMessageBoxFormEx();
 				drTaskDialogOptions.Height = 500;
 
-				DeviceRemover.Classes.DRDeviceObjectPropertyGridClass drpgWarningInfo = new DeviceRemover.Classes.DRDeviceObjectPropertyGridClass();
+				DeviceRemover.Classes.DRReadOnlyPropertyGridClass drpgWarningInfo = new DeviceRemover.Classes.DRReadOnlyPropertyGridClass();
 
 				DeviceRemover.Classes.DRINIINFFileExplorerClass fleINFFileViewEx = null;
 
@@ -205,7 +205,7 @@ namespace DeviceRemover.Forms
 						devLogPLWriter.Flush();
 						devLogPLWriter.Close();
 					}
-					DRMessageBoxForm msgSaveSuccess = new DRMessageBoxForm();
+					DRMessageBoxFormEx msgSaveSuccess = new DRMessageBoxFormEx();
 					msgSaveSuccess.Height = 400;
 					msgSaveSuccess.ShowMessageBox("Following Information:\n\n" + strLogMessageBuilder + "\n\nhas been saved successfully to:\n\n\"" + saveFileDialogDRExportDL.FileName + "\"", this.Text, MessageBoxButtons.OK, System.Drawing.SystemIcons.Information.ToBitmap(), DeviceRemover.Globals.DRWin32API.BeepType.OK, this);
 				}
@@ -466,7 +466,7 @@ namespace DeviceRemover.Forms
 			if (DeviceRemover.Globals.DRStaticMethods.SecurityOperations.PromptForPrivilegedExecutionAffirmation(DeviceRemover.Globals.DRDataStructures.PrivilegedCommandType.OperatingSystemEnvironment) == DialogResult.Cancel) {
 				return;
 			}
-			DeviceRemover.Forms.DRMessageBoxForm drCrashConfMsg = new DeviceRemover.Forms.DRMessageBoxForm();
+			DeviceRemover.Forms.DRMessageBoxFormEx drCrashConfMsg = new DeviceRemover.Forms.DRMessageBoxFormEx();
 			drCrashConfMsg.MessageBoxDefaultButton = MessageBoxDefaultButton.Button2;
 			if (drCrashConfMsg.ShowMessageBox("[CRITICAL WARNING!!!]\n\nYou are about to terminate the critical Windows csrss (Client/Server Runtime Sub-System) Process. This will crash your complete Operating System instantly and any data you did not save will be lost! Are you really sure?", this.Text, MessageBoxButtons.YesNo, SystemIcons.Hand.ToBitmap(),DeviceRemover.Globals.DRWin32API.BeepType.Error, this) != DialogResult.Yes) {
 					return;
@@ -484,7 +484,7 @@ namespace DeviceRemover.Forms
 			if (DeviceRemover.Globals.DRStaticMethods.SecurityOperations.PromptForPrivilegedExecutionAffirmation(DeviceRemover.Globals.DRDataStructures.PrivilegedCommandType.OperatingSystemEnvironment, true) == DialogResult.Cancel) {
 				return;
 			}
-			DeviceRemover.Forms.DRMessageBoxForm drCrashConfMsg = new DeviceRemover.Forms.DRMessageBoxForm();
+			DeviceRemover.Forms.DRMessageBoxFormEx drCrashConfMsg = new DeviceRemover.Forms.DRMessageBoxFormEx();
 			drCrashConfMsg.MessageBoxDefaultButton = MessageBoxDefaultButton.Button2;
 			if (drCrashConfMsg.ShowMessageBox("[CRITICAL WARNING!!!]\n\nYou are about to request a Device IO Control on the Device Remover Kernel Driver to raise a BugCheck on the Device Remover Driver itself. This will crash your complete Operating System instantly and any data you did not save will be lost! Are you really sure?", this.Text, MessageBoxButtons.YesNo, SystemIcons.Hand.ToBitmap(), DeviceRemover.Globals.DRWin32API.BeepType.Error, this) != DialogResult.Yes) {
 				return;

@@ -586,7 +586,7 @@ namespace DeviceRemover.Forms
                 // was saved.
                 if (!string.IsNullOrEmpty(saveTextFilePath))
                 {
-                    DRMessageBoxForm MsgBoxForm = new DRMessageBoxForm();
+                    DRMessageBoxFormEx MsgBoxForm = new DRMessageBoxFormEx();
                     MsgBoxForm.Height = 400;
                     MsgBoxForm.ShowMessageBox("The following Informaton:\n\n" + RowDataText + "\n\nhas been saved successfully to:\n\n\"" + saveTextFilePath + "\"",
                                       "Saved Driver/Service Information ...", MessageBoxButtons.OK, SystemIcons.Information.ToBitmap(), DRWin32API.BeepType.OK, this);

@@ -62,7 +62,7 @@ namespace DeviceRemover.Forms
 
                 DRStaticMethods.DebuggingOperations.OutputDebugStringError("\r\n" + ex.ToString() + "\r\n");
                 WriteMessageLog("Could not create System Restore Point. Reason: " + ex.ToString());
-                DRMessageBoxForm drMessageBoxForm = new DRMessageBoxForm();
+                DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
                 drMessageBoxForm.ShowMessageBox("Could not create System Restore Point. Reason:\n" + ex.Message, this.Text, MessageBoxButtons.OK,
                     SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Exclamation, this);
             }
@@ -100,7 +100,7 @@ namespace DeviceRemover.Forms
                 // sets the handle, so a caller blocking on it is not released when creation fails.
                 if (parameterArray[1] == null)
                 {
-                    DRMessageBoxForm drMessageBoxForm = new DRMessageBoxForm();
+                    DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
                     // The menu item's image is used as the icon of the success box; it may be a
                     // non-Bitmap Image, in which case the cast yields null.
                     Bitmap bitmapImage = createSystemRestorePointdrToolStripMenuItemClass.Image as Bitmap;
@@ -119,7 +119,7 @@ namespace DeviceRemover.Forms
 
                 DRStaticMethods.DebuggingOperations.OutputDebugStringError("\r\n" + ex.ToString() + "\r\n");
                 WriteMessageLog("Could not create System Restore Point. Reason: " + ex.ToString());
-                DRMessageBoxForm drMessageBoxForm = new DRMessageBoxForm();
+                DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
                 drMessageBoxForm.ShowMessageBox("Could not create System Restore Point. Reason:\r\n" + ex.Message, this.Text, MessageBoxButtons.OK,
                     SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Exclamation, this);
             }
@@ -401,7 +401,7 @@ namespace DeviceRemover.Forms
                 // An empty saved path means no file was written, so no confirmation is shown.
                 if(!String.IsNullOrEmpty(savedFile))
                 {
-                    DRMessageBoxForm drMessageBoxForm = new DRMessageBoxForm();
+                    DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
                     drMessageBoxForm.Height = 400;
                     drMessageBoxForm.ShowMessageBox("The following Informaton:\n\n" + textToBeSavedInFile + "\n\nhas been saved successfully to:\n\n" +
                         "\"" + savedFile + "\"", "Saved Driver Information ...", MessageBoxButtons.OK,

@@ -293,7 +293,7 @@ namespace DeviceRemover.Forms
                 // confirmation is shown.
                 if (!string.IsNullOrEmpty(s2))
                 {
-                    DRMessageBoxForm drmessageBoxForm1 = new DRMessageBoxForm();
+                    DRMessageBoxFormEx drmessageBoxForm1 = new DRMessageBoxFormEx();
                     drmessageBoxForm1.Height = 400;
                     drmessageBoxForm1.ShowMessageBox("The following Informaton:\n\n" + s1 + "\n\nhas been saved successfully to:\n\n\"" + s2 + "\"", "Saved Process Information ...", MessageBoxButtons.OK, SystemIcons.Information.ToBitmap(), DRWin32API.BeepType.OK, this);
                 }

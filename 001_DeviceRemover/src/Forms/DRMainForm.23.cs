@@ -592,7 +592,7 @@ namespace DeviceRemover.Forms
 
                 // No is the default so Enter does not terminate the thread.
                 msgContainer.MessageBoxDefaultButton = MessageBoxDefaultButton.Button2;
-                if (msgContainer.ShowMessageBox("[WARNING!!!]\n\nYou are about to terminate a running Processes Thread Routine. This could lead to a Process Crash or even a complete System Crash! Do you really want to close this selected Thread:\n\n" + itemDesc + "\n\nfor the Process:\n\n" + procDesc, this.Text, MessageBoxButtons.YesNo, SystemIcons.Error.ToBitmap(), DRWin32API.BeepType.Error) == DialogResult.Yes)
+                if (msgContainer.ShowMessageBox("[WARNING!!!]\n\nYou are about to terminate a running Processes Thread Routine. This could lead to a Process Crash or even a complete System Crash! Do you really want to close this selected Thread:\n\n" + itemDesc + "\n\nfor the Process:\n\n" + procDesc, this.Text, MessageBoxButtons.YesNo, SystemIcons.Error.ToBitmap(), DRWin32API.BeepType.Error, this) == DialogResult.Yes)
                 {
                     /////////////////////////////////////////
                     // Terminate the Thread and reload the Threads List

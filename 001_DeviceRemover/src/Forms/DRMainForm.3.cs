@@ -245,7 +245,7 @@ namespace DeviceRemover.Forms {
               //
               // Showing messages child form
               //
-              DRMessageBoxForm _Temp8 = new DRMessageBoxForm();
+              DRMessageBoxFormEx _Temp8 = new DRMessageBoxFormEx();
               _Temp8.Close();
               _Temp8.Dispose();
               _Temp8 = null;
@@ -283,7 +283,7 @@ namespace DeviceRemover.Forms {
               //
               // Device/driver properties form edit only
               //
-              DRDeviceObjectPropertyGridClass _Temp13 = new DRDeviceObjectPropertyGridClass();
+              DRReadOnlyPropertyGridClass _Temp13 = new DRReadOnlyPropertyGridClass();
               _Temp13.Dispose();
               _Temp13 = null;
 

@@ -21,6 +21,7 @@ using System.Management;
 using System.Net.NetworkInformation;
 
 using DeviceRemover.Properties;
+using DeviceRemover.Classes;
 using DeviceRemover.Globals;
 using static DeviceRemover.Globals.DRDataStructures;
 using static DeviceRemover.Globals.DRWin32API;
@@ -330,7 +331,7 @@ namespace DeviceRemover.Forms
             drTreeViewDRAvailableDevicesTree.TreeViewDoubleClicked += new Classes.DRTreeViewExClass.TreeViewDoubleClickedDelegate(drTreeViewDRAvailableDevicesTree_TreeViewDoubleClicked);
             drListViewDRAvailableDevicesList.ListViewDoubleClicked += new Classes.DRListViewExClass.ListViewDoubleClickedDelegate(drListViewDRAvailableDevicesList_ListViewDoubleClicked);
             drListViewExClassDriversAndServices.ListViewDoubleClicked += new Classes.DRListViewExClass.ListViewDoubleClickedDelegate(drListViewExClassDriversAndServices_ListViewDoubleClicked);
-            ai += new DeviceRemoverHardwareListEnumerationFinishedDelegate(DRMainForm_DeviceRemoverHardwareListEnumerationFinished);
+            DeviceRemoverHardwareListEnumerationFinished += new DeviceRemoverHardwareListEnumerationFinishedDelegate(DRMainForm_DeviceRemoverHardwareListEnumerationFinished);
             
             DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings = new DRDataStructures.UserEnvironmentSettings();
             DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings.UserIdentity = WindowsIdentity.GetCurrent();

@@ -406,7 +406,7 @@ namespace DeviceRemover.Forms
         private void ReportAndWriteDeviceEventToLog(DeviceRemover.Globals.DRWin32API.WM_DEVICECHANGE_MESSAGES wM_DEVICECHANGE_MESSAGES, System.Windows.Forms.Message m)
         {
             // When real-time output is disabled, nothing is added to the device events list and
-            // the ak callback is not invoked.
+            // the WindowsDeviceNotificationArrived event is not invoked.
             if (DRStaticData.DeviceRemoverEnvironment.DeviceRemoverCommandShell.DisableRealTimeOutput)
                 return;
 
@@ -530,10 +530,10 @@ namespace DeviceRemover.Forms
 
             WriteMessageLog(recordDeviceChangeInfo);
             
-            // The ak callback is invoked only after the item has been added and logged. It is
+            // The WindowsDeviceNotificationArrived event is invoked only after the item has been added and logged. It is
             // skipped when it is null or when real-time output is disabled.
-            if (ak != null)
-                ak.Invoke(wM_DEVICECHANGE_MESSAGES, m);
+            if (WindowsDeviceNotificationArrived != null)
+                WindowsDeviceNotificationArrived.Invoke(wM_DEVICECHANGE_MESSAGES, m);
         }
 
 

@@ -295,7 +295,7 @@ namespace DeviceRemover.Forms
             this.deviceAdvancedPropertiesdrToolStripMenuItemClass = new DeviceRemover.Classes.DRToolStripMenuItemClass();
             this.devicePropertiesToolStripMenuItem = new DeviceRemover.Classes.DRToolStripMenuItemClass();
             this.drGroupBoxClassSystemDeviceTreesProperty = new DeviceRemover.Classes.DRGroupBoxClass();
-            this.drPropertyGridClassSystemDevicesPropertyTree = new DeviceRemover.Classes.DRDeviceObjectPropertyGridClass();
+            this.drPropertyGridClassSystemDevicesPropertyTree = new DeviceRemover.Classes.DRReadOnlyPropertyGridClass();
             this.tabPageDevicesList = new DeviceRemover.Classes.DRTabPageClass();
             this.drSplitContainerClassDevicesListAndProperties = new DeviceRemover.Classes.DRSplitContainerClass();
             this.drGroupBoxClassSystemDevicesList = new DeviceRemover.Classes.DRGroupBoxClass();
@@ -343,7 +343,7 @@ namespace DeviceRemover.Forms
             this.columnHeaderDeviceDriverBinaryFileVersion = new System.Windows.Forms.ColumnHeader();
             this.columnHeaderDeviceDriverBinaryProductVersion = new System.Windows.Forms.ColumnHeader();
             this.drGroupBoxClassSystemDevicesListProperties = new DeviceRemover.Classes.DRGroupBoxClass();
-            this.drPropertyGridClassSystemDevicesListPropertiesList = new DeviceRemover.Classes.DRDeviceObjectPropertyGridClass();
+            this.drPropertyGridClassSystemDevicesListPropertiesList = new DeviceRemover.Classes.DRReadOnlyPropertyGridClass();
             this.tabPageDriversAndServices = new DeviceRemover.Classes.DRTabPageClass();
             this.drSplitContainerClassServicesAndDriversListAndProperties = new DeviceRemover.Classes.DRSplitContainerClass();
             this.drGroupBoxClassSystemDriversAndServices = new DeviceRemover.Classes.DRGroupBoxClass();

@@ -298,8 +298,8 @@ namespace DeviceRemover.Forms
         internal DRToolStripMenuItemClass deviceRemoverLogfilesArchiveToolStripMenuItem;
         internal DRToolStripMenuItemClass updateDevicesListOnDeviceChangesToolStripMenuItem;
         internal DRToolStripMenuItemClass searchForDeviceToolStripMenuItem;
-        private DRDeviceObjectPropertyGridClass drPropertyGridClassSystemDevicesPropertyTree;
-        private DRDeviceObjectPropertyGridClass drPropertyGridClassSystemDevicesListPropertiesList;
+        private DRReadOnlyPropertyGridClass drPropertyGridClassSystemDevicesPropertyTree;
+        private DRReadOnlyPropertyGridClass drPropertyGridClassSystemDevicesListPropertiesList;
         internal DRTabPageClass tabPageDriversAndServices;
         private DRToolStripSeparatorClass toolStripSeparator6;
         private DRToolStripButtonClass toolStripButtonPrintDevices;

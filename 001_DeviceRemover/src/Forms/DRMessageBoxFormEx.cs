@@ -104,7 +104,7 @@ namespace DeviceRemover.Forms
 
   # region Extra Common methods
 
-  public DRTabPageClass AddTabPageWithReadOnlyPropertyGrid(object objectObject, Bitmap tabPageIcon, string tabPageText, DeviceRemoverPrivilegedObject privilegeObject)
+  public DRTabPageClass AddTabPageWithReadOnlyPropertyGrid(object objectObject, Bitmap tabPageIcon, string tabPageText, DeviceRemoverPrivilegedObject privilegeObject = null)
   {
    DRReadOnlyPropertyGridClass drRODataInformationGrig = new DRReadOnlyPropertyGridClass();
    drRODataInformationGrig.SelectedObject = objectObject;
@@ -112,7 +112,7 @@ namespace DeviceRemover.Forms
    return this.AddTabPage(drRODataInformationGrig, tabPageIcon, tabPageText, privilegeObject);
   }
 
-  public DRTabPageClass AddTabPageWithPropertyGrid(object objectObject, Bitmap tabPageIcon, string tabPageText, DeviceRemoverPrivilegedObject privilegeObject)
+  public DRTabPageClass AddTabPageWithPropertyGrid(object objectObject, Bitmap tabPageIcon, string tabPageText, DeviceRemoverPrivilegedObject privilegeObject = null)
   {
    DRPropertyGridClass drRODataInformationGrig = new DRPropertyGridClass();
    drRODataInformationGrig.SelectedObject = objectObject;
@@ -124,7 +124,7 @@ namespace DeviceRemover.Forms
   /// controlObject must be a Control. Otherwise the Dock assignment throws and null is returned.
   /// Layout is resumed on every path.
   /// </summary>
-  public DRTabPageClass AddTabPage(object controlObject, Bitmap tabPageIcon, string tabPageText, DeviceRemoverPrivilegedObject privilegeObject)
+  public DRTabPageClass AddTabPage(object controlObject, Bitmap tabPageIcon, string tabPageText, DeviceRemoverPrivilegedObject privilegeObject = null)
   {
    try
    {

@@ -349,7 +349,7 @@ namespace DeviceRemover.Forms
         /// </summary>
         private void ServiceCommandDispatcherThread()
         {
-            DRMessageBoxForm drMessageBoxForm = null;
+            DRMessageBoxFormEx drMessageBoxForm = null;
             ServiceController serviceController = null;
 
             try
@@ -627,7 +627,7 @@ namespace DeviceRemover.Forms
                         serviceController.Dispose();
                     }
 
-                    drMessageBoxForm = new DRMessageBoxForm();
+                    drMessageBoxForm = new DRMessageBoxFormEx();
                     Application.DoEvents();
                     // Checked after each item, whether it succeeded or failed. Items already
                     // processed keep their results. The button is left enabled in "Start Progress"
@@ -657,7 +657,7 @@ namespace DeviceRemover.Forms
                 // is shown.
                 FormCanBeClosed = true;
                 AbortServiceOperations = false;
-                drMessageBoxForm = new DRMessageBoxForm();
+                drMessageBoxForm = new DRMessageBoxFormEx();
                 drMessageBoxForm.ShowMessageBox("All \"" + operationMessageString + "\" Operations have been finished. See the Service Status Column for more Information!", Text, MessageBoxButtons.OK, SystemIcons.Information.ToBitmap(), BeepType.OK, this);
 
                 // Perform the Operations ...

@@ -803,7 +803,7 @@ namespace DeviceRemover.Forms
                 // what is about to be disposed.
                 string _drObjectProperties = DRStaticMethods.RuntimeOperations.GetObjectProperties(_drSelectedControl, true, null);
 
-                DRMessageBoxForm drMessageBoxForm = new DRMessageBoxForm();
+                DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
                 drMessageBoxForm.Height = 400;
                 // No is the default button, so pressing Enter does not dispose the control.
                 drMessageBoxForm.MessageBoxDefaultButton = MessageBoxDefaultButton.Button2;

@@ -565,7 +565,7 @@ namespace DeviceRemover.Globals
                 }
                 catch (Exception depEx)
                 {
-                    DRMessageBoxForm newMessageBoxForm = new DRMessageBoxForm();
+                    DRMessageBoxFormEx newMessageBoxForm = new DRMessageBoxFormEx();
 
                     // The form is made 50 pixels taller so the long text fits.
                     newMessageBoxForm.Size = new Size(newMessageBoxForm.Size.Width, newMessageBoxForm.Size.Height + 50);

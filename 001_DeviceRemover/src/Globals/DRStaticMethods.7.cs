@@ -16,8 +16,6 @@ using DeviceRemover.Classes;
 using DeviceRemover.Forms;
 using DRWin32API = DeviceRemover.Globals.DRWin32API;
 using DRDataStructures = DeviceRemover.Globals.DRDataStructures;
-using DRMiscellaneousHelpers = DeviceRemover.MiscellaneousHelpers.Code.DRMiscellaneousHelpers;
-using DRPnPOperations = DeviceRemover.PnPOperations.Code.DRPnPOperations;
 
 namespace DeviceRemover.Globals
 {

@@ -192,7 +192,7 @@ namespace DeviceRemover.Globals
                     // The HandleRef keeps the form reachable for the duration of the native call.
                     // Reading Handle creates the window if it does not exist yet.
                     var MainFormHandleRef = new HandleRef(DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm, DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.Handle);
-                    DRWin32API.User32API.SendMessage(MainFormHandleRef, (uint) WindowsMessageAPI.WM_POWERBROADCAST, new IntPtr(11), IntPtr.Zero);
+                    DRWin32API.User32API.SendMessage(MainFormHandleRef, (uint) DRWin32API.WindowsMessages.WM_POWERBROADCAST, new IntPtr(11), IntPtr.Zero);
                 }
                 catch (Exception exceptionInfo)
                 {
@@ -504,7 +504,7 @@ namespace DeviceRemover.Globals
                 try
                 {
                     bool pointerSizesMatch = false;
-                    var dialogBox = new DRMessageBoxForm();
+                    var dialogBox = new DRMessageBoxFormEx();
                     // The dialog is made 50% taller to fit the longer notice, e.g. 200 px becomes
                     // 300 px.
                     dialogBox.Height += dialogBox.Height / 2;

@@ -1,0 +1,9 @@
+namespace DeviceRemover.Globals
+{
+	internal sealed partial class DRStaticMethods
+	{
+		public sealed partial class GraphicsOperations
+		{
+		}
+	}
+}

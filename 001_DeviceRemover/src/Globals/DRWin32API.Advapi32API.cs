@@ -1,0 +1,182 @@
+using System;
+using System.Runtime.InteropServices;
+
+
+namespace DeviceRemover.Globals
+{
+    /// <summary>
+    /// The Win32 interop layer of the application: services and registry (advapi32.dll) and the
+    /// native API (ntdll.dll).
+    /// </summary>
+    public static partial class DRWin32API
+    {
+        /// <summary>
+        /// The service control manager and registry functions (advapi32.dll).
+        /// </summary>
+        public static partial class Advapi32API
+        {
+            #region Service Control Manager
+
+            /// <summary>Opens the service control manager of a machine (null = the local machine).</summary>
+            [DllImport("advapi32.dll", EntryPoint = "OpenSCManagerW", CharSet = CharSet.Unicode, SetLastError = true)]
+            public static extern IntPtr OpenSCManager(string machineName, string databaseName, ServiceAccessRights desiredAccess);
+
+            /// <summary>Opens the service control manager of a machine (null = the local machine).</summary>
+            [DllImport("advapi32.dll", EntryPoint = "OpenSCManagerW", CharSet = CharSet.Unicode, SetLastError = true)]
+            public static extern IntPtr OpenSCManager(string machineName, string databaseName, UInt32 desiredAccess);
+
+            /// <summary>Opens a service.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "OpenServiceW", CharSet = CharSet.Unicode, SetLastError = true)]
+            public static extern IntPtr OpenService(IntPtr hSCManager, string serviceName, ServiceAccessRights desiredAccess);
+
+            /// <summary>Opens a service.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "OpenServiceW", CharSet = CharSet.Unicode, SetLastError = true)]
+            public static extern IntPtr OpenService(IntPtr hSCManager, string serviceName, UInt32 desiredAccess);
+
+            /// <summary>Closes a service or service control manager handle.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "CloseServiceHandle", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool CloseServiceHandle(IntPtr hSCObject);
+
+            /// <summary>Creates a service or driver.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "CreateServiceW", CharSet = CharSet.Unicode, SetLastError = true)]
+            public static extern IntPtr CreateService(IntPtr hSCManager, string serviceName, string displayName, CreateServiceDesiredAccess desiredAccess,
+                                                      CreateServiceServiceType serviceType, CreateServiceStartType startType, CreateServiceErrorControl errorControl,
+                                                      string binaryPathName, string loadOrderGroup, UInt32 tagId, string dependencies, string serviceStartName,
+                                                      string password);
+
+            /// <summary>Marks a service for deletion.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "DeleteService", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool DeleteService(IntPtr hService);
+
+            /// <summary>Changes the configuration of a service (SERVICE_NO_CHANGE keeps a value, null keeps a string).</summary>
+            [DllImport("advapi32.dll", EntryPoint = "ChangeServiceConfigW", CharSet = CharSet.Unicode, SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool ChangeServiceConfig(IntPtr hService, ServiceAccessRights serviceType, ServiceEnablingStates startType, ServiceAccessRights errorControl,
+                                                          string binaryPathName, string loadOrderGroup, IntPtr tagId, string dependencies, string serviceStartName,
+                                                          string password, string displayName);
+
+            /// <summary>Sends a control code to a service.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "ControlService", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool ControlService(IntPtr hService, SERVICE_CONTROL control, ref SERVICE_STATUS_PACK1 serviceStatus);
+
+            /// <summary>Returns the configuration of a service (QUERY_SERVICE_CONFIG) into a buffer.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "QueryServiceConfigW", CharSet = CharSet.Unicode, SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool QueryServiceConfig(IntPtr hService, IntPtr lpServiceConfig, UInt32 cbBufSize, out UInt32 pcbBytesNeeded);
+
+            /// <summary>Returns the status of a service (SERVICE_STATUS_PROCESS) into a buffer.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "QueryServiceStatusEx", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool QueryServiceStatusEx(IntPtr hService, ServiceInfoLevel infoLevel, IntPtr lpBuffer, UInt32 cbBufSize, out UInt32 pcbBytesNeeded);
+
+            #endregion
+
+            #region Registry
+
+            /// <summary>Opens a registry key.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyExW", CharSet = CharSet.Unicode)]
+            public static extern Int32 RegOpenKeyEx(UIntPtr hKey, string subKey, UInt32 ulOptions, RegSamDesired samDesired, out UIntPtr phkResult);
+
+            /// <summary>Creates or opens a registry key.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "RegCreateKeyExW", CharSet = CharSet.Unicode)]
+            public static extern Int32 RegCreateKeyEx(UIntPtr hKey, string subKey, UInt32 reserved, string lpClass, RegOption options, RegSamDesired samDesired,
+                                                      IntPtr securityAttributes, out UIntPtr phkResult, out RegResult disposition);
+
+            /// <summary>Closes a registry key.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "RegCloseKey")]
+            public static extern Int32 RegCloseKey(UIntPtr hKey);
+
+            /// <summary>Waits for (or with an event signals) a change of a registry key.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "RegNotifyChangeKeyValue")]
+            public static extern Int32 RegNotifyChangeKeyValue(UIntPtr hKey, [MarshalAs(UnmanagedType.Bool)] bool watchSubtree, RegistryChangeNotificationFilter notifyFilter,
+                                                               IntPtr hEvent, [MarshalAs(UnmanagedType.Bool)] bool asynchronous);
+
+            /// <summary>Saves a registry key and its subkeys to a hive file.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "RegSaveKeyW", CharSet = CharSet.Unicode)]
+            public static extern Int32 RegSaveKey(UIntPtr hKey, string file, IntPtr securityAttributes);
+
+            /// <summary>Saves a registry key and its subkeys to a hive file in a given format.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "RegSaveKeyExW", CharSet = CharSet.Unicode)]
+            public static extern Int32 RegSaveKeyEx(UIntPtr hKey, string file, IntPtr securityAttributes, RegSaveKeyExFlags flags);
+
+            #endregion
+        }
+
+        /// <summary>
+        /// The native system services (ntdll.dll).
+        /// </summary>
+        public static partial class NativeInterfaceAPI
+        {
+            /// <summary>Closes a native handle.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtClose")]
+            public static extern NTSTATUS NtClose(IntPtr handle);
+
+            /// <summary>Opens a file or device by its native name.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtCreateFile")]
+            public static extern NTSTATUS NtCreateFile(out IntPtr fileHandle, System.IO.FileAccess desiredAccess, ref OBJECT_ATTRIBUTES objectAttributes,
+                                                       out IO_STATUS_BLOCK ioStatusBlock, ref Int64 allocationSize, System.IO.FileAttributes fileAttributes,
+                                                       FileShareMode shareAccess, FileCreationDisposition createDisposition, FileCreateOptions createOptions,
+                                                       IntPtr eaBuffer, UInt32 eaLength);
+
+            /// <summary>Opens a registry key by its native name (\Registry\...).</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtOpenKey")]
+            public static extern NTSTATUS NtOpenKey(out IntPtr keyHandle, RegistryKeyAccessMask desiredAccess, ref OBJECT_ATTRIBUTES objectAttributes);
+
+            /// <summary>Returns a value of a registry key.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtQueryValueKey")]
+            public static extern NTSTATUS NtQueryValueKey(IntPtr keyHandle, ref UNICODE_STRING valueName, KeyValueInformationClass infoClass,
+                                                          IntPtr keyValueInformation, UInt32 length, out UInt32 resultLength);
+
+            /// <summary>Writes a registry key to its hive.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtFlushKey")]
+            public static extern NTSTATUS NtFlushKey(IntPtr keyHandle);
+
+            /// <summary>Compacts the hive of a registry key.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtCompressKey")]
+            public static extern NTSTATUS NtCompressKey(IntPtr keyHandle);
+
+            /// <summary>Returns the power state of a device.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtGetDevicePowerState")]
+            public static extern NTSTATUS NtGetDevicePowerState(IntPtr device, ref DEVICE_POWER_STATE state);
+
+            /// <summary>Asks a device to wake up.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtRequestDeviceWakeup")]
+            public static extern NTSTATUS NtRequestDeviceWakeup(IntPtr device);
+
+            /// <summary>Returns information about a process.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtQueryInformationProcess")]
+            public static extern NTSTATUS NtQueryInformationProcess(IntPtr hProcess, ProcessInformationClass infoClass, IntPtr info, UInt32 length, out UInt32 returnLength);
+
+            /// <summary>Returns information about the system.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtQuerySystemInformation")]
+            public static extern NTSTATUS NtQuerySystemInformation(SystemInformationClass infoClass, IntPtr info, UInt32 length, out UInt32 returnLength);
+
+            /// <summary>Loads and calls a kernel image (NtSetSystemInformation with SystemLoadAndCallImage).</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtSetSystemInformation")]
+            public static extern NTSTATUS NtSystemLoadAndCallImage(SystemInformationClass infoClass, ref SYSTEM_LOAD_AND_CALL_IMAGE info, UInt32 length);
+
+            /// <summary>Unloads a driver by its service registry key.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtUnloadDriver")]
+            public static extern NTSTATUS NtUnloadDriver(ref UNICODE_STRING driverServiceName);
+
+            /// <summary>Returns the elevation (UAC) flags of the system.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "RtlQueryElevationFlags")]
+            public static extern ApplicationNTStatus RtlQueryElevationFlags(out WindowsElevationFlags flags);
+        }
+
+        /// <summary>
+        /// The native system services (ntdll.dll), under the name the root form uses.
+        /// </summary>
+        public static partial class NativeInterfaceApi
+        {
+            /// <summary>Returns the elevation (UAC) flags of the system.</summary>
+            public static ApplicationNTStatus RtlQueryElevationFlags(out WindowsElevationFlags flags)
+            {
+                return NativeInterfaceAPI.RtlQueryElevationFlags(out flags);
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+# Environment for running DeviceRemover (and its tests) on the stand-ins for Windows in stubs/.
+# Source it from bash after `make -C stubs`:   . stubs/env.sh
+#
+#   LD_LIBRARY_PATH  finds lib<dll>.so for "<dll>.dll"
+#   MONO_CONFIG      Mono's config plus the <dllmap>s to the stand-ins (kernel32.dll needs one)
+#   MONO_PATH        the stand-in System.ServiceProcess and System.Management assemblies
+#   MONO_IOMAP       lets backslash paths through
+#   DR_DEVICES_FILE  the device set (default: the working copy of the sample, stubs/out/devices.txt)
+#   DR_SERVICES_FILE the service set (default: stubs/out/services.txt)
+# Not set here: DR_DEBUG_OUTPUT=1 shows OutputDebugString text on standard error.
+_dr_stubs_out="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/out"
+export LD_LIBRARY_PATH="$_dr_stubs_out${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
+export MONO_PATH="$_dr_stubs_out${MONO_PATH:+:$MONO_PATH}"
+export MONO_CONFIG="$_dr_stubs_out/mono.config"
+export MONO_IOMAP=all
+export DR_DEVICES_FILE="${DR_DEVICES_FILE:-$_dr_stubs_out/devices.txt}"
+export DR_SERVICES_FILE="${DR_SERVICES_FILE:-$_dr_stubs_out/services.txt}"
+unset _dr_stubs_out

@@ -1,0 +1,570 @@
+/*
+ * advapi32.c - stand-in for the Windows DLL advapi32.dll (built as libadvapi32.so).
+ *
+ * The service control manager over the service set of drstate (the file named by
+ * DR_SERVICES_FILE): OpenSCManagerW, OpenServiceW, CloseServiceHandle, EnumServicesStatusExW,
+ * QueryServiceConfigW, QueryServiceConfig2W (description), QueryServiceStatus(Ex), StartServiceW,
+ * ControlService (stop, pause, continue, interrogate), ChangeServiceConfigW, CreateServiceW and
+ * DeleteService. Changes are written back to the file. The stand-in System.ServiceProcess and
+ * System.Management assemblies reach the same set through these calls.
+ */
+#define _GNU_SOURCE
+#include "drstate.h"
+
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <strings.h>
+#include <ctype.h>
+
+#define ERROR_MORE_DATA 234
+#define ERROR_INVALID_LEVEL 124
+#define ERROR_INVALID_NAME 123
+#define ERROR_DATABASE_DOES_NOT_EXIST 1065
+
+#define SERVICE_KERNEL_DRIVER 0x01
+#define SERVICE_FILE_SYSTEM_DRIVER 0x02
+#define SERVICE_ADAPTER 0x04
+#define SERVICE_RECOGNIZER_DRIVER 0x08
+#define SERVICE_WIN32_OWN_PROCESS 0x10
+#define SERVICE_WIN32_SHARE_PROCESS 0x20
+#define SERVICE_INTERACTIVE_PROCESS 0x100
+#define SERVICE_DRIVER 0x0B
+#define SERVICE_WIN32 0x30
+#define SERVICE_NO_CHANGE 0xFFFFFFFFu
+
+#define SERVICE_STOPPED 1
+#define SERVICE_RUNNING 4
+#define SERVICE_PAUSED 7
+
+#define SERVICE_ACCEPT_STOP 0x1
+#define SERVICE_ACCEPT_PAUSE_CONTINUE 0x2
+
+#define SERVICE_CONTROL_STOP 1
+#define SERVICE_CONTROL_PAUSE 2
+#define SERVICE_CONTROL_CONTINUE 3
+#define SERVICE_CONTROL_INTERROGATE 4
+
+#define SERVICE_ACTIVE 1
+#define SERVICE_INACTIVE 2
+
+#define SERVICE_DISABLED 4
+
+typedef struct {
+    uint32_t dwServiceType, dwCurrentState, dwControlsAccepted, dwWin32ExitCode, dwServiceSpecificExitCode, dwCheckPoint, dwWaitHint;
+} SERVICE_STATUS;
+
+typedef struct {
+    uint32_t dwServiceType, dwCurrentState, dwControlsAccepted, dwWin32ExitCode, dwServiceSpecificExitCode, dwCheckPoint, dwWaitHint;
+    uint32_t dwProcessId, dwServiceFlags;
+} SERVICE_STATUS_PROCESS;
+
+typedef struct {
+    WCHAR *lpServiceName;
+    WCHAR *lpDisplayName;
+    SERVICE_STATUS_PROCESS ServiceStatusProcess;
+} ENUM_SERVICE_STATUS_PROCESSW;
+
+typedef struct {
+    uint32_t dwServiceType, dwStartType, dwErrorControl;
+    WCHAR *lpBinaryPathName, *lpLoadOrderGroup;
+    uint32_t dwTagId;
+    WCHAR *lpDependencies, *lpServiceStartName, *lpDisplayName;
+} QUERY_SERVICE_CONFIGW;
+
+/* ---- Words of the service file ---- */
+
+static const struct { const char *word; uint32_t value; } type_words[] = {
+    { "KernelDriver", SERVICE_KERNEL_DRIVER }, { "FileSystemDriver", SERVICE_FILE_SYSTEM_DRIVER },
+    { "Adapter", SERVICE_ADAPTER }, { "RecognizerDriver", SERVICE_RECOGNIZER_DRIVER },
+    { "Win32OwnProcess", SERVICE_WIN32_OWN_PROCESS }, { "Win32ShareProcess", SERVICE_WIN32_SHARE_PROCESS },
+    { "InteractiveProcess", SERVICE_INTERACTIVE_PROCESS },
+};
+static const char *const start_words[] = { "Boot", "System", "Auto", "Demand", "Disabled" };
+static const char *const error_words[] = { "Ignore", "Normal", "Severe", "Critical" };
+static const char *const state_words[] = { "", "Stopped", "StartPending", "StopPending", "Running", "ContinuePending", "PausePending", "Paused" };
+
+static uint32_t word_index(const char *v, const char *const *words, int n, uint32_t dflt)
+{
+    for (int i = 0; v && i < n; i++) if (dr_strcaseeq(v, words[i])) return (uint32_t)i;
+    if (v && isdigit((unsigned char)*v)) return (uint32_t)strtoul(v, NULL, 0);
+    return dflt;
+}
+
+static uint32_t svc_type(const dr_record *r)
+{
+    const char *v = dr_rec_get(r, "Type");
+    uint32_t t = 0;
+    if (!v) return SERVICE_WIN32_OWN_PROCESS;
+    if (isdigit((unsigned char)*v)) return (uint32_t)strtoul(v, NULL, 0);
+    char *copy = strdup(v), *save = NULL;
+    for (char *tok = strtok_r(copy, "|, ", &save); tok; tok = strtok_r(NULL, "|, ", &save))
+        for (size_t i = 0; i < sizeof type_words / sizeof type_words[0]; i++)
+            if (dr_strcaseeq(tok, type_words[i].word)) t |= type_words[i].value;
+    free(copy);
+    return t ? t : SERVICE_WIN32_OWN_PROCESS;
+}
+
+static void set_type(dr_record *r, uint32_t t)
+{
+    char buf[160] = "";
+    for (size_t i = 0; i < sizeof type_words / sizeof type_words[0]; i++)
+        if (t & type_words[i].value) {
+            if (buf[0]) strcat(buf, "|");
+            strcat(buf, type_words[i].word);
+        }
+    dr_rec_set(r, "Type", buf);
+}
+
+static uint32_t svc_start(const dr_record *r) { return word_index(dr_rec_get(r, "Start"), start_words, 5, 3); }
+static uint32_t svc_error(const dr_record *r) { return word_index(dr_rec_get(r, "ErrorControl"), error_words, 4, 1); }
+static uint32_t svc_state(const dr_record *r) { return word_index(dr_rec_get(r, "State"), state_words, 8, SERVICE_STOPPED); }
+static void set_state(dr_record *r, uint32_t s) { dr_rec_set(r, "State", state_words[s]); }
+
+static uint32_t svc_accepted(const dr_record *r)
+{
+    uint32_t state = svc_state(r);
+    if (state == SERVICE_STOPPED) return 0;
+    return SERVICE_ACCEPT_STOP | ((svc_type(r) & SERVICE_WIN32) ? SERVICE_ACCEPT_PAUSE_CONTINUE : 0);
+}
+
+static void fill_status(const dr_record *r, SERVICE_STATUS *s)
+{
+    memset(s, 0, sizeof *s);
+    s->dwServiceType = svc_type(r);
+    s->dwCurrentState = svc_state(r);
+    s->dwControlsAccepted = svc_accepted(r);
+}
+
+static int save(void) { return dr_store_save(&dr_services); }
+
+/* ---- Handles ---- */
+
+typedef struct { char *name; } service_handle;
+
+static dr_record *handle_service(void *h)
+{
+    service_handle *sh = dr_handle_get((uintptr_t)h, DR_H_SERVICE);
+    if (!sh) { dr_set_error(ERROR_INVALID_HANDLE); return NULL; }
+    dr_record *r = dr_service_by_name(sh->name);
+    if (!r) dr_set_error(ERROR_SERVICE_MARKED_FOR_DELETE);
+    return r;
+}
+
+static uintptr_t open_handle(const char *name)
+{
+    service_handle *sh = malloc(sizeof *sh);
+    sh->name = strdup(name);
+    return dr_handle_new(DR_H_SERVICE, sh);
+}
+
+DR_EXPORT void *OpenSCManagerW(const WCHAR *machineName, const WCHAR *databaseName, uint32_t desiredAccess)
+{
+    (void)desiredAccess;
+    if (!dr_is_local_machine_u16(machineName)) { dr_set_error(RPC_S_SERVER_UNAVAILABLE); return NULL; }
+    char *db = dr_u16_to_utf8(databaseName);
+    int bad = db && *db && !dr_strcaseeq(db, "ServicesActive");
+    free(db);
+    if (bad) { dr_set_error(ERROR_DATABASE_DOES_NOT_EXIST); return NULL; }
+    dr_set_error(ERROR_SUCCESS);
+    return (void *)dr_handle_new(DR_H_SCMANAGER, (void *)1);
+}
+
+DR_EXPORT void *OpenServiceW(void *hSCManager, const WCHAR *serviceName, uint32_t desiredAccess)
+{
+    (void)desiredAccess;
+    if (!dr_handle_get((uintptr_t)hSCManager, DR_H_SCMANAGER)) { dr_set_error(ERROR_INVALID_HANDLE); return NULL; }
+    char *name = dr_u16_to_utf8(serviceName);
+    if (!name || !*name) { free(name); dr_set_error(ERROR_INVALID_NAME); return NULL; }
+    dr_lock();
+    dr_record *r = dr_service_by_name(name);
+    uintptr_t h = r ? open_handle(dr_rec_get(r, "Name")) : 0;
+    dr_unlock();
+    free(name);
+    dr_set_error(h ? ERROR_SUCCESS : ERROR_SERVICE_DOES_NOT_EXIST);
+    return (void *)h;
+}
+
+DR_EXPORT BOOL CloseServiceHandle(void *hSCObject)
+{
+    int kind = dr_handle_kind((uintptr_t)hSCObject);
+    if (kind == DR_H_SCMANAGER) { dr_handle_close((uintptr_t)hSCObject, kind); dr_set_error(ERROR_SUCCESS); return TRUE; }
+    if (kind == DR_H_SERVICE) {
+        service_handle *sh = dr_handle_close((uintptr_t)hSCObject, kind);
+        free(sh->name);
+        free(sh);
+        dr_set_error(ERROR_SUCCESS);
+        return TRUE;
+    }
+    dr_set_error(ERROR_INVALID_HANDLE);
+    return FALSE;
+}
+
+/* ---- Queries ---- */
+
+/* Writes UTF-8 text as UTF-16 at *cursor (moving it on) and returns where it was written. */
+static WCHAR *put_string(uint8_t **cursor, const char *text)
+{
+    WCHAR *w = (WCHAR *)*cursor;
+    size_t units = dr_utf8_u16len(text) + 1;
+    dr_utf8_to_u16(text, w, units);
+    *cursor += units * 2;
+    return w;
+}
+
+/* The dependencies as a double-NUL-terminated list. */
+static WCHAR *put_multi(uint8_t **cursor, const char *list)
+{
+    WCHAR *start = (WCHAR *)*cursor;
+    char *copy = strdup(list ? list : ""), *save = NULL;
+    for (char *t = strtok_r(copy, ";", &save); t; t = strtok_r(NULL, ";", &save))
+        if (*t) put_string(cursor, t);
+    free(copy);
+    *(WCHAR *)*cursor = 0;
+    *cursor += 2;
+    return start;
+}
+
+static size_t str_bytes(const char *s) { return (dr_utf8_u16len(s) + 1) * 2; }
+
+DR_EXPORT BOOL QueryServiceConfigW(void *hService, QUERY_SERVICE_CONFIGW *config, uint32_t bufSize, uint32_t *bytesNeeded)
+{
+    BOOL ok = FALSE;
+    dr_lock();
+    dr_record *r = handle_service(hService);
+    if (!r) goto out;
+    const char *path = dr_rec_get(r, "BinaryPath"), *group = dr_rec_get(r, "Group"), *deps = dr_rec_get(r, "Dependencies");
+    const char *start = dr_rec_get(r, "StartName"), *display = dr_rec_get(r, "DisplayName");
+    size_t need = sizeof(QUERY_SERVICE_CONFIGW) + str_bytes(path) + str_bytes(group) + str_bytes(deps) + 2 + str_bytes(start) +
+                  str_bytes(display ? display : dr_rec_get(r, "Name"));
+    if (bytesNeeded) *bytesNeeded = (uint32_t)need;
+    if (!config || bufSize < need) { dr_set_error(ERROR_INSUFFICIENT_BUFFER); goto out; }
+    uint8_t *cursor = (uint8_t *)(config + 1);
+    config->dwServiceType = svc_type(r);
+    config->dwStartType = svc_start(r);
+    config->dwErrorControl = svc_error(r);
+    config->dwTagId = (uint32_t)dr_rec_get_ulong(r, "TagId", 0);
+    config->lpBinaryPathName = put_string(&cursor, path);
+    config->lpLoadOrderGroup = put_string(&cursor, group);
+    config->lpDependencies = put_multi(&cursor, deps);
+    config->lpServiceStartName = put_string(&cursor, start);
+    config->lpDisplayName = put_string(&cursor, display ? display : dr_rec_get(r, "Name"));
+    dr_set_error(ERROR_SUCCESS);
+    ok = TRUE;
+out:
+    dr_unlock();
+    return ok;
+}
+
+#define SERVICE_CONFIG_DESCRIPTION 1
+
+DR_EXPORT BOOL QueryServiceConfig2W(void *hService, uint32_t infoLevel, uint8_t *buffer, uint32_t bufSize, uint32_t *bytesNeeded)
+{
+    BOOL ok = FALSE;
+    dr_lock();
+    dr_record *r = handle_service(hService);
+    if (!r) goto out;
+    if (infoLevel != SERVICE_CONFIG_DESCRIPTION) { dr_set_error(ERROR_INVALID_LEVEL); goto out; }
+    const char *d = dr_rec_get(r, "Description");
+    size_t need = sizeof(WCHAR *) + (d ? str_bytes(d) : 0);
+    if (bytesNeeded) *bytesNeeded = (uint32_t)need;
+    if (!buffer || bufSize < need) { dr_set_error(ERROR_INSUFFICIENT_BUFFER); goto out; }
+    uint8_t *cursor = buffer + sizeof(WCHAR *);
+    WCHAR *text = d ? put_string(&cursor, d) : NULL;
+    memcpy(buffer, &text, sizeof text);
+    dr_set_error(ERROR_SUCCESS);
+    ok = TRUE;
+out:
+    dr_unlock();
+    return ok;
+}
+
+DR_EXPORT BOOL QueryServiceStatus(void *hService, SERVICE_STATUS *status)
+{
+    BOOL ok = FALSE;
+    dr_lock();
+    dr_record *r = handle_service(hService);
+    if (r && status) { fill_status(r, status); dr_set_error(ERROR_SUCCESS); ok = TRUE; }
+    else if (r) dr_set_error(ERROR_INVALID_PARAMETER);
+    dr_unlock();
+    return ok;
+}
+
+DR_EXPORT BOOL QueryServiceStatusEx(void *hService, uint32_t infoLevel, uint8_t *buffer, uint32_t bufSize, uint32_t *bytesNeeded)
+{
+    BOOL ok = FALSE;
+    dr_lock();
+    dr_record *r = handle_service(hService);
+    if (!r) goto out;
+    if (infoLevel != 0) { dr_set_error(ERROR_INVALID_LEVEL); goto out; }
+    if (bytesNeeded) *bytesNeeded = sizeof(SERVICE_STATUS_PROCESS);
+    if (!buffer || bufSize < sizeof(SERVICE_STATUS_PROCESS)) { dr_set_error(ERROR_INSUFFICIENT_BUFFER); goto out; }
+    SERVICE_STATUS_PROCESS sp;
+    memset(&sp, 0, sizeof sp);
+    fill_status(r, (SERVICE_STATUS *)&sp);
+    memcpy(buffer, &sp, sizeof sp);
+    dr_set_error(ERROR_SUCCESS);
+    ok = TRUE;
+out:
+    dr_unlock();
+    return ok;
+}
+
+static int enum_match(const dr_record *r, uint32_t serviceType, uint32_t serviceState, const char *group)
+{
+    if (strcasecmp(r->section, "Service") != 0 || !dr_rec_get(r, "Name")) return 0;
+    if (!(svc_type(r) & serviceType)) return 0;
+    int active = svc_state(r) != SERVICE_STOPPED;
+    if (!((active && (serviceState & SERVICE_ACTIVE)) || (!active && (serviceState & SERVICE_INACTIVE)))) return 0;
+    if (group) {
+        const char *g = dr_rec_get(r, "Group");
+        if (*group ? !dr_strcaseeq(g, group) : (g && *g)) return 0;
+    }
+    return 1;
+}
+
+DR_EXPORT BOOL EnumServicesStatusExW(void *hSCManager, uint32_t infoLevel, uint32_t serviceType, uint32_t serviceState,
+                                     uint8_t *services, uint32_t bufSize, uint32_t *bytesNeeded, uint32_t *servicesReturned,
+                                     uint32_t *resumeHandle, const WCHAR *groupName)
+{
+    BOOL ok = FALSE;
+    if (!dr_handle_get((uintptr_t)hSCManager, DR_H_SCMANAGER)) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (infoLevel != 0) { dr_set_error(ERROR_INVALID_LEVEL); return FALSE; }
+    if (!bytesNeeded || !servicesReturned) { dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
+    char *group = dr_u16_to_utf8(groupName);
+    dr_lock();
+    dr_services_ensure();
+    size_t need = 0;
+    uint32_t count = 0;
+    for (int i = 0; i < dr_services.count; i++) {
+        dr_record *r = dr_services.records[i];
+        if (!enum_match(r, serviceType, serviceState, group)) continue;
+        const char *d = dr_rec_get(r, "DisplayName");
+        need += sizeof(ENUM_SERVICE_STATUS_PROCESSW) + str_bytes(dr_rec_get(r, "Name")) + str_bytes(d ? d : dr_rec_get(r, "Name"));
+        count++;
+    }
+    *servicesReturned = 0;
+    *bytesNeeded = (uint32_t)need;
+    if (resumeHandle) *resumeHandle = 0;
+    if (!services || bufSize < need) { dr_set_error(ERROR_MORE_DATA); goto out; }
+    ENUM_SERVICE_STATUS_PROCESSW *e = (ENUM_SERVICE_STATUS_PROCESSW *)services;
+    uint8_t *cursor = services + count * sizeof *e;
+    for (int i = 0; i < dr_services.count; i++) {
+        dr_record *r = dr_services.records[i];
+        if (!enum_match(r, serviceType, serviceState, group)) continue;
+        const char *d = dr_rec_get(r, "DisplayName");
+        e->lpServiceName = put_string(&cursor, dr_rec_get(r, "Name"));
+        e->lpDisplayName = put_string(&cursor, d ? d : dr_rec_get(r, "Name"));
+        memset(&e->ServiceStatusProcess, 0, sizeof e->ServiceStatusProcess);
+        fill_status(r, (SERVICE_STATUS *)&e->ServiceStatusProcess);
+        e++;
+    }
+    *servicesReturned = count;
+    *bytesNeeded = 0;
+    dr_set_error(ERROR_SUCCESS);
+    ok = TRUE;
+out:
+    dr_unlock();
+    free(group);
+    return ok;
+}
+
+/* ---- Changes ---- */
+
+/* Starts a service and, first, the services it depends on (group dependencies start with '+'
+   and are not services). */
+static int start_service(dr_record *r, int depth)
+{
+    if (svc_start(r) == SERVICE_DISABLED) return ERROR_SERVICE_DISABLED;
+    if (svc_state(r) != SERVICE_STOPPED) return ERROR_SERVICE_ALREADY_RUNNING;
+    const char *deps = dr_rec_get(r, "Dependencies");
+    if (deps && depth < 16) {
+        char *copy = strdup(deps), *save = NULL;
+        for (char *t = strtok_r(copy, ";", &save); t; t = strtok_r(NULL, ";", &save)) {
+            if (!*t || *t == '+') continue;
+            dr_record *d = dr_service_by_name(t);
+            int rc = d ? start_service(d, depth + 1) : ERROR_SERVICE_DEPENDENCY_FAIL;
+            if (rc != ERROR_SUCCESS && rc != ERROR_SERVICE_ALREADY_RUNNING) { free(copy); return ERROR_SERVICE_DEPENDENCY_FAIL; }
+        }
+        free(copy);
+    }
+    set_state(r, SERVICE_RUNNING);
+    return ERROR_SUCCESS;
+}
+
+DR_EXPORT BOOL StartServiceW(void *hService, uint32_t numArgs, const WCHAR **args)
+{
+    (void)numArgs; (void)args;
+    BOOL ok = FALSE;
+    dr_lock();
+    dr_record *r = handle_service(hService);
+    if (r) {
+        int rc = start_service(r, 0);
+        if (rc == ERROR_SUCCESS) ok = save() == 0;
+        else dr_set_error(rc);
+        if (ok) dr_set_error(ERROR_SUCCESS);
+    }
+    dr_unlock();
+    return ok;
+}
+
+/* Is a running service depending on this one? */
+static int has_running_dependents(const dr_record *r)
+{
+    const char *name = dr_rec_get(r, "Name");
+    for (int i = 0; i < dr_services.count; i++) {
+        dr_record *o = dr_services.records[i];
+        const char *deps = dr_rec_get(o, "Dependencies");
+        if (!deps || svc_state(o) == SERVICE_STOPPED) continue;
+        char *copy = strdup(deps), *save = NULL;
+        int hit = 0;
+        for (char *t = strtok_r(copy, ";", &save); t && !hit; t = strtok_r(NULL, ";", &save)) hit = dr_strcaseeq(t, name);
+        free(copy);
+        if (hit) return 1;
+    }
+    return 0;
+}
+
+DR_EXPORT BOOL ControlService(void *hService, uint32_t control, SERVICE_STATUS *status)
+{
+    int rc = ERROR_SUCCESS, changed = 0;
+    dr_lock();
+    dr_record *r = handle_service(hService);
+    if (!r) { dr_unlock(); return FALSE; }
+    uint32_t state = svc_state(r);
+    switch (control) {
+    case SERVICE_CONTROL_STOP:
+        if (state == SERVICE_STOPPED) rc = ERROR_SERVICE_NOT_ACTIVE;
+        else if (has_running_dependents(r)) rc = ERROR_DEPENDENT_SERVICES_RUNNING;
+        else { set_state(r, SERVICE_STOPPED); changed = 1; }
+        break;
+    case SERVICE_CONTROL_PAUSE:
+    case SERVICE_CONTROL_CONTINUE:
+        if (state == SERVICE_STOPPED) rc = ERROR_SERVICE_NOT_ACTIVE;
+        else if (!(svc_accepted(r) & SERVICE_ACCEPT_PAUSE_CONTINUE)) rc = ERROR_INVALID_SERVICE_CONTROL;
+        else { set_state(r, control == SERVICE_CONTROL_PAUSE ? SERVICE_PAUSED : SERVICE_RUNNING); changed = 1; }
+        break;
+    case SERVICE_CONTROL_INTERROGATE:
+        if (state == SERVICE_STOPPED) rc = ERROR_SERVICE_NOT_ACTIVE;
+        break;
+    default:
+        rc = state == SERVICE_STOPPED ? ERROR_SERVICE_NOT_ACTIVE : ERROR_SERVICE_CANNOT_ACCEPT_CTRL;
+        break;
+    }
+    if (status) fill_status(r, status);
+    if (changed && save() != 0) rc = ERROR_ACCESS_DENIED;
+    dr_unlock();
+    dr_set_error(rc);
+    return rc == ERROR_SUCCESS;
+}
+
+/* Sets a text field from a UTF-16 argument; NULL leaves it as it is. */
+static void set_text(dr_record *r, const char *key, const WCHAR *value)
+{
+    if (!value) return;
+    char *v = dr_u16_to_utf8(value);
+    dr_rec_set(r, key, v);
+    free(v);
+}
+
+/* Dependencies come as a double-NUL-terminated list and are kept ';'-separated. */
+static void set_dependencies(dr_record *r, const WCHAR *deps)
+{
+    if (!deps) return;
+    char buf[4096] = "";
+    for (const WCHAR *p = deps; *p; p += dr_u16len(p) + 1) {
+        char *s = dr_u16_to_utf8(p);
+        if (buf[0] && strlen(buf) + 1 < sizeof buf) strcat(buf, ";");
+        if (strlen(buf) + strlen(s) < sizeof buf) strcat(buf, s);
+        free(s);
+    }
+    dr_rec_set(r, "Dependencies", buf);
+}
+
+static void set_numbers(dr_record *r, uint32_t serviceType, uint32_t startType, uint32_t errorControl)
+{
+    if (serviceType != SERVICE_NO_CHANGE) set_type(r, serviceType);
+    if (startType != SERVICE_NO_CHANGE && startType < 5) dr_rec_set(r, "Start", start_words[startType]);
+    if (errorControl != SERVICE_NO_CHANGE && errorControl < 4) dr_rec_set(r, "ErrorControl", error_words[errorControl]);
+}
+
+DR_EXPORT BOOL ChangeServiceConfigW(void *hService, uint32_t serviceType, uint32_t startType, uint32_t errorControl,
+                                    const WCHAR *binaryPathName, const WCHAR *loadOrderGroup, uint32_t *tagId,
+                                    const WCHAR *dependencies, const WCHAR *serviceStartName, const WCHAR *password,
+                                    const WCHAR *displayName)
+{
+    (void)tagId; (void)password;
+    BOOL ok = FALSE;
+    dr_lock();
+    dr_record *r = handle_service(hService);
+    if (r) {
+        if ((startType != SERVICE_NO_CHANGE && startType > 4) || (errorControl != SERVICE_NO_CHANGE && errorControl > 3)) {
+            dr_set_error(ERROR_INVALID_PARAMETER);
+        } else {
+            set_numbers(r, serviceType, startType, errorControl);
+            set_text(r, "BinaryPath", binaryPathName);
+            set_text(r, "Group", loadOrderGroup);
+            set_dependencies(r, dependencies);
+            set_text(r, "StartName", serviceStartName);
+            set_text(r, "DisplayName", displayName);
+            ok = save() == 0;
+            if (ok) dr_set_error(ERROR_SUCCESS);
+        }
+    }
+    dr_unlock();
+    return ok;
+}
+
+DR_EXPORT void *CreateServiceW(void *hSCManager, const WCHAR *serviceName, const WCHAR *displayName, uint32_t desiredAccess,
+                               uint32_t serviceType, uint32_t startType, uint32_t errorControl, const WCHAR *binaryPathName,
+                               const WCHAR *loadOrderGroup, uint32_t *tagId, const WCHAR *dependencies,
+                               const WCHAR *serviceStartName, const WCHAR *password)
+{
+    (void)desiredAccess; (void)tagId; (void)password;
+    if (!dr_handle_get((uintptr_t)hSCManager, DR_H_SCMANAGER)) { dr_set_error(ERROR_INVALID_HANDLE); return NULL; }
+    char *name = dr_u16_to_utf8(serviceName);
+    if (!name || !*name || strchr(name, '/') || strchr(name, '\\') || !binaryPathName || startType > 4 || errorControl > 3) {
+        free(name);
+        dr_set_error(!name || !*name ? ERROR_INVALID_NAME : ERROR_INVALID_PARAMETER);
+        return NULL;
+    }
+    uintptr_t h = 0;
+    dr_lock();
+    dr_services_ensure();
+    if (dr_service_by_name(name)) {
+        dr_set_error(ERROR_SERVICE_EXISTS);
+    } else {
+        dr_record *r = dr_rec_new("Service");
+        dr_rec_set(r, "Name", name);
+        if (displayName) set_text(r, "DisplayName", displayName); else dr_rec_set(r, "DisplayName", name);
+        set_numbers(r, serviceType, startType, errorControl);
+        set_text(r, "BinaryPath", binaryPathName);
+        set_text(r, "Group", loadOrderGroup);
+        set_dependencies(r, dependencies);
+        if (serviceStartName) set_text(r, "StartName", serviceStartName);
+        else if (serviceType & SERVICE_WIN32) dr_rec_set(r, "StartName", "LocalSystem");
+        set_state(r, SERVICE_STOPPED);
+        dr_store_append(&dr_services, r);
+        if (save() == 0) { h = open_handle(name); dr_set_error(ERROR_SUCCESS); }
+    }
+    dr_unlock();
+    free(name);
+    return (void *)h;
+}
+
+DR_EXPORT BOOL DeleteService(void *hService)
+{
+    BOOL ok = FALSE;
+    dr_lock();
+    dr_record *r = handle_service(hService);
+    for (int i = 0; r && i < dr_services.count; i++) {
+        if (dr_services.records[i] == r) {
+            dr_store_remove(&dr_services, i);
+            ok = save() == 0;
+            if (ok) dr_set_error(ERROR_SUCCESS);
+            break;
+        }
+    }
+    dr_unlock();
+    return ok;
+}

@@ -1,0 +1,168 @@
+/*
+ * drstate.h - shared state of the Windows stand-ins (stubs/win32).
+ *
+ * Not a Windows DLL: a small library that the stand-ins for setupapi.dll, cfgmgr32.dll, devmgr.dll,
+ * advapi32.dll, kernel32.dll, user32.dll, ntdll.dll and imagehlp.dll link against, so that all of
+ * them work on one device set, one service set and one handle table in the process.
+ *
+ * The device set is read from the text file named by DR_DEVICES_FILE, the service set from the
+ * file named by DR_SERVICES_FILE. Both files are lists of records:
+ *
+ *     # comment
+ *     [Device]
+ *     Key=Value
+ *
+ * Changes (a removed device, a disabled device, a stopped service, ...) are written back to the
+ * file at once, so a new read shows them.
+ *
+ * Strings that cross to the callers are UTF-16 (uint16_t), as Windows' W entry points have them;
+ * inside, strings are UTF-8. Errors are reported through errno, which Mono hands back as
+ * Marshal.GetLastWin32Error().
+ */
+#ifndef DRSTATE_H
+#define DRSTATE_H
+
+#include <stdint.h>
+#include <stddef.h>
+#include <errno.h>
+
+typedef int32_t BOOL;
+typedef uint16_t WCHAR;
+#define TRUE 1
+#define FALSE 0
+
+#define DR_EXPORT __attribute__((visibility("default")))
+
+/* Win32 error codes used by the stand-ins. */
+#define ERROR_SUCCESS 0
+#define ERROR_FILE_NOT_FOUND 2
+#define ERROR_ACCESS_DENIED 5
+#define ERROR_INVALID_HANDLE 6
+#define ERROR_NOT_ENOUGH_MEMORY 8
+#define ERROR_BAD_FORMAT 11
+#define ERROR_INVALID_DATA 13
+#define ERROR_INVALID_PARAMETER 87
+#define ERROR_INSUFFICIENT_BUFFER 122
+#define ERROR_MOD_NOT_FOUND 126
+#define ERROR_BAD_EXE_FORMAT 193
+#define ERROR_NO_MORE_ITEMS 259
+#define ERROR_INVALID_ADDRESS 487
+#define ERROR_INVALID_FLAGS 1004
+#define ERROR_DEPENDENT_SERVICES_RUNNING 1051
+#define ERROR_INVALID_SERVICE_CONTROL 1052
+#define ERROR_SERVICE_ALREADY_RUNNING 1056
+#define ERROR_SERVICE_DISABLED 1058
+#define ERROR_SERVICE_DOES_NOT_EXIST 1060
+#define ERROR_SERVICE_CANNOT_ACCEPT_CTRL 1061
+#define ERROR_SERVICE_NOT_ACTIVE 1062
+#define ERROR_SERVICE_DEPENDENCY_FAIL 1068
+#define ERROR_SERVICE_MARKED_FOR_DELETE 1072
+#define ERROR_SERVICE_EXISTS 1073
+#define ERROR_PRIVILEGE_NOT_HELD 1314
+#define ERROR_INVALID_WINDOW_HANDLE 1400
+#define ERROR_INVALID_MENU_HANDLE 1401
+#define ERROR_INVALID_ICON_HANDLE 1402
+#define ERROR_RESOURCE_TYPE_NOT_FOUND 1813
+#define ERROR_RESOURCE_NAME_NOT_FOUND 1814
+#define RPC_S_SERVER_UNAVAILABLE 1722
+#define ERROR_INVALID_USER_BUFFER 1784
+#define ERROR_INVALID_CLASS_INSTALLER 0xE000020D
+#define ERROR_INVALID_CLASS ((int)0xE0000209)
+#define ERROR_NO_SUCH_DEVINST ((int)0xE000020B)
+#define ERROR_NO_CLASSINSTALL_PARAMS ((int)0xE0000215)
+#define ERROR_INVALID_MACHINENAME ((int)0xE0000220)
+#define ERROR_DI_DO_DEFAULT ((int)0xE000020E)
+
+static inline void dr_set_error(int e) { errno = e; }
+
+/* ---- UTF-16 / UTF-8 ---- */
+size_t dr_u16len(const WCHAR *s);
+char *dr_u16_to_utf8(const WCHAR *s);                 /* malloc'd, NULL for NULL */
+size_t dr_utf8_u16len(const char *s);                 /* UTF-16 units, without terminator */
+size_t dr_utf8_to_u16(const char *s, WCHAR *out, size_t max_units); /* writes at most max_units incl. NUL; returns units written without NUL */
+int dr_strcaseeq(const char *a, const char *b);        /* ASCII case-insensitive equality, NULL-safe */
+
+/* Copies UTF-8 text into a UTF-16 buffer of `units` units (with NUL); *required gets the units
+   needed including NUL. Returns TRUE when it fit, else FALSE with ERROR_INSUFFICIENT_BUFFER. */
+BOOL dr_copy_out_u16(const char *text, WCHAR *buf, uint32_t units, uint32_t *required);
+
+/* ---- GUIDs ---- */
+typedef struct { uint32_t d1; uint16_t d2, d3; uint8_t d4[8]; } DR_GUID;
+int dr_guid_parse(const char *s, DR_GUID *g);          /* "{xxxxxxxx-...}" or without braces */
+void dr_guid_format(const DR_GUID *g, char out[39]);    /* "{xxxxxxxx-xxxx-...}" lower case */
+int dr_guid_is_null(const DR_GUID *g);
+
+/* ---- Record files ---- */
+typedef struct dr_record {
+    char *section;      /* "Device", "Class", "Service", ... */
+    char *comments;     /* comment lines written before the record, or NULL */
+    int count, cap;
+    char **keys, **values;
+} dr_record;
+
+typedef struct dr_store {
+    const char *env;    /* environment variable with the file path */
+    char *path;
+    int loaded;
+    int count, cap;
+    dr_record **records;
+    char *trailer;      /* comment lines after the last record */
+} dr_store;
+
+const char *dr_rec_get(const dr_record *r, const char *key);   /* NULL when absent */
+void dr_rec_set(dr_record *r, const char *key, const char *value); /* adds or replaces; NULL removes */
+unsigned long dr_rec_get_ulong(const dr_record *r, const char *key, unsigned long dflt);
+int dr_rec_get_bool(const dr_record *r, const char *key, int dflt);
+dr_record *dr_rec_new(const char *section);
+void dr_rec_free(dr_record *r);
+
+int dr_store_load(dr_store *s);      /* (re)reads the file; 0 ok, -1 with errno set */
+int dr_store_save(dr_store *s);      /* writes the file back (via a temporary file and rename) */
+void dr_store_remove(dr_store *s, int index);
+void dr_store_append(dr_store *s, dr_record *r);
+
+/* One lock for all state of the stand-ins (the UI thread and worker threads call in). */
+void dr_lock(void);
+void dr_unlock(void);
+
+/* ---- Device set ---- */
+#define DR_ROOT_DEVINST 1u
+extern dr_store dr_devices;           /* records [Device], [Class], [HardwareProfile] */
+void dr_devices_ensure(void);         /* loads the file on first use (call under dr_lock) */
+int dr_devices_reload(void);          /* reads the file again; devinst numbers stay with their instance IDs */
+dr_record *dr_device_by_devinst(unsigned devinst);   /* NULL if there is no such device (removed) */
+dr_record *dr_device_by_id(const char *instance_id);
+unsigned dr_device_devinst(const dr_record *dev);
+int dr_device_present(const dr_record *dev);
+unsigned dr_device_problem(const dr_record *dev);
+int dr_device_started(const dr_record *dev);
+int dr_device_removable(const dr_record *dev);
+uint32_t dr_device_status_flags(const dr_record *dev);
+int dr_device_class_guid(const dr_record *dev, DR_GUID *g);
+dr_record *dr_class_by_guid(const DR_GUID *g);       /* [Class] record, or NULL */
+int dr_device_remove(unsigned devinst);               /* removes from the set and the file */
+int dr_devices_save(void);
+
+/* ---- Service set ---- */
+extern dr_store dr_services;          /* records [Service] */
+void dr_services_ensure(void);
+dr_record *dr_service_by_name(const char *name);      /* by key name, case-insensitive */
+
+/* ---- Handles ---- */
+enum dr_handle_kind {
+    DR_H_FREE = 0, DR_H_DEVSET, DR_H_MACHINE, DR_H_SCMANAGER, DR_H_SERVICE, DR_H_PROCESS,
+    DR_H_MODULE, DR_H_NOTIFY, DR_H_MENU, DR_H_SNAPSHOT
+};
+/* Handles are small numbers (they fit an int, as the callers' IntPtr.ToInt32() needs). */
+uintptr_t dr_handle_new(int kind, void *object);
+void *dr_handle_get(uintptr_t h, int kind);          /* NULL if h is not a live handle of that kind */
+int dr_handle_kind(uintptr_t h);
+void *dr_handle_close(uintptr_t h, int kind);        /* frees the slot, returns the object; kind 0 = any */
+/* Calls fn for each live handle of a kind (under dr_lock). */
+void dr_handle_foreach(int kind, void (*fn)(uintptr_t h, void *object, void *ctx), void *ctx);
+
+/* Local machine name checks: NULL, "", "\\name", "name" for this host (case-insensitive). */
+int dr_is_local_machine_u16(const WCHAR *machine);
+int dr_is_local_machine(const char *machine);
+
+#endif

@@ -1,0 +1,515 @@
+/*
+ * kernel32.c - stand-in for the Windows DLL kernel32.dll (built as libkernel32.so).
+ *
+ * Mono maps "kernel32.dll" to its own partial table, so the stand-in is reached through a
+ * <dllmap> in the Mono config that the stubs build generates (MONO_CONFIG).
+ *
+ * Entry points the program calls at start-up and in the device and process jobs:
+ *   error mode (SetErrorMode, GetErrorMode), modules (LoadLibraryW, LoadLibraryExW, FreeLibrary,
+ *   GetModuleFileNameW), the console window (GetConsoleWindow: there is none), processes read from
+ *   /proc (OpenProcess, GetCurrentProcess, GetExitCodeProcess, QueryFullProcessImageNameW,
+ *   CreateToolhelp32Snapshot, Process32FirstW/NextW, Module32FirstW/NextW, CloseHandle), memory of
+ *   the own process (VirtualAllocEx, VirtualFreeEx) and OutputDebugStringW.
+ */
+#define _GNU_SOURCE
+#include "drstate.h"
+
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <strings.h>
+#include <ctype.h>
+#include <dirent.h>
+#include <dlfcn.h>
+#include <limits.h>
+#include <signal.h>
+#include <sys/stat.h>
+#include <unistd.h>
+
+#define INVALID_HANDLE_VALUE ((void *)(intptr_t)-1)
+#define CURRENT_PROCESS ((void *)(intptr_t)-1)
+#define STILL_ACTIVE 259
+#define ERROR_BAD_LENGTH 24
+#define ERROR_NO_MORE_FILES 18
+
+/* ---- Error mode ---- */
+
+static uint32_t error_mode;
+
+DR_EXPORT uint32_t SetErrorMode(uint32_t mode)
+{
+    uint32_t previous = __atomic_exchange_n(&error_mode, mode, __ATOMIC_SEQ_CST);
+    return previous;
+}
+
+DR_EXPORT uint32_t GetErrorMode(void)
+{
+    return __atomic_load_n(&error_mode, __ATOMIC_SEQ_CST);
+}
+
+/* ---- Modules ---- */
+
+/* A loaded module: the file it stands for and its load count. */
+typedef struct { char *path; int refs; } module;
+
+static int find_module_cb_hit;
+static uintptr_t find_module_result;
+static void find_module_cb(uintptr_t h, void *object, void *ctx)
+{
+    if (!find_module_cb_hit && strcmp(((module *)object)->path, (const char *)ctx) == 0) {
+        find_module_cb_hit = 1;
+        find_module_result = h;
+    }
+}
+
+/* The directory of the stand-in libraries (where this library lies). */
+static void standin_dir(char *out, size_t size)
+{
+    Dl_info info;
+    out[0] = 0;
+    if (dladdr((void *)standin_dir, &info) && info.dli_fname) {
+        snprintf(out, size, "%s", info.dli_fname);
+        char *slash = strrchr(out, '/');
+        if (slash) *slash = 0; else out[0] = 0;
+    }
+}
+
+/* Resolves a library name as the loader would: a path must exist; a bare name is found among the
+   stand-in libraries (lib<name>.so for <name>.dll) or in the current directory. */
+static char *resolve_module(const char *name)
+{
+    char path[2 * PATH_MAX + 16], dir[PATH_MAX];
+    struct stat st;
+    char *copy = strdup(name);
+    for (char *p = copy; *p; p++) if (*p == '\\') *p = '/';
+    if (strchr(copy, '/')) {
+        char *r = stat(copy, &st) == 0 && S_ISREG(st.st_mode) ? realpath(copy, NULL) : NULL;
+        free(copy);
+        return r;
+    }
+    size_t n = strlen(copy);
+    char base[PATH_MAX];
+    snprintf(base, sizeof base, "%s", copy);
+    if (n > 4 && strcasecmp(base + n - 4, ".dll") == 0) base[n - 4] = 0;
+    for (char *p = base; *p; p++) *p = (char)tolower((unsigned char)*p);
+    standin_dir(dir, sizeof dir);
+    if (dir[0]) {
+        snprintf(path, sizeof path, "%s/lib%s.so", dir, base);
+        if (stat(path, &st) == 0) { free(copy); return realpath(path, NULL); }
+    }
+    char *r = stat(copy, &st) == 0 && S_ISREG(st.st_mode) ? realpath(copy, NULL) : NULL;
+    free(copy);
+    return r;
+}
+
+DR_EXPORT void *LoadLibraryExW(const WCHAR *fileName, void *hFile, uint32_t flags)
+{
+    (void)hFile; (void)flags;
+    char *name = dr_u16_to_utf8(fileName);
+    if (!name || !*name) { free(name); dr_set_error(ERROR_INVALID_PARAMETER); return NULL; }
+    char *path = resolve_module(name);
+    free(name);
+    if (!path) { dr_set_error(ERROR_MOD_NOT_FOUND); return NULL; }
+    dr_lock();
+    find_module_cb_hit = 0;
+    dr_handle_foreach(DR_H_MODULE, find_module_cb, path);
+    uintptr_t h;
+    if (find_module_cb_hit) {
+        h = find_module_result;
+        ((module *)dr_handle_get(h, DR_H_MODULE))->refs++;
+        free(path);
+    } else {
+        module *m = malloc(sizeof *m);
+        m->path = path;
+        m->refs = 1;
+        h = dr_handle_new(DR_H_MODULE, m);
+    }
+    dr_unlock();
+    dr_set_error(ERROR_SUCCESS);
+    return (void *)h;
+}
+
+DR_EXPORT void *LoadLibraryW(const WCHAR *fileName)
+{
+    return LoadLibraryExW(fileName, NULL, 0);
+}
+
+DR_EXPORT BOOL FreeLibrary(void *hModule)
+{
+    BOOL ok = FALSE;
+    dr_lock();
+    module *m = dr_handle_get((uintptr_t)hModule, DR_H_MODULE);
+    if (!m) dr_set_error(ERROR_INVALID_HANDLE);
+    else {
+        if (--m->refs == 0) {
+            dr_handle_close((uintptr_t)hModule, DR_H_MODULE);
+            free(m->path);
+            free(m);
+        }
+        dr_set_error(ERROR_SUCCESS);
+        ok = TRUE;
+    }
+    dr_unlock();
+    return ok;
+}
+
+DR_EXPORT uint32_t GetModuleFileNameW(void *hModule, WCHAR *fileName, uint32_t size)
+{
+    char exe[PATH_MAX];
+    char *path = NULL;
+    if (!hModule) {
+        ssize_t n = readlink("/proc/self/exe", exe, sizeof exe - 1);
+        if (n < 0) { dr_set_error(ERROR_FILE_NOT_FOUND); return 0; }
+        exe[n] = 0;
+        path = strdup(exe);
+    } else {
+        dr_lock();
+        module *m = dr_handle_get((uintptr_t)hModule, DR_H_MODULE);
+        if (m) path = strdup(m->path);
+        dr_unlock();
+        if (!path) { dr_set_error(ERROR_MOD_NOT_FOUND); return 0; }
+    }
+    size_t len = dr_utf8_u16len(path);
+    uint32_t written = 0;
+    if (fileName && size) written = (uint32_t)dr_utf8_to_u16(path, fileName, size);
+    free(path);
+    /* A path that does not fit is cut, and the call says so. */
+    if (len >= size) { dr_set_error(ERROR_INSUFFICIENT_BUFFER); return size; }
+    dr_set_error(ERROR_SUCCESS);
+    return written;
+}
+
+/* ---- Console ---- */
+
+DR_EXPORT void *GetConsoleWindow(void)
+{
+    /* There are no console windows here: a terminal is not a window of this desktop. */
+    return NULL;
+}
+
+/* ---- Processes ---- */
+
+typedef struct { int pid; } process;
+
+static int process_exists(int pid)
+{
+    char path[64];
+    struct stat st;
+    snprintf(path, sizeof path, "/proc/%d", pid);
+    return pid > 0 && stat(path, &st) == 0;
+}
+
+/* The process id of a process handle (the pseudo handle is the own process); -1 if invalid. */
+static int handle_pid(void *hProcess)
+{
+    if (hProcess == CURRENT_PROCESS) return (int)getpid();
+    process *p = dr_handle_get((uintptr_t)hProcess, DR_H_PROCESS);
+    return p ? p->pid : -1;
+}
+
+DR_EXPORT void *GetCurrentProcess(void)
+{
+    return CURRENT_PROCESS;
+}
+
+DR_EXPORT void *OpenProcess(uint32_t desiredAccess, BOOL inheritHandle, int32_t processId)
+{
+    (void)desiredAccess; (void)inheritHandle;
+    if (!process_exists(processId)) { dr_set_error(ERROR_INVALID_PARAMETER); return NULL; }
+    process *p = malloc(sizeof *p);
+    p->pid = processId;
+    dr_set_error(ERROR_SUCCESS);
+    return (void *)dr_handle_new(DR_H_PROCESS, p);
+}
+
+DR_EXPORT BOOL GetExitCodeProcess(void *hProcess, uint32_t *exitCode)
+{
+    int pid = handle_pid(hProcess);
+    if (pid < 0 || !exitCode) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (!process_exists(pid)) {
+        /* The exit code of a process that is not a child of this one is not kept here. */
+        dr_set_error(ERROR_ACCESS_DENIED);
+        return FALSE;
+    }
+    *exitCode = STILL_ACTIVE;
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+DR_EXPORT BOOL QueryFullProcessImageNameW(void *hProcess, uint32_t flags, WCHAR *exeName, uint32_t *size)
+{
+    (void)flags;
+    char link[64], path[PATH_MAX];
+    int pid = handle_pid(hProcess);
+    if (pid < 0 || !size) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    snprintf(link, sizeof link, "/proc/%d/exe", pid);
+    ssize_t n = readlink(link, path, sizeof path - 1);
+    if (n < 0) { dr_set_error(ERROR_ACCESS_DENIED); return FALSE; }
+    path[n] = 0;
+    uint32_t need;
+    if (!dr_copy_out_u16(path, exeName, *size, &need)) return FALSE;
+    *size = need - 1;
+    return TRUE;
+}
+
+/* ---- Tool help snapshots ---- */
+
+#define TH32CS_SNAPPROCESS 0x02
+#define TH32CS_SNAPMODULE 0x08
+#define TH32CS_SNAPMODULE32 0x10
+
+typedef struct {
+    uint32_t dwSize, cntUsage, th32ProcessID;
+    uintptr_t th32DefaultHeapID;
+    uint32_t th32ModuleID, cntThreads, th32ParentProcessID;
+    int32_t pcPriClassBase;
+    uint32_t dwFlags;
+    WCHAR szExeFile[260];
+} PROCESSENTRY32W;
+
+typedef struct {
+    uint32_t dwSize, th32ModuleID, th32ProcessID, GlblcntUsage, ProccntUsage;
+    uint8_t *modBaseAddr;
+    uint32_t modBaseSize;
+    void *hModule;
+    WCHAR szModule[256];
+    WCHAR szExePath[260];
+} MODULEENTRY32W;
+
+/* A snapshot: the processes and modules found when it was taken, and the read positions. */
+typedef struct {
+    PROCESSENTRY32W *procs;
+    MODULEENTRY32W *mods;
+    int nprocs, nmods, pcur, mcur;
+} snapshot;
+
+static void snap_processes(snapshot *s)
+{
+    DIR *d = opendir("/proc");
+    struct dirent *e;
+    if (!d) return;
+    int cap = 0;
+    while ((e = readdir(d))) {
+        char *end, path[300], buf[512], exe[PATH_MAX];
+        long pid = strtol(e->d_name, &end, 10);
+        if (*end || pid <= 0) continue;
+        PROCESSENTRY32W pe;
+        memset(&pe, 0, sizeof pe);
+        pe.dwSize = sizeof pe;
+        pe.th32ProcessID = (uint32_t)pid;
+        pe.pcPriClassBase = 8; /* NORMAL_PRIORITY_CLASS base priority */
+        snprintf(path, sizeof path, "/proc/%ld/stat", pid);
+        FILE *f = fopen(path, "r");
+        if (!f) continue;
+        if (fgets(buf, sizeof buf, f)) {
+            char *rp = strrchr(buf, ')');
+            int ppid = 0;
+            if (rp && sscanf(rp + 2, "%*c %d", &ppid) == 1) pe.th32ParentProcessID = (uint32_t)ppid;
+            char *lp = strchr(buf, '(');
+            if (lp && rp > lp) { *rp = 0; snprintf(exe, sizeof exe, "%s", lp + 1); }
+            else exe[0] = 0;
+        }
+        fclose(f);
+        snprintf(path, sizeof path, "/proc/%ld/status", pid);
+        if ((f = fopen(path, "r"))) {
+            while (fgets(buf, sizeof buf, f))
+                if (strncmp(buf, "Threads:", 8) == 0) pe.cntThreads = (uint32_t)strtoul(buf + 8, NULL, 10);
+            fclose(f);
+        }
+        /* The file name of the executable, as Windows gives it; the command name if the link
+           cannot be read. */
+        char target[PATH_MAX];
+        snprintf(path, sizeof path, "/proc/%ld/exe", pid);
+        ssize_t n = readlink(path, target, sizeof target - 1);
+        if (n > 0) {
+            target[n] = 0;
+            char *slash = strrchr(target, '/');
+            snprintf(exe, sizeof exe, "%s", slash ? slash + 1 : target);
+        }
+        dr_utf8_to_u16(exe, pe.szExeFile, 260);
+        if (s->nprocs == cap) { cap = cap ? cap * 2 : 256; s->procs = realloc(s->procs, (size_t)cap * sizeof pe); }
+        s->procs[s->nprocs++] = pe;
+    }
+    closedir(d);
+}
+
+/* Modules of a process: the files mapped into it (/proc/<pid>/maps), in the order they appear. */
+static int snap_modules(snapshot *s, int pid)
+{
+    char path[64], line[PATH_MAX + 128];
+    snprintf(path, sizeof path, "/proc/%d/maps", pid);
+    FILE *f = fopen(path, "r");
+    if (!f) return 0;
+    int cap = 0;
+    while (fgets(line, sizeof line, f)) {
+        unsigned long lo, hi;
+        int off = 0;
+        if (sscanf(line, "%lx-%lx %*s %*s %*s %*s %n", &lo, &hi, &off) < 2 || !off) continue;
+        char *file = line + off;
+        file[strcspn(file, "\n")] = 0;
+        if (file[0] != '/') continue;
+        int i;
+        for (i = 0; i < s->nmods; i++) {
+            char *existing = dr_u16_to_utf8(s->mods[i].szExePath);
+            int same = strcmp(existing, file) == 0;
+            free(existing);
+            if (same) break;
+        }
+        if (i < s->nmods) {
+            MODULEENTRY32W *m = &s->mods[i];
+            uintptr_t base = (uintptr_t)m->modBaseAddr, end = base + m->modBaseSize;
+            if (lo < base) base = lo;
+            if (hi > end) end = hi;
+            m->modBaseAddr = (uint8_t *)base;
+            m->modBaseSize = (uint32_t)(end - base);
+            m->hModule = m->modBaseAddr;
+            continue;
+        }
+        MODULEENTRY32W me;
+        memset(&me, 0, sizeof me);
+        me.dwSize = sizeof me;
+        me.th32ModuleID = 1;
+        me.th32ProcessID = (uint32_t)pid;
+        me.GlblcntUsage = me.ProccntUsage = 0xFFFF;
+        me.modBaseAddr = (uint8_t *)lo;
+        me.modBaseSize = (uint32_t)(hi - lo);
+        me.hModule = me.modBaseAddr;
+        char *slash = strrchr(file, '/');
+        dr_utf8_to_u16(slash ? slash + 1 : file, me.szModule, 256);
+        dr_utf8_to_u16(file, me.szExePath, 260);
+        if (s->nmods == cap) { cap = cap ? cap * 2 : 64; s->mods = realloc(s->mods, (size_t)cap * sizeof me); }
+        s->mods[s->nmods++] = me;
+    }
+    fclose(f);
+    return 1;
+}
+
+DR_EXPORT void *CreateToolhelp32Snapshot(uint32_t flags, uint32_t processId)
+{
+    snapshot *s = calloc(1, sizeof *s);
+    int pid = processId ? (int)processId : (int)getpid();
+    if (flags & TH32CS_SNAPPROCESS) snap_processes(s);
+    if (flags & (TH32CS_SNAPMODULE | TH32CS_SNAPMODULE32)) {
+        if (!process_exists(pid)) { free(s->procs); free(s); dr_set_error(ERROR_INVALID_PARAMETER); return INVALID_HANDLE_VALUE; }
+        if (!snap_modules(s, pid)) { free(s->procs); free(s); dr_set_error(ERROR_ACCESS_DENIED); return INVALID_HANDLE_VALUE; }
+    }
+    dr_set_error(ERROR_SUCCESS);
+    return (void *)dr_handle_new(DR_H_SNAPSHOT, s);
+}
+
+static BOOL snap_process(void *hSnapshot, PROCESSENTRY32W *pe, int first)
+{
+    snapshot *s = dr_handle_get((uintptr_t)hSnapshot, DR_H_SNAPSHOT);
+    if (!s) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (!pe || pe->dwSize != sizeof *pe) { dr_set_error(ERROR_BAD_LENGTH); return FALSE; }
+    if (first) s->pcur = 0;
+    if (s->pcur >= s->nprocs) { dr_set_error(ERROR_NO_MORE_FILES); return FALSE; }
+    *pe = s->procs[s->pcur++];
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+static BOOL snap_module(void *hSnapshot, MODULEENTRY32W *me, int first)
+{
+    snapshot *s = dr_handle_get((uintptr_t)hSnapshot, DR_H_SNAPSHOT);
+    if (!s) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (!me || me->dwSize != sizeof *me) { dr_set_error(ERROR_BAD_LENGTH); return FALSE; }
+    if (first) s->mcur = 0;
+    if (s->mcur >= s->nmods) { dr_set_error(ERROR_NO_MORE_FILES); return FALSE; }
+    *me = s->mods[s->mcur++];
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+DR_EXPORT BOOL Process32FirstW(void *hSnapshot, PROCESSENTRY32W *pe) { return snap_process(hSnapshot, pe, 1); }
+DR_EXPORT BOOL Process32NextW(void *hSnapshot, PROCESSENTRY32W *pe) { return snap_process(hSnapshot, pe, 0); }
+DR_EXPORT BOOL Module32FirstW(void *hSnapshot, MODULEENTRY32W *me) { return snap_module(hSnapshot, me, 1); }
+DR_EXPORT BOOL Module32NextW(void *hSnapshot, MODULEENTRY32W *me) { return snap_module(hSnapshot, me, 0); }
+
+DR_EXPORT BOOL CloseHandle(void *handle)
+{
+    int kind = dr_handle_kind((uintptr_t)handle);
+    if (kind != DR_H_PROCESS && kind != DR_H_SNAPSHOT) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    void *o = dr_handle_close((uintptr_t)handle, kind);
+    if (kind == DR_H_SNAPSHOT) {
+        snapshot *s = o;
+        free(s->procs);
+        free(s->mods);
+    }
+    free(o);
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+/* ---- Memory of the own process ---- */
+
+#define MEM_COMMIT 0x1000
+#define MEM_RESERVE 0x2000
+#define MEM_DECOMMIT 0x4000
+#define MEM_RELEASE 0x8000
+
+typedef struct region { void *base; size_t size; struct region *next; } region;
+static region *regions;
+
+static region **find_region(void *base)
+{
+    region **r;
+    for (r = &regions; *r && (*r)->base != base; r = &(*r)->next) {}
+    return r;
+}
+
+DR_EXPORT void *VirtualAllocEx(void *hProcess, void *address, uint32_t size, uint32_t allocationType, uint32_t protect)
+{
+    (void)protect;
+    int pid = handle_pid(hProcess);
+    if (pid < 0) { dr_set_error(ERROR_INVALID_HANDLE); return NULL; }
+    /* Only the own process's memory is reachable from here. */
+    if (pid != (int)getpid()) { dr_set_error(ERROR_ACCESS_DENIED); return NULL; }
+    if (address) { dr_set_error(ERROR_INVALID_ADDRESS); return NULL; }
+    if (!(allocationType & (MEM_COMMIT | MEM_RESERVE)) || size == 0) { dr_set_error(ERROR_INVALID_PARAMETER); return NULL; }
+    region *r = malloc(sizeof *r);
+    r->base = calloc(1, size);
+    if (!r->base) { free(r); dr_set_error(ERROR_NOT_ENOUGH_MEMORY); return NULL; }
+    r->size = size;
+    dr_lock();
+    r->next = regions;
+    regions = r;
+    dr_unlock();
+    dr_set_error(ERROR_SUCCESS);
+    return r->base;
+}
+
+DR_EXPORT BOOL VirtualFreeEx(void *hProcess, void *address, uint32_t size, uint32_t freeType)
+{
+    int pid = handle_pid(hProcess);
+    BOOL ok = FALSE;
+    if (pid < 0) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (pid != (int)getpid()) { dr_set_error(ERROR_ACCESS_DENIED); return FALSE; }
+    dr_lock();
+    region **rp = find_region(address), *r = *rp;
+    if (!r) dr_set_error(ERROR_INVALID_ADDRESS);
+    else if (freeType == MEM_RELEASE) {
+        if (size != 0) dr_set_error(ERROR_INVALID_PARAMETER);
+        else { *rp = r->next; free(r->base); free(r); ok = TRUE; }
+    } else if (freeType == MEM_DECOMMIT) {
+        memset(r->base, 0, size && size < r->size ? size : r->size);
+        ok = TRUE;
+    } else dr_set_error(ERROR_INVALID_PARAMETER);
+    dr_unlock();
+    if (ok) dr_set_error(ERROR_SUCCESS);
+    return ok;
+}
+
+/* ---- Debug output ---- */
+
+DR_EXPORT void OutputDebugStringW(const WCHAR *text)
+{
+    /* Without a debugger attached the text goes nowhere, as in Windows; DR_DEBUG_OUTPUT=1 shows it
+       on standard error instead. */
+    const char *show = getenv("DR_DEBUG_OUTPUT");
+    if (!text || !show || strcmp(show, "1") != 0) return;
+    char *s = dr_u16_to_utf8(text);
+    fputs(s, stderr);
+    fflush(stderr);
+    free(s);
+}
