@@ -406,6 +406,16 @@ namespace DeviceRemover.Classes
 			set { dropDownMenuShowAllowed = value; }
 		}
 
+		private string noItemsMessage;
+
+		/// <summary>
+		/// The message for an empty list, as the designers set it (the same property as DRListViewClass has).
+		/// </summary>
+		public string NoItemsMessage {
+			get { return noItemsMessage; }
+			set { noItemsMessage = value; }
+		}
+
 		#endregion
 
 		#region DRListViewExClass Private Members

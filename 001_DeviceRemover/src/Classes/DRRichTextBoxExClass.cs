@@ -631,7 +631,7 @@ namespace DeviceRemover.Classes
          {
             findTextForm = new DRFindTextForm();
             findTextForm.SearchBoxAutoCompleteSource = AutoCompleteSource.AllSystemSources;
-            findTextForm.FindUIFlags = DRFindTextForm.FindTextUIFlags.DRFT_FIND_UI_SHOW_MATCH_CASE | DRFindTextForm.FindTextUIFlags.DRFT_FIND_UI_SHOW_MATCH_WHOLE;
+            findTextForm.FindUIFlags = DRFindTextForm.FindTextUIFlags.DRFT_CASE_SENSETIVE | DRFindTextForm.FindTextUIFlags.DRFT_WHOLE_WORD;
             findTextForm.FindTextClick += new DRFindTextForm.FindTextClickDelegate(findTextForm_FindTextClick);
             findTextForm.CancelClick += new DRFindTextForm.CancelClickDelegate(findTextForm_CancelClick);
             findTextForm.Disposed += new EventHandler(findTextForm_Disposed);

@@ -54,7 +54,7 @@ namespace DeviceRemover.Forms
         /// </summary>
         /// <param name="drmainForm">The main application form reference</param>
         /// <param name="dioDevice">The referenced device object</param>
-        public DRDeviceHardwareObjectRegistryInformationForm(DRMainForm drmainForm, DeviceInstanceObject dioDevice, object ExtraData)
+        public DRDeviceHardwareObjectRegistryInformationForm(DRMainForm drmainForm, DeviceInstanceObject dioDevice, object ExtraData = null)
         {
             this.drMainForm             = drmainForm;
             this.dioDevice              = dioDevice;

@@ -412,8 +412,8 @@ namespace DeviceRemover.Forms
                             if(ctrlControl.Name == "DEVICE_OBJECT_REGISTRY_KEYS")
                             {
                                 this.drdorkInformation = (DRDeviceObjectRegistryKeysClass)ctrlControl;
-                                string softwareKeyRoot = this.drdorkInformation.DeviceObjectSoftwareKeyExplorer.RegistryKeyRoot;
-                                string hardwareKeyRoot = this.drdorkInformation.DeviceObjectHardwareKeyExplorer.RegistryKeyRoot;
+                                string softwareKeyRoot = Convert.ToString(this.drdorkInformation.DeviceObjectSoftwareKeyExplorer.RegistryKeyRoot);
+                                string hardwareKeyRoot = Convert.ToString(this.drdorkInformation.DeviceObjectHardwareKeyExplorer.RegistryKeyRoot);
                             }
                             Application.DoEvents();
                         }

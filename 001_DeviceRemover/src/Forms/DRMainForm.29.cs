@@ -442,12 +442,9 @@ namespace DeviceRemover.Forms
 
                         WriteMessageLog("Checking whether Native Image needs to be generated ...");
 
-                        // The up-to-date check uses the executable path and the running assembly
-                        // version, so a new version always triggers regeneration.
-                        if (DRStaticMethods.DeviceRemoverOperations.IsNativeImageAlreadyCreated(
-                           appFilename,
-                           System.Reflection.Assembly.GetExecutingAssembly().GetName().Version)
-                           ) /* no need for a Native Image since an up to date one already exists - we return SUCCESS */
+                        // The up-to-date check compares the native image with the running executable, so a new version
+                        // always triggers regeneration.
+                        if (DRStaticMethods.DeviceRemoverOperations.IsDeviceRemoverNativeImageGenerated() == TriStateResult.True) /* no need for a Native Image since an up to date one already exists - we return SUCCESS */
                         {
                             WriteMessageLog("No need to generate a Native Image, one up to date already exists ...");
 

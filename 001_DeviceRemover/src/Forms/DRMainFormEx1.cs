@@ -369,7 +369,7 @@ namespace DeviceRemover.Forms {
 
 						// A disabled start type or any pending status blocks start, restart, pause
 						// and continue; stop stays available only for a running or paused service.
-						if ((serviceStartType == (int)DRSERVICE_START_TYPE.disabled) || 
+						if ((serviceStartType == DRConstants.SERVICE_DISABLED) || 
 							 (serviceController.Status == ServiceControllerStatus.ContinuePending) || 
 							 (serviceController.Status == ServiceControllerStatus.PausePending) || 
 							 (serviceController.Status == ServiceControllerStatus.StartPending) || 
@@ -388,7 +388,7 @@ namespace DeviceRemover.Forms {
 
 							// The disabled start type takes precedence over a pending status for
 							// the suffix text, and is the only case where enable is offered.
-							if (serviceStartType == (int)DRSERVICE_START_TYPE.disabled) {
+							if (serviceStartType == DRConstants.SERVICE_DISABLED) {
 								disabledOperationText = " (Service is disabled)";
 								this.enableToolStripMenuItem.Enabled = true;
 								this.disableToolStripMenuItem.Enabled = false;

@@ -186,7 +186,7 @@ namespace DeviceRemover.Globals
 
         }   // class RegistryOperations  ...
 
-        public sealed class ShellProcessOperations
+        public sealed partial class ShellProcessOperations
         {
             /// <summary>
             /// Always starts notepad.exe from the Windows directory, not whatever is first on the
@@ -494,7 +494,7 @@ namespace DeviceRemover.Globals
             /// Runs depends.exe on a file. depends.exe is found through the search path. Every
             /// failure ends in a message box, so nothing is thrown to the caller.
             /// </summary>
-            public static void LaunchDependencyWalkerOnFile_NonElevatedIfPossible(string fileNameAndFullPath, IWin32Window ownerForm)
+            public static void LaunchDependencyWalkerOnFile_NonElevatedIfPossible(string fileNameAndFullPath, IWin32Window ownerForm = null)
             {
                 try
                 {

@@ -155,7 +155,7 @@ namespace DeviceRemover.Globals
 			/// later does not change what the menu acts on. An item not in any ListView adds
 			/// nothing, and any exception leaves the menu partly built with no message.
 			/// </summary>
-			public static void BuildLVICopyOrSearchDropDownMenu(DRToolStripMenuItemClass targetToolStripMenuItem, ListViewItem targetListViewItem, DRDataStructures.ObjectMenuOperationKind operationKindForMenu, object extraData)
+			public static void BuildLVICopyOrSearchDropDownMenu(DRToolStripMenuItemClass targetToolStripMenuItem, ListViewItem targetListViewItem, DRDataStructures.ObjectMenuOperationKind operationKindForMenu, object extraData = null)
 			{
 				try
 				{

@@ -15,6 +15,51 @@ namespace DeviceRemover.Globals
         /// </summary>
         public static partial class Advapi32API
         {
+            /// <summary>Opens the access token of a process.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "OpenProcessToken", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool OpenProcessToken(IntPtr processHandle, UInt32 desiredAccess, out IntPtr tokenHandle);
+
+            /// <summary>Reads a class of information from an access token.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "GetTokenInformation", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool GetTokenInformation(IntPtr tokenHandle, Int32 tokenInformationClass, IntPtr tokenInformation, UInt32 tokenInformationLength,
+                                                          out UInt32 returnLength);
+
+            /// <summary>Enables or disables privileges of an access token.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "AdjustTokenPrivileges", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool AdjustTokenPrivileges(IntPtr tokenHandle, [MarshalAs(UnmanagedType.Bool)] bool disableAllPrivileges, IntPtr newState,
+                                                            UInt32 bufferLength, IntPtr previousState, IntPtr returnLength);
+
+            /// <summary>Opens a Safer authorization level.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "SaferCreateLevel", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool SaferCreateLevel(UInt32 scopeId, UInt32 levelId, UInt32 openFlags, out IntPtr levelHandle, IntPtr reserved);
+
+            /// <summary>Makes an access token restricted to a Safer authorization level.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "SaferComputeTokenFromLevel", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool SaferComputeTokenFromLevel(IntPtr levelHandle, IntPtr inAccessToken, out IntPtr outAccessToken, UInt32 flags, IntPtr reserved);
+
+            /// <summary>Closes a Safer authorization level.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "SaferCloseLevel", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool SaferCloseLevel(IntPtr levelHandle);
+
+            /// <summary>Starts a process with the given access token.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "CreateProcessAsUserW", CharSet = CharSet.Unicode, SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool CreateProcessAsUser(IntPtr token, string applicationName, string commandLine, IntPtr processAttributes, IntPtr threadAttributes,
+                                                          [MarshalAs(UnmanagedType.Bool)] bool inheritHandles, UInt32 creationFlags, IntPtr environment,
+                                                          string currentDirectory, ref STARTUPINFO startupInfo, out PROCESS_INFORMATION processInformation);
+
+            /// <summary>Reads information about a registry key, such as its last write time.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "RegQueryInfoKeyW", CharSet = CharSet.Unicode)]
+            public static extern Int32 RegQueryInfoKey(UIntPtr hKey, IntPtr lpClass, IntPtr lpcClass, IntPtr lpReserved, IntPtr lpcSubKeys, IntPtr lpcMaxSubKeyLen,
+                                                       IntPtr lpcMaxClassLen, IntPtr lpcValues, IntPtr lpcMaxValueNameLen, IntPtr lpcMaxValueLen,
+                                                       IntPtr lpcbSecurityDescriptor, out long lpftLastWriteTime);
+
             #region Service Control Manager
 
             /// <summary>Opens the service control manager of a machine (null = the local machine).</summary>
@@ -110,6 +155,16 @@ namespace DeviceRemover.Globals
         /// </summary>
         public static partial class NativeInterfaceAPI
         {
+            /// <summary>Queries information about a kernel object, such as its name or type.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "NtQueryObject")]
+            public static extern NTSTATUS NtQueryObject(IntPtr handle, Int32 objectInformationClass, IntPtr objectInformation, UInt32 objectInformationLength,
+                                                        out UInt32 returnLength);
+
+            /// <summary>Enables or disables a privilege of the process or thread token by its value.</summary>
+            [DllImport("ntdll.dll", EntryPoint = "RtlAdjustPrivilege")]
+            public static extern NTSTATUS RtlAdjustPrivilege(UInt32 privilege, [MarshalAs(UnmanagedType.U1)] bool enable, [MarshalAs(UnmanagedType.U1)] bool currentThread,
+                                                             [MarshalAs(UnmanagedType.U1)] out bool wasEnabled);
+
             /// <summary>Closes a native handle.</summary>
             [DllImport("ntdll.dll", EntryPoint = "NtClose")]
             public static extern NTSTATUS NtClose(IntPtr handle);

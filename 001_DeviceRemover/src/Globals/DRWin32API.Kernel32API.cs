@@ -18,6 +18,12 @@ namespace DeviceRemover.Globals
         /// </summary>
         public static partial class Kernel32API
         {
+            /// <summary>Duplicates a handle of another process into the target process.</summary>
+            [DllImport("kernel32.dll", EntryPoint = "DuplicateHandle", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool DuplicateHandle(IntPtr hSourceProcessHandle, IntPtr hSourceHandle, IntPtr hTargetProcessHandle, out IntPtr lpTargetHandle,
+                                                      UInt32 dwDesiredAccess, [MarshalAs(UnmanagedType.Bool)] bool bInheritHandle, UInt32 dwOptions);
+
             #region Handles / Processes / Threads
 
             /// <summary>Closes an object handle.</summary>
@@ -136,6 +142,11 @@ namespace DeviceRemover.Globals
             /// <summary>Resumes a thread; returns the previous suspend count (0xFFFFFFFF on failure).</summary>
             [DllImport("kernel32.dll", EntryPoint = "ResumeThread", SetLastError = true)]
             public static extern UInt32 ResumeThread(IntPtr hThread);
+
+            /// <summary>Terminates a thread with the given exit code.</summary>
+            [DllImport("kernel32.dll", EntryPoint = "TerminateThread", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool TerminateThread(IntPtr hThread, UInt32 exitCode);
 
             /// <summary>Returns the full image name of a process.</summary>
             [DllImport("kernel32.dll", EntryPoint = "QueryFullProcessImageNameW", CharSet = CharSet.Unicode, SetLastError = true)]

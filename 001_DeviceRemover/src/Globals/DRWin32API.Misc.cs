@@ -208,6 +208,12 @@ namespace DeviceRemover.Globals
         /// </summary>
         public static partial class DebuggingErrorHandlingAPI
         {
+            /// <summary>Writes a dump of a process into a file.</summary>
+            [DllImport("dbghelp.dll", EntryPoint = "MiniDumpWriteDump", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool MiniDumpWriteDump(IntPtr hProcess, UInt32 processId, Microsoft.Win32.SafeHandles.SafeFileHandle hFile, MINIDUMP_TYPE dumpType,
+                                                        IntPtr exceptionParam, IntPtr userStreamParam, IntPtr callbackParam);
+
             [DllImport("dbghelp.dll", EntryPoint = "ImagehlpApiVersion")]
             private static extern IntPtr ImagehlpApiVersionNative();
 

@@ -17,6 +17,16 @@ namespace DeviceRemover.Globals
         /// </summary>
         public static partial class SetupAPI
         {
+            /// <summary>Starts a device node again after its problem was cleared (CM_SETUP_DEVNODE_RESET).</summary>
+            [DllImport("cfgmgr32.dll", EntryPoint = "CM_Setup_DevNode")]
+            public static extern ConfigurationManagerStatusCodes CM_Setup_DevNode(UInt32 dnDevInst, UInt32 ulFlags);
+
+            /// <summary>Gets the driver store path of an INF file of a driver package.</summary>
+            [DllImport("setupapi.dll", EntryPoint = "SetupGetInfDriverStoreLocationW", CharSet = CharSet.Unicode, SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool SetupGetInfDriverStoreLocation(string fileName, IntPtr alternatePlatformInfo, string localeName, StringBuilder returnBuffer,
+                                                                     UInt32 returnBufferSize, out UInt32 requiredSize);
+
             #region Configuration Manager (cfgmgr32.dll)
 
             /// <summary>Connects to the configuration manager of a machine (null = the local machine).</summary>
@@ -266,6 +276,11 @@ namespace DeviceRemover.Globals
         /// </summary>
         public static partial class DriverInstallFrameworksAPI
         {
+            /// <summary>Uninstalls a driver package from the driver store.</summary>
+            [DllImport("DIFxAPI.dll", EntryPoint = "DriverPackageUninstallW", CharSet = CharSet.Unicode)]
+            public static extern UInt32 DriverPackageUninstall(string driverPackageInfPath, DriverPackageInstallFlags flags, IntPtr installerInfo,
+                                                               [MarshalAs(UnmanagedType.Bool)] out bool needReboot);
+
             /// <summary>Sets (or with null removes) the callback that receives the DIFxAPI log.</summary>
             [DllImport("DIFxAPI.dll", EntryPoint = "SetDifxLogCallbackW", CharSet = CharSet.Unicode, SetLastError = true)]
             public static extern void SetDifxLogCallback(DifxLogCallbackCallback logCallback, IntPtr callbackContext);

@@ -15,6 +15,18 @@ namespace DeviceRemover.Globals
         /// </summary>
         public static partial class User32API
         {
+            /// <summary>Gets the thread and process that created a window.</summary>
+            [DllImport("user32.dll", EntryPoint = "GetWindowThreadProcessId", SetLastError = true)]
+            public static extern UInt32 GetWindowThreadProcessId(IntPtr hWnd, out UInt32 processId);
+
+            /// <summary>Lists the raw input devices (a null list asks for the count).</summary>
+            [DllImport("user32.dll", EntryPoint = "GetRawInputDeviceList", SetLastError = true)]
+            public static extern UInt32 GetRawInputDeviceList(IntPtr rawInputDeviceList, ref UInt32 numDevices, UInt32 size);
+
+            /// <summary>Gets information about a raw input device, such as its name (RIDI_DEVICENAME).</summary>
+            [DllImport("user32.dll", EntryPoint = "GetRawInputDeviceInfoW", CharSet = CharSet.Unicode, SetLastError = true)]
+            public static extern UInt32 GetRawInputDeviceInfo(IntPtr hDevice, UInt32 command, StringBuilder data, ref UInt32 size);
+
             #region System Menu
 
             /// <summary>Returns the system menu of a window (revert = true restores the default menu).</summary>
