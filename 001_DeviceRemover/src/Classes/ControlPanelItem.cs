@@ -5,15 +5,16 @@ namespace DeviceRemover.Classes
 {
     /// <summary>
     /// One Control Panel item as the shell lists it: its display name, its description (shown as
-    /// the menu tooltip) and its icon.
+    /// the menu tooltip), its icon and its shell parsing name (which opens it).
     /// </summary>
     internal class ControlPanelItem
     {
-        public ControlPanelItem(string itemText, string itemDescription, Icon itemIcon)
+        public ControlPanelItem(string itemText, string itemDescription, Icon itemIcon, string itemParsingName)
         {
             ItemText = itemText;
             ItemDescription = itemDescription;
             ItemIcon = itemIcon;
+            ItemParsingName = itemParsingName;
         }
 
         /// <summary>
@@ -30,5 +31,11 @@ namespace DeviceRemover.Classes
         /// The icon of the item.
         /// </summary>
         public Icon ItemIcon { get; private set; }
+
+        /// <summary>
+        /// The shell parsing name of the item (e.g. "::{26EE0668-A00A-44D7-9371-BEB064C98683}\0\::{...}"),
+        /// which "explorer.exe shell:&lt;name&gt;" opens.
+        /// </summary>
+        public string ItemParsingName { get; private set; }
     }
 }

@@ -370,7 +370,7 @@ namespace DeviceRemover.Forms
             buttonCancel.Enabled = true;
             buttonRemoveAllDevices.Enabled = false;
 
-            DRStaticMethods.ControlOperations.InvokeControlMethodThreadSafeInstance(drMainForm, "WriteErrorMessage", new object[] 
+            DRStaticMethods.ControlOperations.InvokeControlMethodThreadSafeInstance(this, "WriteErrorMessage", new object[] 
                 {err.ToString()});
         }
 

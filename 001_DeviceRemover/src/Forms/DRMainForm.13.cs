@@ -744,6 +744,23 @@ namespace DeviceRemover.Forms
                 DRStaticMethods.DebuggingOperations.GarbageCollectAndWaitForPendingFinalizers(GarbageCollectionGeneration.FullCollect, GCCollectionMode.Forced);
             }
         }
+
+        /// <summary>
+        /// Opens a Control Panel item listed through the shell: the item's Tag is its ControlPanelItem, whose shell
+        /// parsing name the Windows Explorer opens.
+        /// </summary>
+        private void CPLMenuItemShell_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                ControlPanelItem controlPanelItem = (ControlPanelItem)((ToolStripItem)sender).Tag;
+                DRStaticMethods.ProcessOperations.ExecuteApplication_Elevated_ThrowsException(controlPanelItem.ItemText, "explorer.exe", "shell:" + controlPanelItem.ItemParsingName);
+            }
+            catch (Exception ex)
+            {
+                DRStaticMethods.DeviceRemoverOperations.ShowStandardErrorDialog(ex, this);
+            }
+        }
         #endregion
     }
 }

@@ -321,7 +321,7 @@ namespace DeviceRemover.Forms
             {
                 // The tool is started elevated. Errors from the launch are raised as exceptions
                 // and handled by the catch below.
-                DRStaticMethods.ShellProcessOperations.ExecuteApplication_Elevated_ThrowsException("Computer Management Console", "compmgmt.msc", String.Empty, null);
+                DRStaticMethods.ProcessOperations.ExecuteApplication_Elevated_ThrowsException("Computer Management Console", "compmgmt.msc", String.Empty, null);
             }
             catch (Exception exc)
             {
@@ -343,7 +343,7 @@ namespace DeviceRemover.Forms
             try
             {
                 // sigverif is also started elevated. Errors surface as exceptions to the catch.
-                DRStaticMethods.ShellProcessOperations.ExecuteApplication_Elevated_ThrowsException("File Signature Verifier", "sigverif.exe", String.Empty, null);
+                DRStaticMethods.ProcessOperations.ExecuteApplication_Elevated_ThrowsException("File Signature Verifier", "sigverif.exe", String.Empty, null);
             }
             catch (Exception exc)
             {
@@ -366,7 +366,7 @@ namespace DeviceRemover.Forms
             {
                 // Notepad is started from the Windows directory by full path, not by name lookup,
                 // and without elevation where the helper can manage it.
-                DRStaticMethods.ShellProcessOperations.ExecuteApplication_NonElevatedIfPossible_ThrowsException(
+                DRStaticMethods.ProcessOperations.ExecuteApplication_NonElevatedIfPossible_ThrowsException(
                     "Notepad",
                     DRStaticData.WindowsEnvironment.WindowsDirectory + Path.DirectorySeparatorChar + "notepad.exe",
                     null,
@@ -832,7 +832,7 @@ namespace DeviceRemover.Forms
                 object[] CPLData = (object[])tsItem.Tag;
                 System.Diagnostics.FileVersionInfo CPLFileVersionInfo = (System.Diagnostics.FileVersionInfo)CPLData[0];
                 System.IO.FileInfo CPLFileInformation = (System.IO.FileInfo)CPLData[1];
-                DeviceRemover.Globals.DRStaticMethods.ShellProcessOperations.ExecuteApplication_Elevated_ThrowsException(CPLFileVersionInfo.FileDescription, CPLFileInformation.FullName, string.Empty, null);
+                DeviceRemover.Globals.DRStaticMethods.ProcessOperations.ExecuteApplication_Elevated_ThrowsException(CPLFileVersionInfo.FileDescription, CPLFileInformation.FullName, string.Empty, null);
             }
             catch (Exception exc)
             {

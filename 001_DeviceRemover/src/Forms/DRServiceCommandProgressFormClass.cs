@@ -199,7 +199,7 @@ namespace DeviceRemover.Forms {
         }
 
         // cleanup and shutdown the form
-        private void DialogCleanupAndShutdown () {
+        public void DialogCleanupAndShutdown () {
             // Sets the bar to its maximum so that a tick arriving late does not match Value ==
             // Maximum and fire the timeout branch.
             drProgressBarExServiceTimeout.Value = drProgressBarExServiceTimeout.Maximum;
@@ -255,7 +255,7 @@ namespace DeviceRemover.Forms {
                 if (this != null) {
                     // Invoked by reflection through the method name. The name must match a public
                     // instance method on this form, or the call finds nothing.
-                    DRStaticMethods.ControlOperations.InvokeControlMethodThreadSafe(this, "DisableTimerDelegate", null, BindingFlags.InvokeMethod | BindingFlags.Instance | BindingFlags.Public);
+                    DRStaticMethods.ControlOperations.InvokeControlMethodThreadSafe(this, "DisableTimer", null, BindingFlags.InvokeMethod | BindingFlags.Instance | BindingFlags.Public);
 
                     // ServiceController wraps the native failure as an inner Win32Exception. Its
                     // code is appended to the message box text.
@@ -270,7 +270,7 @@ namespace DeviceRemover.Forms {
         }
 
         // disable the timer
-        private void DisableTimer () {
+        public void DisableTimer () {
             if (this.InvokeRequired) {
                 // The timer is a WinForms timer owned by the UI thread, so changes from other
                 // threads are marshalled there.

@@ -186,7 +186,7 @@ namespace DeviceRemover.Globals
 
         }   // class RegistryOperations  ...
 
-        public sealed partial class ShellProcessOperations
+        public sealed class ShellProcessOperations
         {
             /// <summary>
             /// Always starts notepad.exe from the Windows directory, not whatever is first on the

@@ -32,6 +32,17 @@ namespace DeviceRemover.Globals
             public static extern bool AdjustTokenPrivileges(IntPtr tokenHandle, [MarshalAs(UnmanagedType.Bool)] bool disableAllPrivileges, IntPtr newState,
                                                             UInt32 bufferLength, IntPtr previousState, IntPtr returnLength);
 
+            /// <summary>Returns the programmatic name of a privilege LUID (e.g. "SeDebugPrivilege"); luid points to the 8-byte LUID.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "LookupPrivilegeNameW", CharSet = CharSet.Unicode, SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool LookupPrivilegeName(string systemName, IntPtr luid, System.Text.StringBuilder name, ref UInt32 nameLength);
+
+            /// <summary>Returns the display name (description) of a privilege by its programmatic name.</summary>
+            [DllImport("advapi32.dll", EntryPoint = "LookupPrivilegeDisplayNameW", CharSet = CharSet.Unicode, SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool LookupPrivilegeDisplayName(string systemName, string name, System.Text.StringBuilder displayName, ref UInt32 displayNameLength,
+                                                                 out UInt32 languageId);
+
             /// <summary>Opens a Safer authorization level.</summary>
             [DllImport("advapi32.dll", EntryPoint = "SaferCreateLevel", SetLastError = true)]
             [return: MarshalAs(UnmanagedType.Bool)]

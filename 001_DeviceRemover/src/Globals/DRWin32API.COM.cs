@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace DeviceRemover.Globals
 {
     /// <summary>
-    /// The Win32 interop layer of the application: COM interfaces (Windows Script Host shortcut,
+    /// The Win32 interop layer of the application: COM interfaces (Windows Script Host shortcut, shell namespace,
     /// Volume Shadow Copy backup components) and the Volume Shadow Copy entry points.
     /// </summary>
     public static partial class DRWin32API
@@ -33,6 +33,82 @@ namespace DeviceRemover.Globals
 
             [DispId(2001)]
             void Save();
+        }
+
+        #endregion
+
+        #region Shell Namespace Interfaces
+
+        /// <summary>
+        /// A folder of the shell namespace (IShellFolder); its items are given by PIDLs relative to
+        /// the folder.
+        /// </summary>
+        [ComImport, Guid("000214E6-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+        public interface IShellFolder
+        {
+            [PreserveSig]
+            HRESULT ParseDisplayName(IntPtr hwnd, IntPtr pbc, [MarshalAs(UnmanagedType.LPWStr)] string pszDisplayName, ref UInt32 pchEaten, out IntPtr ppidl, ref UInt32 pdwAttributes);
+
+            [PreserveSig]
+            HRESULT EnumObjects(IntPtr hwnd, SHCONTF grfFlags, out IEnumIDList ppenumIDList);
+
+            [PreserveSig]
+            HRESULT BindToObject(IntPtr pidl, IntPtr pbc, [In] ref Guid riid, [MarshalAs(UnmanagedType.Interface, IidParameterIndex = 2)] out object ppv);
+
+            [PreserveSig]
+            HRESULT BindToStorage(IntPtr pidl, IntPtr pbc, [In] ref Guid riid, out IntPtr ppv);
+
+            [PreserveSig]
+            HRESULT CompareIDs(IntPtr lParam, IntPtr pidl1, IntPtr pidl2);
+
+            [PreserveSig]
+            HRESULT CreateViewObject(IntPtr hwndOwner, [In] ref Guid riid, out IntPtr ppv);
+
+            [PreserveSig]
+            HRESULT GetAttributesOf(UInt32 cidl, [In, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] IntPtr[] apidl, ref UInt32 rgfInOut);
+
+            [PreserveSig]
+            HRESULT GetUIObjectOf(IntPtr hwndOwner, UInt32 cidl, [In, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] IntPtr[] apidl, [In] ref Guid riid,
+                                  IntPtr rgfReserved, [MarshalAs(UnmanagedType.Interface, IidParameterIndex = 3)] out object ppv);
+
+            /// <summary>The name of an item as a STRRET written to the buffer strRet points to (see StrRetToBuf).</summary>
+            [PreserveSig]
+            HRESULT GetDisplayNameOf(IntPtr pidl, SHGDN uFlags, IntPtr strRet);
+
+            [PreserveSig]
+            HRESULT SetNameOf(IntPtr hwnd, IntPtr pidl, [MarshalAs(UnmanagedType.LPWStr)] string pszName, SHGDN uFlags, out IntPtr ppidlOut);
+        }
+
+        /// <summary>
+        /// The enumeration of the items of a shell folder (IEnumIDList); each PIDL is freed with CoTaskMemFree.
+        /// </summary>
+        [ComImport, Guid("000214F2-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+        public interface IEnumIDList
+        {
+            [PreserveSig]
+            HRESULT Next(UInt32 celt, out IntPtr rgelt, out UInt32 pceltFetched);
+
+            [PreserveSig]
+            HRESULT Skip(UInt32 celt);
+
+            [PreserveSig]
+            HRESULT Reset();
+
+            [PreserveSig]
+            HRESULT Clone(out IEnumIDList ppenum);
+        }
+
+        /// <summary>
+        /// The info tip (description) of a shell item (IQueryInfo).
+        /// </summary>
+        [ComImport, Guid("00021500-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+        public interface IQueryInfo
+        {
+            [PreserveSig]
+            HRESULT GetInfoTip(UInt32 dwFlags, [MarshalAs(UnmanagedType.LPWStr)] out string ppwszTip);
+
+            [PreserveSig]
+            HRESULT GetInfoFlags(out UInt32 pdwFlags);
         }
 
         #endregion

@@ -1080,6 +1080,15 @@ namespace DeviceRemover.Globals
             SC_CLOSE = 0xF060
         }
 
+        /// <summary>The members of DWM_BLURBEHIND that are set (dwmapi.h DWM_BB_*).</summary>
+        [Flags]
+        public enum DwmBlurBehindFlags : uint
+        {
+            DWM_BB_ENABLE = 0x00000001,
+            DWM_BB_BLURREGION = 0x00000002,
+            DWM_BB_TRANSITIONONMAXIMIZED = 0x00000004
+        }
+
         /// <summary>Menu item flags (winuser.h MF_*).</summary>
         [Flags]
         public enum MenuFlags : uint
@@ -1220,6 +1229,7 @@ namespace DeviceRemover.Globals
         {
             SHGFI_LARGEICON = 0x000000000,
             SHGFI_SMALLICON = 0x000000001,
+            SHGFI_PIDL = 0x000000008,
             SHGFI_USEFILEATTRIBUTES = 0x000000010,
             SHGFI_ICON = 0x000000100,
             SHGFI_DISPLAYNAME = 0x000000200,
@@ -1239,6 +1249,26 @@ namespace DeviceRemover.Globals
             PERSONAL = 0x0005,
             DRIVES = 0x0011,
             NETWORK = 0x0012
+        }
+
+        /// <summary>What IShellFolder.EnumObjects lists (shobjidl.h SHCONTF_*).</summary>
+        [Flags]
+        public enum SHCONTF : uint
+        {
+            SHCONTF_FOLDERS = 0x0020,
+            SHCONTF_NONFOLDERS = 0x0040,
+            SHCONTF_INCLUDEHIDDEN = 0x0080
+        }
+
+        /// <summary>The kind of name IShellFolder.GetDisplayNameOf returns (shobjidl.h SHGDN_*).</summary>
+        [Flags]
+        public enum SHGDN : uint
+        {
+            SHGDN_NORMAL = 0x0000,
+            SHGDN_INFOLDER = 0x0001,
+            SHGDN_FOREDITING = 0x1000,
+            SHGDN_FORADDRESSBAR = 0x4000,
+            SHGDN_FORPARSING = 0x8000
         }
 
         /// <summary>Image types of LoadImage (winuser.h IMAGE_*).</summary>
@@ -1365,6 +1395,89 @@ namespace DeviceRemover.Globals
             PowerTypeStandby = 1,
             /// <summary>Application value: hibernate.</summary>
             PowerTypeHibernate = 2
+        }
+
+        /// <summary>Product types (editions) returned by GetProductInfo (winnt.h PRODUCT_*).</summary>
+        public enum WindowsProductType : uint
+        {
+            PRODUCT_UNDEFINED = 0x00000000,
+            PRODUCT_ULTIMATE = 0x00000001,
+            PRODUCT_HOME_BASIC = 0x00000002,
+            PRODUCT_HOME_PREMIUM = 0x00000003,
+            PRODUCT_ENTERPRISE = 0x00000004,
+            PRODUCT_HOME_BASIC_N = 0x00000005,
+            PRODUCT_BUSINESS = 0x00000006,
+            PRODUCT_STANDARD_SERVER = 0x00000007,
+            PRODUCT_DATACENTER_SERVER = 0x00000008,
+            PRODUCT_SMALLBUSINESS_SERVER = 0x00000009,
+            PRODUCT_ENTERPRISE_SERVER = 0x0000000A,
+            PRODUCT_STARTER = 0x0000000B,
+            PRODUCT_DATACENTER_SERVER_CORE = 0x0000000C,
+            PRODUCT_STANDARD_SERVER_CORE = 0x0000000D,
+            PRODUCT_ENTERPRISE_SERVER_CORE = 0x0000000E,
+            PRODUCT_ENTERPRISE_SERVER_IA64 = 0x0000000F,
+            PRODUCT_BUSINESS_N = 0x00000010,
+            PRODUCT_WEB_SERVER = 0x00000011,
+            PRODUCT_CLUSTER_SERVER = 0x00000012,
+            PRODUCT_HOME_SERVER = 0x00000013,
+            PRODUCT_STORAGE_EXPRESS_SERVER = 0x00000014,
+            PRODUCT_STORAGE_STANDARD_SERVER = 0x00000015,
+            PRODUCT_STORAGE_WORKGROUP_SERVER = 0x00000016,
+            PRODUCT_STORAGE_ENTERPRISE_SERVER = 0x00000017,
+            PRODUCT_SERVER_FOR_SMALLBUSINESS = 0x00000018,
+            PRODUCT_SMALLBUSINESS_SERVER_PREMIUM = 0x00000019,
+            PRODUCT_HOME_PREMIUM_N = 0x0000001A,
+            PRODUCT_ENTERPRISE_N = 0x0000001B,
+            PRODUCT_ULTIMATE_N = 0x0000001C,
+            PRODUCT_WEB_SERVER_CORE = 0x0000001D,
+            PRODUCT_MEDIUMBUSINESS_SERVER_MANAGEMENT = 0x0000001E,
+            PRODUCT_MEDIUMBUSINESS_SERVER_SECURITY = 0x0000001F,
+            PRODUCT_MEDIUMBUSINESS_SERVER_MESSAGING = 0x00000020,
+            PRODUCT_SERVER_FOUNDATION = 0x00000021,
+            PRODUCT_HOME_PREMIUM_SERVER = 0x00000022,
+            PRODUCT_SERVER_FOR_SMALLBUSINESS_V = 0x00000023,
+            PRODUCT_STANDARD_SERVER_V = 0x00000024,
+            PRODUCT_DATACENTER_SERVER_V = 0x00000025,
+            PRODUCT_ENTERPRISE_SERVER_V = 0x00000026,
+            PRODUCT_DATACENTER_SERVER_CORE_V = 0x00000027,
+            PRODUCT_STANDARD_SERVER_CORE_V = 0x00000028,
+            PRODUCT_ENTERPRISE_SERVER_CORE_V = 0x00000029,
+            PRODUCT_HYPERV = 0x0000002A,
+            PRODUCT_STORAGE_EXPRESS_SERVER_CORE = 0x0000002B,
+            PRODUCT_STORAGE_STANDARD_SERVER_CORE = 0x0000002C,
+            PRODUCT_STORAGE_WORKGROUP_SERVER_CORE = 0x0000002D,
+            PRODUCT_STORAGE_ENTERPRISE_SERVER_CORE = 0x0000002E,
+            PRODUCT_STARTER_N = 0x0000002F,
+            PRODUCT_PROFESSIONAL = 0x00000030,
+            PRODUCT_PROFESSIONAL_N = 0x00000031,
+            PRODUCT_SB_SOLUTION_SERVER = 0x00000032,
+            PRODUCT_SERVER_FOR_SB_SOLUTIONS = 0x00000033,
+            PRODUCT_STANDARD_SERVER_SOLUTIONS = 0x00000034,
+            PRODUCT_STANDARD_SERVER_SOLUTIONS_CORE = 0x00000035,
+            PRODUCT_SB_SOLUTION_SERVER_EM = 0x00000036,
+            PRODUCT_SERVER_FOR_SB_SOLUTIONS_EM = 0x00000037,
+            PRODUCT_SOLUTION_EMBEDDEDSERVER = 0x00000038,
+            PRODUCT_SOLUTION_EMBEDDEDSERVER_CORE = 0x00000039,
+            PRODUCT_ESSENTIALBUSINESS_SERVER_MGMT = 0x0000003B,
+            PRODUCT_ESSENTIALBUSINESS_SERVER_ADDL = 0x0000003C,
+            PRODUCT_ESSENTIALBUSINESS_SERVER_MGMTSVC = 0x0000003D,
+            PRODUCT_ESSENTIALBUSINESS_SERVER_ADDLSVC = 0x0000003E,
+            PRODUCT_SMALLBUSINESS_SERVER_PREMIUM_CORE = 0x0000003F,
+            PRODUCT_CLUSTER_SERVER_V = 0x00000040,
+            PRODUCT_EMBEDDED = 0x00000041,
+            PRODUCT_STARTER_E = 0x00000042,
+            PRODUCT_HOME_BASIC_E = 0x00000043,
+            PRODUCT_HOME_PREMIUM_E = 0x00000044,
+            PRODUCT_PROFESSIONAL_E = 0x00000045,
+            PRODUCT_ENTERPRISE_E = 0x00000046,
+            PRODUCT_ULTIMATE_E = 0x00000047,
+            PRODUCT_ENTERPRISE_EVALUATION = 0x00000048,
+            PRODUCT_CORE_N = 0x00000062,
+            PRODUCT_CORE_COUNTRYSPECIFIC = 0x00000063,
+            PRODUCT_CORE_SINGLELANGUAGE = 0x00000064,
+            PRODUCT_CORE = 0x00000065,
+            PRODUCT_PROFESSIONAL_WMC = 0x00000067,
+            PRODUCT_UNLICENSED = 0xABCDABCD
         }
 
         /// <summary>Flags of the RtlQueryElevationFlags result.</summary>

@@ -437,6 +437,16 @@ namespace DeviceRemover.Globals
 
             #endregion
 
+            #region System Information
+
+            /// <summary>Returns the product type (edition) of the operating system (Vista and later).</summary>
+            [DllImport("kernel32.dll", EntryPoint = "GetProductInfo", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool GetProductInfo(UInt32 osMajorVersion, UInt32 osMinorVersion, UInt32 spMajorVersion, UInt32 spMinorVersion,
+                                                     out WindowsProductType returnedProductType);
+
+            #endregion
+
             #region Power
 
             /// <summary>Returns the power status of the system.</summary>

@@ -6,7 +6,7 @@ using System.Text;
 namespace DeviceRemover.Globals
 {
     /// <summary>
-    /// The Win32 interop layer of the application: the shell, path, process status, image,
+    /// The Win32 interop layer of the application: the shell, path, visual styles, process status, image,
     /// debugging, network, power, system restore and common dialog libraries.
     /// </summary>
     public static partial class DRWin32API
@@ -43,6 +43,22 @@ namespace DeviceRemover.Globals
             [DllImport("shell32.dll", EntryPoint = "SHGetFileInfoW", CharSet = CharSet.Unicode, SetLastError = true)]
             public static extern IntPtr SHGetFileInfo(string path, UInt32 fileAttributes, ref SHFILEINFO psfi, UInt32 cbFileInfo, SHGetFileInfoFlags flags);
 
+            /// <summary>Returns information about a shell item given by an absolute PIDL (with SHGFI_PIDL).</summary>
+            [DllImport("shell32.dll", EntryPoint = "SHGetFileInfoW", CharSet = CharSet.Unicode, SetLastError = true)]
+            public static extern IntPtr SHGetFileInfo(IntPtr pidl, UInt32 fileAttributes, ref SHFILEINFO psfi, UInt32 cbFileInfo, SHGetFileInfoFlags flags);
+
+            /// <summary>Returns the IShellFolder of the desktop, the root of the shell namespace.</summary>
+            [DllImport("shell32.dll", EntryPoint = "SHGetDesktopFolder")]
+            public static extern HRESULT SHGetDesktopFolder(out IShellFolder desktopFolder);
+
+            /// <summary>Returns the absolute PIDL of a special folder; the PIDL is freed with CoTaskMemFree.</summary>
+            [DllImport("shell32.dll", EntryPoint = "SHGetSpecialFolderLocation")]
+            public static extern HRESULT SHGetSpecialFolderLocation(IntPtr hwndOwner, CSIDL folder, out IntPtr pidl);
+
+            /// <summary>Joins two PIDLs into a new one; the result is freed with CoTaskMemFree.</summary>
+            [DllImport("shell32.dll", EntryPoint = "ILCombine")]
+            public static extern IntPtr ILCombine(IntPtr pidl1, IntPtr pidl2);
+
             /// <summary>Asks the user to restart the system (shell32 ordinal 59, RestartDialogEx family).</summary>
             [DllImport("shell32.dll", EntryPoint = "#59", CharSet = CharSet.Unicode, SetLastError = true)]
             public static extern Int32 SHRestartSystemMB(IntPtr hOwner, string prompt, SHRestartSystemFlags flags);
@@ -54,6 +70,10 @@ namespace DeviceRemover.Globals
             /// <summary>Shows the Windows About dialog.</summary>
             [DllImport("shell32.dll", EntryPoint = "ShellAboutW", CharSet = CharSet.Unicode, SetLastError = true)]
             public static extern Int32 ShellAbout(IntPtr hWnd, string app, string otherStuff, IntPtr hIcon);
+
+            /// <summary>Extracts a large and a small icon from an executable, DLL or icon file by index (returns the count extracted).</summary>
+            [DllImport("shell32.dll", EntryPoint = "ExtractIconExW", CharSet = CharSet.Unicode, SetLastError = true)]
+            public static extern UInt32 ExtractIconEx(string fileName, Int32 iconIndex, out IntPtr largeIcon, out IntPtr smallIcon, UInt32 icons);
         }
 
         /// <summary>
@@ -61,6 +81,13 @@ namespace DeviceRemover.Globals
         /// </summary>
         public static partial class ShlwapiAPI
         {
+            /// <summary>
+            /// Copies a STRRET (as IShellFolder.GetDisplayNameOf returns it) into a buffer and frees
+            /// the string it may hold.
+            /// </summary>
+            [DllImport("shlwapi.dll", EntryPoint = "StrRetToBufW", CharSet = CharSet.Unicode)]
+            public static extern HRESULT StrRetToBuf(IntPtr strRet, IntPtr pidl, StringBuilder buffer, UInt32 bufferSize);
+
             /// <summary>Returns whether a file or folder exists.</summary>
             [DllImport("shlwapi.dll", EntryPoint = "PathFileExistsW", CharSet = CharSet.Unicode, SetLastError = true)]
             [return: MarshalAs(UnmanagedType.Bool)]
@@ -102,6 +129,21 @@ namespace DeviceRemover.Globals
                     return DRDataStructures.TriStateResult.Unknown;
                 }
             }
+        }
+
+        #endregion
+
+        #region Graphics Device Interface (gdi32.dll)
+
+        /// <summary>
+        /// The graphics device interface functions (gdi32.dll).
+        /// </summary>
+        public static partial class Gdi32API
+        {
+            /// <summary>Deletes a GDI object (bitmap, brush, pen, font, region or palette).</summary>
+            [DllImport("gdi32.dll", EntryPoint = "DeleteObject", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool DeleteObject(IntPtr hObject);
         }
 
         #endregion
@@ -360,6 +402,35 @@ namespace DeviceRemover.Globals
 
         #endregion
 
+        #region Visual Styles (uxtheme.dll, dwmapi.dll)
+
+        /// <summary>
+        /// The visual styles functions (uxtheme.dll, Windows XP and later).
+        /// </summary>
+        public static partial class UxThemeAPI
+        {
+            /// <summary>Returns whether a visual style (theme) is active for the user session.</summary>
+            [DllImport("uxtheme.dll", EntryPoint = "IsThemeActive")]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool IsThemeActive();
+        }
+
+        /// <summary>
+        /// The Desktop Window Manager functions (dwmapi.dll, Windows Vista and later).
+        /// </summary>
+        public static partial class DesktopWindowManagerAPI
+        {
+            /// <summary>Returns whether desktop composition (Aero) is enabled.</summary>
+            [DllImport("dwmapi.dll", EntryPoint = "DwmIsCompositionEnabled")]
+            public static extern HRESULT DwmIsCompositionEnabled([MarshalAs(UnmanagedType.Bool)] out bool enabled);
+
+            /// <summary>Enables or disables the blur effect behind a window (Aero glass).</summary>
+            [DllImport("dwmapi.dll", EntryPoint = "DwmEnableBlurBehindWindow")]
+            public static extern HRESULT DwmEnableBlurBehindWindow(IntPtr hWnd, ref DWM_BLURBEHIND blurBehind);
+        }
+
+        #endregion
+
         #region Power (powrprof.dll)
 
         /// <summary>
@@ -395,6 +466,16 @@ namespace DeviceRemover.Globals
             [DllImport("sfc.dll", EntryPoint = "SfcIsFileProtected", CharSet = CharSet.Unicode, SetLastError = true)]
             [return: MarshalAs(UnmanagedType.Bool)]
             public static extern bool SfcIsFileProtected(IntPtr rpcHandle, string protFileName);
+
+            /// <summary>Returns whether a registry key is protected by Windows Resource Protection (Windows Vista and later).</summary>
+            [DllImport("sfc.dll", EntryPoint = "SfcIsKeyProtected", CharSet = CharSet.Unicode, SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool SfcIsKeyProtected(UIntPtr keyHandle, string subKeyName, RegSamDesired keyWow64);
+
+            /// <summary>Returns the next file of the list of protected files (Windows 2000 and XP); false with ERROR_NO_MORE_FILES at the end.</summary>
+            [DllImport("sfc.dll", EntryPoint = "SfcGetNextProtectedFile", CharSet = CharSet.Unicode, SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool SfcGetNextProtectedFile(IntPtr rpcHandle, ref PROTECTED_FILE_DATA protFileData);
         }
 
         /// <summary>

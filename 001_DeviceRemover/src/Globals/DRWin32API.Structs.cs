@@ -34,6 +34,28 @@ namespace DeviceRemover.Globals
             public IntPtr hStdError;
         }
 
+        /// <summary>A rectangle by its edges (RECT), for example a window's bounds from GetWindowRect.</summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct RECT
+        {
+            public Int32 Left;
+            public Int32 Top;
+            public Int32 Right;
+            public Int32 Bottom;
+        }
+
+        /// <summary>The blur-behind settings of DwmEnableBlurBehindWindow (DWM_BLURBEHIND).</summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct DWM_BLURBEHIND
+        {
+            public DwmBlurBehindFlags dwFlags;
+            [MarshalAs(UnmanagedType.Bool)]
+            public bool fEnable;
+            public IntPtr hRgnBlur;
+            [MarshalAs(UnmanagedType.Bool)]
+            public bool fTransitionOnMaximized;
+        }
+
         /// <summary>The handles and identifiers of a new process and its first thread.</summary>
         [StructLayout(LayoutKind.Sequential)]
         public struct PROCESS_INFORMATION
@@ -252,6 +274,15 @@ namespace DeviceRemover.Globals
             public FlashWindowFlags dwFlags;
             public UInt32 uCount;
             public UInt32 dwTimeout;
+        }
+
+        /// <summary>A file of the list of protected files (PROTECTED_FILE_DATA, sfc.h).</summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        public struct PROTECTED_FILE_DATA
+        {
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+            public string FileName;
+            public UInt32 FileNumber;
         }
 
         /// <summary>A low-level keyboard input event (KBDLLHOOKSTRUCT).</summary>

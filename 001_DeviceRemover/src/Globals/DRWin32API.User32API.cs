@@ -43,6 +43,10 @@ namespace DeviceRemover.Globals
             [return: MarshalAs(UnmanagedType.Bool)]
             public static extern bool DrawMenuBar(IntPtr hWnd);
 
+            /// <summary>Enables, disables or grays a menu item; returns the item's previous state, or -1 if it does not exist.</summary>
+            [DllImport("user32.dll", EntryPoint = "EnableMenuItem")]
+            public static extern Int32 EnableMenuItem(IntPtr hMenu, UInt32 idEnableItem, MenuFlags enable);
+
             #endregion
 
             #region Windows
@@ -66,6 +70,15 @@ namespace DeviceRemover.Globals
             [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
             [return: MarshalAs(UnmanagedType.Bool)]
             public static extern bool SetForegroundWindow(IntPtr hWnd);
+
+            /// <summary>Returns the window the user is currently working with (the foreground window).</summary>
+            [DllImport("user32.dll", EntryPoint = "GetForegroundWindow")]
+            public static extern IntPtr GetForegroundWindow();
+
+            /// <summary>Gets the bounding rectangle of a window in screen coordinates.</summary>
+            [DllImport("user32.dll", EntryPoint = "GetWindowRect", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool GetWindowRect(IntPtr hWnd, out RECT rect);
 
             /// <summary>Changes the size, position and Z order of a window.</summary>
             [DllImport("user32.dll", EntryPoint = "SetWindowPos", SetLastError = true)]
@@ -172,6 +185,11 @@ namespace DeviceRemover.Globals
             [return: MarshalAs(UnmanagedType.Bool)]
             public static extern bool FlashWindowEx(ref FLASHWINFO info);
 
+            /// <summary>Adds or removes a message from the User Interface Privilege Isolation (UIPI) message filter of the process (Windows Vista and later).</summary>
+            [DllImport("user32.dll", EntryPoint = "ChangeWindowMessageFilter", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool ChangeWindowMessageFilter(UInt32 message, ChangeWindowMessageFilterFlags action);
+
             /// <summary>Returns the number of GDI or USER objects of a process.</summary>
             [DllImport("user32.dll", EntryPoint = "GetGuiResources", SetLastError = true)]
             public static extern UInt32 GetGuiResources(IntPtr hProcess, GUIObjectFlags flags);
@@ -180,6 +198,10 @@ namespace DeviceRemover.Globals
             [DllImport("user32.dll", EntryPoint = "DestroyIcon", SetLastError = true)]
             [return: MarshalAs(UnmanagedType.Bool)]
             public static extern bool DestroyIcon(IntPtr hIcon);
+
+            /// <summary>Loads an icon, cursor or bitmap from a module's resources (name: a string or MAKEINTRESOURCE ordinal).</summary>
+            [DllImport("user32.dll", EntryPoint = "LoadImageW", CharSet = CharSet.Unicode, SetLastError = true)]
+            public static extern IntPtr LoadImage(IntPtr hInstance, IntPtr name, LoadImageImageType type, Int32 cx, Int32 cy, UInt32 load);
 
             #endregion
 

@@ -1,0 +1,42 @@
+using Xunit;
+using DeviceRemoverCommands = DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverCommands;
+
+namespace DeviceRemover.Tests
+{
+    /// <summary>
+    /// The command parser behind the command box, the tray and the command shell: keywords without case and
+    /// with any blanks, arguments in their own case without quotes, and no run for an unknown command or a
+    /// missing argument.
+    /// </summary>
+    [Collection(MainFormCollection.Name)]
+    public class CommandParserTests
+    {
+        private readonly MainFormFixture mainForm;
+
+        public CommandParserTests(MainFormFixture mainForm)
+        {
+            this.mainForm = mainForm;
+        }
+
+        [Fact]
+        public void KeywordsIgnoreCaseAndBlanksAndArgumentsKeepTheirCase()
+        {
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("  cLs  ")));
+            Assert.Equal(string.Empty, mainForm.Log());
+
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("wHeReIs    \"No Such File.DRTest\"")));
+            Assert.Contains("Location of \"No Such File.DRTest\": ", mainForm.Log());
+        }
+
+        [Fact]
+        public void UnknownCommandsAndMissingArgumentsAreRefused()
+        {
+            string logBefore = mainForm.Log();
+
+            foreach (string command in new[] { null, "", "   ", "NOSUCHCOMMAND", "print all", "WHEREIS", "EXEC ", "DEVICE", "LOAD LIBRARY", "SYSMON MAYBE", "PRIVDLG SOMETIMES" })
+                Assert.False(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString(command)), "\"" + command + "\"");
+
+            Assert.Equal(logBefore, mainForm.Log());
+        }
+    }
+}
