@@ -106,6 +106,33 @@ namespace System.Management
         }
 
         public bool EnablePrivileges { get; set; }
+
+        /// <summary>Kept for the caller; the local machine ignores it.</summary>
+        public ImpersonationLevel Impersonation { get; set; }
+
+        /// <summary>Kept for the caller; the local machine ignores it.</summary>
+        public AuthenticationLevel Authentication { get; set; }
+    }
+
+    public enum ImpersonationLevel
+    {
+        Default = 0,
+        Anonymous = 1,
+        Identify = 2,
+        Impersonate = 3,
+        Delegate = 4
+    }
+
+    public enum AuthenticationLevel
+    {
+        Unchanged = -1,
+        Default = 0,
+        None = 1,
+        Connect = 2,
+        Call = 3,
+        Packet = 4,
+        PacketIntegrity = 5,
+        PacketPrivacy = 6
     }
 
     /// <summary>Options for reading an object.</summary>
@@ -144,6 +171,12 @@ namespace System.Management
         internal ManagementPath Path
         {
             get { return this.path; }
+        }
+
+        /// <summary>Connects to the namespace: throws as WMI does for an unknown namespace or another machine.</summary>
+        public void Connect()
+        {
+            Repository.Connect(this.path.Path);
         }
     }
 
@@ -560,6 +593,18 @@ namespace System.Management
     {
         private readonly ManagementScope scope;
         private readonly ObjectQuery query;
+
+        public ManagementObjectSearcher(ObjectQuery query) : this((ManagementScope)null, query)
+        {
+        }
+
+        public ManagementObjectSearcher(string scope, string queryString) : this(new ManagementScope(scope), new ObjectQuery(queryString))
+        {
+        }
+
+        public ManagementObjectSearcher(ManagementScope scope, string queryString) : this(scope, new ObjectQuery(queryString))
+        {
+        }
 
         public ManagementObjectSearcher(ManagementScope scope, ObjectQuery query)
         {

@@ -12,7 +12,7 @@ namespace DeviceRemover.Tests
     {
         private readonly ApplicationConfigurationSettings settingsBefore = DRStaticData.DeviceRemoverConfiguration.ApplicationConfigurationSettings;
         private readonly XmlDocument documentBefore = DRStaticData.DeviceRemoverConfiguration.XMLDApplicationConfigurationXmlFile;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.Configuration." + Path.GetRandomFileName());
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "DeviceRemoverTestsConfiguration" + Guid.NewGuid().ToString("N"));
 
         [Fact]
         public void SavedOptionsLoadBackAndABrokenFileLeavesTheOptionsInMemory()
