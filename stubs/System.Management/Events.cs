@@ -48,7 +48,7 @@ namespace System.Management
     public class ManagementEventWatcher : Component
     {
         private readonly EventQuery query;
-        private Thread thread;
+        private volatile Thread thread;
         private volatile bool stopping;
 
         public ManagementEventWatcher(EventQuery query)
@@ -90,9 +90,10 @@ namespace System.Management
             Thread t = this.thread;
             if (t == null)
                 return;
+            // The subscription ends here; an event being delivered finishes on its own thread (its
+            // handler may be waiting for the thread that stops the watcher, e.g. through Invoke),
+            // and no event is delivered after this.
             this.stopping = true;
-            if (t != Thread.CurrentThread)
-                t.Join();
             this.thread = null;
             StoppedEventHandler handler = this.Stopped;
             if (handler != null)
@@ -105,14 +106,20 @@ namespace System.Management
             base.Dispose(disposing);
         }
 
+        /// <summary>True on the watcher's thread while the watcher is not stopped (a restarted watcher has a new thread).</summary>
+        private bool Running
+        {
+            get { return !this.stopping && this.thread == Thread.CurrentThread; }
+        }
+
         private void Watch(string ns, string className, string eventClass, Wql.Condition where, TimeSpan interval, Dictionary<string, ManagementBaseObject> before)
         {
-            while (!this.stopping)
+            while (this.Running)
             {
                 DateTime next = DateTime.UtcNow + interval;
-                while (!this.stopping && DateTime.UtcNow < next)
+                while (this.Running && DateTime.UtcNow < next)
                     Thread.Sleep(50);
-                if (this.stopping)
+                if (!this.Running)
                     break;
                 Dictionary<string, ManagementBaseObject> now;
                 try
@@ -162,7 +169,7 @@ namespace System.Management
             if (where != null && !where.Eval(e))
                 return;
             EventArrivedEventHandler handler = this.EventArrived;
-            if (handler != null)
+            if (handler != null && this.Running)
                 handler(this, new EventArrivedEventArgs(e));
         }
 

@@ -7,6 +7,10 @@
  * ControlService (stop, pause, continue, interrogate), ChangeServiceConfigW, CreateServiceW and
  * DeleteService. Changes are written back to the file. The stand-in System.ServiceProcess and
  * System.Management assemblies reach the same set through these calls.
+ *
+ * Access tokens of processes read from /proc (OpenProcessToken, GetTokenInformation for
+ * TokenElevation). A token here is what Mono's WindowsIdentity takes for one on Linux: the user
+ * id, here the real user id of the process; the token of root (uid 0) is elevated.
  */
 #define _GNU_SOURCE
 #include "drstate.h"
@@ -16,6 +20,7 @@
 #include <string.h>
 #include <strings.h>
 #include <ctype.h>
+#include <unistd.h>
 
 #define ERROR_MORE_DATA 234
 #define ERROR_INVALID_LEVEL 124
@@ -567,4 +572,61 @@ DR_EXPORT BOOL DeleteService(void *hService)
     }
     dr_unlock();
     return ok;
+}
+
+/* ---- Access tokens ---- */
+
+#define CURRENT_PROCESS ((void *)(intptr_t)-1)
+#define TOKEN_ELEVATION_CLASS 20    /* winnt.h TokenElevation */
+
+/* The object of a DR_H_PROCESS handle, as kernel32.c creates it. */
+typedef struct { int pid; } process;
+
+/* The real user id of a process (the "Uid:" line of /proc/<pid>/status); -1 if there is none. */
+static long process_uid(int pid)
+{
+    char path[64], line[256];
+    long uid = -1;
+    snprintf(path, sizeof path, "/proc/%d/status", pid);
+    FILE *f = fopen(path, "r");
+    if (!f) return -1;
+    while (fgets(line, sizeof line, f))
+        if (sscanf(line, "Uid: %ld", &uid) == 1) break;
+    fclose(f);
+    return uid;
+}
+
+DR_EXPORT BOOL OpenProcessToken(void *processHandle, uint32_t desiredAccess, void **tokenHandle)
+{
+    (void)desiredAccess;
+    if (!tokenHandle) { dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
+    *tokenHandle = NULL;
+    int pid = -1;
+    if (processHandle == CURRENT_PROCESS) pid = (int)getpid();
+    else {
+        dr_lock();
+        process *p = dr_handle_get((uintptr_t)processHandle, DR_H_PROCESS);
+        if (p) pid = p->pid;
+        dr_unlock();
+    }
+    if (pid < 0) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    long uid = process_uid(pid);
+    /* The process ended since it was opened. */
+    if (uid < 0) { dr_set_error(ERROR_ACCESS_DENIED); return FALSE; }
+    *tokenHandle = (void *)(intptr_t)uid;
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+DR_EXPORT BOOL GetTokenInformation(void *tokenHandle, int32_t tokenInformationClass, void *tokenInformation, uint32_t tokenInformationLength,
+                                   uint32_t *returnLength)
+{
+    if (tokenInformationClass != TOKEN_ELEVATION_CLASS) { dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
+    /* TOKEN_ELEVATION: one DWORD, TokenIsElevated. */
+    if (returnLength) *returnLength = sizeof(uint32_t);
+    if (!tokenInformation || tokenInformationLength < sizeof(uint32_t)) { dr_set_error(24 /* ERROR_BAD_LENGTH */); return FALSE; }
+    uint32_t elevated = (intptr_t)tokenHandle == 0;
+    memcpy(tokenInformation, &elevated, sizeof elevated);
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
 }

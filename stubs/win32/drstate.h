@@ -151,7 +151,7 @@ dr_record *dr_service_by_name(const char *name);      /* by key name, case-insen
 /* ---- Handles ---- */
 enum dr_handle_kind {
     DR_H_FREE = 0, DR_H_DEVSET, DR_H_MACHINE, DR_H_SCMANAGER, DR_H_SERVICE, DR_H_PROCESS,
-    DR_H_MODULE, DR_H_NOTIFY, DR_H_MENU, DR_H_SNAPSHOT
+    DR_H_MODULE, DR_H_NOTIFY, DR_H_MENU, DR_H_SNAPSHOT, DR_H_HOOK
 };
 /* Handles are small numbers (they fit an int, as the callers' IntPtr.ToInt32() needs). */
 uintptr_t dr_handle_new(int kind, void *object);

@@ -6,7 +6,8 @@
  *
  * Entry points the program calls at start-up and in the device and process jobs:
  *   error mode (SetErrorMode, GetErrorMode), modules (LoadLibraryW, LoadLibraryExW, FreeLibrary,
- *   GetModuleFileNameW), the console window (GetConsoleWindow: there is none), processes read from
+ *   GetModuleFileNameW, FormatMessageW: the modules here and the system carry no message tables,
+ *   so a message is not found), the console window (GetConsoleWindow: there is none), processes read from
  *   /proc (OpenProcess, GetCurrentProcess, GetExitCodeProcess, QueryFullProcessImageNameW,
  *   CreateToolhelp32Snapshot, Process32FirstW/NextW, Module32FirstW/NextW, CloseHandle), memory of
  *   the own process (VirtualAllocEx, VirtualFreeEx) and OutputDebugStringW.
@@ -177,6 +178,36 @@ DR_EXPORT uint32_t GetModuleFileNameW(void *hModule, WCHAR *fileName, uint32_t s
     if (len >= size) { dr_set_error(ERROR_INSUFFICIENT_BUFFER); return size; }
     dr_set_error(ERROR_SUCCESS);
     return written;
+}
+
+/* ---- Messages ---- */
+
+#define FORMAT_MESSAGE_ALLOCATE_BUFFER 0x00000100u
+#define FORMAT_MESSAGE_FROM_HMODULE 0x00000800u
+#define FORMAT_MESSAGE_FROM_SYSTEM 0x00001000u
+#define ERROR_MR_MID_NOT_FOUND 317
+
+DR_EXPORT uint32_t FormatMessageW(uint32_t flags, void *source, int32_t messageId, int32_t languageId, WCHAR **buffer, int32_t size, void **arguments)
+{
+    (void)messageId; (void)languageId; (void)size; (void)arguments;
+    if ((flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) && buffer) *buffer = NULL;
+    if (flags & FORMAT_MESSAGE_FROM_HMODULE && source) {
+        int known;
+        dr_lock();
+        known = dr_handle_get((uintptr_t)source, DR_H_MODULE) != NULL;
+        dr_unlock();
+        if (!known) { dr_set_error(ERROR_INVALID_HANDLE); return 0; }
+        /* A module loaded here is a stand-in library, not a PE image with a message table. */
+        dr_set_error(ERROR_RESOURCE_TYPE_NOT_FOUND);
+        return 0;
+    }
+    if (flags & (FORMAT_MESSAGE_FROM_HMODULE | FORMAT_MESSAGE_FROM_SYSTEM)) {
+        /* The system's message table is Windows'; there is none here. */
+        dr_set_error(ERROR_MR_MID_NOT_FOUND);
+        return 0;
+    }
+    dr_set_error(ERROR_INVALID_PARAMETER);
+    return 0;
 }
 
 /* ---- Console ---- */

@@ -2,18 +2,36 @@
  * user32.c - stand-in for the Windows DLL user32.dll (built as libuser32.so).
  *
  * The windows of the program are Mono's, not Windows', so this library keeps the plain state the
- * program gives to Windows about them: the system menus and their items (GetSystemMenu,
- * AppendMenuW, DrawMenuBar), window values (SetWindowLongPtrW/SetWindowLongW and their Get
- * counterparts), device notification registrations (RegisterDeviceNotificationW,
- * UnregisterDeviceNotification). Calls that need a Windows window, caret, icon or string resource
- * fail as Windows fails them when there is none (HideCaret, ShowWindowAsync, GetClassNameW,
- * DestroyIcon, LoadStringW); MessageBeep succeeds; ExitWindowsEx is refused.
+ * program gives to Windows about them: the system menus and their items (GetSystemMenu, which
+ * starts with the default window menu, AppendMenuW, EnableMenuItem, DrawMenuBar), window values
+ * (SetWindowLongPtrW/SetWindowLongW and their Get counterparts), device notification
+ * registrations (RegisterDeviceNotificationW, UnregisterDeviceNotification), hooks set on a thread
+ * of the process (SetWindowsHookExW, UnhookWindowsHookEx, CallNextHookEx: recorded and chained;
+ * there are no Windows hook events on Linux, so nothing calls them on its own) and registered
+ * window messages (RegisterWindowMessageW: one id in 0xC000..0xFFFF per name, for the process).
+ * Calls that need a Windows window, caret, icon or string resource fail as Windows fails them
+ * when there is none (HideCaret, ShowWindowAsync, GetClassNameW, GetWindowRect, DestroyIcon,
+ * LoadStringW); no Windows window is in the foreground or flashes (GetForegroundWindow,
+ * FlashWindowEx); MessageBeep succeeds; ExitWindowsEx is refused.
  */
 #define _GNU_SOURCE
 #include "drstate.h"
 
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <pthread.h>
+#include <sys/stat.h>
+#include <unistd.h>
+
+#define MF_GRAYED 0x00000001u
+#define MF_DISABLED 0x00000002u
+#define MF_BYPOSITION 0x00000400u
+#define MF_SEPARATOR 0x00000800u
+#define ERROR_INVALID_HOOK_FILTER 1426
+#define ERROR_INVALID_FILTER_PROC 1427
+#define ERROR_HOOK_NEEDS_HMOD 1428
+#define ERROR_INVALID_HOOK_HANDLE 1404
 
 /* ---- System menus ---- */
 
@@ -35,6 +53,27 @@ static void menu_clear(menu *m)
     m->count = 0;
 }
 
+static void menu_append(menu *m, uint32_t flags, uint32_t id, const char *text)
+{
+    m->items = realloc(m->items, (size_t)(m->count + 1) * sizeof *m->items);
+    m->items[m->count].flags = flags;
+    m->items[m->count].id = id;
+    m->items[m->count].text = text ? strdup(text) : NULL;
+    m->count++;
+}
+
+/* The window menu every window starts with (winuser.h SC_* commands). */
+static void menu_default(menu *m)
+{
+    menu_append(m, 0, 0xF120, "&Restore");
+    menu_append(m, 0, 0xF010, "&Move");
+    menu_append(m, 0, 0xF000, "&Size");
+    menu_append(m, 0, 0xF020, "Mi&nimize");
+    menu_append(m, 0, 0xF030, "Ma&ximize");
+    menu_append(m, MF_SEPARATOR, 0, NULL);
+    menu_append(m, 0, 0xF060, "&Close\tAlt+F4");
+}
+
 DR_EXPORT void *GetSystemMenu(void *hWnd, BOOL revert)
 {
     if (!hWnd) { dr_set_error(ERROR_INVALID_WINDOW_HANDLE); return NULL; }
@@ -44,7 +83,7 @@ DR_EXPORT void *GetSystemMenu(void *hWnd, BOOL revert)
     uintptr_t h = menu_find_hit ? menu_find_result : 0;
     if (revert) {
         /* Back to the default menu; the function then returns NULL. */
-        if (h) menu_clear(dr_handle_get(h, DR_H_MENU));
+        if (h) { menu_clear(dr_handle_get(h, DR_H_MENU)); menu_default(dr_handle_get(h, DR_H_MENU)); }
         dr_unlock();
         dr_set_error(ERROR_SUCCESS);
         return NULL;
@@ -52,6 +91,7 @@ DR_EXPORT void *GetSystemMenu(void *hWnd, BOOL revert)
     if (!h) {
         menu *m = calloc(1, sizeof *m);
         m->hwnd = hWnd;
+        menu_default(m);
         h = dr_handle_new(DR_H_MENU, m);
     }
     dr_unlock();
@@ -64,14 +104,32 @@ DR_EXPORT BOOL AppendMenuW(void *hMenu, uint32_t flags, uint32_t idNewItem, cons
     dr_lock();
     menu *m = dr_handle_get((uintptr_t)hMenu, DR_H_MENU);
     if (!m) { dr_unlock(); dr_set_error(ERROR_INVALID_MENU_HANDLE); return FALSE; }
-    m->items = realloc(m->items, (size_t)(m->count + 1) * sizeof *m->items);
-    m->items[m->count].flags = flags;
-    m->items[m->count].id = idNewItem;
-    m->items[m->count].text = dr_u16_to_utf8(newItem);
-    m->count++;
+    char *text = dr_u16_to_utf8(newItem);
+    menu_append(m, flags, idNewItem, text);
+    free(text);
     dr_unlock();
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
+}
+
+/* Returns the item's previous MF_GRAYED/MF_DISABLED state, or -1 if there is no such item. */
+DR_EXPORT int32_t EnableMenuItem(void *hMenu, uint32_t idEnableItem, uint32_t enable)
+{
+    dr_lock();
+    menu *m = dr_handle_get((uintptr_t)hMenu, DR_H_MENU);
+    if (!m) { dr_unlock(); dr_set_error(ERROR_INVALID_MENU_HANDLE); return -1; }
+    menu_item *item = NULL;
+    if (enable & MF_BYPOSITION) {
+        if (idEnableItem < (uint32_t)m->count) item = &m->items[idEnableItem];
+    } else {
+        for (int i = 0; i < m->count && !item; i++)
+            if (!(m->items[i].flags & MF_SEPARATOR) && m->items[i].id == idEnableItem) item = &m->items[i];
+    }
+    if (!item) { dr_unlock(); return -1; }
+    int32_t previous = (int32_t)(item->flags & (MF_GRAYED | MF_DISABLED));
+    item->flags = (item->flags & ~(MF_GRAYED | MF_DISABLED)) | (enable & (MF_GRAYED | MF_DISABLED));
+    dr_unlock();
+    return previous;
 }
 
 DR_EXPORT BOOL DrawMenuBar(void *hWnd)
@@ -143,6 +201,32 @@ DR_EXPORT BOOL ShowWindowAsync(void *hWnd, int32_t cmdShow)
     return FALSE;
 }
 
+typedef struct { uint32_t cbSize; void *hwnd; uint32_t dwFlags, uCount, dwTimeout; } FLASHWINFO;
+
+/* Returns whether the caption was drawn active before the call: Windows draws none of Mono's windows. */
+DR_EXPORT BOOL FlashWindowEx(const FLASHWINFO *info)
+{
+    (void)info;
+    return FALSE;
+}
+
+DR_EXPORT void *GetForegroundWindow(void)
+{
+    /* The program's windows are X windows of Mono; none of Windows' is in the foreground. */
+    return NULL;
+}
+
+typedef struct { int32_t left, top, right, bottom; } RECT;
+
+DR_EXPORT BOOL GetWindowRect(void *hWnd, RECT *rect)
+{
+    (void)hWnd;
+    if (rect) memset(rect, 0, sizeof *rect);
+    /* Windows of other programs are not known here (the program's own are moved through Mono). */
+    dr_set_error(ERROR_INVALID_WINDOW_HANDLE);
+    return FALSE;
+}
+
 DR_EXPORT int32_t GetClassNameW(void *hWnd, WCHAR *className, int32_t maxCount)
 {
     (void)hWnd;
@@ -200,6 +284,95 @@ DR_EXPORT BOOL UnregisterDeviceNotification(void *handle)
     free(n);
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
+}
+
+/* ---- Hooks ---- */
+
+typedef intptr_t (*hook_proc)(int32_t code, int32_t wParam, intptr_t lParam);
+typedef struct hook { int32_t type; uint32_t thread; hook_proc proc; struct hook *next; } hook;
+static hook *hooks;     /* newest first: the order in which a hook chain is called */
+
+static int thread_of_process(uint32_t threadId)
+{
+    char path[64];
+    struct stat st;
+    /* Mono gives pthread ids for AppDomain.GetCurrentThreadId, the kernel gives task ids: both name a thread here. */
+    if (threadId == (uint32_t)(uintptr_t)pthread_self()) return 1;
+    snprintf(path, sizeof path, "/proc/%d/task/%u", (int)getpid(), threadId);
+    return stat(path, &st) == 0;
+}
+
+DR_EXPORT void *SetWindowsHookExW(int32_t idHook, hook_proc fn, void *hMod, uint32_t threadId)
+{
+    if (idHook < -1 || idHook > 14 || idHook == 8) { dr_set_error(ERROR_INVALID_HOOK_FILTER); return NULL; }
+    if (!fn) { dr_set_error(ERROR_INVALID_FILTER_PROC); return NULL; }
+    /* A global hook lives in a module; the low-level hooks are global only. */
+    if (threadId == 0 && !hMod && idHook != 13 && idHook != 14) { dr_set_error(ERROR_HOOK_NEEDS_HMOD); return NULL; }
+    if (threadId != 0 && !thread_of_process(threadId)) { dr_set_error(ERROR_INVALID_PARAMETER); return NULL; }
+    hook *k = calloc(1, sizeof *k);
+    k->type = idHook;
+    k->thread = threadId;
+    k->proc = fn;
+    dr_lock();
+    k->next = hooks;
+    hooks = k;
+    uintptr_t h = dr_handle_new(DR_H_HOOK, k);
+    dr_unlock();
+    dr_set_error(ERROR_SUCCESS);
+    return (void *)h;
+}
+
+DR_EXPORT BOOL UnhookWindowsHookEx(void *hhk)
+{
+    dr_lock();
+    hook *k = dr_handle_close((uintptr_t)hhk, DR_H_HOOK);
+    if (!k) { dr_unlock(); dr_set_error(ERROR_INVALID_HOOK_HANDLE); return FALSE; }
+    hook **link;
+    for (link = &hooks; *link && *link != k; link = &(*link)->next) {}
+    if (*link) *link = k->next;
+    dr_unlock();
+    free(k);
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+/* Calls the next hook of the same type and thread after hhk, if there is one; else returns 0. */
+DR_EXPORT intptr_t CallNextHookEx(void *hhk, int32_t nCode, int32_t wParam, intptr_t lParam)
+{
+    hook_proc next = NULL;
+    dr_lock();
+    hook *k = dr_handle_get((uintptr_t)hhk, DR_H_HOOK);
+    if (k)
+        for (hook *n = k->next; n && !next; n = n->next)
+            if (n->type == k->type && n->thread == k->thread) next = n->proc;
+    dr_unlock();
+    return next ? next(nCode, wParam, lParam) : 0;
+}
+
+/* ---- Registered window messages ---- */
+
+static char **message_names;    /* message_names[i] is the name of id 0xC000 + i */
+static int message_count;
+
+DR_EXPORT uint32_t RegisterWindowMessageW(const WCHAR *name)
+{
+    if (!name || !name[0]) { dr_set_error(ERROR_INVALID_PARAMETER); return 0; }
+    char *text = dr_u16_to_utf8(name);
+    uint32_t id = 0;
+    dr_lock();
+    for (int i = 0; i < message_count && !id; i++)
+        if (dr_strcaseeq(message_names[i], text)) id = 0xC000u + (uint32_t)i;
+    if (!id && message_count < 0x4000) {
+        message_names = realloc(message_names, (size_t)(message_count + 1) * sizeof *message_names);
+        message_names[message_count] = text;
+        text = NULL;
+        id = 0xC000u + (uint32_t)message_count++;
+    }
+    dr_unlock();
+    free(text);
+    if (!id) { dr_set_error(ERROR_NOT_ENOUGH_MEMORY); return 0; }
+    dr_set_error(ERROR_SUCCESS);
+    return id;
 }
 
 /* ---- Session ---- */

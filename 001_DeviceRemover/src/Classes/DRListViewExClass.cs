@@ -77,6 +77,8 @@ namespace DeviceRemover.Classes
 		public event ListViewItemAdded ItemAdded;
 
 		private bool dontEraseBackground;
+		// The client width at which the last column was last stretched on WM_PAINT.
+		private int lastColumnStretchedClientWidth = -1;
 
 		[Browsable(true),
 		Bindable(false),
@@ -353,10 +355,12 @@ namespace DeviceRemover.Classes
 
 				case 0x000F: // WM_PAINT
 					try {
-						if (this.View == View.Details && this.Columns.Count > 1) {
+						if (this.View == View.Details && this.Columns.Count > 1 && this.ClientSize.Width != lastColumnStretchedClientWidth) {
 							// A width of -2 asks the native list to stretch the last column to
-							// fill the remaining client width. It is reapplied on every paint so
-							// resizing keeps it filled.
+							// fill the remaining client width. It is reapplied on a paint after
+							// the client width changed, so resizing keeps it filled (setting it
+							// repaints the list, so doing it on every paint would never end).
+							lastColumnStretchedClientWidth = this.ClientSize.Width;
 							this.Columns[this.Columns.Count - 1].Width = -2;
 						}
 					} catch {

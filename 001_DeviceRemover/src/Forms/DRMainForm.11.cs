@@ -1105,12 +1105,7 @@ namespace DeviceRemover.Forms
             }
             finally
             {
-                // we release the drawing resources.
-                if (DrawingGraphics != null)
-                {
-                    DrawingGraphics.Dispose();
-                }
-
+                // we release the drawing resources (the Graphics belongs to the list view).
                 if (b != null)
                 {
                     b.Dispose();

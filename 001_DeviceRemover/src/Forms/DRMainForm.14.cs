@@ -315,10 +315,6 @@ namespace DeviceRemover.Forms
             // tag), the node falls back to default system drawing so it still shows up.
             e.DrawDefault = true;
          }
-         finally
-         {
-            if (e.Graphics != null) { e.Graphics.Dispose(); }
-         }
       }
 
       private void triggerHardwareDetectionToolStripMenuItemDropDown_Click(object sender, EventArgs e)
