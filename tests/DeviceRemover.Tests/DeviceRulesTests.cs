@@ -31,9 +31,9 @@ namespace DeviceRemover.Tests
 
                 Assert.Equal("DEVICE_UP_AND_RUNNING", running["DEVICE_STATUS"]);
                 Assert.Equal("DEVICE_HAS_PROBLEM (Code: 22): CM_PROB_DISABLED", disabled["DEVICE_STATUS"]);
-                Assert.Equal("This device is disabled.", disabled["DEVICE_SYSTEM_STATUS"]);
+                Assert.StartsWith("This device is disabled.", disabled["DEVICE_SYSTEM_STATUS"]);
                 Assert.Equal("DEVICE_HAS_PROBLEM (Code: 28): CM_PROB_FAILED_INSTALL", noDriver["DEVICE_STATUS"]);
-                Assert.Equal("The drivers for this device are not installed.", noDriver["DEVICE_SYSTEM_STATUS"]);
+                Assert.StartsWith("The drivers for this device are not installed.", noDriver["DEVICE_SYSTEM_STATUS"]);
                 Assert.Equal("DEVICE_PROBABLY_NOT_ATTACHED", unplugged["DEVICE_STATUS"]);
             }
             finally

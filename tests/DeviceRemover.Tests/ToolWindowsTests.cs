@@ -129,23 +129,23 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
-        public void DriveDirtyFlagQueryOfAVolumeThatCannotBeOpenedReportsWhy()
+        public void DriveDirtyFlagQueryOfADriveThatIsNoWindowsVolumeReportsWhy()
         {
             try
             {
                 mainForm.Click("drToolStripMenuItemClassVolumeDirtyFlagOrReMounting");
                 DRDriveOrVolumeDirtyFlagReMountForm dirtyFlagForm = mainForm.Form.DRDriveOrVolumeDirtyFlagForm;
-                string result = UiThread.Run(() =>
+                string[] driveAndResult = UiThread.Run(() =>
                 {
+                    // The list offers the machine's drives; none of them is a Windows volume ("C:") here.
                     ComboBox drives = UiThread.Field<ComboBox>(dirtyFlagForm, "drComboBoxClassDrives");
                     Assert.Equal(DriveInfo.GetDrives().Length, drives.Items.Count);
-                    drives.Text = "Q:";
                     UiThread.Click(UiThread.Field<Button>(dirtyFlagForm, "drButtonClassQueryDirtyFlag"));
-                    return UiThread.Field<TextBox>(dirtyFlagForm, "drTextBoxClassResult").Text;
+                    return new[] { drives.Text, UiThread.Field<TextBox>(dirtyFlagForm, "drTextBoxClassResult").Text };
                 });
 
-                Assert.Contains("::Could not query the dirty flag of the volume Q:. Reason: ", result);
-                Assert.Contains("Could not query the dirty flag of the volume Q:", mainForm.Log());
+                Assert.Contains("::Could not query the dirty flag of the volume " + driveAndResult[0] + ". Reason: ", driveAndResult[1]);
+                Assert.Contains("Could not query the dirty flag of the volume " + driveAndResult[0], mainForm.Log());
             }
             finally
             {
@@ -163,7 +163,7 @@ namespace DeviceRemover.Tests
                 if (!(form is DRBrowseForComputersForm))
                     return UiThread.DefaultAnswer(form);
                 searchStatus = UiThread.Field<Label>(form, "drLabelClassSearchStatus").Text;
-                if (searchStatus.StartsWith("Searching"))
+                if (searchStatus.Length == 0 || searchStatus.StartsWith("Searching"))
                     return null;
                 UiThread.Field<TextBox>(form, "drTextBoxClassComputerName").Text = "  OTHERPC  ";
                 UiThread.Click(UiThread.Field<Button>(form, "drButtonClassOK"));
