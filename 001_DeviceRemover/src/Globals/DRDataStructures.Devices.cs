@@ -39,18 +39,18 @@ namespace DeviceRemover.Globals
 			public bool IsRootNode { get; set; }
 
 			/// <summary>The device description.</summary>
-			[Category("Device"), Description("The device description.")]
+			[Category("Device"), Browsable(true), Description("The device description.")]
 			public string DeviceName { get; set; }
 
 			/// <summary>The friendly name of the device.</summary>
-			[Category("Device"), Description("The friendly name of the device.")]
+			[Category("Device"), Browsable(true), Description("The friendly name of the device.")]
 			public string DeviceFriendlyName { get; set; }
 
 			/// <summary>
 			/// The device name with the friendly name in brackets when there is a different one,
 			/// otherwise whichever of both is set.
 			/// </summary>
-			[Category("Device"), Description("The device name and its friendly name.")]
+			[Category("Device"), Browsable(true), Description("The device name and its friendly name.")]
 			public string DeviceNameAndFriendlyName
 			{
 				get
@@ -67,107 +67,107 @@ namespace DeviceRemover.Globals
 			}
 
 			/// <summary>The device instance id.</summary>
-			[Category("Device"), Description("The device instance id.")]
+			[Category("Device"), Browsable(true), Description("The device instance id.")]
 			public string DeviceInstanceId { get; set; }
 
 			/// <summary>The first hardware id.</summary>
-			[Category("Device"), Description("The hardware id.")]
+			[Category("Device"), Browsable(true), Description("The hardware id.")]
 			public string DeviceHardwareId { get; set; }
 
 			/// <summary>All hardware ids of the device.</summary>
-			[Category("Device"), Description("All hardware ids of the device.")]
+			[Category("Device"), Browsable(true), Description("All hardware ids of the device.")]
 			public string[] DeviceHardwareIDs { get; set; }
 
 			/// <summary>The compatible ids of the device.</summary>
-			[Category("Device"), Description("The compatible ids of the device.")]
+			[Category("Device"), Browsable(true), Description("The compatible ids of the device.")]
 			public string[] DeviceCompatibleIDs { get; set; }
 
 			/// <summary>The location of the device on its bus.</summary>
-			[Category("Device"), Description("The location of the device on its bus.")]
+			[Category("Device"), Browsable(true), Description("The location of the device on its bus.")]
 			public string DeviceHardwareLocation { get; set; }
 
 			/// <summary>The name of the physical device object.</summary>
-			[Category("Device"), Description("The name of the physical device object.")]
+			[Category("Device"), Browsable(true), Description("The name of the physical device object.")]
 			public string DevicePhysicalDeviceObjectName { get; set; }
 
 			/// <summary>The enumerator that reported the device (the first part of the instance id).</summary>
-			[Category("Device"), Description("The enumerator that reported the device.")]
+			[Category("Device"), Browsable(true), Description("The enumerator that reported the device.")]
 			public string DevicePnPEnumeratorName { get; set; }
 
 			/// <summary>The status text of the device as the system formats it.</summary>
-			[Category("Status"), Description("The status text of the system.")]
+			[Category("Status"), Browsable(true), Description("The status text of the system.")]
 			public string DeviceStatusSystemMessage { get; set; }
 
 			/// <summary>The status text of the device shown by Device Remover.</summary>
-			[Category("Status"), Description("The status text shown by Device Remover.")]
+			[Category("Status"), Browsable(true), Description("The status text shown by Device Remover.")]
 			public string DeviceStatusMessage { get; set; }
 
 			/// <summary>The configuration manager status of the device node.</summary>
-			[Category("Status"), Description("The configuration manager status of the device node.")]
+			[Category("Status"), Browsable(true), Description("The configuration manager status of the device node.")]
 			public DRWin32API.ConfigurationManagerStatusCodes DeviceNodeStatus { get; set; }
 
 			/// <summary>The problem number of the device node.</summary>
-			[Category("Status"), Description("The problem number of the device node.")]
+			[Category("Status"), Browsable(true), Description("The problem number of the device node.")]
 			public DRWin32API.DeviceInstanceProblems DeviceProblemNumber { get; set; }
 
 			/// <summary>The status flags of the device node.</summary>
-			[Category("Status"), Description("The status flags of the device node.")]
+			[Category("Status"), Browsable(true), Description("The status flags of the device node.")]
 			public DRWin32API.DeviceInstanceStatusFlags DeviceProblemStatus { get; set; }
 
 			/// <summary>The install state of the device.</summary>
-			[Category("Status"), Description("The install state of the device.")]
+			[Category("Status"), Browsable(true), Description("The install state of the device.")]
 			public DRWin32API.DeviceInstallState DeviceInstallState { get; set; }
 
 			/// <summary>The GUID of the device's setup class.</summary>
-			[Category("Class"), Description("The GUID of the setup class.")]
+			[Category("Class"), Browsable(true), Description("The GUID of the setup class.")]
 			public Guid DeviceClassGuid { get; set; }
 
 			/// <summary>The name of the device's setup class.</summary>
-			[Category("Class"), Description("The name of the setup class.")]
+			[Category("Class"), Browsable(true), Description("The name of the setup class.")]
 			public string DeviceClassName { get; set; }
 
 			/// <summary>The description of the device's setup class.</summary>
-			[Category("Class"), Description("The description of the setup class.")]
+			[Category("Class"), Browsable(true), Description("The description of the setup class.")]
 			public string DeviceClassFriendlyName { get; set; }
 
 			/// <summary>The icon of the device's setup class.</summary>
-			[Category("Class"), Description("The icon of the setup class.")]
+			[Category("Class"), Browsable(true), Description("The icon of the setup class.")]
 			public Bitmap DeviceClassIcon { get; set; }
 
 			/// <summary>The device's hardware key in the registry.</summary>
-			[Category("Registry"), Description("The hardware key of the device.")]
+			[Category("Registry"), Browsable(true), Description("The hardware key of the device.")]
 			public string DeviceHardwareRegistryKey { get; set; }
 
 			/// <summary>The device's software (driver) key in the registry.</summary>
-			[Category("Registry"), Description("The software (driver) key of the device.")]
+			[Category("Registry"), Browsable(true), Description("The software (driver) key of the device.")]
 			public string DeviceSoftwareRegistryKey { get; set; }
 
 			/// <summary>The name of the device's function driver service.</summary>
-			[Category("Driver"), Description("The name of the driver service.")]
+			[Category("Driver"), Browsable(true), Description("The name of the driver service.")]
 			public string DeviceServiceName { get; set; }
 
 			/// <summary>The INF file the device's driver was installed from.</summary>
-			[Category("Driver"), Description("The INF file of the driver.")]
+			[Category("Driver"), Browsable(true), Description("The INF file of the driver.")]
 			public string DeviceDriverInfFile { get; set; }
 
 			/// <summary>The driver store INF file of a preinstalled driver package.</summary>
-			[Category("Driver"), Description("The driver store INF file of the preinstalled driver package.")]
+			[Category("Driver"), Browsable(true), Description("The driver store INF file of the preinstalled driver package.")]
 			public string DevicePreinstalledDriverPackageDriverStoreInfFile { get; set; }
 
 			/// <summary>The driver binary.</summary>
-			[Category("Driver"), Description("The driver binary.")]
+			[Category("Driver"), Browsable(true), Description("The driver binary.")]
 			public string DeviceDriverBinary { get; set; }
 
 			/// <summary>The file version of the driver binary.</summary>
-			[Category("Driver"), Description("The file version of the driver binary.")]
+			[Category("Driver"), Browsable(true), Description("The file version of the driver binary.")]
 			public string DeviceDriverBinaryFileVersion { get; set; }
 
 			/// <summary>The product version of the driver binary.</summary>
-			[Category("Driver"), Description("The product version of the driver binary.")]
+			[Category("Driver"), Browsable(true), Description("The product version of the driver binary.")]
 			public string DeviceDriverBinaryProductVersion { get; set; }
 
 			/// <summary>The company of the driver binary.</summary>
-			[Category("Driver"), Description("The company of the driver binary.")]
+			[Category("Driver"), Browsable(true), Description("The company of the driver binary.")]
 			public string DeviceDriverCompany { get; set; }
 
 			/// <summary>The device information element of the device in its device information set.</summary>
