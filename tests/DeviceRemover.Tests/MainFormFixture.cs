@@ -34,6 +34,10 @@ namespace DeviceRemover.Tests
         public MainFormFixture()
         {
             Devices = DeviceSetFile.CopyOfSample();
+            // The program starts as on a new installation: the Windows libraries a run before extracted (stand-ins
+            // without a version resource) are not there yet.
+            if (Directory.Exists(DRStaticData.DeviceRemoverConfiguration.ApplicationLibrariesFolder))
+                Directory.Delete(DRStaticData.DeviceRemoverConfiguration.ApplicationLibrariesFolder, true);
 
             int errorsBefore = UiThread.Snapshot(UiThread.ErrorReports).Length;
             UiThread.Run(() =>

@@ -22,6 +22,7 @@ namespace DeviceRemover.Tests
     {
         private static readonly Lazy<Control> invoker = new Lazy<Control>(Start, LazyThreadSafetyMode.ExecutionAndPublication);
         private static readonly HashSet<Form> formsInHand = new HashSet<Form>();
+        private static volatile ManualResetEventSlim stuckStep;
 
         /// <summary>Text of every modal window that was answered, in order.</summary>
         public static readonly List<string> ShownDialogs = new List<string>();
@@ -47,27 +48,37 @@ namespace DeviceRemover.Tests
             return DialogResult.Yes;
         }
 
-        public static void Run(Action action, int timeoutSeconds = 300)
+        public static void Run(Action action, int timeoutSeconds = 180)
         {
             Run<object>(() => { action(); return null; }, timeoutSeconds);
         }
 
-        /// <summary>Runs the function on the UI thread and returns its result; its exception is thrown here.</summary>
-        public static T Run<T>(Func<T> function, int timeoutSeconds = 300)
+        /// <summary>
+        /// Runs the function on the UI thread and returns its result; its exception is thrown here. Once a step
+        /// has timed out, later steps fail at once while the UI thread is still busy with it, so that a hung
+        /// window costs one timeout, not one per test.
+        /// </summary>
+        public static T Run<T>(Func<T> function, int timeoutSeconds = 180)
         {
+            ManualResetEventSlim stuck = stuckStep;
+            if (stuck != null && !stuck.Wait(TimeSpan.FromSeconds(5)))
+                throw new TimeoutException("The UI thread is still busy with a step that timed out before.");
+
             T result = default(T);
             Exception error = null;
-            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            invoker.Value.BeginInvoke((MethodInvoker)delegate
             {
-                invoker.Value.BeginInvoke((MethodInvoker)delegate
-                {
-                    try { result = function(); }
-                    catch (Exception ex) { error = ex; }
-                    finally { done.Set(); }
-                });
-                if (!done.Wait(TimeSpan.FromSeconds(timeoutSeconds)))
-                    throw new TimeoutException("The UI thread did not finish within " + timeoutSeconds + " s. Dialogs seen: " + string.Join(" | ", Snapshot(ShownDialogs)));
+                try { result = function(); }
+                catch (Exception ex) { error = ex; }
+                finally { done.Set(); }
+            });
+            if (!done.Wait(TimeSpan.FromSeconds(timeoutSeconds)))
+            {
+                stuckStep = done;
+                throw new TimeoutException("The UI thread did not finish within " + timeoutSeconds + " s. Dialogs seen: " + string.Join(" | ", Snapshot(ShownDialogs)));
             }
+            stuckStep = null;
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
             return result;
