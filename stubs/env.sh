@@ -6,6 +6,7 @@
 #   MONO_PATH        the stand-in System.ServiceProcess and System.Management assemblies
 #   MONO_IOMAP       lets backslash paths through
 #   MONO_REGISTRY_PATH the machine part of Mono's registry (HKLM): the device set's setup class keys
+#   ALSA_CONFIG_PATH the sound device: a null device (asound.conf)
 #   DR_DEVICES_FILE  the device set (default: the working copy of the sample, stubs/out/devices.txt)
 #   DR_SERVICES_FILE the service set (default: stubs/out/services.txt)
 # Not set here: DR_DEBUG_OUTPUT=1 shows OutputDebugString text on standard error.
@@ -15,6 +16,7 @@ export MONO_PATH="$_dr_stubs_out${MONO_PATH:+:$MONO_PATH}"
 export MONO_CONFIG="$_dr_stubs_out/mono.config"
 export MONO_IOMAP=all
 export MONO_REGISTRY_PATH="$_dr_stubs_out/registry"
+export ALSA_CONFIG_PATH="$_dr_stubs_out/asound.conf"
 export DR_DEVICES_FILE="${DR_DEVICES_FILE:-$_dr_stubs_out/devices.txt}"
 export DR_SERVICES_FILE="${DR_SERVICES_FILE:-$_dr_stubs_out/services.txt}"
 unset _dr_stubs_out
