@@ -9,6 +9,7 @@
 #   ALSA_CONFIG_PATH the sound device: a null device (asound.conf)
 #   DR_DEVICES_FILE  the device set (default: the working copy of the sample, stubs/out/devices.txt)
 #   DR_SERVICES_FILE the service set (default: stubs/out/services.txt)
+#   SystemRoot, windir the stand-in Windows folder (Windows/: System32, System32/drivers, INF, the installer log)
 # Not set here: DR_DEBUG_OUTPUT=1 shows OutputDebugString text on standard error.
 _dr_stubs_out="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/out"
 export LD_LIBRARY_PATH="$_dr_stubs_out${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
@@ -19,4 +20,6 @@ export MONO_REGISTRY_PATH="$_dr_stubs_out/registry"
 export ALSA_CONFIG_PATH="$_dr_stubs_out/asound.conf"
 export DR_DEVICES_FILE="${DR_DEVICES_FILE:-$_dr_stubs_out/devices.txt}"
 export DR_SERVICES_FILE="${DR_SERVICES_FILE:-$_dr_stubs_out/services.txt}"
+export SystemRoot="$_dr_stubs_out/Windows"
+export windir="$SystemRoot"
 unset _dr_stubs_out

@@ -18,7 +18,7 @@ static class MakeRegistry
 	const string MountedDevicesKeyPath = @"SYSTEM\MountedDevices";
 
 	/// <summary>The records of a set file ("[Section]" then "Key=Value" lines; '#' starts a comment).</summary>
-	static List<KeyValuePair<string, Dictionary<string, string>>> ReadRecords(string path)
+	internal static List<KeyValuePair<string, Dictionary<string, string>>> ReadRecords(string path)
 	{
 		var records = new List<KeyValuePair<string, Dictionary<string, string>>>();
 		Dictionary<string, string> current = null;
