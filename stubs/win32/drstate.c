@@ -589,3 +589,419 @@ DR_EXPORT int dr_is_local_machine_u16(const WCHAR *machine)
     free(m);
     return r;
 }
+
+/* --- registry: Mono's registry folder (see drstate.h) --- */
+
+#include <sys/stat.h>
+#include <dirent.h>
+#include <ftw.h>
+
+/* The folder of a root key, or NULL; *rest gets the path after the root. */
+static char *reg_root_dir(const char *key, const char **rest)
+{
+    static const struct { const char *names[3]; int user; const char *dir; } roots[] = {
+        { { "HKEY_LOCAL_MACHINE", "HKLM", "MACHINE" }, 0, "LocalMachine" },
+        { { "HKEY_CLASSES_ROOT", "HKCR", NULL }, 0, "ClassesRoot" },
+        { { "HKEY_USERS", "HKU", "USER" }, 0, "Users" },
+        { { "HKEY_CURRENT_CONFIG", "HKCC", NULL }, 0, "CurrentConfig" },
+        { { "HKEY_CURRENT_USER", "HKCU", NULL }, 1, "CurrentUser" },
+    };
+    if (!key) return NULL;
+    if (strncasecmp(key, "\\Registry\\", 10) == 0) key += 10;
+    while (*key == '\\') key++;
+    size_t n = strcspn(key, "\\");
+    for (size_t i = 0; i < sizeof roots / sizeof roots[0]; i++)
+        for (int j = 0; j < 3; j++) {
+            const char *name = roots[i].names[j];
+            if (!name || strlen(name) != n || strncasecmp(key, name, n) != 0) continue;
+            const char *store = roots[i].user ? NULL : getenv("MONO_REGISTRY_PATH");
+            const char *home = getenv("HOME");
+            char *dir;
+            if (store && *store) { if (asprintf(&dir, "%s/%s", store, roots[i].dir) < 0) return NULL; }
+            else if (roots[i].user) { if (asprintf(&dir, "%s/.mono/registry/%s", home ? home : "", roots[i].dir) < 0) return NULL; }
+            else if (asprintf(&dir, "/usr/share/.mono/registry/%s", roots[i].dir) < 0) return NULL;
+            *rest = key + n;
+            return dir;
+        }
+    return NULL;
+}
+
+DR_EXPORT char *dr_reg_key_dir(const char *key)
+{
+    const char *rest;
+    char *root = reg_root_dir(key, &rest);
+    if (!root) { dr_set_error(ERROR_FILE_NOT_FOUND); return NULL; }
+    size_t len = strlen(root);
+    char *dir = malloc(len + strlen(rest) + 2), *p = dir + len;
+    memcpy(dir, root, len);
+    free(root);
+    for (const char *s = rest; *s; s++) {
+        if (*s == '\\') { if (p[-1] != '/' && s[1] && s[1] != '\\') *p++ = '/'; }
+        else *p++ = (char)tolower((unsigned char)*s);
+    }
+    *p = 0;
+    return dir;
+}
+
+DR_EXPORT int dr_reg_key_exists(const char *key)
+{
+    struct stat st;
+    char *dir = dr_reg_key_dir(key);
+    int r = dir && stat(dir, &st) == 0 && S_ISDIR(st.st_mode);
+    free(dir);
+    return r;
+}
+
+DR_EXPORT int dr_reg_create_key(const char *key)
+{
+    char *dir = dr_reg_key_dir(key);
+    if (!dir) return -1;
+    for (char *p = dir + 1; ; p++) {
+        if (*p != '/' && *p) continue;
+        char c = *p;
+        *p = 0;
+        if (mkdir(dir, 0755) != 0 && errno != EEXIST) { free(dir); dr_set_error(ERROR_ACCESS_DENIED); return -1; }
+        *p = c;
+        if (!c) break;
+    }
+    free(dir);
+    return 0;
+}
+
+static int reg_remove_entry(const char *path, const struct stat *st, int flag, struct FTW *ftw)
+{
+    (void)st; (void)flag; (void)ftw;
+    return remove(path);
+}
+
+DR_EXPORT int dr_reg_delete_key(const char *key)
+{
+    char *dir = dr_reg_key_dir(key);
+    if (!dir || !dr_reg_key_exists(key)) { free(dir); dr_set_error(ERROR_FILE_NOT_FOUND); return -1; }
+    dr_lock();
+    int r = nftw(dir, reg_remove_entry, 16, FTW_DEPTH | FTW_PHYS);
+    dr_unlock();
+    free(dir);
+    if (r != 0) { dr_set_error(ERROR_ACCESS_DENIED); return -1; }
+    return 0;
+}
+
+static int reg_name_cmp(const void *a, const void *b) { return strcasecmp(*(char *const *)a, *(char *const *)b); }
+
+DR_EXPORT int dr_reg_subkeys(const char *key, char ***names)
+{
+    char *dir = dr_reg_key_dir(key);
+    DIR *d = dir ? opendir(dir) : NULL;
+    *names = NULL;
+    if (!d) { free(dir); dr_set_error(ERROR_FILE_NOT_FOUND); return -1; }
+    int count = 0, cap = 0;
+    struct dirent *e;
+    while ((e = readdir(d))) {
+        struct stat st;
+        char *path;
+        if (strcmp(e->d_name, ".") == 0 || strcmp(e->d_name, "..") == 0) continue;
+        if (asprintf(&path, "%s/%s", dir, e->d_name) < 0) continue;
+        int isdir = stat(path, &st) == 0 && S_ISDIR(st.st_mode);
+        free(path);
+        if (!isdir) continue;
+        if (count == cap) { cap = cap ? cap * 2 : 16; *names = realloc(*names, cap * sizeof(char *)); }
+        (*names)[count++] = strdup(e->d_name);
+    }
+    closedir(d);
+    free(dir);
+    if (count) qsort(*names, count, sizeof(char *), reg_name_cmp);
+    return count;
+}
+
+DR_EXPORT void dr_reg_free_list(char **list, int count)
+{
+    for (int i = 0; i < count; i++) free(list[i]);
+    free(list);
+}
+
+DR_EXPORT void dr_reg_free_values(dr_reg_value *values, int count)
+{
+    for (int i = 0; i < count; i++) { free(values[i].name); free(values[i].type); free(values[i].data); }
+    free(values);
+}
+
+/* XML text of Mono's values.xml: the five entities, and numeric ones. */
+static char *reg_unescape(const char *s, size_t n)
+{
+    char *out = malloc(n + 1), *p = out;
+    for (size_t i = 0; i < n; i++) {
+        static const struct { const char *ent; char c; } ents[] = {
+            { "&lt;", '<' }, { "&gt;", '>' }, { "&amp;", '&' }, { "&quot;", '"' }, { "&apos;", '\'' } };
+        int done = 0;
+        if (s[i] == '&') {
+            for (size_t j = 0; j < 5 && !done; j++) {
+                size_t l = strlen(ents[j].ent);
+                if (i + l <= n && strncmp(s + i, ents[j].ent, l) == 0) { *p++ = ents[j].c; i += l - 1; done = 1; }
+            }
+            if (!done && i + 2 < n && s[i + 1] == '#') {
+                const char *semi = memchr(s + i, ';', n - i);
+                if (semi) {
+                    unsigned long c = s[i + 2] == 'x' ? strtoul(s + i + 3, NULL, 16) : strtoul(s + i + 2, NULL, 10);
+                    WCHAR w[3] = { 0 };
+                    if (c >= 0x10000) { w[0] = (WCHAR)(0xD800 + ((c - 0x10000) >> 10)); w[1] = (WCHAR)(0xDC00 + (c & 0x3FF)); }
+                    else w[0] = (WCHAR)c;
+                    char *u = dr_u16_to_utf8(w);
+                    size_t ul = strlen(u);
+                    if (ul <= (size_t)(semi - (s + i)) + 1) { memcpy(p, u, ul); p += ul; i = semi - s; done = 1; }
+                    free(u);
+                }
+            }
+        }
+        if (!done) *p++ = s[i];
+    }
+    *p = 0;
+    return out;
+}
+
+static char *reg_attr(const char *tag, const char *end, const char *attr)
+{
+    size_t l = strlen(attr);
+    for (const char *p = tag; p + l + 2 < end; p++)
+        if (strncmp(p, attr, l) == 0 && p[l] == '=' && p[l + 1] == '"' && (p[-1] == ' ' || p[-1] == '\n' || p[-1] == '\t')) {
+            const char *q = memchr(p + l + 2, '"', end - (p + l + 2));
+            return q ? reg_unescape(p + l + 2, q - (p + l + 2)) : NULL;
+        }
+    return NULL;
+}
+
+static char *reg_read_file(const char *path)
+{
+    FILE *f = fopen(path, "rb");
+    if (!f) return NULL;
+    size_t cap = 4096, len = 0, n;
+    char *buf = malloc(cap);
+    while ((n = fread(buf + len, 1, cap - len - 1, f)) > 0) {
+        len += n;
+        if (cap - len < 2) buf = realloc(buf, cap *= 2);
+    }
+    fclose(f);
+    buf[len] = 0;
+    return buf;
+}
+
+DR_EXPORT int dr_reg_values(const char *key, dr_reg_value **values)
+{
+    *values = NULL;
+    if (!dr_reg_key_exists(key)) { dr_set_error(ERROR_FILE_NOT_FOUND); return -1; }
+    char *dir = dr_reg_key_dir(key), *path;
+    if (asprintf(&path, "%s/values.xml", dir) < 0) { free(dir); return -1; }
+    free(dir);
+    dr_lock();
+    char *xml = reg_read_file(path);
+    dr_unlock();
+    free(path);
+    if (!xml) return 0;
+    int count = 0, cap = 0;
+    for (const char *p = strstr(xml, "<value"); p; p = strstr(p, "<value")) {
+        if (p[6] != ' ' && p[6] != '\n' && p[6] != '\t') { p += 6; continue; }
+        const char *gt = strchr(p, '>');
+        if (!gt) break;
+        dr_reg_value v = { reg_attr(p, gt, "name"), reg_attr(p, gt, "type"), NULL, 0 };
+        const char *next = gt + 1;
+        if (gt[-1] == '/') v.data = strdup("");
+        else {
+            const char *close = strstr(gt, "</value>");
+            if (!close) close = gt + strlen(gt);
+            next = close;
+            if (v.type && strcmp(v.type, "string-array") == 0) {
+                size_t cap2 = 16;
+                v.data = malloc(cap2);
+                for (const char *s = strstr(gt, "<string"); s && s < close; s = strstr(s + 1, "<string")) {
+                    const char *sgt = strchr(s, '>'), *send;
+                    char *text;
+                    if (!sgt || sgt > close) break;
+                    if (sgt[-1] == '/') text = strdup("");
+                    else {
+                        send = strstr(sgt, "</string>");
+                        if (!send || send > close) break;
+                        text = reg_unescape(sgt + 1, send - sgt - 1);
+                    }
+                    size_t tl = strlen(text) + 1;
+                    while (v.size + tl > cap2) v.data = realloc(v.data, cap2 *= 2);
+                    memcpy(v.data + v.size, text, tl);
+                    v.size += tl;
+                    free(text);
+                }
+            } else v.data = reg_unescape(gt + 1, close - gt - 1);
+        }
+        if (!v.type) v.type = strdup("string");
+        if (!v.name) v.name = strdup("");
+        if (strcmp(v.type, "string-array") != 0) v.size = strlen(v.data);
+        if (count == cap) { cap = cap ? cap * 2 : 8; *values = realloc(*values, cap * sizeof(dr_reg_value)); }
+        (*values)[count++] = v;
+        p = next;
+    }
+    free(xml);
+    return count;
+}
+
+static void reg_write_escaped(FILE *f, const char *s)
+{
+    for (; *s; s++)
+        switch (*s) {
+        case '<': fputs("&lt;", f); break;
+        case '>': fputs("&gt;", f); break;
+        case '&': fputs("&amp;", f); break;
+        case '"': fputs("&quot;", f); break;
+        case '\'': fputs("&apos;", f); break;
+        default: fputc(*s, f);
+        }
+}
+
+/* Writes values.xml of a key as Mono writes it (via a temporary file and rename). */
+static int reg_write_values(const char *key, const dr_reg_value *values, int count)
+{
+    char *dir = dr_reg_key_dir(key), *path, *tmp;
+    if (!dir) return -1;
+    if (asprintf(&path, "%s/values.xml", dir) < 0 || asprintf(&tmp, "%s/values.xml.%d", dir, (int)getpid()) < 0) { free(dir); return -1; }
+    free(dir);
+    FILE *f = fopen(tmp, "w");
+    if (!f) { free(path); free(tmp); dr_set_error(ERROR_ACCESS_DENIED); return -1; }
+    fputs("<values>\n", f);
+    for (int i = 0; i < count; i++) {
+        fputs("<value name=\"", f);
+        reg_write_escaped(f, values[i].name);
+        fprintf(f, "\"\ntype=\"%s\"", values[i].type);
+        if (strcmp(values[i].type, "string-array") == 0) {
+            fputs(">\n", f);
+            for (size_t o = 0; o < values[i].size; o += strlen(values[i].data + o) + 1) {
+                fputs("<string>", f);
+                reg_write_escaped(f, values[i].data + o);
+                fputs("</string>\n", f);
+            }
+            fputs("</value>\n", f);
+        } else if (!values[i].data[0]) fputs("/>\n", f);
+        else {
+            fputc('>', f);
+            reg_write_escaped(f, values[i].data);
+            fputs("</value>\n", f);
+        }
+    }
+    fputs("</values>\n", f);
+    int r = fclose(f) == 0 && rename(tmp, path) == 0 ? 0 : -1;
+    if (r) { unlink(tmp); dr_set_error(ERROR_ACCESS_DENIED); }
+    free(path);
+    free(tmp);
+    return r;
+}
+
+DR_EXPORT int dr_reg_set_value(const char *key, const dr_reg_value *value)
+{
+    dr_reg_value *values;
+    dr_lock();
+    if (dr_reg_create_key(key) != 0) { dr_unlock(); return -1; }
+    int count = dr_reg_values(key, &values), i;
+    if (count < 0) { dr_unlock(); return -1; }
+    for (i = 0; i < count && !dr_strcaseeq(values[i].name, value->name); i++) {}
+    if (i == count) {
+        values = realloc(values, (count + 1) * sizeof(dr_reg_value));
+        values[count++].name = strdup(value->name);
+    } else { free(values[i].type); free(values[i].data); }
+    values[i].type = strdup(value->type);
+    values[i].size = value->size;
+    values[i].data = malloc(value->size + 1);
+    memcpy(values[i].data, value->data, value->size);
+    values[i].data[value->size] = 0;
+    int r = reg_write_values(key, values, count);
+    dr_unlock();
+    dr_reg_free_values(values, count);
+    return r;
+}
+
+DR_EXPORT int dr_reg_delete_value(const char *key, const char *name)
+{
+    dr_reg_value *values;
+    dr_lock();
+    int count = dr_reg_values(key, &values), i, r = -1;
+    for (i = 0; i < count && !dr_strcaseeq(values[i].name, name); i++) {}
+    if (count >= 0 && i < count) {
+        dr_reg_value gone = values[i];
+        values[i] = values[count - 1];
+        values[count - 1] = gone;
+        r = reg_write_values(key, values, count - 1);
+    } else if (count >= 0) dr_set_error(ERROR_FILE_NOT_FOUND);
+    dr_unlock();
+    if (count > 0) dr_reg_free_values(values, count);
+    return r;
+}
+
+/* The value of that name, or NULL (with errno). */
+static dr_reg_value *reg_find(const char *key, const char *name, dr_reg_value **values, int *count)
+{
+    *count = dr_reg_values(key, values);
+    for (int i = 0; i < *count; i++)
+        if (dr_strcaseeq((*values)[i].name, name)) return &(*values)[i];
+    dr_set_error(ERROR_FILE_NOT_FOUND);
+    return NULL;
+}
+
+DR_EXPORT char *dr_reg_get_string(const char *key, const char *name)
+{
+    dr_reg_value *values, *v;
+    int count;
+    char *r = NULL;
+    if ((v = reg_find(key, name, &values, &count)) && (strcmp(v->type, "string") == 0 || strcmp(v->type, "expand") == 0))
+        r = strdup(v->data);
+    else if (v) dr_set_error(ERROR_INVALID_DATA);
+    if (count > 0) dr_reg_free_values(values, count);
+    return r;
+}
+
+DR_EXPORT int dr_reg_get_dword(const char *key, const char *name, uint32_t *value)
+{
+    dr_reg_value *values, *v;
+    int count, r = -1;
+    if ((v = reg_find(key, name, &values, &count)) && strcmp(v->type, "int") == 0) { *value = (uint32_t)strtol(v->data, NULL, 10); r = 0; }
+    else if (v) dr_set_error(ERROR_INVALID_DATA);
+    if (count > 0) dr_reg_free_values(values, count);
+    return r;
+}
+
+DR_EXPORT int dr_reg_get_multi(const char *key, const char *name, char ***strings)
+{
+    dr_reg_value *values, *v;
+    int count, n = -1;
+    *strings = NULL;
+    if ((v = reg_find(key, name, &values, &count)) && strcmp(v->type, "string-array") == 0) {
+        n = 0;
+        for (size_t o = 0; o < v->size; o += strlen(v->data + o) + 1) {
+            *strings = realloc(*strings, (n + 1) * sizeof(char *));
+            (*strings)[n++] = strdup(v->data + o);
+        }
+    } else if (v) dr_set_error(ERROR_INVALID_DATA);
+    if (count > 0) dr_reg_free_values(values, count);
+    return n;
+}
+
+static int reg_set_text(const char *key, const char *name, const char *type, const char *text)
+{
+    dr_reg_value v = { (char *)name, (char *)type, (char *)text, strlen(text) };
+    return dr_reg_set_value(key, &v);
+}
+
+DR_EXPORT int dr_reg_set_string(const char *key, const char *name, const char *value) { return reg_set_text(key, name, "string", value); }
+DR_EXPORT int dr_reg_set_expand_string(const char *key, const char *name, const char *value) { return reg_set_text(key, name, "expand", value); }
+
+DR_EXPORT int dr_reg_set_dword(const char *key, const char *name, uint32_t value)
+{
+    char text[16];
+    snprintf(text, sizeof text, "%d", (int32_t)value);   /* Mono reads "int" values as Int32 */
+    return reg_set_text(key, name, "int", text);
+}
+
+DR_EXPORT int dr_reg_set_multi(const char *key, const char *name, const char *const *strings, int count)
+{
+    size_t size = 0;
+    for (int i = 0; i < count; i++) size += strlen(strings[i]) + 1;
+    char *data = malloc(size + 1), *p = data;
+    for (int i = 0; i < count; i++) { size_t l = strlen(strings[i]) + 1; memcpy(p, strings[i], l); p += l; }
+    dr_reg_value v = { (char *)name, "string-array", data, size };
+    int r = dr_reg_set_value(key, &v);
+    free(data);
+    return r;
+}

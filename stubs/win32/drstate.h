@@ -165,4 +165,37 @@ void dr_handle_foreach(int kind, void (*fn)(uintptr_t h, void *object, void *ctx
 int dr_is_local_machine_u16(const WCHAR *machine);
 int dr_is_local_machine(const char *machine);
 
+/* --- registry: Mono's registry folder --- */
+/* Mono keeps its registry in folders: HKEY_LOCAL_MACHINE, HKEY_CLASSES_ROOT, HKEY_USERS and
+   HKEY_CURRENT_CONFIG under MONO_REGISTRY_PATH (LocalMachine, ClassesRoot, Users, CurrentConfig),
+   HKEY_CURRENT_USER under ~/.mono/registry/CurrentUser; a key is a folder (its name in lower case,
+   as Mono writes it) holding its values in values.xml. Key paths here are UTF-8, "ROOT\sub\key",
+   with the root as HKEY_LOCAL_MACHINE, HKLM, \Registry\Machine, \Registry\User, ...
+   Mono's own RegistryKey caches the values of a key it has open: a change made here shows in C#
+   once the key is opened again. All calls return 0 (or a count) on success, -1 with errno set. */
+typedef struct dr_reg_value {
+    char *name;
+    char *type;     /* Mono's word: "string", "expand", "int" (DWORD), "qword", "bytearray" (base64), "string-array" */
+    char *data;     /* the text; "string-array": the strings one after another, each ended by NUL */
+    size_t size;    /* bytes of data (string-array: with the NULs; others: strlen) */
+} dr_reg_value;
+
+char *dr_reg_key_dir(const char *key);                     /* folder of a key (malloc'd), NULL for an unknown root */
+int dr_reg_key_exists(const char *key);                    /* 1 or 0 */
+int dr_reg_create_key(const char *key);                    /* with its parents; an existing key is fine */
+int dr_reg_delete_key(const char *key);                    /* with all its sub keys */
+int dr_reg_subkeys(const char *key, char ***names);        /* count; free with dr_reg_free_list */
+void dr_reg_free_list(char **list, int count);
+int dr_reg_values(const char *key, dr_reg_value **values); /* count; free with dr_reg_free_values */
+void dr_reg_free_values(dr_reg_value *values, int count);
+int dr_reg_set_value(const char *key, const dr_reg_value *value); /* adds or replaces (creates the key) */
+int dr_reg_delete_value(const char *key, const char *name);
+char *dr_reg_get_string(const char *key, const char *name);       /* "string"/"expand", malloc'd; NULL if absent */
+int dr_reg_get_dword(const char *key, const char *name, uint32_t *value);
+int dr_reg_get_multi(const char *key, const char *name, char ***strings); /* count; free with dr_reg_free_list */
+int dr_reg_set_string(const char *key, const char *name, const char *value);
+int dr_reg_set_expand_string(const char *key, const char *name, const char *value);
+int dr_reg_set_dword(const char *key, const char *name, uint32_t value);
+int dr_reg_set_multi(const char *key, const char *name, const char *const *strings, int count);
+
 #endif
