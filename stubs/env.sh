@@ -10,6 +10,7 @@
 #   DR_DEVICES_FILE  the device set (default: the working copy of the sample, stubs/out/devices.txt)
 #   DR_SERVICES_FILE the service set (default: stubs/out/services.txt)
 # Not set here: DR_DEBUG_OUTPUT=1 shows OutputDebugString text on standard error.
+# Not set here: DR_BROWSE_FOLDER the folder that the user picks in the Browse For Folder dialog (unset: Cancel).
 _dr_stubs_out="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/out"
 export LD_LIBRARY_PATH="$_dr_stubs_out${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 export MONO_PATH="$_dr_stubs_out${MONO_PATH:+:$MONO_PATH}"
