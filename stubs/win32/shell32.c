@@ -93,6 +93,7 @@ DR_EXPORT int32_t ShellAboutW(void *hWnd, const WCHAR *app, const WCHAR *otherSt
     (void)hWnd; (void)app; (void)otherStuff; (void)hIcon;
     dr_set_error(ERROR_SUCCESS);
     return 1;
+}
 
 /* --- drvpkg: the folder browser --- */
 
