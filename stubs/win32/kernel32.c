@@ -11,6 +11,7 @@
  *   /proc (OpenProcess, GetCurrentProcess, GetExitCodeProcess, QueryFullProcessImageNameW,
  *   CreateToolhelp32Snapshot, Process32FirstW/NextW, Module32FirstW/NextW, CloseHandle), memory of
  *   the own process (VirtualAllocEx, VirtualFreeEx) and OutputDebugStringW.
+ * The Windows edition (GetProductInfo): that of the Windows the stand-ins stand for, Windows 7 Ultimate.
  */
 #define _GNU_SOURCE
 #include "drstate.h"
@@ -543,4 +544,18 @@ DR_EXPORT void OutputDebugStringW(const WCHAR *text)
     fputs(s, stderr);
     fflush(stderr);
     free(s);
+}
+
+/* --- host: the Windows version --- */
+
+#define PRODUCT_ULTIMATE 0x00000001u
+
+/* GetProductInfo: the edition of the Windows that the stand-ins stand for (Windows 7 Ultimate, NT 6.1). */
+DR_EXPORT BOOL GetProductInfo(uint32_t osMajor, uint32_t osMinor, uint32_t spMajor, uint32_t spMinor, uint32_t *productType)
+{
+    (void)osMajor; (void)osMinor; (void)spMajor; (void)spMinor;
+    if (!productType) { dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
+    *productType = PRODUCT_ULTIMATE;
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
 }

@@ -7,6 +7,7 @@
  * process's user: root (uid 0) holds every well-known privilege, as the system account does; any
  * other user holds those of a standard user (change notify, shutdown, undock, increase working
  * set, time zone). All start disabled but change notify; threads have no tokens of their own.
+ * RtlGetVersion: the Windows that the stand-ins stand for, Windows 7 SP1 (NT 6.1.7601).
  */
 #include "drstate.h"
 
@@ -63,4 +64,39 @@ DR_EXPORT uint32_t RtlAdjustPrivilege(uint32_t privilege, uint8_t enable, uint8_
     }
     dr_unlock();
     return status;
+}
+
+/* --- host: the Windows version --- */
+
+/* OSVERSIONINFOEXW; the OSVERSIONINFOW head (up to szCSDVersion) is all that a caller of the plain size gets. */
+typedef struct {
+    uint32_t dwOSVersionInfoSize, dwMajorVersion, dwMinorVersion, dwBuildNumber, dwPlatformId;
+    WCHAR szCSDVersion[128];
+    uint16_t wServicePackMajor, wServicePackMinor, wSuiteMask;
+    uint8_t wProductType, wReserved;
+} DR_OSVERSIONINFOEXW;
+
+#define VER_PLATFORM_WIN32_NT 2
+#define VER_SUITE_SINGLEUSERTS 0x0100
+#define VER_NT_WORKSTATION 1
+
+/* RtlGetVersion: the Windows that the stand-ins stand for, Windows 7 SP1 (NT 6.1.7601), a workstation. */
+DR_EXPORT uint32_t RtlGetVersion(DR_OSVERSIONINFOEXW *info)
+{
+    size_t head = offsetof(DR_OSVERSIONINFOEXW, wServicePackMajor);
+    if (!info || (info->dwOSVersionInfoSize != head && info->dwOSVersionInfoSize != sizeof *info))
+        return STATUS_INVALID_PARAMETER;
+    info->dwMajorVersion = 6;
+    info->dwMinorVersion = 1;
+    info->dwBuildNumber = 7601;
+    info->dwPlatformId = VER_PLATFORM_WIN32_NT;
+    dr_utf8_to_u16("Service Pack 1", info->szCSDVersion, 128);
+    if (info->dwOSVersionInfoSize == sizeof *info) {
+        info->wServicePackMajor = 1;
+        info->wServicePackMinor = 0;
+        info->wSuiteMask = VER_SUITE_SINGLEUSERTS;
+        info->wProductType = VER_NT_WORKSTATION;
+        info->wReserved = 0;
+    }
+    return STATUS_SUCCESS;
 }

@@ -234,7 +234,7 @@ namespace DeviceRemover.Forms
                 // filled; it does not stop the build.
                 try
                 {
-                    osinfo += DRStaticMethods.RuntimeOperations.GetObjectProperties(Environment.OSVersion, false, null).Trim() + "\n";
+                    osinfo += DRStaticMethods.RuntimeOperations.GetObjectProperties(DRStaticData.WindowsEnvironment.OperatingSystemVersion, false, null).Trim() + "\n";
 
                     List<Type> typesNotToSplit = new List<Type>();
                     typesNotToSplit.Add(typeof(IdentityReferenceCollection));

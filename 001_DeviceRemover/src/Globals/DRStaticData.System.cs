@@ -30,7 +30,7 @@ namespace DeviceRemover.Globals
 		/// </summary>
 		public static class WindowsEnvironment
 		{
-			private static readonly OperatingSystem operatingSystem = Environment.OSVersion;
+			private static readonly OperatingSystem operatingSystem = GetOperatingSystem();
 			private static readonly bool isWindowsNT = operatingSystem.Platform == PlatformID.Win32NT;
 			private static string installedWDFVersion;
 			private static string systemStandardWebBrowser;
@@ -39,6 +39,15 @@ namespace DeviceRemover.Globals
 			/// The NetBIOS name of this machine; the target of local service, registry and WMI calls.
 			/// </summary>
 			public static readonly string MachineName = Environment.MachineName;
+
+			/// <summary>
+			/// The operating system and its version (with the service pack in the revision), as the
+			/// system reports it.
+			/// </summary>
+			public static OperatingSystem OperatingSystemVersion
+			{
+				get { return operatingSystem; }
+			}
 
 			/// <summary>
 			/// The Windows folder (%SystemRoot%); empty when the system has none.
@@ -231,6 +240,31 @@ namespace DeviceRemover.Globals
 
 				/// <summary>Shown for information that is not available.</summary>
 				public const string REQUESTED_INFO_NOT_AVAILABLE_2139 = "The requested information is not available.";
+			}
+
+			/// <summary>
+			/// The operating system as the system's RtlGetVersion reports it (Environment.OSVersion
+			/// may be told a lower version, and is no Windows where ntdll is missing); the
+			/// revision holds the service pack (major in the upper, minor in the lower 16 bits).
+			/// </summary>
+			private static OperatingSystem GetOperatingSystem()
+			{
+				try
+				{
+					DRWin32API.OSVERSIONINFOEX versionInformation = new DRWin32API.OSVERSIONINFOEX();
+					versionInformation.dwOSVersionInfoSize = (uint)Marshal.SizeOf(typeof(DRWin32API.OSVERSIONINFOEX));
+
+					if (DRWin32API.NativeInterfaceAPI.RtlGetVersion(ref versionInformation) == DRWin32API.NTSTATUS.STATUS_SUCCESS && versionInformation.dwPlatformId == (uint)PlatformID.Win32NT)
+					{
+						return new OperatingSystem(PlatformID.Win32NT, new Version((int)versionInformation.dwMajorVersion, (int)versionInformation.dwMinorVersion,
+							(int)versionInformation.dwBuildNumber, (versionInformation.wServicePackMajor << 16) | versionInformation.wServicePackMinor));
+					}
+				}
+				catch (Exception ex)
+				{
+					DRStaticMethods.DebuggingOperations.OutputDebugStringError("Could not read the Windows version. Reason: " + ex.Message);
+				}
+				return Environment.OSVersion;
 			}
 
 			private static string GetWindowsDirectory()

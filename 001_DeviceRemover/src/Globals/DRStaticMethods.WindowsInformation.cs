@@ -63,7 +63,7 @@ namespace DeviceRemover.Globals
 			/// </summary>
 			private static bool IsWindowsNT
 			{
-				get { return Environment.OSVersion.Platform == PlatformID.Win32NT; }
+				get { return DRStaticData.WindowsEnvironment.OperatingSystemVersion.Platform == PlatformID.Win32NT; }
 			}
 
 			/// <summary>
@@ -186,7 +186,7 @@ namespace DeviceRemover.Globals
 				}
 				try
 				{
-					Version osVersion = Environment.OSVersion.Version;
+					Version osVersion = DRStaticData.WindowsEnvironment.OperatingSystemVersion.Version;
 					DRWin32API.WindowsProductType productType;
 
 					if (DRWin32API.Kernel32API.GetProductInfo((uint)osVersion.Major, (uint)osVersion.Minor,

@@ -176,6 +176,10 @@ namespace DeviceRemover.Globals
             public static extern NTSTATUS RtlAdjustPrivilege(UInt32 privilege, [MarshalAs(UnmanagedType.U1)] bool enable, [MarshalAs(UnmanagedType.U1)] bool currentThread,
                                                              [MarshalAs(UnmanagedType.U1)] out bool wasEnabled);
 
+            /// <summary>Returns the version of the running Windows, as the system has it (not as the process may be told).</summary>
+            [DllImport("ntdll.dll", EntryPoint = "RtlGetVersion")]
+            public static extern NTSTATUS RtlGetVersion(ref OSVERSIONINFOEX versionInformation);
+
             /// <summary>Closes a native handle.</summary>
             [DllImport("ntdll.dll", EntryPoint = "NtClose")]
             public static extern NTSTATUS NtClose(IntPtr handle);

@@ -375,7 +375,7 @@ namespace DeviceRemover.Globals
 
             private static bool IsPreVistaSystem
             {
-                get { return Environment.OSVersion.Version.Major < 6; }
+                get { return !DRStaticData.WindowsEnvironment.IsWindowsVistaOrUpper; }
             }
 
             private static Delegate GetVssApiFunction(string vistaName, string xpName32, string xpName64, Type delegateType)

@@ -56,6 +56,24 @@ namespace DeviceRemover.Globals
             public bool fTransitionOnMaximized;
         }
 
+        /// <summary>The version of Windows with its service pack, suite and product type (OSVERSIONINFOEXW).</summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        public struct OSVERSIONINFOEX
+        {
+            public UInt32 dwOSVersionInfoSize;
+            public UInt32 dwMajorVersion;
+            public UInt32 dwMinorVersion;
+            public UInt32 dwBuildNumber;
+            public UInt32 dwPlatformId;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)]
+            public string szCSDVersion;
+            public UInt16 wServicePackMajor;
+            public UInt16 wServicePackMinor;
+            public UInt16 wSuiteMask;
+            public Byte wProductType;
+            public Byte wReserved;
+        }
+
         /// <summary>The handles and identifiers of a new process and its first thread.</summary>
         [StructLayout(LayoutKind.Sequential)]
         public struct PROCESS_INFORMATION
