@@ -630,3 +630,327 @@ DR_EXPORT BOOL GetTokenInformation(void *tokenHandle, int32_t tokenInformationCl
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
 }
+
+/* --- registry: Reg* calls over Mono's registry folder (drstate dr_reg_*) --- */
+/* RegOpenKeyExW, RegCreateKeyExW, RegCloseKey, RegQueryInfoKeyW, RegNotifyChangeKeyValue (a thread
+ * watches the key's folder with inotify and signals the caller's Mono event on a change),
+ * RegSaveKeyW/RegSaveKeyExW (the key's subtree, written as a registry text file in regedit's
+ * "Windows Registry Editor Version 5.00" form, UTF-16). Registry calls return the error code. */
+
+#include <dirent.h>
+#include <dlfcn.h>
+#include <poll.h>
+#include <pthread.h>
+#include <sys/inotify.h>
+#include <sys/stat.h>
+
+#define ERROR_ALREADY_EXISTS 183
+#define REG_CREATED_NEW_KEY 1
+#define REG_OPENED_EXISTING_KEY 2
+#define REG_NOTIFY_CHANGE_NAME 0x1
+#define REG_NOTIFY_CHANGE_ATTRIBUTES 0x2
+#define REG_NOTIFY_CHANGE_LAST_SET 0x4
+
+/* The path of hKey joined with a sub key (malloc'd); NULL when hKey is no open key. */
+static char *reg_join(uintptr_t hKey, const WCHAR *subKey)
+{
+    char *base = dr_reg_handle_path(hKey), *sub = dr_u16_to_utf8(subKey), *path;
+    if (!base) { free(sub); return NULL; }
+    const char *s = sub ? sub : "";
+    while (*s == '\\') s++;
+    if (!*s) path = base;
+    else { if (asprintf(&path, "%s\\%s", base, s) < 0) path = NULL; free(base); }
+    free(sub);
+    return path;
+}
+
+DR_EXPORT int32_t RegOpenKeyExW(uintptr_t hKey, const WCHAR *subKey, uint32_t options, uint32_t samDesired, uintptr_t *result)
+{
+    (void)options; (void)samDesired;
+    char *path = reg_join(hKey, subKey);
+    *result = 0;
+    if (!path) return ERROR_INVALID_HANDLE;
+    int32_t r = ERROR_FILE_NOT_FOUND;
+    if (dr_reg_key_exists(path)) { *result = dr_reg_handle_new(path); r = ERROR_SUCCESS; }
+    free(path);
+    return r;
+}
+
+DR_EXPORT int32_t RegCreateKeyExW(uintptr_t hKey, const WCHAR *subKey, uint32_t reserved, const WCHAR *keyClass, uint32_t options,
+                                  uint32_t samDesired, void *securityAttributes, uintptr_t *result, uint32_t *disposition)
+{
+    (void)reserved; (void)keyClass; (void)options; (void)samDesired; (void)securityAttributes;
+    char *path = reg_join(hKey, subKey);
+    *result = 0;
+    if (!path) return ERROR_INVALID_HANDLE;
+    int existed = dr_reg_key_exists(path);
+    if (!existed && dr_reg_create_key(path) != 0) { free(path); return ERROR_ACCESS_DENIED; }
+    if (disposition) *disposition = existed ? REG_OPENED_EXISTING_KEY : REG_CREATED_NEW_KEY;
+    *result = dr_reg_handle_new(path);
+    free(path);
+    return ERROR_SUCCESS;
+}
+
+/* ---- Change notification ---- */
+typedef struct reg_watch {
+    struct reg_watch *next;
+    uintptr_t key;
+    char *dir;
+    int subtree;
+    uint32_t filter;
+    void *event;
+    int stop[2];
+} reg_watch;
+
+static reg_watch *reg_watches;
+
+/* Sets a Mono EventWaitHandle from a thread of its own: Mono's NativeEventCalls.SetEvent_internal,
+   reached through the runtime's embedding calls (the process is Mono). */
+static void reg_set_mono_event(void *event)
+{
+    void *(*root_domain)(void) = dlsym(RTLD_DEFAULT, "mono_get_root_domain");
+    void *(*attach)(void *) = dlsym(RTLD_DEFAULT, "mono_thread_attach");
+    void (*detach)(void *) = dlsym(RTLD_DEFAULT, "mono_thread_detach");
+    void *(*corlib)(void) = dlsym(RTLD_DEFAULT, "mono_get_corlib");
+    void *(*class_from_name)(void *, const char *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_from_name");
+    void *(*method_from_name)(void *, const char *, int) = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+    void *(*invoke)(void *, void *, void **, void **) = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
+    if (!root_domain || !attach || !detach || !corlib || !class_from_name || !method_from_name || !invoke) return;
+    void *thread = attach(root_domain());
+    void *klass = class_from_name(corlib(), "System.Threading", "NativeEventCalls");
+    void *method = klass ? method_from_name(klass, "SetEvent_internal", 1) : NULL;
+    void *args[1] = { &event }, *exc = NULL;
+    if (method) invoke(method, NULL, args, &exc);
+    detach(thread);
+}
+
+static void reg_watch_add_dirs(int fd, const char *dir, int subtree)
+{
+    inotify_add_watch(fd, dir, IN_CREATE | IN_DELETE | IN_MOVED_FROM | IN_MOVED_TO | IN_CLOSE_WRITE | IN_ATTRIB | IN_DELETE_SELF);
+    if (!subtree) return;
+    DIR *d = opendir(dir);
+    struct dirent *e;
+    while (d && (e = readdir(d)))
+        if (e->d_type == DT_DIR && strcmp(e->d_name, ".") && strcmp(e->d_name, "..")) {
+            char *sub;
+            if (asprintf(&sub, "%s/%s", dir, e->d_name) < 0) continue;
+            reg_watch_add_dirs(fd, sub, 1);
+            free(sub);
+        }
+    if (d) closedir(d);
+}
+
+/* Waits until the key (or its subtree) changes as the filter asks; 1 on a change, 0 when stopped. */
+static int reg_watch_wait(reg_watch *w)
+{
+    int fd = inotify_init1(IN_CLOEXEC), changed = 0;
+    if (fd < 0) return 0;
+    reg_watch_add_dirs(fd, w->dir, w->subtree);
+    struct pollfd fds[2] = { { fd, POLLIN, 0 }, { w->stop[0], POLLIN, 0 } };
+    char buf[4096] __attribute__((aligned(__alignof__(struct inotify_event))));
+    while (!changed && poll(fds, w->stop[0] >= 0 ? 2 : 1, -1) > 0 && !(fds[1].revents & POLLIN)) {
+        ssize_t len = read(fd, buf, sizeof buf);
+        for (char *p = buf; len > 0 && p < buf + len; p += sizeof(struct inotify_event) + ((struct inotify_event *)p)->len) {
+            struct inotify_event *ev = (struct inotify_event *)p;
+            int values = ev->len && strcmp(ev->name, "values.xml") == 0;
+            if ((ev->mask & IN_ISDIR) || (ev->mask & IN_DELETE_SELF)) changed |= (w->filter & REG_NOTIFY_CHANGE_NAME) != 0;
+            else if (values && (ev->mask & IN_ATTRIB)) changed |= (w->filter & REG_NOTIFY_CHANGE_ATTRIBUTES) != 0;
+            else if (values) changed |= (w->filter & REG_NOTIFY_CHANGE_LAST_SET) != 0;
+        }
+    }
+    close(fd);
+    return changed;
+}
+
+static void reg_watch_free(reg_watch *w)
+{
+    dr_lock();
+    for (reg_watch **p = &reg_watches; *p; p = &(*p)->next)
+        if (*p == w) { *p = w->next; break; }
+    dr_unlock();
+    close(w->stop[0]);
+    close(w->stop[1]);
+    free(w->dir);
+    free(w);
+}
+
+static void *reg_watch_thread(void *arg)
+{
+    reg_watch *w = arg;
+    if (reg_watch_wait(w)) reg_set_mono_event(w->event);
+    reg_watch_free(w);
+    return NULL;
+}
+
+DR_EXPORT int32_t RegNotifyChangeKeyValue(uintptr_t hKey, BOOL watchSubtree, uint32_t notifyFilter, void *hEvent, BOOL asynchronous)
+{
+    char *path = dr_reg_handle_path(hKey);
+    if (!path) return ERROR_INVALID_HANDLE;
+    if (asynchronous && !hEvent) { free(path); return ERROR_INVALID_PARAMETER; }
+    reg_watch *w = calloc(1, sizeof *w);
+    w->key = hKey;
+    w->dir = dr_reg_key_dir(path);
+    w->subtree = watchSubtree != 0;
+    w->filter = notifyFilter;
+    w->event = hEvent;
+    free(path);
+    if (!w->dir || pipe(w->stop) != 0) { free(w->dir); free(w); return ERROR_NOT_ENOUGH_MEMORY; }
+    dr_lock();
+    w->next = reg_watches;
+    reg_watches = w;
+    dr_unlock();
+    if (!asynchronous) { reg_watch_wait(w); reg_watch_free(w); return ERROR_SUCCESS; }
+    pthread_t thread;
+    if (pthread_create(&thread, NULL, reg_watch_thread, w) != 0) { reg_watch_free(w); return ERROR_NOT_ENOUGH_MEMORY; }
+    pthread_detach(thread);
+    return ERROR_SUCCESS;
+}
+
+DR_EXPORT int32_t RegCloseKey(uintptr_t hKey)
+{
+    char *path = dr_reg_handle_path(hKey);
+    if (!path) return ERROR_INVALID_HANDLE;
+    free(path);
+    if (dr_handle_kind(hKey) != DR_H_REGKEY) return ERROR_SUCCESS;   /* a predefined key */
+    dr_lock();
+    /* A watch on the key ends with it. */
+    for (reg_watch *w = reg_watches; w; w = w->next)
+        if (w->key == hKey && write(w->stop[1], "", 1) < 0) {}
+    free(dr_handle_close(hKey, DR_H_REGKEY));
+    dr_unlock();
+    return ERROR_SUCCESS;
+}
+
+/* ---- Key information ---- */
+static void reg_latest_time(const char *dir, struct timespec *t)
+{
+    struct stat st;
+    char *values;
+    if (stat(dir, &st) == 0 && (st.st_mtim.tv_sec > t->tv_sec || (st.st_mtim.tv_sec == t->tv_sec && st.st_mtim.tv_nsec > t->tv_nsec))) *t = st.st_mtim;
+    if (asprintf(&values, "%s/values.xml", dir) < 0) return;
+    if (stat(values, &st) == 0 && (st.st_mtim.tv_sec > t->tv_sec || (st.st_mtim.tv_sec == t->tv_sec && st.st_mtim.tv_nsec > t->tv_nsec))) *t = st.st_mtim;
+    free(values);
+}
+
+DR_EXPORT int32_t RegQueryInfoKeyW(uintptr_t hKey, WCHAR *keyClass, uint32_t *classLen, uint32_t *reserved, uint32_t *subKeys, uint32_t *maxSubKeyLen,
+                                   uint32_t *maxClassLen, uint32_t *valueCount, uint32_t *maxValueNameLen, uint32_t *maxValueLen,
+                                   uint32_t *securityDescriptorSize, int64_t *lastWriteTime)
+{
+    (void)reserved;
+    char *path = dr_reg_handle_path(hKey), **names;
+    dr_reg_value *values;
+    if (!path) return ERROR_INVALID_HANDLE;
+    int n = dr_reg_subkeys(path, &names), nv = n < 0 ? -1 : dr_reg_values(path, &values);
+    if (n < 0 || nv < 0) { free(path); return ERROR_FILE_NOT_FOUND; }
+    uint32_t maxName = 0, maxValueName = 0, maxData = 0;
+    for (int i = 0; i < n; i++) if (dr_utf8_u16len(names[i]) > maxName) maxName = (uint32_t)dr_utf8_u16len(names[i]);
+    for (int i = 0; i < nv; i++) {
+        uint32_t size;
+        free(dr_reg_value_data(&values[i], &size));
+        if (dr_utf8_u16len(values[i].name) > maxValueName) maxValueName = (uint32_t)dr_utf8_u16len(values[i].name);
+        if (size > maxData) maxData = size;
+    }
+    /* The keys here have no class: an empty one. */
+    if (keyClass && classLen) { if (*classLen < 1) { dr_reg_free_list(names, n); dr_reg_free_values(values, nv); free(path); return ERROR_MORE_DATA; } keyClass[0] = 0; }
+    if (classLen) *classLen = 0;
+    if (subKeys) *subKeys = (uint32_t)n;
+    if (maxSubKeyLen) *maxSubKeyLen = maxName;
+    if (maxClassLen) *maxClassLen = 0;
+    if (valueCount) *valueCount = (uint32_t)nv;
+    if (maxValueNameLen) *maxValueNameLen = maxValueName;
+    if (maxValueLen) *maxValueLen = maxData;
+    if (securityDescriptorSize) *securityDescriptorSize = 0;
+    if (lastWriteTime) {
+        struct timespec t = { 0, 0 };
+        char *dir = dr_reg_key_dir(path);
+        reg_latest_time(dir, &t);
+        free(dir);
+        *lastWriteTime = ((int64_t)t.tv_sec + 11644473600LL) * 10000000LL + t.tv_nsec / 100;
+    }
+    dr_reg_free_list(names, n);
+    dr_reg_free_values(values, nv);
+    free(path);
+    return ERROR_SUCCESS;
+}
+
+/* ---- Saving a key ---- */
+static void reg_put(FILE *f, const char *text)
+{
+    size_t units = dr_utf8_u16len(text) + 1;
+    WCHAR *w = malloc(units * 2);
+    dr_utf8_to_u16(text, w, units);
+    fwrite(w, 2, units - 1, f);
+    free(w);
+}
+
+/* One key and its sub keys in regedit's text form. */
+static void reg_save_tree(FILE *f, const char *key)
+{
+    dr_reg_value *values;
+    char **names, line[64];
+    int nv = dr_reg_values(key, &values);
+    reg_put(f, "\r\n[");
+    reg_put(f, key);
+    reg_put(f, "]\r\n");
+    for (int i = 0; i < nv; i++) {
+        uint32_t type = dr_reg_value_type(&values[i]), size;
+        if (!values[i].name[0]) reg_put(f, "@=");
+        else {
+            reg_put(f, "\"");
+            for (const char *s = values[i].name; *s; s++) { char c[3] = { '\\', *s, 0 }; reg_put(f, *s == '\\' || *s == '"' ? c : c + 1); }
+            reg_put(f, "\"=");
+        }
+        if (type == 1) {
+            reg_put(f, "\"");
+            for (const char *s = values[i].data; *s; s++) { char c[3] = { '\\', *s, 0 }; reg_put(f, *s == '\\' || *s == '"' ? c : c + 1); }
+            reg_put(f, "\"");
+        } else if (type == 4) {
+            uint32_t v = (uint32_t)strtol(values[i].data, NULL, 10);
+            snprintf(line, sizeof line, "dword:%08x", v);
+            reg_put(f, line);
+        } else {
+            uint8_t *data = dr_reg_value_data(&values[i], &size);
+            if (type == 3) reg_put(f, "hex:");
+            else { snprintf(line, sizeof line, "hex(%x):", type); reg_put(f, line); }
+            for (uint32_t b = 0; b < size; b++) { snprintf(line, sizeof line, b + 1 < size ? "%02x," : "%02x", data[b]); reg_put(f, line); }
+            free(data);
+        }
+        reg_put(f, "\r\n");
+    }
+    if (nv > 0) dr_reg_free_values(values, nv);
+    int n = dr_reg_subkeys(key, &names);
+    for (int i = 0; i < n; i++) {
+        char *sub;
+        if (asprintf(&sub, "%s\\%s", key, names[i]) < 0) continue;
+        reg_save_tree(f, sub);
+        free(sub);
+    }
+    if (n > 0) dr_reg_free_list(names, n);
+}
+
+DR_EXPORT int32_t RegSaveKeyExW(uintptr_t hKey, const WCHAR *file, void *securityAttributes, uint32_t flags)
+{
+    (void)securityAttributes; (void)flags;
+    char *path = dr_reg_handle_path(hKey), *name = dr_u16_to_utf8(file);
+    if (!path || !name) { free(path); free(name); return path ? ERROR_INVALID_PARAMETER : ERROR_INVALID_HANDLE; }
+    /* A Windows path from the caller: backslashes are the folder separators. */
+    if (!strchr(name, '/')) for (char *p = name; *p; p++) if (*p == '\\') *p = '/';
+    int32_t r = ERROR_SUCCESS;
+    FILE *f = dr_reg_key_exists(path) ? fopen(name, "wbx") : NULL;
+    if (!f) r = !dr_reg_key_exists(path) ? ERROR_FILE_NOT_FOUND : errno == EEXIST ? ERROR_ALREADY_EXISTS : ERROR_ACCESS_DENIED;
+    else {
+        fwrite("\xff\xfe", 1, 2, f);
+        reg_put(f, "Windows Registry Editor Version 5.00\r\n");
+        reg_save_tree(f, path);
+        reg_put(f, "\r\n");
+        if (fclose(f) != 0) r = ERROR_ACCESS_DENIED;
+    }
+    free(path);
+    free(name);
+    return r;
+}
+
+DR_EXPORT int32_t RegSaveKeyW(uintptr_t hKey, const WCHAR *file, void *securityAttributes)
+{
+    return RegSaveKeyExW(hKey, file, securityAttributes, 1 /* REG_STANDARD_FORMAT */);
+}

@@ -1005,3 +1005,82 @@ DR_EXPORT int dr_reg_set_multi(const char *key, const char *name, const char *co
     free(data);
     return r;
 }
+
+DR_EXPORT uintptr_t dr_reg_handle_new(const char *key)
+{
+    return dr_handle_new(DR_H_REGKEY, strdup(key));
+}
+
+DR_EXPORT char *dr_reg_handle_path(uintptr_t h)
+{
+    static const char *const roots[] = { "HKEY_CLASSES_ROOT", "HKEY_CURRENT_USER", "HKEY_LOCAL_MACHINE", "HKEY_USERS", NULL, "HKEY_CURRENT_CONFIG" };
+    char *path = NULL;
+    if ((uint32_t)h >= 0x80000000u && (uint32_t)h <= 0x80000005u && (h >> 32 == 0 || h >> 32 == 0xFFFFFFFFu))
+        return roots[(uint32_t)h - 0x80000000u] ? strdup(roots[(uint32_t)h - 0x80000000u]) : NULL;
+    dr_lock();
+    const char *key = dr_handle_get(h, DR_H_REGKEY);
+    if (key) path = strdup(key);
+    dr_unlock();
+    return path;
+}
+
+static const char b64[] = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/";
+
+DR_EXPORT char *dr_base64_encode(const uint8_t *data, size_t size)
+{
+    char *out = malloc((size + 2) / 3 * 4 + 1), *p = out;
+    for (size_t i = 0; i < size; i += 3) {
+        uint32_t v = (uint32_t)data[i] << 16 | (i + 1 < size ? (uint32_t)data[i + 1] << 8 : 0) | (i + 2 < size ? data[i + 2] : 0);
+        *p++ = b64[v >> 18];
+        *p++ = b64[(v >> 12) & 63];
+        *p++ = i + 1 < size ? b64[(v >> 6) & 63] : '=';
+        *p++ = i + 2 < size ? b64[v & 63] : '=';
+    }
+    *p = 0;
+    return out;
+}
+
+DR_EXPORT uint32_t dr_reg_value_type(const dr_reg_value *value)
+{
+    static const struct { const char *word; uint32_t type; } types[] = {
+        { "string", 1 }, { "expand", 2 }, { "bytearray", 3 }, { "int", 4 }, { "string-array", 7 }, { "qword", 11 } };
+    for (size_t i = 0; i < sizeof types / sizeof types[0]; i++)
+        if (strcmp(value->type, types[i].word) == 0) return types[i].type;
+    return 0;
+}
+
+DR_EXPORT uint8_t *dr_reg_value_data(const dr_reg_value *value, uint32_t *size)
+{
+    uint32_t type = dr_reg_value_type(value);
+    uint8_t *out;
+    if (type == 4 || type == 11) {
+        *size = type == 4 ? 4 : 8;
+        out = malloc(8);
+        if (type == 4) { int32_t v = (int32_t)strtol(value->data, NULL, 10); memcpy(out, &v, 4); }
+        else { int64_t v = strtoll(value->data, NULL, 10); memcpy(out, &v, 8); }
+    } else if (type == 3) {
+        out = malloc(value->size / 4 * 3 + 3);
+        uint32_t n = 0, acc = 0, bits = 0;
+        for (const char *s = value->data; *s; s++) {
+            const char *c = strchr(b64, *s);
+            if (!c || *s == '=') continue;
+            acc = acc << 6 | (uint32_t)(c - b64);
+            if ((bits += 6) >= 8) { bits -= 8; out[n++] = (uint8_t)(acc >> bits); }
+        }
+        *size = n;
+    } else if (type == 7) {
+        size_t units = 1;
+        for (size_t o = 0; o < value->size; o += strlen(value->data + o) + 1) units += dr_utf8_u16len(value->data + o) + 1;
+        WCHAR *w = malloc(units * 2), *p = w;
+        for (size_t o = 0; o < value->size; o += strlen(value->data + o) + 1) p += dr_utf8_to_u16(value->data + o, p, units - (p - w)) + 1;
+        *p = 0;
+        *size = (uint32_t)units * 2;
+        out = (uint8_t *)w;
+    } else {
+        size_t units = dr_utf8_u16len(value->data) + 1;
+        out = malloc(units * 2);
+        dr_utf8_to_u16(value->data, (WCHAR *)out, units);
+        *size = (uint32_t)units * 2;
+    }
+    return out;
+}

@@ -198,4 +198,14 @@ int dr_reg_set_expand_string(const char *key, const char *name, const char *valu
 int dr_reg_set_dword(const char *key, const char *name, uint32_t value);
 int dr_reg_set_multi(const char *key, const char *name, const char *const *strings, int count);
 
+/* Open registry keys of advapi32 (RegOpenKeyExW, ...) and ntdll (NtOpenKey): handles of this kind,
+   their object the key path (malloc'd). The predefined keys (HKEY_CLASSES_ROOT 0x80000000 ..
+   HKEY_CURRENT_CONFIG 0x80000005) are handles too. */
+#define DR_H_REGKEY 0x52
+uintptr_t dr_reg_handle_new(const char *key);               /* a new handle on the key path */
+char *dr_reg_handle_path(uintptr_t h);                      /* the key path (malloc'd), NULL for no key handle */
+uint32_t dr_reg_value_type(const dr_reg_value *value);      /* REG_SZ, REG_DWORD, ... */
+uint8_t *dr_reg_value_data(const dr_reg_value *value, uint32_t *size); /* the data as Windows gives it (UTF-16, ...), malloc'd */
+char *dr_base64_encode(const uint8_t *data, size_t size);   /* for "bytearray" values (malloc'd) */
+
 #endif

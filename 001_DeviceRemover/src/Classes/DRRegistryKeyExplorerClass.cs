@@ -979,12 +979,11 @@ namespace DeviceRemover.Classes
                 try
                 {
                     // This is a probe only. If the key is missing, OpenSubKey returns null and the
-                    // Close call throws NullReferenceException, which the catch below turns into a
-                    // "possibly does not exist" message.
-                    using (RegistryKey dummyRegKey = Registry.LocalMachine.OpenSubKey(DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(this.rkRegistryKeyRoot.Name), false))
-                    {
-                        dummyRegKey.Close();
-                    }
+                    // GetType call throws NullReferenceException, which the catch below turns into a
+                    // "possibly does not exist" message. The probe stays open: under Mono every open key
+                    // of one path shares one handler, so closing it would close rkRegistryKeyRoot too.
+                    RegistryKey dummyRegKey = Registry.LocalMachine.OpenSubKey(DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(this.rkRegistryKeyRoot.Name), false);
+                    dummyRegKey.GetType();
 
                 }
                 catch (Exception regAccessException)
