@@ -154,7 +154,6 @@ namespace DeviceRemover.Classes
             // the handle is recreated, a fresh sorter replaces it and the current sort column and
             // order are lost.
             lvcsSorter = new ListViewColumnSorter();
-            this.ListViewItemSorter = lvcsSorter;
             base.OnHandleCreated(e);
         }
 
@@ -180,6 +179,9 @@ namespace DeviceRemover.Classes
                     lvcsSorter.SortColumn = e.Column;
                     lvcsSorter.Order = SortOrder.Ascending;
                 }
+                // The list gets the sorter on the first sort only, so that until a column is sorted the
+                // items keep the order in which they were added.
+                this.ListViewItemSorter = lvcsSorter;
                 this.Sort();
             }
             catch

@@ -469,7 +469,6 @@ namespace DeviceRemover.Classes
 			// The sorter is created when the handle exists. A column click before that throws on
 			// the null sorter and falls through to base.OnColumnClick.
 			lvcsSorter = new ListViewColumnSorter();
-			ListViewItemSorter = lvcsSorter;
 
 			base.OnHandleCreated(e);
 		}
@@ -504,7 +503,9 @@ namespace DeviceRemover.Classes
 					lvcsSorter.Order = SortOrder.Ascending;
 				}
 
-				// Perform the sort with these new sort options;
+				// Perform the sort with these new sort options; the list gets the sorter only now, so
+				// that until a column is sorted the items keep the order in which they were added.
+				ListViewItemSorter = lvcsSorter;
 				Sort();
 			} catch {
 				base.OnColumnClick(e);

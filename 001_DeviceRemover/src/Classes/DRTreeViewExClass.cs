@@ -616,6 +616,7 @@ namespace DeviceRemover.Classes
                 // ContextMenuStrip is set. A menu the caller assigns is never replaced.
                 ContextMenuStrip = drContextMenuStripStandardTVMenu;
             }
+            base.OnMouseDown(e);
         }
 
         /// <summary>

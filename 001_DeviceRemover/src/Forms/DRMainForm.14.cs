@@ -260,10 +260,9 @@ namespace DeviceRemover.Forms
                return;
             }
 
-            // This compares the whole state value, so it only matches when Selected or Focused is
-            // the only flag set. The text test below checks the Selected bit alone, so a node
-            // carrying several flags can get white text without the highlight fill.
-            if ((e.State == TreeNodeStates.Selected) || (e.State == TreeNodeStates.Focused))
+            // A selected node (whatever other flags it carries) or a node that is only focused gets
+            // the highlight fill, so the white text of a selected node below is always on it.
+            if (((e.State & TreeNodeStates.Selected) != 0) || (e.State == TreeNodeStates.Focused))
             {
                e.Graphics.DrawRectangle(Pens.Gainsboro, boundsRect);
                e.Graphics.FillRectangle(SystemBrushes.Highlight, boundsRect);

@@ -64,9 +64,9 @@ namespace DeviceRemover.Forms
                 DeviceRemoverHardwareListEnumerationStarted(this);
             }
 
-            // The many DoEvents calls below let UI messages run during the build, so this flag stops a second build
-            // from starting inside the first one. The check stands before the try so that a refused call leaves the
-            // running build's progress form, lock and flag alone.
+            // The DoEvents calls of the build (none while the list is filled: it would paint half-built) let UI messages
+            // run, so this flag stops a second build from starting inside the first one. The check stands before the
+            // try so that a refused call leaves the running build's progress form, lock and flag alone.
             if (DevicesListBuildingInProgress)
             {
                 return;
@@ -311,7 +311,6 @@ namespace DeviceRemover.Forms
                     DRWin32API.DeviceInstanceProblems deviceProblem = DRWin32API.DeviceInstanceProblems.CM_PROB_SUCCESS;
                     DRWin32API.ConfigurationManagerStatusCodes deviceNodeStatus = DRWin32API.SetupAPI.CM_Get_DevNode_Status_Ex(ref deviceNodeStatusFlags, ref deviceProblem,
                         devinfo.devInst, 0, DRStaticData.HardwareAndDevicesInformation.DevicesMachineHandle);
-                    Application.DoEvents();
 
                     // In hidden mode only devices whose status call failed are listed; attached devices are skipped
                     // entirely and get no item and no tree node.
@@ -354,8 +353,6 @@ namespace DeviceRemover.Forms
                         }
                     }
 
-                    Application.DoEvents();
-
                     // The object is created anew for each index, with cbSize set again, so that nothing from the
                     // previous device carries over into the next SetupDiEnumDeviceInfo call, and each device object
                     // keeps its own SP_DEVINFO_DATA.
@@ -382,8 +379,6 @@ namespace DeviceRemover.Forms
                     {
                         DRStaticData.HardwareAndDevicesInformation.SystemEnumeratedDeviceEnumerators.Add(enumeratorName, enumeratedDevice.Value.DeviceClassGuid);
                     }
-
-                    Application.DoEvents();
                 }
 
                 //insert all the device nodes (devices, not classes) into the class nodes (parent objects) :
@@ -429,11 +424,7 @@ namespace DeviceRemover.Forms
                                 tni.ToolTipText = deviceListItem.ToolTipText;
                             }
                         }
-
-                        Application.DoEvents();
                     }
-
-                    Application.DoEvents();
                 }
 
                 // Check marks and selections are restored by instance id; devices that no longer appear in this mode

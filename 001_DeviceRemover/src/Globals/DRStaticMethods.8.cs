@@ -542,7 +542,7 @@ namespace DeviceRemover.Globals
 					targetListViewBeginUpdateCalled = true;
 					PropertyDescriptorCollection propertyDescriptorCollection = TypeDescriptor.GetProperties(sourceObject);
 
-					if (ordered == true) { propertyDescriptorCollection.Sort(); }
+					if (ordered == true) { propertyDescriptorCollection = propertyDescriptorCollection.Sort(); }
 
 					ColumnHeader tempColumnHeader;
 					foreach (PropertyDescriptor p in propertyDescriptorCollection)
