@@ -98,6 +98,9 @@ DR_EXPORT uint32_t RtlGetVersion(DR_OSVERSIONINFOEXW *info)
         info->wProductType = VER_NT_WORKSTATION;
         info->wReserved = 0;
     }
+    return STATUS_SUCCESS;
+}
+
 /* --- registry: native registry calls over Mono's registry folder (drstate dr_reg_*) --- */
 /* NtOpenKey (\Registry\Machine\..., \Registry\User\...), NtQueryValueKey (KeyValuePartialInformation),
  * NtFlushKey and NtCompressKey (the folder is always on disk: nothing to do), NtClose of those keys. */
