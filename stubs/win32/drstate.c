@@ -1084,3 +1084,30 @@ DR_EXPORT uint8_t *dr_reg_value_data(const dr_reg_value *value, uint32_t *size)
     }
     return out;
 }
+
+/* --- procs: the objects behind other processes' handles (open file descriptors, /proc/<pid>/fd) --- */
+
+DR_EXPORT const char *dr_object_type_name(int type)
+{
+    static const char *const names[DR_OBJ_TYPES] = { "", "File", "Event", "Timer", "IoCompletion", "Section" };
+    return type > 0 && type < DR_OBJ_TYPES ? names[type] : "";
+}
+
+/* The object of descriptor fd of process pid: what the link names it, and the Windows type of such
+   an object (event, timer and epoll descriptors; memory files are sections; the rest are files). */
+DR_EXPORT int dr_object_read(int pid, int fd, dr_object *o)
+{
+    char link[64];
+    snprintf(link, sizeof link, "/proc/%d/fd/%d", pid, fd);
+    ssize_t n = readlink(link, o->target, sizeof o->target - 1);
+    if (n < 0) { dr_set_error(errno == ENOENT ? ERROR_INVALID_HANDLE : ERROR_ACCESS_DENIED); return -1; }
+    o->target[n] = 0;
+    o->pid = pid;
+    o->fd = fd;
+    o->type = DR_OBJ_FILE;
+    if (strstr(o->target, "[eventfd") || strstr(o->target, "[signalfd")) o->type = DR_OBJ_EVENT;
+    else if (strstr(o->target, "[timerfd")) o->type = DR_OBJ_TIMER;
+    else if (strstr(o->target, "[eventpoll")) o->type = DR_OBJ_IOCOMPLETION;
+    else if (strncmp(o->target, "/memfd:", 7) == 0) o->type = DR_OBJ_SECTION;
+    return 0;
+}

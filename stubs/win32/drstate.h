@@ -208,4 +208,15 @@ uint32_t dr_reg_value_type(const dr_reg_value *value);      /* REG_SZ, REG_DWORD
 uint8_t *dr_reg_value_data(const dr_reg_value *value, uint32_t *size); /* the data as Windows gives it (UTF-16, ...), malloc'd */
 char *dr_base64_encode(const uint8_t *data, size_t size);   /* for "bytearray" values (malloc'd) */
 
+/* --- procs: thread handles (kernel32 OpenThread) and handles of other processes' objects (kernel32
+   DuplicateHandle, ntdll NtQuerySystemInformation/NtQueryObject): the open file descriptors of a process
+   (/proc/<pid>/fd) stand for its handles, handle value (fd + 1) * 4 --- */
+#define DR_H_THREAD 0x60
+#define DR_H_OBJECT 0x61
+typedef struct { int pid, tid; uint32_t suspended; } dr_thread;
+enum { DR_OBJ_FILE = 1, DR_OBJ_EVENT, DR_OBJ_TIMER, DR_OBJ_IOCOMPLETION, DR_OBJ_SECTION, DR_OBJ_TYPES };
+typedef struct { int pid, fd, type; char target[4096]; } dr_object;
+int dr_object_read(int pid, int fd, dr_object *o);          /* 0, or -1 with errno (a Win32 error) set */
+const char *dr_object_type_name(int type);                   /* "File", "Event", ... */
+
 #endif

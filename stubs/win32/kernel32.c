@@ -461,7 +461,7 @@ DR_EXPORT BOOL Module32NextW(void *hSnapshot, MODULEENTRY32W *me) { return snap_
 DR_EXPORT BOOL CloseHandle(void *handle)
 {
     int kind = dr_handle_kind((uintptr_t)handle);
-    if (kind != DR_H_PROCESS && kind != DR_H_SNAPSHOT) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (kind != DR_H_PROCESS && kind != DR_H_SNAPSHOT && kind != DR_H_THREAD && kind != DR_H_OBJECT) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
     void *o = dr_handle_close((uintptr_t)handle, kind);
     if (kind == DR_H_SNAPSHOT) {
         snapshot *s = o;
@@ -558,4 +558,176 @@ DR_EXPORT BOOL GetProductInfo(uint32_t osMajor, uint32_t osMinor, uint32_t spMaj
     *productType = PRODUCT_ULTIMATE;
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
+}
+
+/* --- procs: threads (/proc/<pid>/task), other processes' handles (/proc/<pid>/fd) and memory
+ * (/proc/<pid>/mem), termination with a signal --- */
+/* OpenThread, SuspendThread/ResumeThread (a suspend count per thread handle's thread; the first suspend
+ * stops the thread with SIGSTOP, the last resume continues it with SIGCONT: Linux stops and continues
+ * the whole process), TerminateThread (the only thread of a process ends with its process; one thread
+ * alone cannot be ended from outside on Linux), DuplicateHandle (a descriptor of another process as a
+ * handle of this one, for NtQueryObject; closing the source closes a descriptor of the own process only),
+ * ReadProcessMemory, TerminateProcess (SIGKILL), DebugBreakProcess (SIGTRAP: the breakpoint ends a
+ * process that has no debugger, as Windows reports it as unhandled). */
+#include <fcntl.h>
+#include <sys/syscall.h>
+
+#define ERROR_NOT_SUPPORTED 50
+#define ERROR_PARTIAL_COPY 299
+#define DUPLICATE_CLOSE_SOURCE 0x1
+
+/* The process of a thread id, from /proc/<tid>/status (Tgid); -1 if there is no such thread. */
+static int thread_process(int tid)
+{
+    char path[64], line[256];
+    int tgid = -1;
+    snprintf(path, sizeof path, "/proc/%d/status", tid);
+    FILE *f = tid > 0 ? fopen(path, "r") : NULL;
+    if (!f) return -1;
+    while (fgets(line, sizeof line, f)) if (strncmp(line, "Tgid:", 5) == 0) { tgid = atoi(line + 5); break; }
+    fclose(f);
+    return tgid;
+}
+
+/* Suspend counts of the threads (by thread id), shared by all handles of a thread. */
+static struct { int tid; uint32_t count; } suspended[256];
+
+static uint32_t *suspend_count(int tid)
+{
+    int free_slot = -1;
+    for (int i = 0; i < 256; i++) {
+        if (suspended[i].tid == tid) return &suspended[i].count;
+        if (free_slot < 0 && suspended[i].count == 0) free_slot = i;
+    }
+    if (free_slot < 0) return NULL;
+    suspended[free_slot].tid = tid;
+    return &suspended[free_slot].count;
+}
+
+DR_EXPORT void *OpenThread(uint32_t desiredAccess, BOOL inheritHandle, uint32_t threadId)
+{
+    (void)desiredAccess; (void)inheritHandle;
+    int pid = thread_process((int)threadId);
+    if (pid < 0) { dr_set_error(ERROR_INVALID_PARAMETER); return NULL; }
+    dr_thread *t = calloc(1, sizeof *t);
+    t->pid = pid;
+    t->tid = (int)threadId;
+    dr_set_error(ERROR_SUCCESS);
+    return (void *)dr_handle_new(DR_H_THREAD, t);
+}
+
+/* Changes the suspend count of a thread by delta; the previous count, or (DWORD)-1. */
+static uint32_t change_suspend(void *hThread, int delta)
+{
+    uint32_t previous = (uint32_t)-1;
+    dr_lock();
+    dr_thread *t = dr_handle_get((uintptr_t)hThread, DR_H_THREAD);
+    uint32_t *count = t ? suspend_count(t->tid) : NULL;
+    if (!t) dr_set_error(ERROR_INVALID_HANDLE);
+    else if (!count) dr_set_error(ERROR_NOT_ENOUGH_MEMORY);
+    else if (thread_process(t->tid) != t->pid) dr_set_error(ERROR_ACCESS_DENIED);
+    else {
+        previous = *count;
+        int sig = delta > 0 && previous == 0 ? SIGSTOP : delta < 0 && previous == 1 ? SIGCONT : 0;
+        if (sig && syscall(SYS_tgkill, t->pid, t->tid, sig) != 0) { dr_set_error(ERROR_ACCESS_DENIED); previous = (uint32_t)-1; }
+        else {
+            if (delta > 0) (*count)++;
+            else if (previous > 0) (*count)--;
+            dr_set_error(ERROR_SUCCESS);
+        }
+    }
+    dr_unlock();
+    return previous;
+}
+
+DR_EXPORT uint32_t SuspendThread(void *hThread) { return change_suspend(hThread, 1); }
+DR_EXPORT uint32_t ResumeThread(void *hThread) { return change_suspend(hThread, -1); }
+
+/* The number of threads of a process (/proc/<pid>/task). */
+static int thread_count(int pid)
+{
+    char path[64];
+    int n = 0;
+    snprintf(path, sizeof path, "/proc/%d/task", pid);
+    DIR *d = opendir(path);
+    struct dirent *e;
+    while (d && (e = readdir(d))) if (e->d_name[0] != '.') n++;
+    if (d) closedir(d);
+    return n;
+}
+
+DR_EXPORT BOOL TerminateThread(void *hThread, uint32_t exitCode)
+{
+    (void)exitCode;
+    dr_lock();
+    dr_thread *t = dr_handle_get((uintptr_t)hThread, DR_H_THREAD);
+    dr_thread copy = t ? *t : (dr_thread){ 0, 0, 0 };
+    dr_unlock();
+    if (!t) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (thread_process(copy.tid) != copy.pid) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (thread_count(copy.pid) != 1) { dr_set_error(ERROR_NOT_SUPPORTED); return FALSE; }
+    if (kill(copy.pid, SIGKILL) != 0) { dr_set_error(ERROR_ACCESS_DENIED); return FALSE; }
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+DR_EXPORT BOOL DuplicateHandle(void *hSourceProcess, void *hSourceHandle, void *hTargetProcess, void **targetHandle,
+                               uint32_t desiredAccess, BOOL inheritHandle, uint32_t options)
+{
+    (void)desiredAccess; (void)inheritHandle;
+    int pid = handle_pid(hSourceProcess);
+    intptr_t value = (intptr_t)hSourceHandle;
+    if (pid < 0 || value <= 0 || value % 4) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    int fd = (int)(value / 4 - 1);
+    dr_object *o = malloc(sizeof *o);
+    if (dr_object_read(pid, fd, o) != 0) { free(o); return FALSE; }
+    if (options & DUPLICATE_CLOSE_SOURCE) {
+        free(o);
+        if (pid != (int)getpid()) { dr_set_error(ERROR_NOT_SUPPORTED); return FALSE; }
+        close(fd);
+        dr_set_error(ERROR_SUCCESS);
+        return TRUE;
+    }
+    if (!targetHandle || handle_pid(hTargetProcess) != (int)getpid()) { free(o); dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    *targetHandle = (void *)dr_handle_new(DR_H_OBJECT, o);
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+DR_EXPORT BOOL ReadProcessMemory(void *hProcess, const void *baseAddress, void *buffer, size_t size, size_t *bytesRead)
+{
+    char path[64];
+    int pid = handle_pid(hProcess);
+    if (bytesRead) *bytesRead = 0;
+    if (pid < 0) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    snprintf(path, sizeof path, "/proc/%d/mem", pid);
+    int fd = open(path, O_RDONLY);
+    if (fd < 0) { dr_set_error(ERROR_ACCESS_DENIED); return FALSE; }
+    ssize_t n = pread(fd, buffer, size, (off_t)(uintptr_t)baseAddress);
+    close(fd);
+    if (n > 0 && bytesRead) *bytesRead = (size_t)n;
+    if (n < 0 || (size_t)n != size) { dr_set_error(ERROR_PARTIAL_COPY); return FALSE; }
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+/* Sends a signal to the process of a process handle. */
+static BOOL signal_process(void *hProcess, int sig)
+{
+    int pid = handle_pid(hProcess);
+    if (pid < 0 || !process_exists(pid)) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (kill(pid, sig) != 0) { dr_set_error(ERROR_ACCESS_DENIED); return FALSE; }
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+DR_EXPORT BOOL TerminateProcess(void *hProcess, uint32_t exitCode)
+{
+    (void)exitCode; /* a killed process's status is the signal; the code cannot be handed over */
+    return signal_process(hProcess, SIGKILL);
+}
+
+DR_EXPORT BOOL DebugBreakProcess(void *hProcess)
+{
+    return signal_process(hProcess, SIGTRAP);
 }

@@ -9,6 +9,7 @@
  * set, time zone). All start disabled but change notify; threads have no tokens of their own.
  * RtlGetVersion: the Windows that the stand-ins stand for, Windows 7 SP1 (NT 6.1.7601).
  */
+#define _GNU_SOURCE
 #include "drstate.h"
 
 #include <unistd.h>
@@ -199,4 +200,282 @@ DR_EXPORT uint32_t NtClose(uintptr_t handle)
     if (dr_handle_kind(handle) != DR_H_REGKEY) return STATUS_INVALID_HANDLE;
     free(dr_handle_close(handle, DR_H_REGKEY));
     return STATUS_SUCCESS;
+}
+
+/* --- procs: processes, handles and objects over /proc; the system's counters; unloading a driver --- */
+/* NtQueryInformationProcess (basic information with the parent from /proc/<pid>/stat, the debug port: the
+ * tracer, WOW64: none, the image file name, break-on-termination: no process is critical here),
+ * NtQuerySystemInformation (the handle table: the open descriptors of the processes that can be read,
+ * performance counters from /proc/stat, /proc/meminfo and /proc/vmstat, the global flag: none set),
+ * NtQueryObject (name and type of a handle that kernel32 DuplicateHandle made), NtUnloadDriver (stops the
+ * running kernel driver of the service key named, in the service set). */
+#include <stdio.h>
+#include <dirent.h>
+#include <limits.h>
+#include <sched.h>
+#include <strings.h>
+
+#define STATUS_PENDING 0x00000103u
+#define STATUS_INFO_LENGTH_MISMATCH 0xC0000004u
+#define STATUS_ACCESS_DENIED 0xC0000022u
+#define STATUS_OBJECT_TYPE_MISMATCH 0xC0000024u
+#define STATUS_INVALID_DEVICE_REQUEST 0xC0000010u
+#define PROC_CURRENT ((void *)(intptr_t)-1)
+
+/* The process id of a process handle of the kernel32 stand-in (its object starts with the id); -1 if none. */
+static int process_handle_pid(void *h)
+{
+    if (h == PROC_CURRENT) return (int)getpid();
+    dr_lock();
+    int *pid = dr_handle_get((uintptr_t)h, DR_H_PROCESS);
+    int result = pid ? *pid : -1;
+    dr_unlock();
+    return result;
+}
+
+/* A number of /proc/<pid>/status ("TracerPid:", ...); -1 if the process is gone. */
+static long status_number(int pid, const char *field)
+{
+    char path[64], line[256];
+    long value = -1;
+    snprintf(path, sizeof path, "/proc/%d/status", pid);
+    FILE *f = fopen(path, "r");
+    if (!f) return -1;
+    size_t n = strlen(field);
+    while (fgets(line, sizeof line, f)) if (strncmp(line, field, n) == 0) { value = strtol(line + n, NULL, 10); break; }
+    fclose(f);
+    return value;
+}
+
+/* Writes a UNICODE_STRING with its text behind it; the status of Windows for a short buffer. */
+static uint32_t put_counted(const char *text, void *info, uint32_t length, uint32_t *returnLength, uint32_t tooSmall)
+{
+    size_t units = dr_utf8_u16len(text);
+    uint32_t need = (uint32_t)(sizeof(UNICODE_STRING) + (units + 1) * 2);
+    if (returnLength) *returnLength = need;
+    if (!info || length < need) return tooSmall;
+    UNICODE_STRING *s = info;
+    s->Buffer = (WCHAR *)(s + 1);
+    s->Length = (uint16_t)(units * 2);
+    s->MaximumLength = (uint16_t)((units + 1) * 2);
+    dr_utf8_to_u16(text, s->Buffer, units + 1);
+    return STATUS_SUCCESS;
+}
+
+typedef struct {
+    intptr_t ExitStatus;
+    void *PebBaseAddress;
+    uintptr_t AffinityMask;
+    intptr_t BasePriority;
+    uintptr_t UniqueProcessId, InheritedFromUniqueProcessId;
+} PROCESS_BASIC_INFORMATION;
+
+DR_EXPORT uint32_t NtQueryInformationProcess(void *hProcess, int32_t infoClass, void *info, uint32_t length, uint32_t *returnLength)
+{
+    int pid = process_handle_pid(hProcess);
+    char path[64], buf[1024];
+    if (pid < 0) return STATUS_INVALID_HANDLE;
+    if (status_number(pid, "Tgid:") < 0) return STATUS_INVALID_HANDLE;
+    switch (infoClass) {
+    case 0: { /* ProcessBasicInformation */
+        PROCESS_BASIC_INFORMATION pbi;
+        int ppid = 0, nice = 0;
+        if (returnLength) *returnLength = sizeof pbi;
+        if (!info || length != sizeof pbi) return STATUS_INFO_LENGTH_MISMATCH;
+        memset(&pbi, 0, sizeof pbi);
+        snprintf(path, sizeof path, "/proc/%d/stat", pid);
+        FILE *f = fopen(path, "r");
+        if (f && fgets(buf, sizeof buf, f)) {
+            char *rp = strrchr(buf, ')');
+            if (rp) sscanf(rp + 2, "%*c %d %*d %*d %*d %*d %*u %*u %*u %*u %*u %*u %*u %*d %*d %*d %d", &ppid, &nice);
+        }
+        if (f) fclose(f);
+        cpu_set_t cpus;
+        if (sched_getaffinity(pid, sizeof cpus, &cpus) == 0)
+            for (int c = 0; c < (int)(8 * sizeof pbi.AffinityMask) && c < CPU_SETSIZE; c++) if (CPU_ISSET(c, &cpus)) pbi.AffinityMask |= (uintptr_t)1 << c;
+        pbi.ExitStatus = STATUS_PENDING;
+        /* The base priority of the priority class that the nice value stands for (idle 4 .. high 13). */
+        pbi.BasePriority = nice > 10 ? 4 : nice > 0 ? 6 : nice == 0 ? 8 : nice >= -10 ? 10 : 13;
+        pbi.UniqueProcessId = (uintptr_t)pid;
+        pbi.InheritedFromUniqueProcessId = (uintptr_t)ppid;
+        memcpy(info, &pbi, sizeof pbi);
+        return STATUS_SUCCESS;
+    }
+    case 7: /* ProcessDebugPort: set while a tracer is attached */
+    case 26: { /* ProcessWow64Information: no 32-bit processes run under a 64-bit layer here */
+        if (returnLength) *returnLength = sizeof(uintptr_t);
+        if (!info || length != sizeof(uintptr_t)) return STATUS_INFO_LENGTH_MISMATCH;
+        *(uintptr_t *)info = infoClass == 7 ? (uintptr_t)status_number(pid, "TracerPid:") : 0;
+        return STATUS_SUCCESS;
+    }
+    case 27: { /* ProcessImageFileName: the executable; refused where it cannot be read (kernel threads, other users) */
+        char exe[PATH_MAX] = "";
+        snprintf(path, sizeof path, "/proc/%d/exe", pid);
+        ssize_t n = readlink(path, exe, sizeof exe - 1);
+        if (n <= 0) return STATUS_ACCESS_DENIED;
+        exe[n] = 0;
+        return put_counted(exe, info, length, returnLength, STATUS_INFO_LENGTH_MISMATCH);
+    }
+    case 29: /* ProcessBreakOnTermination */
+        if (returnLength) *returnLength = sizeof(uint32_t);
+        if (!info || length != sizeof(uint32_t)) return STATUS_INFO_LENGTH_MISMATCH;
+        *(uint32_t *)info = 0;
+        return STATUS_SUCCESS;
+    default:
+        return STATUS_INVALID_INFO_CLASS;
+    }
+}
+
+typedef struct {
+    int32_t ProcessId;
+    uint8_t ObjectTypeNumber, Flags;
+    uint16_t Handle;
+    void *Object;
+    uint32_t GrantedAccess;
+} SYSTEM_HANDLE;
+
+/* The handle table: the open descriptors of every process whose descriptors can be read. */
+static uint32_t query_handles(void *info, uint32_t length, uint32_t *returnLength)
+{
+    size_t count = 0, cap = 256;
+    SYSTEM_HANDLE *all = malloc(cap * sizeof *all);
+    DIR *d = opendir("/proc");
+    struct dirent *e;
+    while (d && (e = readdir(d))) {
+        char *end, path[64];
+        long pid = strtol(e->d_name, &end, 10);
+        if (*end || pid <= 0) continue;
+        snprintf(path, sizeof path, "/proc/%ld/fd", pid);
+        DIR *fds = opendir(path);
+        struct dirent *fe;
+        while (fds && (fe = readdir(fds))) {
+            long fd = strtol(fe->d_name, &end, 10);
+            dr_object o;
+            if (*end || fd < 0 || fd > 16382 || dr_object_read((int)pid, (int)fd, &o) != 0) continue;
+            if (count == cap) all = realloc(all, (cap *= 2) * sizeof *all);
+            memset(&all[count], 0, sizeof all[count]);
+            all[count].ProcessId = (int32_t)pid;
+            all[count].ObjectTypeNumber = (uint8_t)o.type;
+            all[count].Handle = (uint16_t)((fd + 1) * 4);
+            all[count].GrantedAccess = 0x1F01FF;
+            count++;
+        }
+        if (fds) closedir(fds);
+    }
+    if (d) closedir(d);
+    /* The count is pointer-sized in front of the entries. */
+    uint32_t need = (uint32_t)(sizeof(uintptr_t) + count * sizeof(SYSTEM_HANDLE));
+    if (returnLength) *returnLength = need;
+    if (!info || length < need) { free(all); return STATUS_INFO_LENGTH_MISMATCH; }
+    *(uintptr_t *)info = count;
+    memcpy((uint8_t *)info + sizeof(uintptr_t), all, count * sizeof(SYSTEM_HANDLE));
+    free(all);
+    return STATUS_SUCCESS;
+}
+
+/* A value of a "Name: value" file (/proc/meminfo in kB, /proc/vmstat); 0 if absent. */
+static unsigned long long proc_value(const char *file, const char *name)
+{
+    char line[256];
+    unsigned long long value = 0;
+    size_t n = strlen(name);
+    FILE *f = fopen(file, "r");
+    if (!f) return 0;
+    while (fgets(line, sizeof line, f))
+        if (strncmp(line, name, n) == 0 && (line[n] == ':' || line[n] == ' ')) { value = strtoull(line + n + 1, NULL, 10); break; }
+    fclose(f);
+    return value;
+}
+
+/* SYSTEM_PERFORMANCE_INFORMATION as far as Linux keeps the same counters; the others stay 0. */
+typedef struct {
+    int64_t IdleProcessTime, IoReadTransferCount, IoWriteTransferCount, IoOtherTransferCount;
+    uint32_t IoReadOperationCount, IoWriteOperationCount, IoOtherOperationCount, AvailablePages, CommittedPages, CommitLimit,
+        PeakCommitment, PageFaultCount, CopyOnWriteCount, TransitionCount, CacheTransitionCount, DemandZeroCount, PageReadCount,
+        PageReadIoCount, CacheReadCount, CacheIoCount, DirtyPagesWriteCount, DirtyWriteIoCount, MappedPagesWriteCount,
+        MappedWriteIoCount, PagedPoolPages, NonPagedPoolPages, rest[47], ContextSwitches, FirstLevelTbFills, SecondLevelTbFills,
+        SystemCalls;
+} SYSTEM_PERFORMANCE_INFORMATION;
+
+static uint32_t query_performance(void *info, uint32_t length, uint32_t *returnLength)
+{
+    SYSTEM_PERFORMANCE_INFORMATION p;
+    if (returnLength) *returnLength = sizeof p;
+    if (!info || length < sizeof p) return STATUS_INFO_LENGTH_MISMATCH;
+    memset(&p, 0, sizeof p);
+    char line[512];
+    FILE *f = fopen("/proc/stat", "r");
+    long hz = sysconf(_SC_CLK_TCK);
+    while (f && fgets(line, sizeof line, f)) {
+        unsigned long long idle;
+        if (sscanf(line, "cpu %*u %*u %*u %llu", &idle) == 1 && hz > 0) p.IdleProcessTime = (int64_t)(idle * 10000000ull / (unsigned long long)hz);
+        else if (strncmp(line, "ctxt ", 5) == 0) p.ContextSwitches = (uint32_t)strtoull(line + 5, NULL, 10);
+    }
+    if (f) fclose(f);
+    unsigned long long pageKb = (unsigned long long)sysconf(_SC_PAGESIZE) / 1024;
+    p.AvailablePages = (uint32_t)(proc_value("/proc/meminfo", "MemAvailable") / pageKb);
+    p.CommittedPages = (uint32_t)(proc_value("/proc/meminfo", "Committed_AS") / pageKb);
+    p.CommitLimit = (uint32_t)(proc_value("/proc/meminfo", "CommitLimit") / pageKb);
+    p.PagedPoolPages = (uint32_t)(proc_value("/proc/meminfo", "SReclaimable") / pageKb);
+    p.NonPagedPoolPages = (uint32_t)(proc_value("/proc/meminfo", "SUnreclaim") / pageKb);
+    p.PageFaultCount = (uint32_t)proc_value("/proc/vmstat", "pgfault");
+    p.PageReadCount = (uint32_t)proc_value("/proc/vmstat", "pgmajfault");
+    p.IoReadTransferCount = (int64_t)proc_value("/proc/vmstat", "pgpgin") * 1024;
+    p.IoWriteTransferCount = (int64_t)proc_value("/proc/vmstat", "pgpgout") * 1024;
+    memcpy(info, &p, sizeof p);
+    return STATUS_SUCCESS;
+}
+
+DR_EXPORT uint32_t NtQuerySystemInformation(int32_t infoClass, void *info, uint32_t length, uint32_t *returnLength)
+{
+    switch (infoClass) {
+    case 2: return query_performance(info, length, returnLength);
+    case 9: /* SystemGlobalFlag: no global flags are set here */
+        if (returnLength) *returnLength = sizeof(uint32_t);
+        if (!info || length != sizeof(uint32_t)) return STATUS_INFO_LENGTH_MISMATCH;
+        *(uint32_t *)info = 0;
+        return STATUS_SUCCESS;
+    case 16: return query_handles(info, length, returnLength);
+    default: return STATUS_INVALID_INFO_CLASS;
+    }
+}
+
+DR_EXPORT uint32_t NtQueryObject(void *handle, int32_t infoClass, void *info, uint32_t length, uint32_t *returnLength)
+{
+    dr_object o;
+    dr_lock();
+    dr_object *h = dr_handle_get((uintptr_t)handle, DR_H_OBJECT);
+    if (h) o = *h;
+    dr_unlock();
+    if (!h) return STATUS_INVALID_HANDLE;
+    switch (infoClass) {
+    case 1: /* ObjectNameInformation: files by their path; unnamed objects (events, timers, ...) have none */
+        return put_counted(o.type == DR_OBJ_FILE || o.type == DR_OBJ_SECTION ? o.target : "", info, length, returnLength, STATUS_INFO_LENGTH_MISMATCH);
+    case 2: /* ObjectTypeInformation: the type name leads */
+        return put_counted(dr_object_type_name(o.type), info, length, returnLength, STATUS_INFO_LENGTH_MISMATCH);
+    default:
+        return STATUS_INVALID_INFO_CLASS;
+    }
+}
+
+/* Stops the running kernel driver of \Registry\Machine\SYSTEM\CurrentControlSet\Services\<name>. */
+DR_EXPORT uint32_t NtUnloadDriver(const UNICODE_STRING *driverServiceName)
+{
+    static const char prefix[] = "\\Registry\\Machine\\SYSTEM\\CurrentControlSet\\Services\\";
+    if (!driverServiceName || !driverServiceName->Buffer) return STATUS_INVALID_PARAMETER;
+    char *key = counted_to_utf8(driverServiceName);
+    uint32_t status = STATUS_OBJECT_NAME_NOT_FOUND;
+    if (strncasecmp(key, prefix, sizeof prefix - 1) == 0) {
+        dr_lock();
+        dr_record *r = dr_service_by_name(key + sizeof prefix - 1);
+        const char *type = r ? dr_rec_get(r, "Type") : NULL, *state = r ? dr_rec_get(r, "State") : NULL;
+        if (r && (!type || !strcasestr(type, "Driver"))) status = STATUS_INVALID_DEVICE_REQUEST;
+        else if (r && state && !dr_strcaseeq(state, "Stopped")) {
+            dr_rec_set(r, "State", "Stopped");
+            status = dr_store_save(&dr_services) == 0 ? STATUS_SUCCESS : STATUS_ACCESS_DENIED;
+        }
+        dr_unlock();
+    }
+    free(key);
+    return status;
 }

@@ -635,6 +635,8 @@ namespace DeviceRemover.Forms
                         // can stay open for a long time; if it has exited this throws and the
                         // failure message is shown.
                         Process InformationProcess = Process.GetProcessById(ProcessId);
+                        // Process.Handle is the runtime's own handle under Mono, so the handle for TerminateProcess is opened by id.
+                        IntPtr TerminateHandle = Kernel32API.OpenProcess(ProcessAccessFlags.Terminate, false, (UInt32)ProcessId);
 
                         try
                         {
@@ -645,7 +647,7 @@ namespace DeviceRemover.Forms
                             // The process ends with exit code 1067. A false return is turned into
                             // a Win32Exception, which picks up the last Win32 error for the
                             // failure message.
-                            Boolean TermProcReturn = Kernel32API.TerminateProcess(InformationProcess.Handle, 1067u);
+                            Boolean TermProcReturn = Kernel32API.TerminateProcess(TerminateHandle, 1067u);
 
                             if (!TermProcReturn)
                             {
@@ -661,6 +663,7 @@ namespace DeviceRemover.Forms
                             {
                                 InformationProcess.Dispose();
                             }
+                            Kernel32API.CloseHandle(TerminateHandle);
                         }
                     }
                 }

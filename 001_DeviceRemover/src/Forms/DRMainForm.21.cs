@@ -169,10 +169,11 @@ namespace DeviceRemover.Forms
 
                 if(msgBoxEx.ShowMessageBox(messageToDisplay, this.Text, MessageBoxButtons.YesNo, System.Drawing.SystemIcons.Error.ToBitmap(), DRWin32API.BeepType.Error, this) ==  DialogResult.Yes )
                 {
-                    // TerminateProcess is given exit code 1067, and the process handle comes from
-                    // the Process object; a false return is read back through a fresh
+                    // TerminateProcess is given exit code 1067, and the process handle is opened by
+                    // the process id (Process.Handle is the runtime's own handle under Mono); a false return is read back through a fresh
                     // Win32Exception, which picks up the last Win32 error set by that call.
-                    if (!DRWin32API.Kernel32API.TerminateProcess(selectedProcess.Handle, 1067))
+                    IntPtr terminateHandle = DRWin32API.Kernel32API.OpenProcess(DRWin32API.ProcessAccessFlags.Terminate, false, (UInt32)selectedProcess.Id);
+                    if (!DRWin32API.Kernel32API.TerminateProcess(terminateHandle, 1067))
                     {
                         DRMessageBoxClass.Show("Could not terminate the Process [" + selectedProcess.ProcessName + "(" + selectedProcess.Id + ")].\nReason: " + new System.ComponentModel.Win32Exception().Message, this.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                     }
@@ -185,6 +186,7 @@ namespace DeviceRemover.Forms
                         // ended process drops out of the view.
                         BuildSystemRunningProcessesList(true);
                     }
+                    DRWin32API.Kernel32API.CloseHandle(terminateHandle);
 
                 }
 

@@ -51,6 +51,9 @@ namespace DeviceRemover.Globals
 				processObjects = listViewProcessObjects;
 				ProcessId = processId;
 				processListViewItem = CreateProcessListViewItem(processId);
+				// A process that ended while its row was made is left out.
+				if (!DRStaticMethods.ProcessOperations.IsProcessAlive(processId))
+					return;
 
 				if (addFromWorkerThread || processesListView.InvokeRequired)
 					processesListView.Invoke(new MethodInvoker(() => processesListView.Items.Add(processListViewItem)));

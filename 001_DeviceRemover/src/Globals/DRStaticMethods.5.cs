@@ -113,10 +113,8 @@ namespace DeviceRemover.Globals
                     Int32 handleStructSize = Marshal.SizeOf(typeof(SYSTEM_HANDLE));
                     for (Int32 index = 0; index < numberOfHandles; index++)
                     {
-                        // The buffer address is truncated to Int32 here, so the offset arithmetic
-                        // relies on the buffer lying below the 2 GB boundary.
                         SYSTEM_HANDLE systemHandle = DRStaticMethods.RuntimeOperations.GenericMarshal<SYSTEM_HANDLE>.PtrToStructure(
-                                            new IntPtr(((Int32)processesBuffer.MemoryBuffer) + baseOffset));
+                                            IntPtr.Add(processesBuffer.MemoryBuffer, baseOffset));
 
                         // The whole system handle table is scanned and only entries owned by the
                         // requested process are kept.
@@ -197,7 +195,7 @@ namespace DeviceRemover.Globals
                             //if we can't do that let's do the legacy way
                             using (Process processObject = Process.GetProcessById(processId))
                             {
-                                return Path.GetFileNameWithoutExtension(processObject.ProcessName);
+                                return processObject.ProcessName;
                             }
                         }
                     }
@@ -209,7 +207,7 @@ namespace DeviceRemover.Globals
                     {
                         using (Process processObject = Process.GetProcessById(processId))
                         {
-                            return Path.GetFileNameWithoutExtension(processObject.ProcessName);
+                            return processObject.ProcessName;
                         }
                     }
                     catch (Exception)

@@ -192,7 +192,7 @@ namespace DeviceRemover.Globals
 
                     using (Process currentProcess = Process.GetCurrentProcess())
                     {
-                        if (!DRWin32API.PsapiAPI.EmptyWorkingSet(currentProcess.Handle))
+                        if (!DRWin32API.PsapiAPI.EmptyWorkingSet(DRWin32API.Kernel32API.GetCurrentProcess()))
                         {
                             throw new Win32Exception();
                         }

@@ -98,7 +98,9 @@ namespace DeviceRemover.Globals
                             PROCESSENTRY32 processEntry = new PROCESSENTRY32();
                             processEntry.dwSize = (UInt32)Marshal.SizeOf(typeof(PROCESSENTRY32));
                             processEntry.th32ProcessID = (UInt32)systemProcess.Id;
-                            processEntry.szExeFile = systemProcess.ProcessName;
+                            // A process that ended since the list was read is left out.
+                            try { processEntry.szExeFile = systemProcess.ProcessName; }
+                            catch (InvalidOperationException) { continue; }
 
                             // Processes may end or refuse access while the snapshot is taken;
                             // their counters then stay zero.
