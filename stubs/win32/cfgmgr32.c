@@ -142,3 +142,33 @@ DR_EXPORT uint32_t CM_Request_Device_Eject_ExW(uint32_t dnDevInst, int32_t *pVet
     dr_unlock();
     return cr;
 }
+
+/* --- devviews: device node setup (reset) --- */
+#define CM_SETUP_DEVNODE_READY 0x0
+#define CM_SETUP_DEVNODE_RESET 0x4
+#define CM_SETUP_BITS 0x7
+#define CM_PROB_DISABLED 0x16
+
+/* CM_SETUP_DEVNODE_READY and CM_SETUP_DEVNODE_RESET clear the problem of a present device and
+   start it; a disabled device stays disabled (only enabling it starts it). The other setup
+   actions leave the device as it is. */
+DR_EXPORT uint32_t CM_Setup_DevNode(uint32_t dnDevInst, uint32_t ulFlags)
+{
+    uint32_t cr = CR_SUCCESS;
+    if (ulFlags & ~CM_SETUP_BITS) return CR_INVALID_FLAG;
+    dr_lock();
+    dr_record *dev = dnDevInst == DR_ROOT_DEVINST ? NULL : dr_device_by_devinst(dnDevInst);
+    if (dnDevInst == DR_ROOT_DEVINST) {
+        /* The root device is always up. */
+    } else if (!dev) {
+        cr = CR_INVALID_DEVNODE;
+    } else if (!dr_device_present(dev)) {
+        cr = CR_NO_SUCH_DEVNODE;
+    } else if ((ulFlags == CM_SETUP_DEVNODE_READY || ulFlags == CM_SETUP_DEVNODE_RESET) && dr_device_problem(dev) != CM_PROB_DISABLED) {
+        dr_rec_set(dev, "Problem", NULL);
+        dr_rec_set(dev, "Started", "yes");
+        if (dr_devices_save() != 0) cr = CR_FAILURE;
+    }
+    dr_unlock();
+    return cr;
+}

@@ -94,3 +94,27 @@ DR_EXPORT uint32_t DeviceProblemTextW(void *hMachine, uint32_t devNode, uint32_t
     dr_set_error(ERROR_SUCCESS);
     return (uint32_t)dr_utf8_u16len(text);
 }
+
+/* --- devviews: the device manager's property sheets and troubleshooter --- */
+/* The device's property sheets and its troubleshooting wizard are Windows' own dialogs, the host's UI: the
+   calls accept the device named on the command line ("/MachineName \\name /DeviceID id") or in the
+   arguments and change nothing. */
+DR_EXPORT void DeviceProperties_RunDLLW(void *hwndStub, void *hAppInstance, const WCHAR *commandLine, int nCmdShow)
+{
+    (void)hwndStub; (void)hAppInstance; (void)commandLine; (void)nCmdShow;
+    dr_set_error(ERROR_SUCCESS);
+}
+
+/* Returns 0: the sheet was closed without a change. */
+DR_EXPORT int32_t DeviceAdvancedPropertiesW(void *hwndParent, const WCHAR *machineName, const WCHAR *deviceId)
+{
+    (void)hwndParent; (void)machineName; (void)deviceId;
+    dr_set_error(ERROR_SUCCESS);
+    return 0;
+}
+
+DR_EXPORT void DeviceProblenWizard_RunDLLW(void *hwndStub, void *hAppInstance, const WCHAR *commandLine, int nCmdShow)
+{
+    (void)hwndStub; (void)hAppInstance; (void)commandLine; (void)nCmdShow;
+    dr_set_error(ERROR_SUCCESS);
+}

@@ -159,3 +159,12 @@ DR_EXPORT BOOL SHGetPathFromIDListW(const void *pidl, WCHAR *path)
     memcpy(path, text, (length + 1) * sizeof(WCHAR));
     return TRUE;
 }
+
+/* --- devviews: Control Panel applets --- */
+/* Runs a Control Panel applet (here "hotplug.dll", Safely Remove Hardware): the applet's window is the
+   host's UI, so the call is accepted and nothing changes. */
+DR_EXPORT void Control_RunDLLW(void *hWnd, void *hInst, const WCHAR *cmdLine, int nCmdShow)
+{
+    (void)hWnd; (void)hInst; (void)cmdLine; (void)nCmdShow;
+    dr_set_error(ERROR_SUCCESS);
+}

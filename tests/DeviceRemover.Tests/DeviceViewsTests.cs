@@ -1,17 +1,30 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
+using DeviceRemover.Forms;
 using Xunit;
 
 namespace DeviceRemover.Tests
 {
     /// <summary>
     /// The rules the device views rest on: a list that no column sorts keeps the order in which its rows were
-    /// added (the WMI results object by object, the devices list in enumeration order).
+    /// added (the WMI results object by object, the devices list in enumeration order); the hits of a device
+    /// search are drawn with their class image and lead to their device in the devices list.
     /// </summary>
+    [Collection(MainFormCollection.Name)]
     public class DeviceViewsTests
     {
+        private const string VgaAdapter = @"PCI\VEN_1234&DEV_1111&SUBSYS_11001AF4&REV_02\3&267A616A&0&10";
+
+        private readonly MainFormFixture mainForm;
+
+        public DeviceViewsTests(MainFormFixture mainForm)
+        {
+            this.mainForm = mainForm;
+        }
+
         [Fact]
         public void AListWithoutSortColumnKeepsTheOrderOfItsRows()
         {
@@ -30,6 +43,40 @@ namespace DeviceRemover.Tests
             });
 
             Assert.Equal(added, listed);
+        }
+
+        [Fact]
+        public void SearchHitsKeepTheirImageAndJumpToTheirDevice()
+        {
+            DRSearchForDeviceForm searchForm = null;
+            try
+            {
+                UiThread.Run(() => mainForm.Form.drTabControlDRDevicesListAndTree.SelectedTab = mainForm.Form.tabPageDevicesList);
+                mainForm.Click("searchForDeviceToolStripMenuItem");
+                ListViewItem hit = UiThread.Run(() =>
+                {
+                    searchForm = mainForm.Form.DRSearchForDeviceForm;
+                    UiThread.Field<TextBox>(searchForm, "textBoxSearchString").Text = "VEN_1234";
+                    UiThread.Click(UiThread.Field<Button>(searchForm, "buttonFind"));
+                    return UiThread.Field<DRDeviceSearchTabPageClass>(searchForm, "CurrentSelectedTab").FoundDevicesListView.Items.Cast<ListViewItem>().Single();
+                });
+                string listImageKey = UiThread.Run(() => mainForm.Form.drListViewDRAvailableDevicesList.Items.Cast<ListViewItem>()
+                    .Single(item => item.SubItems["DEVICE_INSTANCE_ID"].Text == VgaAdapter).ImageKey);
+                Assert.Equal("4d36e968-e325-11ce-bfc1-08002be10318", listImageKey);
+                Assert.Equal(listImageKey, UiThread.Run(() => hit.ImageKey));
+
+                UiThread.Run(() =>
+                {
+                    hit.Selected = true;
+                    typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hit.ListView, new object[] { EventArgs.Empty });
+                });
+                Assert.Equal(new[] { VgaAdapter }, UiThread.Run(() => mainForm.Form.drListViewDRAvailableDevicesList.SelectedItems.Cast<ListViewItem>()
+                    .Select(item => item.SubItems["DEVICE_INSTANCE_ID"].Text).ToArray()));
+            }
+            finally
+            {
+                UiThread.Run(() => searchForm?.Hide());
+            }
         }
     }
 }

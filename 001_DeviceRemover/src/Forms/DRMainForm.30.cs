@@ -663,7 +663,7 @@ namespace DeviceRemover.Forms
                 {
                     // For example, the driver value "{guid}\0003" gives
                     // "HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\Class\{guid}\0003".
-                    softwareRegistryKey = @"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\Class" + Path.DirectorySeparatorChar + driverValue;
+                    softwareRegistryKey = @"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\Class\" + driverValue;
                 }
                 else
                 {
@@ -707,17 +707,17 @@ namespace DeviceRemover.Forms
             DRWin32API.DeviceRemovalPolicy removalPolicyOverride = (DRWin32API.DeviceRemovalPolicy)(uint)Convert.ToInt32(DeviceOperations.GetDeviceRegistryData(deviceInfoSet, devinfo, DRWin32API.DeviceRegistryProperties.SPDRP_REMOVAL_POLICY_OVERRIDE, DRWin32API.RegDataType.DWordLittleEndian, null));
 
             string serviceName = DeviceOperations.GetDeviceServiceName(deviceInfoSet, instanceId, devinfo);
-            string driverBinary = DRStaticMethods.ServiceOperations.GetServiceOrDriverImagePath(serviceName, null, true);
+            string driverBinary = DRStaticMethods.ServiceOperations.GetServiceOrDriverImagePath(serviceName, DRStaticData.WindowsEnvironment.MachineName, true);
             string driverBinaryFileVersion = string.Empty;
             string driverBinaryProductVersion = string.Empty;
             string driverCompany = string.Empty;
-            // A missing or empty driver binary path leaves the version fields empty.
+            // A missing or empty driver binary path, or a binary without version information, leaves the version fields empty.
             try
             {
                 FileVersionInfo driverVersionInfo = FileVersionInfo.GetVersionInfo(driverBinary);
-                driverBinaryFileVersion = driverVersionInfo.FileVersion;
-                driverBinaryProductVersion = driverVersionInfo.ProductVersion;
-                driverCompany = driverVersionInfo.CompanyName;
+                driverBinaryFileVersion = driverVersionInfo.FileVersion ?? string.Empty;
+                driverBinaryProductVersion = driverVersionInfo.ProductVersion ?? string.Empty;
+                driverCompany = driverVersionInfo.CompanyName ?? string.Empty;
             }
             catch
             {
@@ -853,6 +853,9 @@ namespace DeviceRemover.Forms
             deviceObject.DevicePnPEnumeratorName = enumeratorName;
             deviceObject.DevicePhysicalDeviceObjectName = physicalDeviceObjectName;
             deviceObject.DeviceHardwareId = hardwareId;
+            deviceObject.DeviceHardwareIDs = hardwareIds;
+            deviceObject.DeviceCompatibleIDs = compatibleIds;
+            deviceObject.DeviceHardwareLocation = hardwareLocation;
             deviceObject.DeviceNodeStatus = deviceNodeStatus;
             deviceObject.DeviceProblemStatus = deviceNodeStatusFlags;
             deviceObject.DeviceProblemNumber = deviceProblem;

@@ -193,7 +193,7 @@ namespace DeviceRemover.Forms
                                                     // belong to only one ListView. Adding the original
                                                     // would throw, since it is still owned by the main
                                                     // list.
-                                                    CurrentSelectedTab.FoundDevicesListView.Items.Add(listViewItem.Clone() as ListViewItem);
+                                                    CurrentSelectedTab.FoundDevicesListView.Items.Add(listViewItem.Clone() as ListViewItem).ImageKey = listViewItem.ImageKey;
 
                                                     foundItems++;
 
@@ -218,7 +218,7 @@ namespace DeviceRemover.Forms
                                                     tmpdeviceObject.DeviceProblemNumber != 0 ||
                                                     tmpdeviceObject.DeviceProblemStatus == DeviceInstanceStatusFlags.DN_HAS_PROBLEM)
                                                 {
-                                                    CurrentSelectedTab.FoundDevicesListView.Items.Add(listViewItem.Clone() as ListViewItem);
+                                                    CurrentSelectedTab.FoundDevicesListView.Items.Add(listViewItem.Clone() as ListViewItem).ImageKey = listViewItem.ImageKey;
 
                                                     foundItems++;
 

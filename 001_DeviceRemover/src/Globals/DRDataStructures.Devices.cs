@@ -27,15 +27,15 @@ namespace DeviceRemover.Globals
 		public class DeviceInstanceObject
 		{
 			/// <summary>True for a device node.</summary>
-			[Category("Node"), Description("True for a device node.")]
+			[Category("Node"), Browsable(true), Description("True for a device node.")]
 			public bool IsDeviceNode { get; set; }
 
 			/// <summary>True for a device class node.</summary>
-			[Category("Node"), Description("True for a device class node.")]
+			[Category("Node"), Browsable(true), Description("True for a device class node.")]
 			public bool IsClassNode { get; set; }
 
 			/// <summary>True for the machine (root) node.</summary>
-			[Category("Node"), Description("True for the machine (root) node.")]
+			[Category("Node"), Browsable(true), Description("True for the machine (root) node.")]
 			public bool IsRootNode { get; set; }
 
 			/// <summary>The device description.</summary>
@@ -171,7 +171,7 @@ namespace DeviceRemover.Globals
 			public string DeviceDriverCompany { get; set; }
 
 			/// <summary>The device information element of the device in its device information set.</summary>
-			[Browsable(false)]
+			[Browsable(false), Description("The device information element of the device in its device information set.")]
 			public DRWin32API.SP_DEVINFO_DATA DeviceInfoData { get; set; }
 
 			/// <summary>
