@@ -9,7 +9,8 @@
  * System.Management assemblies reach the same set through these calls.
  *
  * Access tokens of processes read from /proc (OpenProcessToken, GetTokenInformation for
- * TokenElevation). A token here is what Mono's WindowsIdentity takes for one on Linux: the user
+ * TokenElevation and TokenPrivileges, AdjustTokenPrivileges, LookupPrivilegeNameW,
+ * LookupPrivilegeDisplayNameW over drstate's privileges). A token here is what Mono's WindowsIdentity takes for one on Linux: the user
  * id, here the real user id of the process; the token of root (uid 0) is elevated.
  */
 #define _GNU_SOURCE
@@ -618,9 +619,12 @@ DR_EXPORT BOOL OpenProcessToken(void *processHandle, uint32_t desiredAccess, voi
     return TRUE;
 }
 
+static BOOL token_privileges(long uid, void *tokenInformation, uint32_t tokenInformationLength, uint32_t *returnLength);
+
 DR_EXPORT BOOL GetTokenInformation(void *tokenHandle, int32_t tokenInformationClass, void *tokenInformation, uint32_t tokenInformationLength,
                                    uint32_t *returnLength)
 {
+    if (tokenInformationClass == 3 /* TokenPrivileges */) return token_privileges((intptr_t)tokenHandle, tokenInformation, tokenInformationLength, returnLength);
     if (tokenInformationClass != TOKEN_ELEVATION_CLASS) { dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
     /* TOKEN_ELEVATION: one DWORD, TokenIsElevated. */
     if (returnLength) *returnLength = sizeof(uint32_t);
@@ -629,4 +633,103 @@ DR_EXPORT BOOL GetTokenInformation(void *tokenHandle, int32_t tokenInformationCl
     memcpy(tokenInformation, &elevated, sizeof elevated);
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
+}
+
+/* --- appcmds: token privileges --- */
+
+#define SE_PRIVILEGE_ENABLED_BY_DEFAULT 0x1
+#define SE_PRIVILEGE_ENABLED 0x2
+#define ERROR_NOT_ALL_ASSIGNED 1300
+#define ERROR_NO_SUCH_PRIVILEGE 1313
+
+/* TOKEN_PRIVILEGES: a count, then per privilege held its LUID (low, high) and attributes. This process's
+   token shows the enabled state that RtlAdjustPrivilege/AdjustTokenPrivileges left; another user's shows
+   the state a new token starts with. */
+static BOOL token_privileges(long uid, void *tokenInformation, uint32_t tokenInformationLength, uint32_t *returnLength)
+{
+    uint32_t count = 0;
+    for (uint32_t p = DR_MIN_PRIVILEGE; p <= DR_MAX_PRIVILEGE; p++) count += dr_privilege_held(uid, p);
+    uint32_t size = 4 + count * 12;
+    if (returnLength) *returnLength = size;
+    if (!tokenInformation || tokenInformationLength < size) { dr_set_error(ERROR_INSUFFICIENT_BUFFER); return FALSE; }
+    uint8_t *out = tokenInformation;
+    memcpy(out, &count, 4);
+    out += 4;
+    dr_lock();
+    for (uint32_t p = DR_MIN_PRIVILEGE; p <= DR_MAX_PRIVILEGE; p++) {
+        if (!dr_privilege_held(uid, p)) continue;
+        uint32_t luid[2] = { p, 0 };
+        int enabled = uid == (long)geteuid() ? dr_privilege_enabled(p) : p == 23;
+        uint32_t attributes = (enabled ? SE_PRIVILEGE_ENABLED : 0) | (p == 23 ? SE_PRIVILEGE_ENABLED_BY_DEFAULT : 0);
+        memcpy(out, luid, 8);
+        memcpy(out + 8, &attributes, 4);
+        out += 12;
+    }
+    dr_unlock();
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+/* Enables or disables the listed privileges of this process's token; a privilege that the token does not
+   hold is left out (ERROR_NOT_ALL_ASSIGNED, and the call still succeeds). */
+DR_EXPORT BOOL AdjustTokenPrivileges(void *tokenHandle, BOOL disableAllPrivileges, const void *newState, uint32_t bufferLength,
+                                     void *previousState, uint32_t *returnLength)
+{
+    (void)bufferLength; (void)previousState;
+    long uid = (intptr_t)tokenHandle;
+    int notAll = 0;
+    if (returnLength) *returnLength = 0;
+    dr_lock();
+    if (disableAllPrivileges) {
+        for (uint32_t p = DR_MIN_PRIVILEGE; p <= DR_MAX_PRIVILEGE; p++)
+            if (uid == (long)geteuid()) dr_privilege_set(p, 0);
+    } else if (newState) {
+        uint32_t count;
+        memcpy(&count, newState, 4);
+        for (uint32_t i = 0; i < count; i++) {
+            uint32_t luid[2], attributes;
+            memcpy(luid, (const uint8_t *)newState + 4 + i * 12, 8);
+            memcpy(&attributes, (const uint8_t *)newState + 4 + i * 12 + 8, 4);
+            if (luid[1] != 0 || !dr_privilege_held(uid, luid[0])) { notAll = 1; continue; }
+            if (uid == (long)geteuid()) dr_privilege_set(luid[0], (attributes & SE_PRIVILEGE_ENABLED) != 0);
+        }
+    }
+    dr_unlock();
+    dr_set_error(notAll ? ERROR_NOT_ALL_ASSIGNED : ERROR_SUCCESS);
+    return TRUE;
+}
+
+/* Copies a UTF-8 name into a caller's buffer of *length characters: on success *length is the length without
+   the terminator; a short buffer gets ERROR_INSUFFICIENT_BUFFER and *length the size needed with it. */
+static BOOL copy_privilege_text(const char *text, WCHAR *buffer, uint32_t *length)
+{
+    uint32_t units = (uint32_t)dr_utf8_u16len(text);
+    if (!buffer || *length <= units) { *length = units + 1; dr_set_error(ERROR_INSUFFICIENT_BUFFER); return FALSE; }
+    dr_utf8_to_u16(text, buffer, *length);
+    *length = units;
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+DR_EXPORT BOOL LookupPrivilegeNameW(const WCHAR *systemName, const uint32_t *luid, WCHAR *name, uint32_t *nameLength)
+{
+    (void)systemName;
+    if (!luid || !nameLength) { dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
+    const char *text = luid[1] == 0 ? dr_privilege_name(luid[0]) : NULL;
+    if (!text) { dr_set_error(ERROR_NO_SUCH_PRIVILEGE); return FALSE; }
+    return copy_privilege_text(text, name, nameLength);
+}
+
+DR_EXPORT BOOL LookupPrivilegeDisplayNameW(const WCHAR *systemName, const WCHAR *name, WCHAR *displayName, uint32_t *displayNameLength,
+                                           uint32_t *languageId)
+{
+    (void)systemName;
+    if (!name || !displayNameLength) { dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
+    char *wanted = dr_u16_to_utf8(name);
+    uint32_t privilege = DR_MIN_PRIVILEGE;
+    while (privilege <= DR_MAX_PRIVILEGE && !dr_strcaseeq(dr_privilege_name(privilege), wanted)) privilege++;
+    free(wanted);
+    if (privilege > DR_MAX_PRIVILEGE) { dr_set_error(ERROR_NO_SUCH_PRIVILEGE); return FALSE; }
+    if (languageId) *languageId = 0x0409;   /* English (United States) */
+    return copy_privilege_text(dr_privilege_display_name(privilege), displayName, displayNameLength);
 }

@@ -1005,3 +1005,71 @@ DR_EXPORT int dr_reg_set_multi(const char *key, const char *name, const char *co
     free(data);
     return r;
 }
+
+/* --- appcmds: privileges of the process token --- */
+
+static const char *const privilege_names[DR_MAX_PRIVILEGE + 1][2] = {
+    [2] = { "SeCreateTokenPrivilege", "Create a token object" },
+    [3] = { "SeAssignPrimaryTokenPrivilege", "Replace a process level token" },
+    [4] = { "SeLockMemoryPrivilege", "Lock pages in memory" },
+    [5] = { "SeIncreaseQuotaPrivilege", "Adjust memory quotas for a process" },
+    [6] = { "SeMachineAccountPrivilege", "Add workstations to domain" },
+    [7] = { "SeTcbPrivilege", "Act as part of the operating system" },
+    [8] = { "SeSecurityPrivilege", "Manage auditing and security log" },
+    [9] = { "SeTakeOwnershipPrivilege", "Take ownership of files or other objects" },
+    [10] = { "SeLoadDriverPrivilege", "Load and unload device drivers" },
+    [11] = { "SeSystemProfilePrivilege", "Profile system performance" },
+    [12] = { "SeSystemtimePrivilege", "Change the system time" },
+    [13] = { "SeProfileSingleProcessPrivilege", "Profile single process" },
+    [14] = { "SeIncreaseBasePriorityPrivilege", "Increase scheduling priority" },
+    [15] = { "SeCreatePagefilePrivilege", "Create a pagefile" },
+    [16] = { "SeCreatePermanentPrivilege", "Create permanent shared objects" },
+    [17] = { "SeBackupPrivilege", "Back up files and directories" },
+    [18] = { "SeRestorePrivilege", "Restore files and directories" },
+    [19] = { "SeShutdownPrivilege", "Shut down the system" },
+    [20] = { "SeDebugPrivilege", "Debug programs" },
+    [21] = { "SeAuditPrivilege", "Generate security audits" },
+    [22] = { "SeSystemEnvironmentPrivilege", "Modify firmware environment values" },
+    [23] = { "SeChangeNotifyPrivilege", "Bypass traverse checking" },
+    [24] = { "SeRemoteShutdownPrivilege", "Force shutdown from a remote system" },
+    [25] = { "SeUndockPrivilege", "Remove computer from docking station" },
+    [26] = { "SeSyncAgentPrivilege", "Synchronize directory service data" },
+    [27] = { "SeEnableDelegationPrivilege", "Enable computer and user accounts to be trusted for delegation" },
+    [28] = { "SeManageVolumePrivilege", "Perform volume maintenance tasks" },
+    [29] = { "SeImpersonatePrivilege", "Impersonate a client after authentication" },
+    [30] = { "SeCreateGlobalPrivilege", "Create global objects" },
+    [31] = { "SeTrustedCredManAccessPrivilege", "Access Credential Manager as a trusted caller" },
+    [32] = { "SeRelabelPrivilege", "Modify an object label" },
+    [33] = { "SeIncreaseWorkingSetPrivilege", "Increase a process working set" },
+    [34] = { "SeTimeZonePrivilege", "Change the time zone" },
+    [35] = { "SeCreateSymbolicLinkPrivilege", "Create symbolic links" },
+    [36] = { "SeDelegateSessionUserImpersonatePrivilege", "Obtain an impersonation token for another user in the same session" },
+};
+
+static unsigned char privilege_enabled[DR_MAX_PRIVILEGE + 1] = { [23] = 1 };
+
+DR_EXPORT int dr_privilege_held(long uid, uint32_t privilege)
+{
+    if (privilege < DR_MIN_PRIVILEGE || privilege > DR_MAX_PRIVILEGE) return 0;
+    return uid == 0 || privilege == 19 || privilege == 23 || privilege == 25 || privilege == 33 || privilege == 34;
+}
+
+DR_EXPORT int dr_privilege_enabled(uint32_t privilege)
+{
+    return dr_privilege_held((long)geteuid(), privilege) && privilege_enabled[privilege];
+}
+
+DR_EXPORT void dr_privilege_set(uint32_t privilege, int enable)
+{
+    if (dr_privilege_held((long)geteuid(), privilege)) privilege_enabled[privilege] = enable ? 1 : 0;
+}
+
+DR_EXPORT const char *dr_privilege_name(uint32_t privilege)
+{
+    return privilege <= DR_MAX_PRIVILEGE ? privilege_names[privilege][0] : NULL;
+}
+
+DR_EXPORT const char *dr_privilege_display_name(uint32_t privilege)
+{
+    return privilege <= DR_MAX_PRIVILEGE ? privilege_names[privilege][1] : NULL;
+}

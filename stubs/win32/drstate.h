@@ -198,4 +198,17 @@ int dr_reg_set_expand_string(const char *key, const char *name, const char *valu
 int dr_reg_set_dword(const char *key, const char *name, uint32_t value);
 int dr_reg_set_multi(const char *key, const char *name, const char *const *strings, int count);
 
+/* --- appcmds: privileges of the process token --- */
+/* The well-known privileges (winnt.h SE_*_PRIVILEGE, 2 .. 36; a privilege's LUID is its number) that a token
+   of a user holds: root (uid 0) every one, as the system account; any other user those of a standard user
+   (change notify, shutdown, undock, increase working set, time zone). This process's privileges start
+   disabled but change notify; ntdll's RtlAdjustPrivilege and advapi32's AdjustTokenPrivileges change them. */
+#define DR_MIN_PRIVILEGE 2
+#define DR_MAX_PRIVILEGE 36
+int dr_privilege_held(long uid, uint32_t privilege);       /* 1 or 0 */
+int dr_privilege_enabled(uint32_t privilege);              /* of this process (under dr_lock) */
+void dr_privilege_set(uint32_t privilege, int enable);     /* of this process (under dr_lock) */
+const char *dr_privilege_name(uint32_t privilege);         /* "SeShutdownPrivilege", NULL if unknown */
+const char *dr_privilege_display_name(uint32_t privilege); /* "Shut down the system" */
+
 #endif

@@ -27,20 +27,6 @@
 #define SE_INC_WORKING_SET_PRIVILEGE 33
 #define SE_TIME_ZONE_PRIVILEGE 34
 
-static int privileges_read;
-static unsigned char held[SE_MAX_WELL_KNOWN_PRIVILEGE + 1], enabled[SE_MAX_WELL_KNOWN_PRIVILEGE + 1];
-
-/* Under dr_lock. */
-static void privileges_ensure(void)
-{
-    if (privileges_read) return;
-    for (int p = SE_MIN_WELL_KNOWN_PRIVILEGE; p <= SE_MAX_WELL_KNOWN_PRIVILEGE; p++)
-        held[p] = geteuid() == 0 || p == SE_SHUTDOWN_PRIVILEGE || p == SE_CHANGE_NOTIFY_PRIVILEGE || p == SE_UNDOCK_PRIVILEGE ||
-                  p == SE_INC_WORKING_SET_PRIVILEGE || p == SE_TIME_ZONE_PRIVILEGE;
-    enabled[SE_CHANGE_NOTIFY_PRIVILEGE] = 1;
-    privileges_read = 1;
-}
-
 DR_EXPORT uint32_t RtlQueryElevationFlags(uint32_t *flags)
 {
     if (!flags) return STATUS_INVALID_PARAMETER;
@@ -54,11 +40,10 @@ DR_EXPORT uint32_t RtlAdjustPrivilege(uint32_t privilege, uint8_t enable, uint8_
     if (currentThread) return STATUS_NO_TOKEN;
     if (privilege < SE_MIN_WELL_KNOWN_PRIVILEGE || privilege > SE_MAX_WELL_KNOWN_PRIVILEGE) return STATUS_NO_SUCH_PRIVILEGE;
     dr_lock();
-    privileges_ensure();
     uint32_t status = STATUS_PRIVILEGE_NOT_HELD;
-    if (held[privilege]) {
-        *wasEnabled = enabled[privilege];
-        enabled[privilege] = enable ? 1 : 0;
+    if (dr_privilege_held((long)geteuid(), privilege)) {
+        *wasEnabled = dr_privilege_enabled(privilege);
+        dr_privilege_set(privilege, enable);
         status = STATUS_SUCCESS;
     }
     dr_unlock();

@@ -1269,8 +1269,9 @@ namespace DeviceRemover.Forms
                 // Privileges, groups and the user context share one try. If the privilege list
                 // throws, the groups and the user name are not filled either.
                 RefreshTokenPrivilegesList();
-                // A group whose SID cannot be translated to an account name throws here. That ends
-                // the loop with the groups added so far and leaves textBoxUserContext empty.
+                this.textBoxUserContext.Text = DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings.UserIdentity.Name;
+                // A group whose SID cannot be translated to an account name throws here (under Mono
+                // reading Groups throws). That ends the loop with the groups added so far.
                 foreach (IdentityReference group in DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings.UserIdentity.Groups)
                 {
                     // Image index 3 is DRUsers.ico in imageListAboutImages.
@@ -1279,7 +1280,6 @@ namespace DeviceRemover.Forms
                     // This lets pending window messages run between rows while the list fills.
                     Application.DoEvents();
                 }
-                this.textBoxUserContext.Text = DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings.UserIdentity.Name;
             }
             catch(Exception ex)
             {

@@ -211,9 +211,10 @@ namespace DeviceRemover.Globals
 			public static readonly int ProcessId = GetCurrentProcessValue(process => process.Id, 0);
 
 			/// <summary>
-			/// A handle to this process, valid for the life of the process.
+			/// A handle to this process, valid for the life of the process (the pseudo handle of
+			/// GetCurrentProcess: Mono's Process.Handle is no Windows process handle).
 			/// </summary>
-			public static readonly IntPtr ProcessHandle = GetCurrentProcessValue(process => process.Handle, IntPtr.Zero);
+			public static readonly IntPtr ProcessHandle = GetCurrentProcessValue(process => DRWin32API.Kernel32API.GetCurrentProcess(), IntPtr.Zero);
 
 			/// <summary>
 			/// The entry point address of the process's main module.
