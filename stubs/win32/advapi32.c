@@ -732,6 +732,8 @@ DR_EXPORT BOOL LookupPrivilegeDisplayNameW(const WCHAR *systemName, const WCHAR 
     if (privilege > DR_MAX_PRIVILEGE) { dr_set_error(ERROR_NO_SUCH_PRIVILEGE); return FALSE; }
     if (languageId) *languageId = 0x0409;   /* English (United States) */
     return copy_privilege_text(dr_privilege_display_name(privilege), displayName, displayNameLength);
+}
+
 /* --- registry: Reg* calls over Mono's registry folder (drstate dr_reg_*) --- */
 /* RegOpenKeyExW, RegCreateKeyExW, RegCloseKey, RegQueryInfoKeyW, RegNotifyChangeKeyValue (a thread
  * watches the key's folder with inotify and signals the caller's Mono event on a change),

@@ -1072,6 +1072,8 @@ DR_EXPORT const char *dr_privilege_name(uint32_t privilege)
 DR_EXPORT const char *dr_privilege_display_name(uint32_t privilege)
 {
     return privilege <= DR_MAX_PRIVILEGE ? privilege_names[privilege][1] : NULL;
+}
+
 DR_EXPORT uintptr_t dr_reg_handle_new(const char *key)
 {
     return dr_handle_new(DR_H_REGKEY, strdup(key));
