@@ -671,3 +671,353 @@ out:
     dr_unlock();
     return ok;
 }
+
+/* --- registry: InstallHinfSectionW --- */
+/* InstallHinfSectionW("section mode path"): runs the install section of an INF file: its AddReg and DelReg
+ * lines on Mono's registry folder (drstate dr_reg_*), its CopyFiles into the stand-in Windows folder
+ * (SystemRoot; dirids 10 Windows, 11 System32, 12 System32\drivers, 17 INF, 01 the INF's folder).
+ * %strings% come from [Strings]. HKR lines have no key here (no device) and are left out. */
+
+#include <sys/stat.h>
+
+typedef struct { char *name; int count; char **lines; } inf_section;
+typedef struct { int count; inf_section *sections; } inf_file;
+
+static void inf_free(inf_file *inf)
+{
+    for (int i = 0; i < inf->count; i++) {
+        for (int j = 0; j < inf->sections[i].count; j++) free(inf->sections[i].lines[j]);
+        free(inf->sections[i].lines);
+        free(inf->sections[i].name);
+    }
+    free(inf->sections);
+}
+
+/* Reads an INF (UTF-16 with BOM, or UTF-8/ANSI): sections and their lines, comments and continuations removed. */
+static int inf_read(const char *path, inf_file *inf)
+{
+    FILE *f = fopen(path, "rb");
+    memset(inf, 0, sizeof *inf);
+    if (!f) return -1;
+    size_t cap = 4096, len = 0, n;
+    char *raw = malloc(cap), *text;
+    while ((n = fread(raw + len, 1, cap - len - 2, f)) > 0) { len += n; if (cap - len < 4) raw = realloc(raw, cap *= 2); }
+    fclose(f);
+    raw[len] = raw[len + 1] = 0;
+    if (len >= 2 && (unsigned char)raw[0] == 0xFF && (unsigned char)raw[1] == 0xFE) text = dr_u16_to_utf8((WCHAR *)(raw + 2));
+    else text = strdup(raw + (len >= 3 && memcmp(raw, "\xEF\xBB\xBF", 3) == 0 ? 3 : 0));
+    free(raw);
+    inf_section *cur = NULL;
+    char *save = NULL, *pending = NULL;
+    for (char *line = strtok_r(text, "\r\n", &save); line; line = strtok_r(NULL, "\r\n", &save)) {
+        /* A ';' outside quotes starts a comment. */
+        int quoted = 0;
+        for (char *p = line; *p; p++) { if (*p == '"') quoted = !quoted; else if (*p == ';' && !quoted) { *p = 0; break; } }
+        while (*line && isspace((unsigned char)*line)) line++;
+        size_t l = strlen(line);
+        while (l && isspace((unsigned char)line[l - 1])) line[--l] = 0;
+        if (pending) { char *joined; if (asprintf(&joined, "%s%s", pending, line) < 0) break; free(pending); pending = joined; }
+        else pending = strdup(line);
+        l = strlen(pending);
+        if (l && pending[l - 1] == '\\') { pending[l - 1] = 0; continue; }
+        if (pending[0] == '[' && strchr(pending, ']')) {
+            *strchr(pending, ']') = 0;
+            inf->sections = realloc(inf->sections, (inf->count + 1) * sizeof(inf_section));
+            cur = &inf->sections[inf->count++];
+            cur->name = strdup(pending + 1);
+            cur->count = 0;
+            cur->lines = NULL;
+        } else if (cur && pending[0]) {
+            cur->lines = realloc(cur->lines, (cur->count + 1) * sizeof(char *));
+            cur->lines[cur->count++] = pending;
+            pending = NULL;
+        }
+        free(pending);
+        pending = NULL;
+    }
+    free(pending);
+    free(text);
+    return 0;
+}
+
+static inf_section *inf_section_find(inf_file *inf, const char *name)
+{
+    for (int i = 0; i < inf->count; i++)
+        if (dr_strcaseeq(inf->sections[i].name, name)) return &inf->sections[i];
+    return NULL;
+}
+
+/* The value of "key = value" in a line (after the key), or NULL when the line has another key. */
+static const char *inf_line_value(const char *line, const char *key)
+{
+    size_t l = strlen(key);
+    if (strncasecmp(line, key, l) != 0) return NULL;
+    line += l;
+    while (isspace((unsigned char)*line)) line++;
+    if (*line != '=') return NULL;
+    line++;
+    while (isspace((unsigned char)*line)) line++;
+    return line;
+}
+
+/* Replaces %key% by its [Strings] value (%% is a '%'); malloc'd. */
+static char *inf_expand(inf_file *inf, const char *text)
+{
+    inf_section *strings = inf_section_find(inf, "Strings");
+    size_t cap = strlen(text) + 64, n = 0;
+    char *out = malloc(cap);
+    for (const char *p = text; *p; ) {
+        const char *end = *p == '%' ? strchr(p + 1, '%') : NULL, *add = p, *value = NULL;
+        size_t addlen = 1;
+        if (end == p + 1) { add = "%"; p += 2; }
+        else if (end) {
+            for (int i = 0; strings && i < strings->count && !value; i++) {
+                char *key = strndup(p + 1, end - p - 1);
+                value = inf_line_value(strings->lines[i], key);
+                free(key);
+            }
+            if (value) { add = value; addlen = strlen(value); if (addlen >= 2 && value[0] == '"' && value[addlen - 1] == '"') { add++; addlen -= 2; } p = end + 1; }
+            else { addlen = end + 1 - p; p = end + 1; }
+        } else p++;
+        while (n + addlen + 1 > cap) out = realloc(out, cap *= 2);
+        memcpy(out + n, add, addlen);
+        n += addlen;
+    }
+    out[n] = 0;
+    return out;
+}
+
+/* Splits a line into its comma-separated fields (quotes removed, blanks trimmed). */
+static int inf_fields(inf_file *inf, const char *line, char ***fields)
+{
+    char *text = inf_expand(inf, line), *field = malloc(strlen(text) + 1);
+    int count = 0, quoted = 0;
+    size_t n = 0;
+    *fields = NULL;
+    for (char *p = text; ; p++) {
+        if (*p == '"') { quoted = !quoted; continue; }
+        if (!*p || (*p == ',' && !quoted)) {
+            field[n] = 0;
+            char *f = field;
+            while (isspace((unsigned char)*f)) f++;
+            size_t l = strlen(f);
+            while (l && isspace((unsigned char)f[l - 1])) f[--l] = 0;
+            *fields = realloc(*fields, (count + 1) * sizeof(char *));
+            (*fields)[count++] = strdup(f);
+            n = 0;
+            if (!*p) break;
+            continue;
+        }
+        field[n++] = *p;
+    }
+    free(field);
+    free(text);
+    return count;
+}
+
+static void inf_free_fields(char **fields, int count)
+{
+    for (int i = 0; i < count; i++) free(fields[i]);
+    free(fields);
+}
+
+/* "HKLM" and a sub key: the registry path (malloc'd), NULL for HKR and unknown roots. */
+static char *inf_reg_key(const char *root, const char *subkey)
+{
+    static const char *const roots[][2] = { { "HKCR", "HKEY_CLASSES_ROOT" }, { "HKCU", "HKEY_CURRENT_USER" }, { "HKLM", "HKEY_LOCAL_MACHINE" }, { "HKU", "HKEY_USERS" } };
+    for (size_t i = 0; i < sizeof roots / sizeof roots[0]; i++)
+        if (dr_strcaseeq(root, roots[i][0])) {
+            char *key;
+            if (asprintf(&key, "%s%s%s", roots[i][1], *subkey ? "\\" : "", subkey) < 0) return NULL;
+            return key;
+        }
+    return NULL;
+}
+
+#define FLG_ADDREG_BINVALUETYPE 0x00000001
+#define FLG_ADDREG_NOCLOBBER 0x00000002
+#define FLG_ADDREG_DELVAL 0x00000004
+#define FLG_ADDREG_APPEND 0x00000008
+#define FLG_ADDREG_KEYONLY 0x00000010
+#define FLG_ADDREG_OVERWRITEONLY 0x00000020
+#define FLG_ADDREG_TYPE_MULTI_SZ 0x00010000
+#define FLG_ADDREG_TYPE_EXPAND_SZ 0x00020000
+#define FLG_ADDREG_TYPE_DWORD 0x00010001
+#define FLG_ADDREG_TYPE_MASK 0xFFFF0001u
+
+/* One AddReg line: root, subkey, value name, flags, value... */
+static void inf_add_reg(char **f, int n)
+{
+    char *key = n >= 1 ? inf_reg_key(f[0], n >= 2 ? f[1] : "") : NULL;
+    if (!key) return;
+    const char *name = n >= 3 ? f[2] : "";
+    uint32_t flags = n >= 4 && f[3][0] ? (uint32_t)strtoul(f[3], NULL, 0) : 0;
+    dr_reg_value *values;
+    int count = dr_reg_values(key, &values), found = 0;
+    for (int i = 0; i < count; i++) found |= dr_strcaseeq(values[i].name, name);
+    if (count > 0) dr_reg_free_values(values, count);
+    if (flags & FLG_ADDREG_DELVAL) { dr_reg_delete_value(key, name); free(key); return; }
+    if ((flags & FLG_ADDREG_KEYONLY) || (n < 3)) { dr_reg_create_key(key); free(key); return; }
+    if (((flags & FLG_ADDREG_NOCLOBBER) && found) || ((flags & FLG_ADDREG_OVERWRITEONLY) && !found)) { free(key); return; }
+    uint32_t type = flags & FLG_ADDREG_TYPE_MASK;
+    if (type == FLG_ADDREG_TYPE_DWORD) dr_reg_set_dword(key, name, n > 4 ? (uint32_t)strtoul(f[4], NULL, 0) : 0);
+    else if (flags & FLG_ADDREG_BINVALUETYPE) {
+        /* The data as bytes: REG_BINARY, or the type in the high word. */
+        uint32_t regtype = type == FLG_ADDREG_BINVALUETYPE ? 3 : type >> 16;
+        size_t size = n > 4 ? (size_t)(n - 4) : 0;
+        uint8_t *bytes = malloc(size + 8);
+        for (size_t i = 0; i < size; i++) bytes[i] = (uint8_t)strtoul(f[4 + i], NULL, 16);
+        if (regtype == 4 && size >= 4) { uint32_t v; memcpy(&v, bytes, 4); dr_reg_set_dword(key, name, v); }
+        else { char *b64 = dr_base64_encode(bytes, size); dr_reg_value v = { (char *)name, "bytearray", b64, strlen(b64) }; dr_reg_set_value(key, &v); free(b64); }
+        free(bytes);
+    } else if (type == FLG_ADDREG_TYPE_MULTI_SZ) {
+        char **old = NULL;
+        int nold = (flags & FLG_ADDREG_APPEND) ? dr_reg_get_multi(key, name, &old) : 0;
+        if (nold < 0) nold = 0;
+        const char **all = malloc((nold + n) * sizeof(char *));
+        int nall = 0;
+        for (int i = 0; i < nold; i++) all[nall++] = old[i];
+        for (int i = 4; i < n; i++) {
+            int dup = 0;
+            for (int j = 0; j < nold; j++) dup |= dr_strcaseeq(old[j], f[i]);
+            if (!dup) all[nall++] = f[i];
+        }
+        dr_reg_set_multi(key, name, all, nall);
+        free(all);
+        dr_reg_free_list(old, nold);
+    } else if (type == FLG_ADDREG_TYPE_EXPAND_SZ) dr_reg_set_expand_string(key, name, n > 4 ? f[4] : "");
+    else dr_reg_set_string(key, name, n > 4 ? f[4] : "");
+    free(key);
+}
+
+/* One DelReg line: root, subkey, [value name]: without a value name the key goes with its sub keys. */
+static void inf_del_reg(char **f, int n)
+{
+    char *key = n >= 2 ? inf_reg_key(f[0], f[1]) : NULL;
+    if (!key) return;
+    if (n >= 3) dr_reg_delete_value(key, f[2]);
+    else dr_reg_delete_key(key);
+    free(key);
+}
+
+/* The folder of a dirid (with a sub folder), malloc'd; NULL for a dirid without a folder here. */
+static char *inf_dirid_folder(const char *dirid, const char *subdir, const char *inf_folder)
+{
+    const char *root = getenv("SystemRoot");
+    char *dir = NULL;
+    if (!root) root = getenv("windir");
+    switch (atoi(dirid)) {
+    case 1: dir = strdup(inf_folder); break;
+    case 10: if (root) dir = strdup(root); break;
+    case 11: if (root && asprintf(&dir, "%s/System32", root) < 0) dir = NULL; break;
+    case 12: if (root && asprintf(&dir, "%s/System32/drivers", root) < 0) dir = NULL; break;
+    case 17: if (root && asprintf(&dir, "%s/INF", root) < 0) dir = NULL; break;
+    }
+    if (dir && subdir && *subdir) {
+        char *full;
+        if (asprintf(&full, "%s/%s", dir, subdir) < 0) full = NULL;
+        free(dir);
+        dir = full;
+        for (char *p = dir; p && *p; p++) if (*p == '\\') *p = '/';
+    }
+    return dir;
+}
+
+static int inf_copy_file(const char *from, const char *folder, const char *name)
+{
+    char *to;
+    int r = -1;
+    if (asprintf(&to, "%s/%s", folder, name) < 0) return -1;
+    for (char *p = (char *)folder + 1; *p; p++) if (*p == '/') { *p = 0; mkdir(folder, 0755); *p = '/'; }
+    mkdir(folder, 0755);
+    FILE *in = fopen(from, "rb"), *out = in ? fopen(to, "wb") : NULL;
+    if (in && out) {
+        char buf[8192];
+        size_t n;
+        r = 0;
+        while ((n = fread(buf, 1, sizeof buf, in)) > 0) if (fwrite(buf, 1, n, out) != n) r = -1;
+    }
+    if (in) fclose(in);
+    if (out && fclose(out) != 0) r = -1;
+    free(to);
+    return r;
+}
+
+/* A CopyFiles entry: a file section (lines "destination[,source]") or "@file". */
+static int inf_copy_files(inf_file *inf, const char *entry, const char *inf_folder)
+{
+    inf_section *dirs = inf_section_find(inf, "DestinationDirs");
+    const char *dirline = NULL;
+    for (int pass = 0; pass < 2 && !dirline; pass++)
+        for (int i = 0; dirs && i < dirs->count && !dirline; i++)
+            dirline = inf_line_value(dirs->lines[i], pass == 0 && entry[0] != '@' ? entry : "DefaultDestDir");
+    char **d;
+    int nd = inf_fields(inf, dirline ? dirline : "10", &d);
+    char *folder = inf_dirid_folder(d[0], nd > 1 ? d[1] : NULL, inf_folder);
+    inf_free_fields(d, nd);
+    int error = ERROR_SUCCESS;
+    if (!folder) return ERROR_INVALID_PARAMETER;
+    inf_section *files = entry[0] == '@' ? NULL : inf_section_find(inf, entry);
+    int lines = entry[0] == '@' ? 1 : files ? files->count : 0;
+    for (int i = 0; i < lines; i++) {
+        char **f;
+        int n = inf_fields(inf, entry[0] == '@' ? entry + 1 : files->lines[i], &f);
+        const char *dest = f[0], *source = n > 1 && f[1][0] ? f[1] : f[0];
+        char *from;
+        if (asprintf(&from, "%s/%s", inf_folder, source) >= 0) {
+            if (inf_copy_file(from, folder, dest) != 0) error = ERROR_FILE_NOT_FOUND;
+            free(from);
+        }
+        inf_free_fields(f, n);
+    }
+    free(folder);
+    return error;
+}
+
+DR_EXPORT void InstallHinfSectionW(void *hwnd, void *module, const WCHAR *commandLine, int32_t showCommand)
+{
+    (void)hwnd; (void)module; (void)showCommand;
+    char *cmd = dr_u16_to_utf8(commandLine), *section, *path, *slash;
+    if (!cmd) { dr_set_error(ERROR_INVALID_PARAMETER); return; }
+    /* "section mode path": the path is the rest of the line. */
+    section = cmd;
+    char *space = strchr(cmd, ' ');
+    path = space ? strchr(space + 1, ' ') : NULL;
+    if (!space || !path) { free(cmd); dr_set_error(ERROR_INVALID_PARAMETER); return; }
+    *space = 0;
+    path++;
+    if (!strchr(path, '/')) for (char *p = path; *p; p++) if (*p == '\\') *p = '/';
+    inf_file inf;
+    if (inf_read(path, &inf) != 0) { free(cmd); dr_set_error(ERROR_FILE_NOT_FOUND); return; }
+    char *inf_folder = strdup(path);
+    slash = strrchr(inf_folder, '/');
+    if (slash) *slash = 0; else strcpy(inf_folder, ".");
+    inf_section *install = inf_section_find(&inf, section);
+    int error = install ? ERROR_SUCCESS : (int)0xE0000101 /* ERROR_SECTION_NOT_FOUND */;
+    dr_lock();
+    for (int i = 0; install && i < install->count; i++) {
+        static const char *const directives[] = { "AddReg", "DelReg", "CopyFiles" };
+        for (int d = 0; d < 3; d++) {
+            const char *list = inf_line_value(install->lines[i], directives[d]);
+            if (!list) continue;
+            char **names;
+            int nn = inf_fields(&inf, list, &names);
+            for (int j = 0; j < nn; j++) {
+                inf_section *lines = d < 2 ? inf_section_find(&inf, names[j]) : NULL;
+                if (d == 2 && inf_copy_files(&inf, names[j], inf_folder) != ERROR_SUCCESS) error = ERROR_FILE_NOT_FOUND;
+                for (int k = 0; lines && k < lines->count; k++) {
+                    char **f;
+                    int n = inf_fields(&inf, lines->lines[k], &f);
+                    if (d == 0) inf_add_reg(f, n); else inf_del_reg(f, n);
+                    inf_free_fields(f, n);
+                }
+            }
+            inf_free_fields(names, nn);
+        }
+    }
+    dr_unlock();
+    inf_free(&inf);
+    free(inf_folder);
+    free(cmd);
+    dr_set_error(error);
+}
