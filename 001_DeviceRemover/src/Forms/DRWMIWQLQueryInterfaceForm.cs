@@ -420,6 +420,11 @@ namespace DeviceRemover.Forms
 
     private void EnableUIControls(bool EnableControls)
     {
+      if (InvokeRequired)
+      {
+        Invoke(new Action<bool>(EnableUIControls), EnableControls);
+        return;
+      }
       this.drButtonClassExecuteQuery.Enabled = EnableControls;
       this.drTextBoxClassQueryString.Enabled = EnableControls;
       this.drToolStripButtonClassExecuteQuery.Enabled = EnableControls;
@@ -591,6 +596,8 @@ namespace DeviceRemover.Forms
           this.EnableUIControls(true);
           return;          
         }
+        // The rows are listed on the form's thread; the query itself ran on this one.
+        this.Invoke((MethodInvoker)delegate {
         drListViewExClassQueryResult.BeginUpdate();
         drListViewExClassQueryResult.Items.Clear();
 
@@ -709,6 +716,7 @@ namespace DeviceRemover.Forms
             break;
           }
         }
+        });
         // The flag is reset so that a cancel does not carry over into the next query.
         this.cancelWMIWQLQeryOperation = false;
        
@@ -726,7 +734,7 @@ namespace DeviceRemover.Forms
         endTime = DateTime.Now;
         sw.Stop();
 
-        drListViewExClassQueryResult.Items.Clear();
+        this.Invoke((MethodInvoker)drListViewExClassQueryResult.Items.Clear);
 
         this.WriteLogEntry(exc.Message, false);
         if (exc.InnerException != null)
@@ -749,7 +757,7 @@ namespace DeviceRemover.Forms
 
         this.cancelWMIWQLQeryOperation = false;
         this.EnableUIControls(true);
-        drListViewExClassQueryResult.EndUpdate();
+        this.Invoke((MethodInvoker)drListViewExClassQueryResult.EndUpdate);
       }
     }
     private void drdrwfQueryProgress_CancelButtonPressed()
@@ -761,6 +769,12 @@ namespace DeviceRemover.Forms
     }
     private void WriteLogEntry(string logEntryString, bool isSuccess)
     {
+      // The query and list builder threads write through the form's thread.
+      if (InvokeRequired)
+      {
+        Invoke(new Action<string, bool>(WriteLogEntry), logEntryString, isSuccess);
+        return;
+      }
       try
       {
         string operation = string.Empty;
