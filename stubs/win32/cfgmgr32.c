@@ -111,8 +111,12 @@ DR_EXPORT uint32_t CM_Reenumerate_DevNode(uint32_t dnDevInst, uint32_t ulFlags)
     uint32_t cr = CR_SUCCESS;
     dr_lock();
     if (dnDevInst != DR_ROOT_DEVINST && !dr_device_by_devinst(dnDevInst)) cr = CR_INVALID_DEVNODE;
-    /* A new scan finds what the device file holds now. */
-    else if (dr_devices_reload() != 0) cr = CR_FAILURE;
+    /* A new scan finds what the device file holds now; a new device is installed (the installer log tells). */
+    else {
+        char **before = dr_devlog_device_ids();
+        if (dr_devices_reload() != 0) cr = CR_FAILURE;
+        dr_devlog_new_devices(before);
+    }
     dr_unlock();
     return cr;
 }
@@ -138,6 +142,7 @@ DR_EXPORT uint32_t CM_Request_Device_Eject_ExW(uint32_t dnDevInst, int32_t *pVet
         dr_rec_set(dev, "Present", "no");
         dr_rec_set(dev, "Started", NULL);
         if (dr_devices_save() != 0) cr = CR_FAILURE;
+        else dr_devlog_section("Device Eject", dr_rec_get(dev, "InstanceId"), "dvi: {CM_Request_Device_Eject}");
     }
     dr_unlock();
     return cr;

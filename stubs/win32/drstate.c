@@ -464,6 +464,7 @@ DR_EXPORT int dr_device_remove(unsigned devinst)
 {
     dr_record *dev = dr_device_by_devinst(devinst);
     if (!dev) { dr_set_error(ERROR_NO_SUCH_DEVINST); return -1; }
+    dr_devlog_section("Device Uninstall", dr_rec_get(dev, "InstanceId"), "dvi: {DIF_REMOVE}");
     for (int i = 0; i < dr_devices.count; i++) {
         if (dr_devices.records[i] == dev) { dr_store_remove(&dr_devices, i); break; }
     }
@@ -1151,4 +1152,68 @@ DR_EXPORT uint8_t *dr_reg_value_data(const dr_reg_value *value, uint32_t *size)
         *size = (uint32_t)units * 2;
     }
     return out;
+}
+
+/* --- host: the device installer log --- */
+#include <time.h>
+#include <sys/time.h>
+
+static void devlog_time(char *out, size_t size)
+{
+    struct timeval now;
+    struct tm local;
+    gettimeofday(&now, NULL);
+    localtime_r(&now.tv_sec, &local);
+    size_t n = strftime(out, size, "%Y/%m/%d %H:%M:%S", &local);
+    snprintf(out + n, size - n, ".%03d", (int)(now.tv_usec / 1000));
+}
+
+DR_EXPORT void dr_devlog_section(const char *title, const char *instance_id, const char *text)
+{
+    int saved = errno;
+    const char *windows = getenv("SystemRoot");
+    char path[4096], start[32], end[32];
+    struct stat st;
+    if (!windows || !*windows) windows = getenv("windir");
+    if (windows && *windows) {
+        snprintf(path, sizeof path, "%s/INF", windows);
+        if (stat(path, &st) == 0 && S_ISDIR(st.st_mode)) {
+            strncat(path, "/SetupAPI.dev.log", sizeof path - strlen(path) - 1);
+            int is_new = stat(path, &st) != 0;
+            FILE *f = fopen(path, "a");
+            if (f) {
+                devlog_time(start, sizeof start);
+                if (is_new)
+                    fprintf(f, "[Device Install Log]\r\n     OS Version = 6.1.7601\r\n     Service Pack = 1.0\r\n     Suite = 0x0100\r\n"
+                               "     ProductType = 1\r\n     Architecture = amd64\r\n\r\n[BeginLog]\r\n\r\n[Boot Session: %s]\r\n", start);
+                devlog_time(end, sizeof end);
+                fprintf(f, "\r\n>>>  [%s - %s]\r\n>>>  Section start %s\r\n     %s\r\n<<<  Section end %s\r\n<<<  [Exit status: SUCCESS]\r\n",
+                        title, instance_id ? instance_id : "", start, text, end);
+                fclose(f);
+            }
+        }
+    }
+    errno = saved;
+}
+
+DR_EXPORT char **dr_devlog_device_ids(void)
+{
+    dr_devices_ensure();
+    char **ids = calloc((size_t)dr_devices.count + 1, sizeof *ids);
+    int n = 0;
+    for (int i = 0; i < dr_devices.count; i++)
+        if (is_device(dr_devices.records[i])) ids[n++] = strdup(dr_rec_get(dr_devices.records[i], "InstanceId"));
+    return ids;
+}
+
+DR_EXPORT void dr_devlog_new_devices(char **before)
+{
+    for (int i = 0; i < dr_devices.count; i++) {
+        const char *id = is_device(dr_devices.records[i]) ? dr_rec_get(dr_devices.records[i], "InstanceId") : NULL;
+        int known = id == NULL;
+        for (int k = 0; !known && before[k]; k++) known = dr_strcaseeq(before[k], id);
+        if (!known) dr_devlog_section("Device Install (Hardware initiated)", id, "ndv: Device found by a hardware scan");
+    }
+    for (int k = 0; before[k]; k++) free(before[k]);
+    free(before);
 }

@@ -220,4 +220,15 @@ uint32_t dr_reg_value_type(const dr_reg_value *value);      /* REG_SZ, REG_DWORD
 uint8_t *dr_reg_value_data(const dr_reg_value *value, uint32_t *size); /* the data as Windows gives it (UTF-16, ...), malloc'd */
 char *dr_base64_encode(const uint8_t *data, size_t size);   /* for "bytearray" values (malloc'd) */
 
+/* --- host: the device installer log --- */
+/* Appends a section to the device installer log, INF/SetupAPI.dev.log in the Windows folder (SystemRoot, else
+   windir), as Windows writes one for a device change: "[<title> - <instance id>]", its start time, the line
+   "     <text>", its end time and "[Exit status: SUCCESS]". The log gets its header first when it is new; nothing
+   is written when there is no Windows folder. Keeps errno. */
+void dr_devlog_section(const char *title, const char *instance_id, const char *text);
+/* The instance IDs of the device set (malloc'd, NULL-terminated), and, after the set was read again, a
+   "Device Install (Hardware initiated)" section for each device that the list lacks (frees the list). */
+char **dr_devlog_device_ids(void);
+void dr_devlog_new_devices(char **before);
+
 #endif

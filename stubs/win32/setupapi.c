@@ -618,6 +618,8 @@ static BOOL property_change(dr_record *dev, const SP_PROPCHANGE_PARAMS *p)
         return FALSE;
     }
     if (dr_devices_save() != 0) return FALSE;
+    static const char *const changes[] = { "", "Device Enable", "Device Disable", "Device Restart", "Device Start", "Device Stop" };
+    dr_devlog_section(changes[p->StateChange], dr_rec_get(dev, "InstanceId"), "dvi: {DIF_PROPERTYCHANGE}");
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
 }
