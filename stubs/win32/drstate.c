@@ -464,6 +464,7 @@ DR_EXPORT int dr_device_remove(unsigned devinst)
 {
     dr_record *dev = dr_device_by_devinst(devinst);
     if (!dev) { dr_set_error(ERROR_NO_SUCH_DEVINST); return -1; }
+    dr_devlog_section("Device Uninstall", dr_rec_get(dev, "InstanceId"), "dvi: {DIF_REMOVE}");
     for (int i = 0; i < dr_devices.count; i++) {
         if (dr_devices.records[i] == dev) { dr_store_remove(&dr_devices, i); break; }
     }
@@ -1006,6 +1007,74 @@ DR_EXPORT int dr_reg_set_multi(const char *key, const char *name, const char *co
     return r;
 }
 
+/* --- appcmds: privileges of the process token --- */
+
+static const char *const privilege_names[DR_MAX_PRIVILEGE + 1][2] = {
+    [2] = { "SeCreateTokenPrivilege", "Create a token object" },
+    [3] = { "SeAssignPrimaryTokenPrivilege", "Replace a process level token" },
+    [4] = { "SeLockMemoryPrivilege", "Lock pages in memory" },
+    [5] = { "SeIncreaseQuotaPrivilege", "Adjust memory quotas for a process" },
+    [6] = { "SeMachineAccountPrivilege", "Add workstations to domain" },
+    [7] = { "SeTcbPrivilege", "Act as part of the operating system" },
+    [8] = { "SeSecurityPrivilege", "Manage auditing and security log" },
+    [9] = { "SeTakeOwnershipPrivilege", "Take ownership of files or other objects" },
+    [10] = { "SeLoadDriverPrivilege", "Load and unload device drivers" },
+    [11] = { "SeSystemProfilePrivilege", "Profile system performance" },
+    [12] = { "SeSystemtimePrivilege", "Change the system time" },
+    [13] = { "SeProfileSingleProcessPrivilege", "Profile single process" },
+    [14] = { "SeIncreaseBasePriorityPrivilege", "Increase scheduling priority" },
+    [15] = { "SeCreatePagefilePrivilege", "Create a pagefile" },
+    [16] = { "SeCreatePermanentPrivilege", "Create permanent shared objects" },
+    [17] = { "SeBackupPrivilege", "Back up files and directories" },
+    [18] = { "SeRestorePrivilege", "Restore files and directories" },
+    [19] = { "SeShutdownPrivilege", "Shut down the system" },
+    [20] = { "SeDebugPrivilege", "Debug programs" },
+    [21] = { "SeAuditPrivilege", "Generate security audits" },
+    [22] = { "SeSystemEnvironmentPrivilege", "Modify firmware environment values" },
+    [23] = { "SeChangeNotifyPrivilege", "Bypass traverse checking" },
+    [24] = { "SeRemoteShutdownPrivilege", "Force shutdown from a remote system" },
+    [25] = { "SeUndockPrivilege", "Remove computer from docking station" },
+    [26] = { "SeSyncAgentPrivilege", "Synchronize directory service data" },
+    [27] = { "SeEnableDelegationPrivilege", "Enable computer and user accounts to be trusted for delegation" },
+    [28] = { "SeManageVolumePrivilege", "Perform volume maintenance tasks" },
+    [29] = { "SeImpersonatePrivilege", "Impersonate a client after authentication" },
+    [30] = { "SeCreateGlobalPrivilege", "Create global objects" },
+    [31] = { "SeTrustedCredManAccessPrivilege", "Access Credential Manager as a trusted caller" },
+    [32] = { "SeRelabelPrivilege", "Modify an object label" },
+    [33] = { "SeIncreaseWorkingSetPrivilege", "Increase a process working set" },
+    [34] = { "SeTimeZonePrivilege", "Change the time zone" },
+    [35] = { "SeCreateSymbolicLinkPrivilege", "Create symbolic links" },
+    [36] = { "SeDelegateSessionUserImpersonatePrivilege", "Obtain an impersonation token for another user in the same session" },
+};
+
+static unsigned char privilege_enabled[DR_MAX_PRIVILEGE + 1] = { [23] = 1 };
+
+DR_EXPORT int dr_privilege_held(long uid, uint32_t privilege)
+{
+    if (privilege < DR_MIN_PRIVILEGE || privilege > DR_MAX_PRIVILEGE) return 0;
+    return uid == 0 || privilege == 19 || privilege == 23 || privilege == 25 || privilege == 33 || privilege == 34;
+}
+
+DR_EXPORT int dr_privilege_enabled(uint32_t privilege)
+{
+    return dr_privilege_held((long)geteuid(), privilege) && privilege_enabled[privilege];
+}
+
+DR_EXPORT void dr_privilege_set(uint32_t privilege, int enable)
+{
+    if (dr_privilege_held((long)geteuid(), privilege)) privilege_enabled[privilege] = enable ? 1 : 0;
+}
+
+DR_EXPORT const char *dr_privilege_name(uint32_t privilege)
+{
+    return privilege <= DR_MAX_PRIVILEGE ? privilege_names[privilege][0] : NULL;
+}
+
+DR_EXPORT const char *dr_privilege_display_name(uint32_t privilege)
+{
+    return privilege <= DR_MAX_PRIVILEGE ? privilege_names[privilege][1] : NULL;
+}
+
 DR_EXPORT uintptr_t dr_reg_handle_new(const char *key)
 {
     return dr_handle_new(DR_H_REGKEY, strdup(key));
@@ -1110,4 +1179,66 @@ DR_EXPORT int dr_object_read(int pid, int fd, dr_object *o)
     else if (strstr(o->target, "[eventpoll")) o->type = DR_OBJ_IOCOMPLETION;
     else if (strncmp(o->target, "/memfd:", 7) == 0) o->type = DR_OBJ_SECTION;
     return 0;
+/* --- host: the device installer log --- */
+#include <time.h>
+#include <sys/time.h>
+
+static void devlog_time(char *out, size_t size)
+{
+    struct timeval now;
+    struct tm local;
+    gettimeofday(&now, NULL);
+    localtime_r(&now.tv_sec, &local);
+    size_t n = strftime(out, size, "%Y/%m/%d %H:%M:%S", &local);
+    snprintf(out + n, size - n, ".%03d", (int)(now.tv_usec / 1000));
+}
+
+DR_EXPORT void dr_devlog_section(const char *title, const char *instance_id, const char *text)
+{
+    int saved = errno;
+    const char *windows = getenv("SystemRoot");
+    char path[4096], start[32], end[32];
+    struct stat st;
+    if (!windows || !*windows) windows = getenv("windir");
+    if (windows && *windows) {
+        snprintf(path, sizeof path, "%s/INF", windows);
+        if (stat(path, &st) == 0 && S_ISDIR(st.st_mode)) {
+            strncat(path, "/SetupAPI.dev.log", sizeof path - strlen(path) - 1);
+            int is_new = stat(path, &st) != 0;
+            FILE *f = fopen(path, "a");
+            if (f) {
+                devlog_time(start, sizeof start);
+                if (is_new)
+                    fprintf(f, "[Device Install Log]\r\n     OS Version = 6.1.7601\r\n     Service Pack = 1.0\r\n     Suite = 0x0100\r\n"
+                               "     ProductType = 1\r\n     Architecture = amd64\r\n\r\n[BeginLog]\r\n\r\n[Boot Session: %s]\r\n", start);
+                devlog_time(end, sizeof end);
+                fprintf(f, "\r\n>>>  [%s - %s]\r\n>>>  Section start %s\r\n     %s\r\n<<<  Section end %s\r\n<<<  [Exit status: SUCCESS]\r\n",
+                        title, instance_id ? instance_id : "", start, text, end);
+                fclose(f);
+            }
+        }
+    }
+    errno = saved;
+}
+
+DR_EXPORT char **dr_devlog_device_ids(void)
+{
+    dr_devices_ensure();
+    char **ids = calloc((size_t)dr_devices.count + 1, sizeof *ids);
+    int n = 0;
+    for (int i = 0; i < dr_devices.count; i++)
+        if (is_device(dr_devices.records[i])) ids[n++] = strdup(dr_rec_get(dr_devices.records[i], "InstanceId"));
+    return ids;
+}
+
+DR_EXPORT void dr_devlog_new_devices(char **before)
+{
+    for (int i = 0; i < dr_devices.count; i++) {
+        const char *id = is_device(dr_devices.records[i]) ? dr_rec_get(dr_devices.records[i], "InstanceId") : NULL;
+        int known = id == NULL;
+        for (int k = 0; !known && before[k]; k++) known = dr_strcaseeq(before[k], id);
+        if (!known) dr_devlog_section("Device Install (Hardware initiated)", id, "ndv: Device found by a hardware scan");
+    }
+    for (int k = 0; before[k]; k++) free(before[k]);
+    free(before);
 }

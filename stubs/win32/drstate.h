@@ -198,6 +198,18 @@ int dr_reg_set_expand_string(const char *key, const char *name, const char *valu
 int dr_reg_set_dword(const char *key, const char *name, uint32_t value);
 int dr_reg_set_multi(const char *key, const char *name, const char *const *strings, int count);
 
+/* --- appcmds: privileges of the process token --- */
+/* The well-known privileges (winnt.h SE_*_PRIVILEGE, 2 .. 36; a privilege's LUID is its number) that a token
+   of a user holds: root (uid 0) every one, as the system account; any other user those of a standard user
+   (change notify, shutdown, undock, increase working set, time zone). This process's privileges start
+   disabled but change notify; ntdll's RtlAdjustPrivilege and advapi32's AdjustTokenPrivileges change them. */
+#define DR_MIN_PRIVILEGE 2
+#define DR_MAX_PRIVILEGE 36
+int dr_privilege_held(long uid, uint32_t privilege);       /* 1 or 0 */
+int dr_privilege_enabled(uint32_t privilege);              /* of this process (under dr_lock) */
+void dr_privilege_set(uint32_t privilege, int enable);     /* of this process (under dr_lock) */
+const char *dr_privilege_name(uint32_t privilege);         /* "SeShutdownPrivilege", NULL if unknown */
+const char *dr_privilege_display_name(uint32_t privilege); /* "Shut down the system" */
 /* Open registry keys of advapi32 (RegOpenKeyExW, ...) and ntdll (NtOpenKey): handles of this kind,
    their object the key path (malloc'd). The predefined keys (HKEY_CLASSES_ROOT 0x80000000 ..
    HKEY_CURRENT_CONFIG 0x80000005) are handles too. */
@@ -218,5 +230,15 @@ enum { DR_OBJ_FILE = 1, DR_OBJ_EVENT, DR_OBJ_TIMER, DR_OBJ_IOCOMPLETION, DR_OBJ_
 typedef struct { int pid, fd, type; char target[4096]; } dr_object;
 int dr_object_read(int pid, int fd, dr_object *o);          /* 0, or -1 with errno (a Win32 error) set */
 const char *dr_object_type_name(int type);                   /* "File", "Event", ... */
+/* --- host: the device installer log --- */
+/* Appends a section to the device installer log, INF/SetupAPI.dev.log in the Windows folder (SystemRoot, else
+   windir), as Windows writes one for a device change: "[<title> - <instance id>]", its start time, the line
+   "     <text>", its end time and "[Exit status: SUCCESS]". The log gets its header first when it is new; nothing
+   is written when there is no Windows folder. Keeps errno. */
+void dr_devlog_section(const char *title, const char *instance_id, const char *text);
+/* The instance IDs of the device set (malloc'd, NULL-terminated), and, after the set was read again, a
+   "Device Install (Hardware initiated)" section for each device that the list lacks (frees the list). */
+char **dr_devlog_device_ids(void);
+void dr_devlog_new_devices(char **before);
 
 #endif
