@@ -1179,6 +1179,8 @@ DR_EXPORT int dr_object_read(int pid, int fd, dr_object *o)
     else if (strstr(o->target, "[eventpoll")) o->type = DR_OBJ_IOCOMPLETION;
     else if (strncmp(o->target, "/memfd:", 7) == 0) o->type = DR_OBJ_SECTION;
     return 0;
+}
+
 /* --- host: the device installer log --- */
 #include <time.h>
 #include <sys/time.h>
