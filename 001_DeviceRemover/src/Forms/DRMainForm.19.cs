@@ -215,6 +215,8 @@ namespace DeviceRemover.Forms
                             {
                                 foreach (KeyValuePair<UInt32, PROCESSENTRY32> pE32 in AllRunningProcesses)
                                 {
+                                    // A rebuild that began meanwhile lists every process itself.
+                                    if (!this.EnableProcessesThreadRefreshing) break;
                                     // Id 0 is skipped, and an entry is listed only when the
                                     // process is still alive, since the snapshot can contain
                                     // processes that ended after it was taken.
@@ -266,9 +268,6 @@ namespace DeviceRemover.Forms
                                             new ListViewProcessObject(this, ref this.RunningListViewProcessObjects, drListViewExClassSystemRunningProcesses, (Int32)pE32.Key, true);
                                         }                                        
                                     }
-                                    // DoEvents is called after each entry so the UI keeps
-                                    // processing messages while the list is filled.
-                                    Application.DoEvents();
                                 }
                             }
                         }
@@ -285,7 +284,8 @@ namespace DeviceRemover.Forms
                 {
                     Thread.Sleep(1000); // refresh every second
                 }
-                Application.DoEvents();
+                // No DoEvents here: this thread has no window messages of its own, and under Mono it would take the
+                // user interface thread's X events.
             }
             while(!DRStaticData.DeviceRemoverEnvironment.ApplicationIsShuttingDown);
         }

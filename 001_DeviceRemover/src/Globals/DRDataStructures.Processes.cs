@@ -73,6 +73,8 @@ namespace DeviceRemover.Globals
 
 			/// <summary>
 			/// Stops watching the process. The list item stays; the list is cleared by its owner.
+			/// The process is let go on a pool thread: its exit event holds the process's lock
+			/// while it waits for the process objects, which the owner holds while disposing.
 			/// </summary>
 			public void Dispose()
 			{
@@ -80,18 +82,21 @@ namespace DeviceRemover.Globals
 				watchedProcess = null;
 
 				if (disposedProcess != null)
+					System.Threading.ThreadPool.QueueUserWorkItem(state => StopWatching(disposedProcess));
+			}
+
+			private void StopWatching(Process disposedProcess)
+			{
+				try
 				{
-					try
-					{
-						disposedProcess.Exited -= WatchedProcess_Exited;
-						disposedProcess.EnableRaisingEvents = false;
-					}
-					catch (Exception ex)
-					{
-						DRStaticMethods.DebuggingOperations.OutputDebugStringError("Could not stop watching process " + ProcessId + ". Reason: " + ex.Message);
-					}
-					disposedProcess.Dispose();
+					disposedProcess.Exited -= WatchedProcess_Exited;
+					disposedProcess.EnableRaisingEvents = false;
 				}
+				catch (Exception ex)
+				{
+					DRStaticMethods.DebuggingOperations.OutputDebugStringError("Could not stop watching process " + ProcessId + ". Reason: " + ex.Message);
+				}
+				disposedProcess.Dispose();
 			}
 
 			private static ListViewItem CreateProcessListViewItem(int processId)
