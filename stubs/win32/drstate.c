@@ -369,6 +369,7 @@ DR_EXPORT void dr_devices_ensure(void)
     if (!dr_devices.loaded) {
         dr_store_load(&dr_devices);
         devices_number();
+        dr_devices_notify();
     }
 }
 
@@ -376,10 +377,11 @@ DR_EXPORT int dr_devices_reload(void)
 {
     int rc = dr_store_load(&dr_devices);
     devices_number();
+    dr_devices_notify();
     return rc;
 }
 
-DR_EXPORT int dr_devices_save(void) { return dr_store_save(&dr_devices); }
+DR_EXPORT int dr_devices_save(void) { int rc = dr_store_save(&dr_devices); dr_devices_notify(); return rc; }
 
 static int is_device(const dr_record *r)
 {
@@ -588,4 +590,52 @@ DR_EXPORT int dr_is_local_machine_u16(const WCHAR *machine)
     int r = dr_is_local_machine(m);
     free(m);
     return r;
+}
+
+/* --- events: device-change messages --- */
+
+DR_EXPORT void (*dr_device_change_sink)(uint32_t event, const char *instance_id, const DR_GUID *interface_class);
+
+/* A device as the last dr_devices_notify saw it: running (its interface is there) and its node state. */
+typedef struct { char *id; int running; char state[40]; DR_GUID cls; } seen_device;
+static seen_device *seen;
+static int seen_count = -1;     /* -1: the set was not seen yet */
+
+static seen_device *seen_find(seen_device *list, int count, const char *id)
+{
+    for (int i = 0; i < count; i++)
+        if (dr_strcaseeq(list[i].id, id)) return &list[i];
+    return NULL;
+}
+
+DR_EXPORT void dr_devices_notify(void)
+{
+    seen_device *now = calloc((size_t)dr_devices.count + 1, sizeof *now);
+    int count = 0, changed = 0;
+    for (int i = 0; i < dr_devices.count; i++) {
+        dr_record *r = dr_devices.records[i];
+        if (!is_device(r)) continue;
+        now[count].id = strdup(dr_rec_get(r, "InstanceId"));
+        now[count].running = dr_device_started(r);
+        snprintf(now[count].state, sizeof now[count].state, "%d %u %d", dr_device_present(r), dr_device_problem(r), now[count].running);
+        dr_device_class_guid(r, &now[count].cls);
+        count++;
+    }
+    for (int i = 0; seen_count >= 0 && i < count; i++) {
+        seen_device *old = seen_find(seen, seen_count, now[i].id);
+        if (!old || strcmp(old->state, now[i].state) != 0) changed = 1;
+        if (now[i].running && !(old && old->running) && dr_device_change_sink)
+            dr_device_change_sink(DR_DBT_DEVICEARRIVAL, now[i].id, &now[i].cls);
+    }
+    for (int i = 0; i < seen_count; i++) {
+        seen_device *current = seen_find(now, count, seen[i].id);
+        if (!current) changed = 1;
+        if (seen[i].running && !(current && current->running) && dr_device_change_sink)
+            dr_device_change_sink(DR_DBT_DEVICEREMOVECOMPLETE, seen[i].id, &seen[i].cls);
+    }
+    if (changed && dr_device_change_sink) dr_device_change_sink(DR_DBT_DEVNODES_CHANGED, NULL, NULL);
+    for (int i = 0; i < seen_count; i++) free(seen[i].id);
+    free(seen);
+    seen = now;
+    seen_count = count;
 }

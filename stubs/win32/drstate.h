@@ -165,4 +165,16 @@ void dr_handle_foreach(int kind, void (*fn)(uintptr_t h, void *object, void *ctx
 int dr_is_local_machine_u16(const WCHAR *machine);
 int dr_is_local_machine(const char *machine);
 
+/* --- events: device-change messages --- */
+/* DBT_* events of WM_DEVICECHANGE (dbt.h). */
+#define DR_DBT_DEVNODES_CHANGED 0x0007u
+#define DR_DBT_DEVICEARRIVAL 0x8000u
+#define DR_DBT_DEVICEREMOVECOMPLETE 0x8004u
+/* Set by the user32 stand-in once a window registers for device notifications: it posts the event to the
+   registered windows. instance_id and interface_class are NULL for DR_DBT_DEVNODES_CHANGED. */
+extern void (*dr_device_change_sink)(uint32_t event, const char *instance_id, const DR_GUID *interface_class);
+/* Compares the device set with the one of the last call (under dr_lock) and reports each device whose
+   interface arrived or went (a running device) and, if any device node changed, DBT_DEVNODES_CHANGED. */
+void dr_devices_notify(void);
+
 #endif

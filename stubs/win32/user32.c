@@ -263,7 +263,8 @@ DR_EXPORT BOOL MessageBeep(uint32_t type)
 /* ---- Device notifications ---- */
 
 typedef struct { uint32_t dbcc_size, dbcc_devicetype, dbcc_reserved; } dev_broadcast_hdr;
-typedef struct { void *recipient; uint32_t flags, devicetype; } notification;
+typedef struct { void *recipient; uint32_t flags, devicetype; DR_GUID classguid; } notification;
+static void device_change_sink(uint32_t event, const char *instance_id, const DR_GUID *interface_class);
 
 DR_EXPORT void *RegisterDeviceNotificationW(void *hRecipient, const dev_broadcast_hdr *filter, uint32_t flags)
 {
@@ -273,6 +274,9 @@ DR_EXPORT void *RegisterDeviceNotificationW(void *hRecipient, const dev_broadcas
     n->recipient = hRecipient;
     n->flags = flags;
     n->devicetype = filter->dbcc_devicetype;
+    memset(&n->classguid, 0, sizeof n->classguid);
+    if (filter->dbcc_size >= sizeof *filter + sizeof n->classguid) memcpy(&n->classguid, filter + 1, sizeof n->classguid);
+    dr_device_change_sink = device_change_sink;
     dr_set_error(ERROR_SUCCESS);
     return (void *)dr_handle_new(DR_H_NOTIFY, n);
 }
@@ -383,4 +387,173 @@ DR_EXPORT BOOL ExitWindowsEx(uint32_t flags, uint32_t reason)
     /* Shutting down or restarting the machine is not something the stand-in does. */
     dr_set_error(ERROR_PRIVILEGE_NOT_HELD);
     return FALSE;
+}
+
+/* --- events: posted and sent window messages, device-change messages --- */
+
+/*
+ * A window of the program is an X window of Mono's WinForms (its handle is the X window id). Mono takes a
+ * posted message from a ClientMessage of its atom "_SWF_PostMessageAtom" sent to the window (format 32:
+ * window handle, message, wParam, lParam), so PostMessageW sends that event over a connection of its own.
+ * Format 32 carries 32 bits a value: data that lParam points to is kept below 2 GB (MAP_32BIT).
+ */
+#include <X11/Xlib.h>
+#include <sys/mman.h>
+
+static pthread_mutex_t post_mutex = PTHREAD_MUTEX_INITIALIZER;
+static Display *post_display;
+static Atom post_atom;
+static int post_error_code;
+static XErrorHandler post_previous_handler;
+
+/* Takes the errors of this connection; those of Mono's own go on to its handler. */
+static int post_error(Display *display, XErrorEvent *error)
+{
+    if (display != post_display) return post_previous_handler ? post_previous_handler(display, error) : 0;
+    post_error_code = error->error_code;
+    return 0;
+}
+
+DR_EXPORT BOOL PostMessageW(void *hWnd, uint32_t msg, uintptr_t wParam, intptr_t lParam)
+{
+    BOOL ok = FALSE;
+    pthread_mutex_lock(&post_mutex);
+    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
+        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
+    if (hWnd && post_display) {
+        XEvent event;
+        memset(&event, 0, sizeof event);
+        event.xclient.type = ClientMessage;
+        event.xclient.window = (Window)(uintptr_t)hWnd;
+        event.xclient.message_type = post_atom;
+        event.xclient.format = 32;
+        event.xclient.data.l[0] = (long)(uintptr_t)hWnd;
+        event.xclient.data.l[1] = (long)msg;
+        event.xclient.data.l[2] = (long)wParam;
+        event.xclient.data.l[3] = (long)lParam;
+        post_error_code = 0;
+        post_previous_handler = XSetErrorHandler(post_error);
+        XSendEvent(post_display, (Window)(uintptr_t)hWnd, False, NoEventMask, &event);
+        XSync(post_display, False);
+        XSetErrorHandler(post_previous_handler);
+        ok = post_error_code == 0;
+    }
+    pthread_mutex_unlock(&post_mutex);
+    /* No such window (or no display to have one on). */
+    dr_set_error(ok ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
+    return ok;
+}
+
+/* DEV_BROADCAST_DEVICEINTERFACE_W with room for the name as the program reads it (255 characters). */
+typedef struct { uint32_t dbcc_size, dbcc_devicetype, dbcc_reserved; DR_GUID dbcc_classguid; WCHAR dbcc_name[255]; } dev_broadcast_deviceinterface;
+#define DBT_DEVTYP_DEVICEINTERFACE 5u
+#define DEVICE_NOTIFY_ALL_INTERFACE_CLASSES 4u
+#define WM_DEVICECHANGE 0x0219u
+#define BROADCAST_SLOTS 256
+
+/* The broadcast structures stay until the slot comes round again, long after the window took the message. */
+static dev_broadcast_deviceinterface *broadcasts;
+static int broadcast_next;
+
+typedef struct { uint32_t event; intptr_t lParam; const DR_GUID *cls; void *posted[64]; int posted_count; } device_change;
+
+static void device_change_post(uintptr_t h, void *object, void *ctx)
+{
+    (void)h;
+    notification *n = object;
+    device_change *c = ctx;
+    if (c->cls) {
+        /* An interface event goes to the windows registered for its interface class (or for all). */
+        if (n->devicetype != DBT_DEVTYP_DEVICEINTERFACE) return;
+        if (!(n->flags & DEVICE_NOTIFY_ALL_INTERFACE_CLASSES) && memcmp(&n->classguid, c->cls, sizeof n->classguid) != 0) return;
+    }
+    /* Each window gets one message, however often it registered. */
+    for (int i = 0; i < c->posted_count; i++)
+        if (c->posted[i] == n->recipient) return;
+    if (c->posted_count < 64) c->posted[c->posted_count++] = n->recipient;
+    PostMessageW(n->recipient, WM_DEVICECHANGE, c->event, c->lParam);
+}
+
+/* Called under dr_lock by the stand-ins that change the device set (drstate.c dr_devices_notify). */
+static void device_change_sink(uint32_t event, const char *instance_id, const DR_GUID *interface_class)
+{
+    device_change c;
+    memset(&c, 0, sizeof c);
+    c.event = event;
+    if (instance_id) {
+        if (!broadcasts) {
+            void *area = mmap(NULL, BROADCAST_SLOTS * sizeof *broadcasts, PROT_READ | PROT_WRITE,
+                              MAP_PRIVATE | MAP_ANONYMOUS | MAP_32BIT, -1, 0);
+            if (area == MAP_FAILED) return;
+            broadcasts = area;
+        }
+        dev_broadcast_deviceinterface *b = &broadcasts[broadcast_next];
+        broadcast_next = (broadcast_next + 1) % BROADCAST_SLOTS;
+        /* The interface's symbolic link name: \\?\<instance id with # for \>#{interface class}. */
+        char guid[39], name[600];
+        dr_guid_format(interface_class, guid);
+        snprintf(name, sizeof name, "\\\\?\\%s#%s", instance_id, guid);
+        for (char *p = name + 4; *p; p++)
+            if (*p == '\\') *p = '#';
+        memset(b, 0, sizeof *b);
+        size_t units = dr_utf8_to_u16(name, b->dbcc_name, 255);
+        b->dbcc_size = (uint32_t)(offsetof(dev_broadcast_deviceinterface, dbcc_name) + (units + 1) * sizeof(WCHAR));
+        b->dbcc_devicetype = DBT_DEVTYP_DEVICEINTERFACE;
+        b->dbcc_classguid = *interface_class;
+        c.lParam = (intptr_t)b;
+        c.cls = interface_class;
+    }
+    dr_handle_foreach(DR_H_NOTIFY, device_change_post, &c);
+}
+
+/*
+ * SendMessageW: Mono's WinForms delivers a message to a window of the process with XplatUI.SendMessage, at
+ * once on the window's thread (from another thread it waits until that thread handled it), as Windows does.
+ * The stand-in calls it through the runtime that runs the program. A window of another program gets the
+ * message posted (its thread is not one to wait for here); the result is then 0.
+ */
+#include <dlfcn.h>
+
+typedef void *(*mono_image_loaded_fn)(const char *name);
+typedef void *(*mono_class_from_name_fn)(void *image, const char *name_space, const char *name);
+typedef void *(*mono_class_get_method_from_name_fn)(void *klass, const char *name, int param_count);
+typedef void *(*mono_runtime_invoke_fn)(void *method, void *obj, void **params, void **exc);
+typedef void *(*mono_object_unbox_fn)(void *obj);
+
+static void *send_method, *own_window_method;
+static mono_runtime_invoke_fn send_invoke;
+static mono_object_unbox_fn send_unbox;
+
+static int send_prepare(void)
+{
+    if (send_method) return 1;
+    mono_image_loaded_fn image_loaded = (mono_image_loaded_fn)dlsym(RTLD_DEFAULT, "mono_image_loaded");
+    mono_class_from_name_fn class_from_name = (mono_class_from_name_fn)dlsym(RTLD_DEFAULT, "mono_class_from_name");
+    mono_class_get_method_from_name_fn method_from_name = (mono_class_get_method_from_name_fn)dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+    send_invoke = (mono_runtime_invoke_fn)dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
+    send_unbox = (mono_object_unbox_fn)dlsym(RTLD_DEFAULT, "mono_object_unbox");
+    void *image = image_loaded && class_from_name && method_from_name && send_invoke && send_unbox ? image_loaded("System.Windows.Forms") : NULL;
+    void *xplatui = image ? class_from_name(image, "System.Windows.Forms", "XplatUI") : NULL;
+    void *hwnd_class = image ? class_from_name(image, "System.Windows.Forms", "Hwnd") : NULL;
+    own_window_method = hwnd_class ? method_from_name(hwnd_class, "ObjectFromHandle", 1) : NULL;
+    send_method = xplatui && own_window_method ? method_from_name(xplatui, "SendMessage", 4) : NULL;
+    return send_method != NULL;
+}
+
+DR_EXPORT intptr_t SendMessageW(void *hWnd, uint32_t msg, uintptr_t wParam, intptr_t lParam)
+{
+    if (!hWnd) { dr_set_error(ERROR_INVALID_WINDOW_HANDLE); return 0; }
+    if (send_prepare()) {
+        void *exception = NULL;
+        void *window_args[] = { &hWnd };
+        if (send_invoke(own_window_method, NULL, window_args, &exception) && !exception) {
+            int32_t message = (int32_t)msg;
+            void *args[] = { &hWnd, &message, &wParam, &lParam };
+            void *result = send_invoke(send_method, NULL, args, &exception);
+            dr_set_error(ERROR_SUCCESS);
+            return result && !exception ? *(intptr_t *)send_unbox(result) : 0;
+        }
+    }
+    PostMessageW(hWnd, msg, wParam, lParam);
+    return 0;
 }
