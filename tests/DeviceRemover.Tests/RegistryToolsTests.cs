@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using DeviceRemover.Classes;
 using DeviceRemover.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace DeviceRemover.Tests
@@ -57,6 +59,53 @@ namespace DeviceRemover.Tests
             finally
             {
                 UiThread.Answer = UiThread.DefaultAnswer;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void InfExplorerInstallsASectionOfAnInfOfOneselfIntoTheRegistryAndTheWindowsFolder()
+        {
+            string vendor = "DeviceRemover Tests " + Path.GetRandomFileName();
+            string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.Inf." + Path.GetRandomFileName());
+            string driverFile = Path.Combine(Environment.GetEnvironmentVariable("SystemRoot"), "System32", "drivers", "drtest" + Path.GetFileNameWithoutExtension(folder) + ".sys");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "drtest.sys"), "driver");
+            File.WriteAllText(Path.Combine(folder, "drtest.inf"), string.Join("\r\n",
+                "[Version]", "Signature = \"$Windows NT$\"",
+                "[DefaultInstall]", "AddReg = Tool.AddReg", "DelReg = Tool.DelReg", "CopyFiles = Tool.Files",
+                "[Tool.AddReg]", "HKLM, \"SOFTWARE\\%Vendor%\\Tool\", \"Name\", 0, \"%Name%\"", "HKLM, \"SOFTWARE\\%Vendor%\\Tool\", \"Level\", 0x00010001, 0x2a",
+                "[Tool.DelReg]", "HKLM, \"SOFTWARE\\%Vendor%\\Old\"",
+                "[Tool.Files]", Path.GetFileName(driverFile) + ", drtest.sys",
+                "[DestinationDirs]", "Tool.Files = 12",
+                "[Strings]", "Vendor = \"" + vendor + "\"", "Name = \"My Tool, version 1\""));
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\" + vendor + @"\Old").Close();
+            try
+            {
+                mainForm.Click("drToolStripMenuItemClassINIINFFileExplorer");
+                DRINIINFFileExplorerClass explorer = UiThread.Run(() => UiThread.Field<DRINIINFFileExplorerClass>(mainForm.Form.DRIniInfFileExplorerForm, "driniinfFileExplorerClassSelectedInfIniFile"));
+                UiThread.Run(() => explorer.INFINIFilePath = Path.Combine(folder, "drtest.inf"));
+                Assert.True(UiThread.WaitFor(() => !explorer.InfIniFileIsLoading && explorer.InfIniFileSectionsCount > 0));
+                UiThread.Run(() =>
+                {
+                    TreeView sections = UiThread.Field<TreeView>(explorer, "drTreeViewExClassInfSections");
+                    sections.SelectedNode = sections.Nodes[0].Nodes.Cast<TreeNode>().Single(node => node.Text == "DefaultInstall");
+                    UiThread.Click(UiThread.Field<ToolStripItem>(explorer, "drToolStripMenuItemClassTryInstallSection"));
+                });
+
+                using (RegistryKey tool = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\" + vendor + @"\Tool"))
+                {
+                    Assert.Equal("My Tool, version 1", tool.GetValue("Name"));
+                    Assert.Equal(42, tool.GetValue("Level"));
+                }
+                Assert.Equal(new[] { "tool" }, Registry.LocalMachine.OpenSubKey(@"SOFTWARE\" + vendor).GetSubKeyNames());
+                Assert.Equal("driver", File.ReadAllText(driverFile));
+            }
+            finally
+            {
+                UiThread.Run(() => mainForm.Form.DRIniInfFileExplorerForm.Hide());
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\" + vendor, false);
+                File.Delete(driverFile);
                 Directory.Delete(folder, true);
             }
         }
