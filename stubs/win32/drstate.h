@@ -176,5 +176,80 @@ extern void (*dr_device_change_sink)(uint32_t event, const char *instance_id, co
 /* Compares the device set with the one of the last call (under dr_lock) and reports each device whose
    interface arrived or went (a running device) and, if any device node changed, DBT_DEVNODES_CHANGED. */
 void dr_devices_notify(void);
+/* --- registry: Mono's registry folder --- */
+/* Mono keeps its registry in folders: HKEY_LOCAL_MACHINE, HKEY_CLASSES_ROOT, HKEY_USERS and
+   HKEY_CURRENT_CONFIG under MONO_REGISTRY_PATH (LocalMachine, ClassesRoot, Users, CurrentConfig),
+   HKEY_CURRENT_USER under ~/.mono/registry/CurrentUser; a key is a folder (its name in lower case,
+   as Mono writes it) holding its values in values.xml. Key paths here are UTF-8, "ROOT\sub\key",
+   with the root as HKEY_LOCAL_MACHINE, HKLM, \Registry\Machine, \Registry\User, ...
+   Mono's own RegistryKey caches the values of a key it has open: a change made here shows in C#
+   once the key is opened again. All calls return 0 (or a count) on success, -1 with errno set. */
+typedef struct dr_reg_value {
+    char *name;
+    char *type;     /* Mono's word: "string", "expand", "int" (DWORD), "qword", "bytearray" (base64), "string-array" */
+    char *data;     /* the text; "string-array": the strings one after another, each ended by NUL */
+    size_t size;    /* bytes of data (string-array: with the NULs; others: strlen) */
+} dr_reg_value;
+
+char *dr_reg_key_dir(const char *key);                     /* folder of a key (malloc'd), NULL for an unknown root */
+int dr_reg_key_exists(const char *key);                    /* 1 or 0 */
+int dr_reg_create_key(const char *key);                    /* with its parents; an existing key is fine */
+int dr_reg_delete_key(const char *key);                    /* with all its sub keys */
+int dr_reg_subkeys(const char *key, char ***names);        /* count; free with dr_reg_free_list */
+void dr_reg_free_list(char **list, int count);
+int dr_reg_values(const char *key, dr_reg_value **values); /* count; free with dr_reg_free_values */
+void dr_reg_free_values(dr_reg_value *values, int count);
+int dr_reg_set_value(const char *key, const dr_reg_value *value); /* adds or replaces (creates the key) */
+int dr_reg_delete_value(const char *key, const char *name);
+char *dr_reg_get_string(const char *key, const char *name);       /* "string"/"expand", malloc'd; NULL if absent */
+int dr_reg_get_dword(const char *key, const char *name, uint32_t *value);
+int dr_reg_get_multi(const char *key, const char *name, char ***strings); /* count; free with dr_reg_free_list */
+int dr_reg_set_string(const char *key, const char *name, const char *value);
+int dr_reg_set_expand_string(const char *key, const char *name, const char *value);
+int dr_reg_set_dword(const char *key, const char *name, uint32_t value);
+int dr_reg_set_multi(const char *key, const char *name, const char *const *strings, int count);
+
+/* --- appcmds: privileges of the process token --- */
+/* The well-known privileges (winnt.h SE_*_PRIVILEGE, 2 .. 36; a privilege's LUID is its number) that a token
+   of a user holds: root (uid 0) every one, as the system account; any other user those of a standard user
+   (change notify, shutdown, undock, increase working set, time zone). This process's privileges start
+   disabled but change notify; ntdll's RtlAdjustPrivilege and advapi32's AdjustTokenPrivileges change them. */
+#define DR_MIN_PRIVILEGE 2
+#define DR_MAX_PRIVILEGE 36
+int dr_privilege_held(long uid, uint32_t privilege);       /* 1 or 0 */
+int dr_privilege_enabled(uint32_t privilege);              /* of this process (under dr_lock) */
+void dr_privilege_set(uint32_t privilege, int enable);     /* of this process (under dr_lock) */
+const char *dr_privilege_name(uint32_t privilege);         /* "SeShutdownPrivilege", NULL if unknown */
+const char *dr_privilege_display_name(uint32_t privilege); /* "Shut down the system" */
+/* Open registry keys of advapi32 (RegOpenKeyExW, ...) and ntdll (NtOpenKey): handles of this kind,
+   their object the key path (malloc'd). The predefined keys (HKEY_CLASSES_ROOT 0x80000000 ..
+   HKEY_CURRENT_CONFIG 0x80000005) are handles too. */
+#define DR_H_REGKEY 0x52
+uintptr_t dr_reg_handle_new(const char *key);               /* a new handle on the key path */
+char *dr_reg_handle_path(uintptr_t h);                      /* the key path (malloc'd), NULL for no key handle */
+uint32_t dr_reg_value_type(const dr_reg_value *value);      /* REG_SZ, REG_DWORD, ... */
+uint8_t *dr_reg_value_data(const dr_reg_value *value, uint32_t *size); /* the data as Windows gives it (UTF-16, ...), malloc'd */
+char *dr_base64_encode(const uint8_t *data, size_t size);   /* for "bytearray" values (malloc'd) */
+
+/* --- procs: thread handles (kernel32 OpenThread) and handles of other processes' objects (kernel32
+   DuplicateHandle, ntdll NtQuerySystemInformation/NtQueryObject): the open file descriptors of a process
+   (/proc/<pid>/fd) stand for its handles, handle value (fd + 1) * 4 --- */
+#define DR_H_THREAD 0x60
+#define DR_H_OBJECT 0x61
+typedef struct { int pid, tid; uint32_t suspended; } dr_thread;
+enum { DR_OBJ_FILE = 1, DR_OBJ_EVENT, DR_OBJ_TIMER, DR_OBJ_IOCOMPLETION, DR_OBJ_SECTION, DR_OBJ_TYPES };
+typedef struct { int pid, fd, type; char target[4096]; } dr_object;
+int dr_object_read(int pid, int fd, dr_object *o);          /* 0, or -1 with errno (a Win32 error) set */
+const char *dr_object_type_name(int type);                   /* "File", "Event", ... */
+/* --- host: the device installer log --- */
+/* Appends a section to the device installer log, INF/SetupAPI.dev.log in the Windows folder (SystemRoot, else
+   windir), as Windows writes one for a device change: "[<title> - <instance id>]", its start time, the line
+   "     <text>", its end time and "[Exit status: SUCCESS]". The log gets its header first when it is new; nothing
+   is written when there is no Windows folder. Keeps errno. */
+void dr_devlog_section(const char *title, const char *instance_id, const char *text);
+/* The instance IDs of the device set (malloc'd, NULL-terminated), and, after the set was read again, a
+   "Device Install (Hardware initiated)" section for each device that the list lacks (frees the list). */
+char **dr_devlog_device_ids(void);
+void dr_devlog_new_devices(char **before);
 
 #endif

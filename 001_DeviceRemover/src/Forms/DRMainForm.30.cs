@@ -64,9 +64,9 @@ namespace DeviceRemover.Forms
                 DeviceRemoverHardwareListEnumerationStarted(this);
             }
 
-            // The many DoEvents calls below let UI messages run during the build, so this flag stops a second build
-            // from starting inside the first one. The check stands before the try so that a refused call leaves the
-            // running build's progress form, lock and flag alone.
+            // The DoEvents calls of the build (none while the list is filled: it would paint half-built) let UI messages
+            // run, so this flag stops a second build from starting inside the first one. The check stands before the
+            // try so that a refused call leaves the running build's progress form, lock and flag alone.
             if (DevicesListBuildingInProgress)
             {
                 return;
@@ -234,7 +234,7 @@ namespace DeviceRemover.Forms
                 // filled; it does not stop the build.
                 try
                 {
-                    osinfo += DRStaticMethods.RuntimeOperations.GetObjectProperties(Environment.OSVersion, false, null).Trim() + "\n";
+                    osinfo += DRStaticMethods.RuntimeOperations.GetObjectProperties(DRStaticData.WindowsEnvironment.OperatingSystemVersion, false, null).Trim() + "\n";
 
                     List<Type> typesNotToSplit = new List<Type>();
                     typesNotToSplit.Add(typeof(IdentityReferenceCollection));
@@ -311,7 +311,6 @@ namespace DeviceRemover.Forms
                     DRWin32API.DeviceInstanceProblems deviceProblem = DRWin32API.DeviceInstanceProblems.CM_PROB_SUCCESS;
                     DRWin32API.ConfigurationManagerStatusCodes deviceNodeStatus = DRWin32API.SetupAPI.CM_Get_DevNode_Status_Ex(ref deviceNodeStatusFlags, ref deviceProblem,
                         devinfo.devInst, 0, DRStaticData.HardwareAndDevicesInformation.DevicesMachineHandle);
-                    Application.DoEvents();
 
                     // In hidden mode only devices whose status call failed are listed; attached devices are skipped
                     // entirely and get no item and no tree node.
@@ -354,8 +353,6 @@ namespace DeviceRemover.Forms
                         }
                     }
 
-                    Application.DoEvents();
-
                     // The object is created anew for each index, with cbSize set again, so that nothing from the
                     // previous device carries over into the next SetupDiEnumDeviceInfo call, and each device object
                     // keeps its own SP_DEVINFO_DATA.
@@ -382,8 +379,6 @@ namespace DeviceRemover.Forms
                     {
                         DRStaticData.HardwareAndDevicesInformation.SystemEnumeratedDeviceEnumerators.Add(enumeratorName, enumeratedDevice.Value.DeviceClassGuid);
                     }
-
-                    Application.DoEvents();
                 }
 
                 //insert all the device nodes (devices, not classes) into the class nodes (parent objects) :
@@ -429,11 +424,7 @@ namespace DeviceRemover.Forms
                                 tni.ToolTipText = deviceListItem.ToolTipText;
                             }
                         }
-
-                        Application.DoEvents();
                     }
-
-                    Application.DoEvents();
                 }
 
                 // Check marks and selections are restored by instance id; devices that no longer appear in this mode
@@ -672,7 +663,7 @@ namespace DeviceRemover.Forms
                 {
                     // For example, the driver value "{guid}\0003" gives
                     // "HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\Class\{guid}\0003".
-                    softwareRegistryKey = @"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\Class" + Path.DirectorySeparatorChar + driverValue;
+                    softwareRegistryKey = @"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\Class\" + driverValue;
                 }
                 else
                 {
@@ -716,17 +707,17 @@ namespace DeviceRemover.Forms
             DRWin32API.DeviceRemovalPolicy removalPolicyOverride = (DRWin32API.DeviceRemovalPolicy)(uint)Convert.ToInt32(DeviceOperations.GetDeviceRegistryData(deviceInfoSet, devinfo, DRWin32API.DeviceRegistryProperties.SPDRP_REMOVAL_POLICY_OVERRIDE, DRWin32API.RegDataType.DWordLittleEndian, null));
 
             string serviceName = DeviceOperations.GetDeviceServiceName(deviceInfoSet, instanceId, devinfo);
-            string driverBinary = DRStaticMethods.ServiceOperations.GetServiceOrDriverImagePath(serviceName, null, true);
+            string driverBinary = DRStaticMethods.ServiceOperations.GetServiceOrDriverImagePath(serviceName, DRStaticData.WindowsEnvironment.MachineName, true);
             string driverBinaryFileVersion = string.Empty;
             string driverBinaryProductVersion = string.Empty;
             string driverCompany = string.Empty;
-            // A missing or empty driver binary path leaves the version fields empty.
+            // A missing or empty driver binary path, or a binary without version information, leaves the version fields empty.
             try
             {
                 FileVersionInfo driverVersionInfo = FileVersionInfo.GetVersionInfo(driverBinary);
-                driverBinaryFileVersion = driverVersionInfo.FileVersion;
-                driverBinaryProductVersion = driverVersionInfo.ProductVersion;
-                driverCompany = driverVersionInfo.CompanyName;
+                driverBinaryFileVersion = driverVersionInfo.FileVersion ?? string.Empty;
+                driverBinaryProductVersion = driverVersionInfo.ProductVersion ?? string.Empty;
+                driverCompany = driverVersionInfo.CompanyName ?? string.Empty;
             }
             catch
             {
@@ -862,6 +853,9 @@ namespace DeviceRemover.Forms
             deviceObject.DevicePnPEnumeratorName = enumeratorName;
             deviceObject.DevicePhysicalDeviceObjectName = physicalDeviceObjectName;
             deviceObject.DeviceHardwareId = hardwareId;
+            deviceObject.DeviceHardwareIDs = hardwareIds;
+            deviceObject.DeviceCompatibleIDs = compatibleIds;
+            deviceObject.DeviceHardwareLocation = hardwareLocation;
             deviceObject.DeviceNodeStatus = deviceNodeStatus;
             deviceObject.DeviceProblemStatus = deviceNodeStatusFlags;
             deviceObject.DeviceProblemNumber = deviceProblem;

@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using DeviceRemover.Classes;
+using DeviceRemover.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace DeviceRemover.Tests
+{
+    /// <summary>
+    /// The registry jobs of Tools > System on the stand-ins' registry (Mono's registry folder that the stubs build
+    /// fills from the device set): the hive export, the PnP/Services Manager keys view, the device registry data
+    /// details and the INF install section.
+    /// </summary>
+    [Collection(MainFormCollection.Name)]
+    public class RegistryToolsTests
+    {
+        private readonly MainFormFixture mainForm;
+
+        public RegistryToolsTests(MainFormFixture mainForm)
+        {
+            this.mainForm = mainForm;
+        }
+
+        [Fact]
+        public void HiveExportInBinaryStandardFormatSavesEachKeyOfTheHiveWithItsSubtree()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.HiveExport." + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            Form export = null;
+            UiThread.Answer = form =>
+            {
+                if (!(form is DRExportSystemRegistryHivesForm))
+                    return UiThread.DefaultAnswer(form);
+                if (export == null)
+                {
+                    export = form;
+                    UiThread.Field<TextBox>(form, "drTextBoxClassExportFolderLocation").Text = folder;
+                    UiThread.Field<RadioButton>(form, "drRadioButtonClassRegistryStandard").Checked = true;
+                    UiThread.Field<ListView>(form, "drListViewClassAvailableRegistryHives").Items.Cast<ListViewItem>().Single(item => item.Text == "HKEY_LOCAL_MACHINE").Checked = true;
+                    UiThread.Click(UiThread.Field<Button>(form, "buttonStartStopExport"));
+                    return null;
+                }
+                // Closed once the export thread has finished.
+                return UiThread.Field<bool>(form, "ExportIsRunning") || Directory.GetFiles(folder, "*.bin", SearchOption.AllDirectories).Length == 0 ? (DialogResult?)null : DialogResult.Cancel;
+            };
+            try
+            {
+                mainForm.Click("exportSystemRegistryHivesdrToolStripMenuItemClass");
+
+                string saved = Directory.GetFiles(folder, "system.bin", SearchOption.AllDirectories).Single();
+                string text = File.ReadAllText(saved, Encoding.Unicode);
+                Assert.StartsWith("Windows Registry Editor Version 5.00", text);
+                Assert.Contains(@"[HKEY_LOCAL_MACHINE\system\currentcontrolset\control\class\{4d36e968-e325-11ce-bfc1-08002be10318}]" + "\r\n@=\"Display adapters\"\r\n\"Class\"=\"Display\"", text, StringComparison.OrdinalIgnoreCase);
+            }
+            finally
+            {
+                UiThread.Answer = UiThread.DefaultAnswer;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void InfExplorerInstallsASectionOfAnInfOfOneselfIntoTheRegistryAndTheWindowsFolder()
+        {
+            string vendor = "DeviceRemover Tests " + Path.GetRandomFileName();
+            string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.Inf." + Path.GetRandomFileName());
+            string driverFile = Path.Combine(Environment.GetEnvironmentVariable("SystemRoot"), "System32", "drivers", "drtest" + Path.GetFileNameWithoutExtension(folder) + ".sys");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "drtest.sys"), "driver");
+            File.WriteAllText(Path.Combine(folder, "drtest.inf"), string.Join("\r\n",
+                "[Version]", "Signature = \"$Windows NT$\"",
+                "[DefaultInstall]", "AddReg = Tool.AddReg", "DelReg = Tool.DelReg", "CopyFiles = Tool.Files",
+                "[Tool.AddReg]", "HKLM, \"SOFTWARE\\%Vendor%\\Tool\", \"Name\", 0, \"%Name%\"", "HKLM, \"SOFTWARE\\%Vendor%\\Tool\", \"Level\", 0x00010001, 0x2a",
+                "[Tool.DelReg]", "HKLM, \"SOFTWARE\\%Vendor%\\Old\"",
+                "[Tool.Files]", Path.GetFileName(driverFile) + ", drtest.sys",
+                "[DestinationDirs]", "Tool.Files = 12",
+                "[Strings]", "Vendor = \"" + vendor + "\"", "Name = \"My Tool, version 1\""));
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\" + vendor + @"\Old").Close();
+            try
+            {
+                mainForm.Click("drToolStripMenuItemClassINIINFFileExplorer");
+                DRINIINFFileExplorerClass explorer = UiThread.Run(() => UiThread.Field<DRINIINFFileExplorerClass>(mainForm.Form.DRIniInfFileExplorerForm, "driniinfFileExplorerClassSelectedInfIniFile"));
+                UiThread.Run(() => explorer.INFINIFilePath = Path.Combine(folder, "drtest.inf"));
+                Assert.True(UiThread.WaitFor(() => !explorer.InfIniFileIsLoading && explorer.InfIniFileSectionsCount > 0));
+                UiThread.Run(() =>
+                {
+                    TreeView sections = UiThread.Field<TreeView>(explorer, "drTreeViewExClassInfSections");
+                    sections.SelectedNode = sections.Nodes[0].Nodes.Cast<TreeNode>().Single(node => node.Text == "DefaultInstall");
+                    UiThread.Click(UiThread.Field<ToolStripItem>(explorer, "drToolStripMenuItemClassTryInstallSection"));
+                });
+
+                using (RegistryKey tool = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\" + vendor + @"\Tool"))
+                {
+                    Assert.Equal("My Tool, version 1", tool.GetValue("Name"));
+                    Assert.Equal(42, tool.GetValue("Level"));
+                }
+                Assert.Equal(new[] { "tool" }, Registry.LocalMachine.OpenSubKey(@"SOFTWARE\" + vendor).GetSubKeyNames());
+                Assert.Equal("driver", File.ReadAllText(driverFile));
+            }
+            finally
+            {
+                UiThread.Run(() => mainForm.Form.DRIniInfFileExplorerForm.Hide());
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\" + vendor, false);
+                File.Delete(driverFile);
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
