@@ -639,6 +639,8 @@ DR_EXPORT void dr_devices_notify(void)
     free(seen);
     seen = now;
     seen_count = count;
+}
+
 /* --- registry: Mono's registry folder (see drstate.h) --- */
 
 #include <sys/stat.h>

@@ -176,6 +176,7 @@ extern void (*dr_device_change_sink)(uint32_t event, const char *instance_id, co
 /* Compares the device set with the one of the last call (under dr_lock) and reports each device whose
    interface arrived or went (a running device) and, if any device node changed, DBT_DEVNODES_CHANGED. */
 void dr_devices_notify(void);
+
 /* --- registry: Mono's registry folder --- */
 /* Mono keeps its registry in folders: HKEY_LOCAL_MACHINE, HKEY_CLASSES_ROOT, HKEY_USERS and
    HKEY_CURRENT_CONFIG under MONO_REGISTRY_PATH (LocalMachine, ClassesRoot, Users, CurrentConfig),
