@@ -557,3 +557,89 @@ DR_EXPORT intptr_t SendMessageW(void *hWnd, uint32_t msg, uintptr_t wParam, intp
     PostMessageW(hWnd, msg, wParam, lParam);
     return 0;
 }
+
+/*
+ * Shell hook windows: RegisterShellHookWindow adds the window to those that get the "SHELLHOOK" message
+ * (RegisterWindowMessageW), DeregisterShellHookWindow takes it out. The shell's top-level windows are the X
+ * display's: a thread watches the root window and posts HSHELL_WINDOWCREATED when a top-level window (not a
+ * menu or tip: those bypass the window manager) is first shown and HSHELL_WINDOWDESTROYED when it is destroyed,
+ * with the window in lParam.
+ */
+#define HSHELL_WINDOWCREATED 1
+#define HSHELL_WINDOWDESTROYED 2
+
+static void *shell_windows[64];
+static int shell_window_count;
+static pthread_t shell_thread;
+static int shell_thread_started;
+
+static void shell_post(uint32_t code, Window window)
+{
+    static const WCHAR shellhook[] = { 'S', 'H', 'E', 'L', 'L', 'H', 'O', 'O', 'K', 0 };
+    uint32_t message = RegisterWindowMessageW(shellhook);
+    void *targets[64];
+    dr_lock();
+    int count = shell_window_count;
+    memcpy(targets, shell_windows, sizeof targets);
+    dr_unlock();
+    for (int i = 0; i < count; i++) PostMessageW(targets[i], message, code, (intptr_t)window);
+}
+
+static void *shell_watch(void *display)
+{
+    Window shown[512];
+    int shown_count = 0;
+    XSelectInput(display, DefaultRootWindow((Display *)display), SubstructureNotifyMask);
+    for (;;) {
+        XEvent event;
+        XNextEvent(display, &event);
+        if (event.type == MapNotify && !event.xmap.override_redirect) {
+            int known = 0;
+            for (int i = 0; i < shown_count && !known; i++) known = shown[i] == event.xmap.window;
+            if (known || shown_count == 512) continue;
+            shown[shown_count++] = event.xmap.window;
+            shell_post(HSHELL_WINDOWCREATED, event.xmap.window);
+        } else if (event.type == DestroyNotify) {
+            for (int i = 0; i < shown_count; i++)
+                if (shown[i] == event.xdestroywindow.window) {
+                    shown[i] = shown[--shown_count];
+                    shell_post(HSHELL_WINDOWDESTROYED, event.xdestroywindow.window);
+                    break;
+                }
+        }
+    }
+    return NULL;
+}
+
+DR_EXPORT BOOL RegisterShellHookWindow(void *hWnd)
+{
+    if (!hWnd) { dr_set_error(ERROR_INVALID_WINDOW_HANDLE); return FALSE; }
+    dr_lock();
+    BOOL ok = TRUE;
+    if (!shell_thread_started) {
+        Display *display = XOpenDisplay(NULL);
+        shell_thread_started = display && pthread_create(&shell_thread, NULL, shell_watch, display) == 0;
+        if (!shell_thread_started) { if (display) XCloseDisplay(display); ok = FALSE; }
+    }
+    int known = 0;
+    for (int i = 0; i < shell_window_count && !known; i++) known = shell_windows[i] == hWnd;
+    if (ok && !known) {
+        if (shell_window_count < 64) shell_windows[shell_window_count++] = hWnd;
+        else ok = FALSE;
+    }
+    dr_unlock();
+    /* Without a display there is no shell to hear from. */
+    dr_set_error(ok ? ERROR_SUCCESS : shell_thread_started ? ERROR_NOT_ENOUGH_MEMORY : ERROR_INVALID_WINDOW_HANDLE);
+    return ok;
+}
+
+DR_EXPORT BOOL DeregisterShellHookWindow(void *hWnd)
+{
+    BOOL found = FALSE;
+    dr_lock();
+    for (int i = 0; i < shell_window_count && !found; i++)
+        if (shell_windows[i] == hWnd) { shell_windows[i] = shell_windows[--shell_window_count]; found = TRUE; }
+    dr_unlock();
+    dr_set_error(found ? ERROR_SUCCESS : ERROR_INVALID_PARAMETER);
+    return found;
+}
