@@ -5,6 +5,8 @@
 // resource (ProductVersion, FileVersion, ...). This writes such an image: a DLL with one .rsrc section
 // that holds the version resource and nothing to run; the library's two functions are met under Mono by
 // libdevremlib.so (stubs/win32/devremlib.c). The link time stamp is the time the image is made.
+// The stand-in Windows folder's placeholder files with a version resource (stubs/Windows/MakeWindows.cs) are
+// made by VersionedImage too.
 //
 //   mono MakeDevRemLibImage.exe <x86|x64> <version a.b.c.d> <output file>
 using System;
@@ -25,11 +27,24 @@ static class MakeDevRemLibImage
 			Console.Error.WriteLine("usage: MakeDevRemLibImage.exe <x86|x64> <version a.b.c.d> <output file>");
 			return 2;
 		}
-		bool is64 = args[0] == "x64";
 		Version version = new Version(args[1]);
-		byte[] resources = ResourceSection(VersionResource(version));
-		File.WriteAllBytes(args[2], Image(is64, resources));
+		File.WriteAllBytes(args[2], VersionedImage(args[0] == "x64", version, new[]
+		{
+			new[] { "CompanyName", "Device Remover" },
+			new[] { "FileDescription", "Device Remover Helper Library" },
+			new[] { "FileVersion", version.ToString() },
+			new[] { "InternalName", "devremlib" },
+			new[] { "OriginalFilename", "devremlib.dll" },
+			new[] { "ProductName", "Device Remover" },
+			new[] { "ProductVersion", version.ToString() },
+		}));
 		return 0;
+	}
+
+	/// <summary>A DLL image whose only content is a version resource with these version numbers and strings (name, value).</summary>
+	internal static byte[] VersionedImage(bool is64, Version version, string[][] strings)
+	{
+		return Image(is64, ResourceSection(VersionResource(version, strings)));
 	}
 
 	/// <summary>DOS header, NT headers (PE32 or PE32+), one section header, then the .rsrc section.</summary>
@@ -135,7 +150,7 @@ static class MakeDevRemLibImage
 	}
 
 	/// <summary>VS_VERSIONINFO with VS_FIXEDFILEINFO, a StringFileInfo (040904b0) and the VarFileInfo.</summary>
-	static byte[] VersionResource(Version version)
+	static byte[] VersionResource(Version version, string[][] stringValues)
 	{
 		var fixedInfo = new MemoryStream();
 		var f = new BinaryWriter(fixedInfo);
@@ -149,16 +164,7 @@ static class MakeDevRemLibImage
 		f.Write(0); f.Write(0); // file date
 
 		var strings = new List<byte[]>();
-		foreach (var pair in new[]
-		{
-			new[] { "CompanyName", "Device Remover" },
-			new[] { "FileDescription", "Device Remover Helper Library" },
-			new[] { "FileVersion", version.ToString() },
-			new[] { "InternalName", "devremlib" },
-			new[] { "OriginalFilename", "devremlib.dll" },
-			new[] { "ProductName", "Device Remover" },
-			new[] { "ProductVersion", version.ToString() },
-		})
+		foreach (var pair in stringValues)
 			strings.Add(Block(pair[0], Encoding.Unicode.GetBytes(pair[1] + "\0"), pair[1].Length + 1, 1));
 
 		byte[] stringFileInfo = Block("StringFileInfo", new byte[0], 0, 1, Block("040904b0", new byte[0], 0, 1, strings.ToArray()));

@@ -4,6 +4,7 @@
 //   System32\drivers\<file>     an empty placeholder for each driver binary that the service set names
 //   INF\<service>.inf           an INF file for each device's driver, in its plainest form: the version,
 //                               models, install, services, copy-files, disk and strings sections
+//   System32\appwiz.cpl, ...    the Control Panel applets that the program names (placeholders, a version resource)
 //   INF\SetupAPI.dev.log        the device installer log, with its header; the setupapi/cfgmgr32
 //                               stand-ins append a section on each change they make
 //
@@ -98,6 +99,14 @@ static class MakeWindows
 				continue;
 			File.WriteAllText(Path.Combine(inf, infName), InfText(record.Value, services), Encoding.ASCII);
 		}
+
+		// The Control Panel applets that the program names: placeholders with a version resource and nothing to run.
+		foreach (string[] applet in new[] { new[] { "appwiz.cpl", "Programs and Features" }, new[] { "hdwwiz.cpl", "Add Hardware" } })
+			File.WriteAllBytes(Path.Combine(windows, "System32", applet[0]), MakeDevRemLibImage.VersionedImage(true, new Version(DriverVersion), new[]
+			{
+				new[] { "FileDescription", applet[1] }, new[] { "FileVersion", DriverVersion }, new[] { "InternalName", Path.GetFileNameWithoutExtension(applet[0]) },
+				new[] { "OriginalFilename", applet[0] }, new[] { "ProductVersion", DriverVersion },
+			}));
 
 		File.WriteAllText(Path.Combine(inf, "SetupAPI.dev.log"),
 			"[Device Install Log]\r\n     OS Version = 6.1.7601\r\n     Service Pack = 1.0\r\n     Suite = 0x0100\r\n     ProductType = 1\r\n     Architecture = amd64\r\n\r\n" +

@@ -1152,3 +1152,53 @@ DR_EXPORT uint8_t *dr_reg_value_data(const dr_reg_value *value, uint32_t *size)
     }
     return out;
 }
+
+/* --- apptools: blank placeholder icons --- */
+
+#include <dlfcn.h>
+
+static pthread_mutex_t icon_lock = PTHREAD_MUTEX_INITIALIZER;
+static void **icons;
+static int icon_count, icon_cap;
+
+/* GDI+ of the process: the libgdiplus that Mono's System.Drawing has loaded (and started) already. */
+static void *gdiplus_function(const char *name)
+{
+    static void *lib;
+    if (!lib) lib = dlopen("libgdiplus.so.0", RTLD_NOW | RTLD_NOLOAD);
+    if (!lib) lib = dlopen("libgdiplus.so", RTLD_NOW | RTLD_NOLOAD);
+    return lib ? dlsym(lib, name) : NULL;
+}
+
+DR_EXPORT void *dr_icon_blank(int size)
+{
+    int (*create)(int, int, int, int, void *, void **) = (int (*)(int, int, int, int, void *, void **))gdiplus_function("GdipCreateBitmapFromScan0");
+    void *image = NULL;
+    /* 0x26200A: PixelFormat32bppARGB, all pixels transparent. */
+    if (!create || create(size > 0 ? size : 32, size > 0 ? size : 32, 0, 0x26200A, NULL, &image) != 0 || !image) {
+        dr_set_error(ERROR_NOT_ENOUGH_MEMORY);
+        return NULL;
+    }
+    pthread_mutex_lock(&icon_lock);
+    if (icon_count == icon_cap) {
+        icon_cap = icon_cap ? icon_cap * 2 : 16;
+        icons = realloc(icons, (size_t)icon_cap * sizeof *icons);
+    }
+    icons[icon_count++] = image;
+    pthread_mutex_unlock(&icon_lock);
+    return image;
+}
+
+DR_EXPORT int dr_icon_destroy(void *icon)
+{
+    int found = 0;
+    pthread_mutex_lock(&icon_lock);
+    for (int i = 0; i < icon_count && !found; i++)
+        if (icons[i] == icon) { icons[i] = icons[--icon_count]; found = 1; }
+    pthread_mutex_unlock(&icon_lock);
+    if (found) {
+        int (*dispose)(void *) = (int (*)(void *))gdiplus_function("GdipDisposeImage");
+        if (dispose) dispose(icon);
+    }
+    return found;
+}

@@ -220,4 +220,11 @@ uint32_t dr_reg_value_type(const dr_reg_value *value);      /* REG_SZ, REG_DWORD
 uint8_t *dr_reg_value_data(const dr_reg_value *value, uint32_t *size); /* the data as Windows gives it (UTF-16, ...), malloc'd */
 char *dr_base64_encode(const uint8_t *data, size_t size);   /* for "bytearray" values (malloc'd) */
 
+/* --- apptools: blank placeholder icons --- */
+/* Icons that the program loads from Windows' files are host art: the stand-ins hand out a blank icon of the
+   given size (pixels). Mono's System.Drawing takes an icon handle (HICON) as a GDI+ image, so that is what
+   it is; dr_icon_destroy frees one handed out here and returns 1, else 0. */
+void *dr_icon_blank(int size);
+int dr_icon_destroy(void *icon);
+
 #endif

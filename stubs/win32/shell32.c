@@ -168,3 +168,107 @@ DR_EXPORT void Control_RunDLLW(void *hWnd, void *hInst, const WCHAR *cmdLine, in
     (void)hWnd; (void)hInst; (void)cmdLine; (void)nCmdShow;
     dr_set_error(ERROR_SUCCESS);
 }
+
+/* --- apptools: icons of files, file information, the Run dialog --- */
+
+#include <sys/stat.h>
+#include <fcntl.h>
+#include <strings.h>
+
+#define SHGFI_ICON 0x000000100u
+#define SHGFI_SMALLICON 0x000000001u
+#define SHGFI_USEFILEATTRIBUTES 0x000000010u
+#define SHGFI_PIDL 0x000000008u
+#define SHGFI_EXETYPE 0x000002000u
+
+typedef struct {
+    void *hIcon;
+    int32_t iIcon;
+    uint32_t dwAttributes;
+    WCHAR szDisplayName[260];
+    WCHAR szTypeName[80];
+} SHFILEINFOW;
+
+/* A path from the caller as a file name here ('\' becomes '/'); malloc'd. */
+static char *shell_path(const WCHAR *path)
+{
+    char *file = dr_u16_to_utf8(path);
+    if (file) for (char *p = file; *p; p++) if (*p == '\\') *p = '/';
+    return file;
+}
+
+/* ExtractIconExW: the icons of a file are host art; an existing file has one, a blank icon (32 and 16 pixels).
+   Index -1 with no icon buffers asks for the count. */
+DR_EXPORT uint32_t ExtractIconExW(const WCHAR *fileName, int32_t iconIndex, void **largeIcons, void **smallIcons, uint32_t icons)
+{
+    char *file = shell_path(fileName);
+    struct stat st;
+    int exists = file && stat(file, &st) == 0 && S_ISREG(st.st_mode);
+    free(file);
+    if (!exists) { dr_set_error(ERROR_FILE_NOT_FOUND); return 0; }
+    if (iconIndex == -1 && !largeIcons && !smallIcons) { dr_set_error(ERROR_SUCCESS); return 1; }
+    if (iconIndex != 0 || icons == 0) { dr_set_error(ERROR_RESOURCE_NAME_NOT_FOUND); return 0; }
+    if (largeIcons) largeIcons[0] = dr_icon_blank(32);
+    if (smallIcons) smallIcons[0] = dr_icon_blank(16);
+    dr_set_error(ERROR_SUCCESS);
+    return 1;
+}
+
+/* The executable type that SHGFI_EXETYPE reports: 'PE' with the subsystem version in the high word for a
+   Windows program, 'PE' alone for a console program or batch file, 'MZ' for an MS-DOS program, 0 otherwise. */
+static uintptr_t exe_type(const char *file)
+{
+    const char *dot = strrchr(file, '.');
+    if (dot && (strcasecmp(dot, ".bat") == 0 || strcasecmp(dot, ".cmd") == 0)) return 0x4550;
+    if (dot && strcasecmp(dot, ".com") == 0) return 0x5A4D;
+    uint8_t head[0x400];
+    int fd = open(file, O_RDONLY);
+    if (fd < 0) return 0;
+    ssize_t n = read(fd, head, sizeof head);
+    close(fd);
+    if (n < 0x40 || head[0] != 'M' || head[1] != 'Z') return 0;
+    uint32_t pe = head[0x3C] | head[0x3D] << 8 | head[0x3E] << 16 | (uint32_t)head[0x3F] << 24;
+    /* Optional header at pe+24: subsystem version at +48/+50, subsystem at +68. */
+    if ((size_t)pe + 24 + 70 > (size_t)n || memcmp(head + pe, "PE\0\0", 4) != 0) return 0x5A4D;
+    const uint8_t *opt = head + pe + 24;
+    uint16_t subsystem = opt[68] | opt[69] << 8;
+    if (subsystem != 2) return 0x4550;
+    return (uintptr_t)(((uint32_t)opt[48] << 8 | opt[50]) << 16 | 0x4550);
+}
+
+/* SHGetFileInfoW: the icon (SHGFI_ICON, a blank icon: host art) and the executable type (SHGFI_EXETYPE) of a
+   file; with SHGFI_USEFILEATTRIBUTES the icon of the type, for which the file need not exist. */
+DR_EXPORT uintptr_t SHGetFileInfoW(const WCHAR *path, uint32_t fileAttributes, SHFILEINFOW *psfi, uint32_t cbFileInfo, uint32_t flags)
+{
+    (void)fileAttributes;
+    if (flags & SHGFI_PIDL) { dr_set_error(ERROR_INVALID_PARAMETER); return 0; }
+    char *file = shell_path(path);
+    struct stat st;
+    int exists = file && stat(file, &st) == 0;
+    if (!file || (!exists && !(flags & SHGFI_USEFILEATTRIBUTES))) { free(file); dr_set_error(ERROR_FILE_NOT_FOUND); return 0; }
+    if (flags & SHGFI_EXETYPE) {
+        uintptr_t type = exists && S_ISREG(st.st_mode) ? exe_type(file) : 0;
+        free(file);
+        dr_set_error(ERROR_SUCCESS);
+        return type;
+    }
+    free(file);
+    if (!psfi || cbFileInfo < sizeof(SHFILEINFOW)) { dr_set_error(ERROR_INVALID_PARAMETER); return 0; }
+    if (flags & SHGFI_ICON) {
+        psfi->hIcon = dr_icon_blank(flags & SHGFI_SMALLICON ? 16 : 32);
+        psfi->iIcon = 0;
+        if (!psfi->hIcon) return 0;
+    }
+    dr_set_error(ERROR_SUCCESS);
+    return 1;
+}
+
+/* The Run dialog (shell32 ordinal 61, RunFileDlg) is Windows' own UI: a plain stand-in that accepts the call.
+   It is exported under the name "#61" that Mono looks up for the ordinal. */
+__attribute__((used)) static int32_t run_file_dialog(void *hWnd, void *hIcon, const WCHAR *directory, const WCHAR *title, const WCHAR *description, uint32_t flags)
+{
+    (void)hWnd; (void)hIcon; (void)directory; (void)title; (void)description; (void)flags;
+    dr_set_error(ERROR_SUCCESS);
+    return 0;
+}
+__asm__(".globl \"#61\"\n\t.type \"#61\", @function\n\t.set \"#61\", run_file_dialog");

@@ -237,10 +237,10 @@ DR_EXPORT int32_t GetClassNameW(void *hWnd, WCHAR *className, int32_t maxCount)
 
 DR_EXPORT BOOL DestroyIcon(void *hIcon)
 {
-    (void)hIcon;
-    /* The stand-ins hand out no icons. */
-    dr_set_error(ERROR_INVALID_ICON_HANDLE);
-    return FALSE;
+    /* Only the blank icons that the stand-ins hand out are known here. */
+    if (!dr_icon_destroy(hIcon)) { dr_set_error(ERROR_INVALID_ICON_HANDLE); return FALSE; }
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
 }
 
 DR_EXPORT int32_t LoadStringW(void *hInstance, uint32_t id, WCHAR *buffer, int32_t bufferMax)
@@ -383,4 +383,34 @@ DR_EXPORT BOOL ExitWindowsEx(uint32_t flags, uint32_t reason)
     /* Shutting down or restarting the machine is not something the stand-in does. */
     dr_set_error(ERROR_PRIVILEGE_NOT_HELD);
     return FALSE;
+}
+
+/* --- apptools: images of modules --- */
+
+#define IMAGE_ICON 1
+#define IMAGE_CURSOR 2
+#define LR_LOADFROMFILE 0x0010u
+
+/* LoadImageW: an icon or cursor resource of a loaded module (a Windows file) is host art, a blank icon of the
+   asked size (32 pixels by default); LR_LOADFROMFILE takes an existing file instead. Bitmaps are not handed out. */
+DR_EXPORT void *LoadImageW(void *hInst, const WCHAR *name, uint32_t type, int32_t cx, int32_t cy, uint32_t fuLoad)
+{
+    (void)cy;
+    if (type != IMAGE_ICON && type != IMAGE_CURSOR) { dr_set_error(ERROR_RESOURCE_TYPE_NOT_FOUND); return NULL; }
+    if (fuLoad & LR_LOADFROMFILE) {
+        char *file = dr_u16_to_utf8(name);
+        int found = 0;
+        if (file) {
+            for (char *p = file; *p; p++) if (*p == '\\') *p = '/';
+            found = access(file, R_OK) == 0;
+        }
+        free(file);
+        if (!found) { dr_set_error(ERROR_FILE_NOT_FOUND); return NULL; }
+    } else if (hInst && dr_handle_kind((uintptr_t)hInst) != DR_H_MODULE) {
+        dr_set_error(ERROR_INVALID_HANDLE);
+        return NULL;
+    }
+    void *icon = dr_icon_blank(cx > 0 ? cx : 32);
+    if (icon) dr_set_error(ERROR_SUCCESS);
+    return icon;
 }

@@ -645,7 +645,7 @@ namespace DeviceRemover.Forms
                                         if (UTMenuItemEntry.ToolIcon != null)
                                             DRMenuItem.Image = UTMenuItemEntry.ToolIcon.ToBitmap();
                                         else DRMenuItem.Image = SystemIcons.Application.ToBitmap();
-                                        userDefinedToolsdrToolStripMenuItemClass.DropDownItems.Add(DRMenuItem);
+                                        DRStaticMethods.ToolStripMenuItemOperations.AddMenuItemToParentMenuThreadSafe(this, userDefinedToolsdrToolStripMenuItemClass, DRMenuItem);
 
                                         UserDefinedToolsExist = true;
                                     }
@@ -663,7 +663,7 @@ namespace DeviceRemover.Forms
                         }
                         // The submenu is hidden when no tool was added, including when the section
                         // exists but is empty.
-                        userDefinedToolsdrToolStripMenuItemClass.Visible = UserDefinedToolsExist;
+                        DRStaticMethods.ToolStripMenuItemOperations.SetMenuItemVisibleStateThreadSafe(menuStripDRMainMenuStrip, userDefinedToolsdrToolStripMenuItemClass, UserDefinedToolsExist);
                     }
                 }
             }
@@ -698,10 +698,10 @@ namespace DeviceRemover.Forms
                 List<ControlPanelItem> ControlPanelItemsEntries = new List<ControlPanelItem>();
 
                 // When the shell cannot list the Control Panel items, the menu is built from the
-                // file system instead.
+                // file system instead, on the thread that owns the menu.
                 if (!DRStaticMethods.WindowsInformation.GetControlPanelItemsWithShell(System.IntPtr.Zero, out ControlPanelItemsEntries, ref CaughtException))
                 {
-                    BuildWindowsControlPanelMenuEntriesWithFileSystem();
+                    Invoke((MethodInvoker)BuildWindowsControlPanelMenuEntriesWithFileSystem);
                     return;
                 }
 
