@@ -369,6 +369,7 @@ DR_EXPORT void dr_devices_ensure(void)
     if (!dr_devices.loaded) {
         dr_store_load(&dr_devices);
         devices_number();
+        dr_devices_notify();
     }
 }
 
@@ -376,10 +377,11 @@ DR_EXPORT int dr_devices_reload(void)
 {
     int rc = dr_store_load(&dr_devices);
     devices_number();
+    dr_devices_notify();
     return rc;
 }
 
-DR_EXPORT int dr_devices_save(void) { return dr_store_save(&dr_devices); }
+DR_EXPORT int dr_devices_save(void) { int rc = dr_store_save(&dr_devices); dr_devices_notify(); return rc; }
 
 static int is_device(const dr_record *r)
 {
@@ -464,6 +466,7 @@ DR_EXPORT int dr_device_remove(unsigned devinst)
 {
     dr_record *dev = dr_device_by_devinst(devinst);
     if (!dev) { dr_set_error(ERROR_NO_SUCH_DEVINST); return -1; }
+    dr_devlog_section("Device Uninstall", dr_rec_get(dev, "InstanceId"), "dvi: {DIF_REMOVE}");
     for (int i = 0; i < dr_devices.count; i++) {
         if (dr_devices.records[i] == dev) { dr_store_remove(&dr_devices, i); break; }
     }
@@ -588,6 +591,54 @@ DR_EXPORT int dr_is_local_machine_u16(const WCHAR *machine)
     int r = dr_is_local_machine(m);
     free(m);
     return r;
+}
+
+/* --- events: device-change messages --- */
+
+DR_EXPORT void (*dr_device_change_sink)(uint32_t event, const char *instance_id, const DR_GUID *interface_class);
+
+/* A device as the last dr_devices_notify saw it: running (its interface is there) and its node state. */
+typedef struct { char *id; int running; char state[40]; DR_GUID cls; } seen_device;
+static seen_device *seen;
+static int seen_count = -1;     /* -1: the set was not seen yet */
+
+static seen_device *seen_find(seen_device *list, int count, const char *id)
+{
+    for (int i = 0; i < count; i++)
+        if (dr_strcaseeq(list[i].id, id)) return &list[i];
+    return NULL;
+}
+
+DR_EXPORT void dr_devices_notify(void)
+{
+    seen_device *now = calloc((size_t)dr_devices.count + 1, sizeof *now);
+    int count = 0, changed = 0;
+    for (int i = 0; i < dr_devices.count; i++) {
+        dr_record *r = dr_devices.records[i];
+        if (!is_device(r)) continue;
+        now[count].id = strdup(dr_rec_get(r, "InstanceId"));
+        now[count].running = dr_device_started(r);
+        snprintf(now[count].state, sizeof now[count].state, "%d %u %d", dr_device_present(r), dr_device_problem(r), now[count].running);
+        dr_device_class_guid(r, &now[count].cls);
+        count++;
+    }
+    for (int i = 0; seen_count >= 0 && i < count; i++) {
+        seen_device *old = seen_find(seen, seen_count, now[i].id);
+        if (!old || strcmp(old->state, now[i].state) != 0) changed = 1;
+        if (now[i].running && !(old && old->running) && dr_device_change_sink)
+            dr_device_change_sink(DR_DBT_DEVICEARRIVAL, now[i].id, &now[i].cls);
+    }
+    for (int i = 0; i < seen_count; i++) {
+        seen_device *current = seen_find(now, count, seen[i].id);
+        if (!current) changed = 1;
+        if (seen[i].running && !(current && current->running) && dr_device_change_sink)
+            dr_device_change_sink(DR_DBT_DEVICEREMOVECOMPLETE, seen[i].id, &seen[i].cls);
+    }
+    if (changed && dr_device_change_sink) dr_device_change_sink(DR_DBT_DEVNODES_CHANGED, NULL, NULL);
+    for (int i = 0; i < seen_count; i++) free(seen[i].id);
+    free(seen);
+    seen = now;
+    seen_count = count;
 }
 
 /* --- registry: Mono's registry folder (see drstate.h) --- */
@@ -1201,4 +1252,93 @@ DR_EXPORT int dr_icon_destroy(void *icon)
         if (dispose) dispose(icon);
     }
     return found;
+/* --- procs: the objects behind other processes' handles (open file descriptors, /proc/<pid>/fd) --- */
+
+DR_EXPORT const char *dr_object_type_name(int type)
+{
+    static const char *const names[DR_OBJ_TYPES] = { "", "File", "Event", "Timer", "IoCompletion", "Section" };
+    return type > 0 && type < DR_OBJ_TYPES ? names[type] : "";
+}
+
+/* The object of descriptor fd of process pid: what the link names it, and the Windows type of such
+   an object (event, timer and epoll descriptors; memory files are sections; the rest are files). */
+DR_EXPORT int dr_object_read(int pid, int fd, dr_object *o)
+{
+    char link[64];
+    snprintf(link, sizeof link, "/proc/%d/fd/%d", pid, fd);
+    ssize_t n = readlink(link, o->target, sizeof o->target - 1);
+    if (n < 0) { dr_set_error(errno == ENOENT ? ERROR_INVALID_HANDLE : ERROR_ACCESS_DENIED); return -1; }
+    o->target[n] = 0;
+    o->pid = pid;
+    o->fd = fd;
+    o->type = DR_OBJ_FILE;
+    if (strstr(o->target, "[eventfd") || strstr(o->target, "[signalfd")) o->type = DR_OBJ_EVENT;
+    else if (strstr(o->target, "[timerfd")) o->type = DR_OBJ_TIMER;
+    else if (strstr(o->target, "[eventpoll")) o->type = DR_OBJ_IOCOMPLETION;
+    else if (strncmp(o->target, "/memfd:", 7) == 0) o->type = DR_OBJ_SECTION;
+    return 0;
+}
+
+/* --- host: the device installer log --- */
+#include <time.h>
+#include <sys/time.h>
+
+static void devlog_time(char *out, size_t size)
+{
+    struct timeval now;
+    struct tm local;
+    gettimeofday(&now, NULL);
+    localtime_r(&now.tv_sec, &local);
+    size_t n = strftime(out, size, "%Y/%m/%d %H:%M:%S", &local);
+    snprintf(out + n, size - n, ".%03d", (int)(now.tv_usec / 1000));
+}
+
+DR_EXPORT void dr_devlog_section(const char *title, const char *instance_id, const char *text)
+{
+    int saved = errno;
+    const char *windows = getenv("SystemRoot");
+    char path[4096], start[32], end[32];
+    struct stat st;
+    if (!windows || !*windows) windows = getenv("windir");
+    if (windows && *windows) {
+        snprintf(path, sizeof path, "%s/INF", windows);
+        if (stat(path, &st) == 0 && S_ISDIR(st.st_mode)) {
+            strncat(path, "/SetupAPI.dev.log", sizeof path - strlen(path) - 1);
+            int is_new = stat(path, &st) != 0;
+            FILE *f = fopen(path, "a");
+            if (f) {
+                devlog_time(start, sizeof start);
+                if (is_new)
+                    fprintf(f, "[Device Install Log]\r\n     OS Version = 6.1.7601\r\n     Service Pack = 1.0\r\n     Suite = 0x0100\r\n"
+                               "     ProductType = 1\r\n     Architecture = amd64\r\n\r\n[BeginLog]\r\n\r\n[Boot Session: %s]\r\n", start);
+                devlog_time(end, sizeof end);
+                fprintf(f, "\r\n>>>  [%s - %s]\r\n>>>  Section start %s\r\n     %s\r\n<<<  Section end %s\r\n<<<  [Exit status: SUCCESS]\r\n",
+                        title, instance_id ? instance_id : "", start, text, end);
+                fclose(f);
+            }
+        }
+    }
+    errno = saved;
+}
+
+DR_EXPORT char **dr_devlog_device_ids(void)
+{
+    dr_devices_ensure();
+    char **ids = calloc((size_t)dr_devices.count + 1, sizeof *ids);
+    int n = 0;
+    for (int i = 0; i < dr_devices.count; i++)
+        if (is_device(dr_devices.records[i])) ids[n++] = strdup(dr_rec_get(dr_devices.records[i], "InstanceId"));
+    return ids;
+}
+
+DR_EXPORT void dr_devlog_new_devices(char **before)
+{
+    for (int i = 0; i < dr_devices.count; i++) {
+        const char *id = is_device(dr_devices.records[i]) ? dr_rec_get(dr_devices.records[i], "InstanceId") : NULL;
+        int known = id == NULL;
+        for (int k = 0; !known && before[k]; k++) known = dr_strcaseeq(before[k], id);
+        if (!known) dr_devlog_section("Device Install (Hardware initiated)", id, "ndv: Device found by a hardware scan");
+    }
+    for (int k = 0; before[k]; k++) free(before[k]);
+    free(before);
 }
