@@ -1252,6 +1252,8 @@ DR_EXPORT int dr_icon_destroy(void *icon)
         if (dispose) dispose(icon);
     }
     return found;
+}
+
 /* --- procs: the objects behind other processes' handles (open file descriptors, /proc/<pid>/fd) --- */
 
 DR_EXPORT const char *dr_object_type_name(int type)

@@ -417,6 +417,8 @@ DR_EXPORT void *LoadImageW(void *hInst, const WCHAR *name, uint32_t type, int32_
     void *icon = dr_icon_blank(cx > 0 ? cx : 32);
     if (icon) dr_set_error(ERROR_SUCCESS);
     return icon;
+}
+
 /* --- events: posted and sent window messages, device-change messages --- */
 
 /*
