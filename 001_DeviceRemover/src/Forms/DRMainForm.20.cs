@@ -273,6 +273,8 @@ namespace DeviceRemover.Forms
                 // confirmation.
                 if (drListViewExClassSystemRunningProcesses.SelectedItems.Count > 0)
                 {
+                    // The kill routine takes the process from the menu's Tag, as the menu sets it.
+                    drContextMenuStripClassProcessesMenu.Tag = drListViewExClassSystemRunningProcesses.SelectedItems[0];
                     this.KillSelectedProcessFromProcessesList();
                 }
             }
