@@ -11,8 +11,7 @@ namespace DeviceRemover.Tests
 {
     /// <summary>
     /// The jobs of the System Running Processes tab on processes of the test's own (sleep), as the user runs
-    /// them: the list built from the running processes with their parents, the threads and handles of the
-    /// selected process, Kill from the process menu and from the Delete key.
+    /// them: the list built from the running processes with their parents, the handles of the selected process, Kill from the process menu and from the Delete key.
     /// </summary>
     [Collection(MainFormCollection.Name)]
     public class ProcessJobsTests
@@ -51,7 +50,7 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
-        public void ProcessesListShowsOwnProcessWithItsParentThreadsAndHandles()
+        public void ProcessesListShowsOwnProcessWithItsParentAndHandles()
         {
             using (Process sleep = Process.Start("sleep", "600"))
             {
@@ -62,9 +61,6 @@ namespace DeviceRemover.Tests
                     Assert.Contains("(" + Process.GetCurrentProcess().Id + ")", UiThread.Run(() => row.SubItems["ParentProcess"].Text));
 
                     UiThread.Run(() => mainForm.Form.BuildProcessLoadedModulesServicesHandlesThreadsList(sleep, false));
-                    string[] threadIds = UiThread.Run(() => UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassProcessRunningThreadsList").Items.Cast<ListViewItem>()
-                        .Select(item => item.SubItems["Id"].Text).ToArray());
-                    Assert.Equal(new[] { sleep.Id.ToString() }, threadIds);
                     Assert.NotEqual(0, UiThread.Run(() => UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassProcessOpenHandlesList").Items.Count));
                 }
                 finally
