@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
+using Microsoft.Win32;
 
 namespace System.Management
 {
@@ -436,33 +437,26 @@ namespace System.Management
 
         // ---- Win32_OperatingSystem ----
 
+        // The Windows that the stand-ins stand for, as the CurrentVersion key of the registry describes it
+        // (stubs/Registry), with the system folder of the stand-in Windows folder (SystemRoot).
         private static List<ManagementBaseObject> OperatingSystem()
         {
-            string caption = Environment.OSVersion.VersionString;
-            try
+            string caption = null, servicePack = null, version = null;
+            using (RegistryKey currentVersion = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion"))
             {
-                foreach (string line in File.ReadAllLines("/etc/os-release"))
+                if (currentVersion != null)
                 {
-                    if (line.StartsWith("PRETTY_NAME=", StringComparison.Ordinal))
-                        caption = line.Substring(12).Trim('"');
+                    caption = currentVersion.GetValue("ProductName") as string;
+                    servicePack = currentVersion.GetValue("CSDVersion") as string;
+                    version = currentVersion.GetValue("CurrentVersion") + "." + currentVersion.GetValue("CurrentBuildNumber");
                 }
             }
-            catch (IOException)
-            {
-            }
-            string version = Environment.OSVersion.Version.ToString();
-            try
-            {
-                version = File.ReadAllText("/proc/sys/kernel/osrelease").Trim();
-            }
-            catch (IOException)
-            {
-            }
+            string systemDirectory = Path.Combine(Environment.GetEnvironmentVariable("SystemRoot") ?? string.Empty, "System32");
             ulong addressSpaceKB = IntPtr.Size == 8 ? (1UL << 47) / 1024 : (1UL << 31) / 1024;
             return new List<ManagementBaseObject>
             {
                 Instance(@"root\CIMV2", "Win32_OperatingSystem", "Name",
-                    caption, null, MachineName, addressSpaceKB, caption, IntPtr.Size == 8 ? "64-bit" : "32-bit", Environment.SystemDirectory, version)
+                    caption, servicePack, MachineName, addressSpaceKB, caption, IntPtr.Size == 8 ? "64-bit" : "32-bit", systemDirectory, version)
             };
         }
     }
