@@ -109,5 +109,34 @@ namespace DeviceRemover.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void PnPManagerKeysViewListsTheEnumSubKeysAndASelectedDeviceKeyJumpsToTheDevice()
+        {
+            const string instanceId = @"PCI\VEN_1AF4&DEV_1000&SUBSYS_00011AF4&REV_00\3&267A616A&0&18";
+            try
+            {
+                mainForm.Click("drToolStripMenuItemClassPnPAndServicesManagerKeys");
+                DRPnPServicesManagerHardwareKeysForm keys = mainForm.Form.DRPnPServicesManagerHardwareKeys;
+                DRRegistryKeyExplorerClass hardwareKeys = UiThread.Run(() => UiThread.Field<DRRegistryKeyExplorerClass>(keys, "drRegistryKeyExplorerClassPnPManagerHardwareRegistryKeys"));
+                TreeView tree = UiThread.Run(() => UiThread.Field<TreeView>(hardwareKeys, "drTreeViewExClassRegistryKeyTreeNodes"));
+                Assert.True(UiThread.WaitFor(() => !hardwareKeys.RegistryTreeIsCurrentlyBuilding && tree.Nodes.Count == 1));
+
+                UiThread.Run(() =>
+                {
+                    Assert.Contains("pci", tree.Nodes[0].Nodes.Cast<TreeNode>().Select(node => node.Text.ToLowerInvariant()));
+                    UiThread.Field<CheckBox>(keys, "drCheckBoxClassSynchronizeSelectedObjectWithMainWindowView").Checked = true;
+                    mainForm.Form.drTabControlDRDevicesListAndTree.SelectedTab = mainForm.Form.tabPageDevicesTree;
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(node => node.Text.ToLowerInvariant() == "pci")
+                        .Nodes.Cast<TreeNode>().Single(node => node.Text.ToUpperInvariant() == @"VEN_1AF4&DEV_1000&SUBSYS_00011AF4&REV_00").Nodes[0];
+                });
+
+                Assert.Equal(instanceId, UiThread.Run(() => mainForm.Form.drTreeViewDRAvailableDevicesTree.SelectedNode.Name));
+            }
+            finally
+            {
+                UiThread.Run(() => mainForm.Form.DRPnPServicesManagerHardwareKeys?.Hide());
+            }
+        }
     }
 }

@@ -206,7 +206,7 @@ namespace DeviceRemover.Forms
                         //Hardware key..
                         DRToolStripMenuItemClass newRootNode = new DRToolStripMenuItemClass();
                         newRootNode.Image = DRStaticData.GraphicsObjects.RegistryObjectIcon.ToBitmap();
-                        newRootNode.Name = DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(regKey.Name + System.IO.Path.DirectorySeparatorChar + currentSubKey);
+                        newRootNode.Name = DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(regKey.Name + '\\' + currentSubKey);
                         // Name and Tag both hold the hive-less path, and the click handler passes
                         // Name to CurrentSelectedKey.
                         newRootNode.Tag = newRootNode.Name;
@@ -402,10 +402,11 @@ namespace DeviceRemover.Forms
             try
                 {
                 drTextBoxClassCurrentSelectedHive.Text = SelectedRegistryKey.Name;
-                String currentSelectedRegistryPath = SelectedRegistryKey.ToString();
+                String currentSelectedRegistryPath = SelectedRegistryKey.ToString().ToUpperInvariant();
                 // This is the full Enum root as RegistryKey.ToString reports it, e.g.
-                // "HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Enum".
-                String temp = @"HKEY_LOCAL_MACHINE\" + CurrentSelectedKey + @"\Enum";
+                // "HKEY_LOCAL_MACHINE\SYSTEM\CURRENTCONTROLSET\ENUM": both in upper case, since Mono
+                // reports key names in lower case and instance IDs and enumerators are upper case.
+                String temp = (@"HKEY_LOCAL_MACHINE\" + CurrentSelectedKey + @"\Enum").ToUpperInvariant();
 
                 //structures to send back...
                 DRDataStructures.DeviceInstanceObject dioDevice = new DRDataStructures.DeviceInstanceObject();
@@ -433,8 +434,9 @@ namespace DeviceRemover.Forms
                         selectedSubTreeKey = selectedSubTreeKey.Substring(1); //remove \ at the string start...
 
                         //find out if Key is Device or class...
-                        //Device Key...
-                        if (selectedSubTreeKey.Contains(System.IO.Path.DirectorySeparatorChar.ToString()))
+                        //Device Key... (a registry path's separator is the backslash, also where
+                        //Path.DirectorySeparatorChar is not, as under Mono)
+                        if (selectedSubTreeKey.Contains("\\"))
                             {
                             dioDevice.IsDeviceNode = true;
                             dioDevice.DeviceInstanceId = selectedSubTreeKey; //HTREE\ROOT\0000..
@@ -475,7 +477,7 @@ namespace DeviceRemover.Forms
                         {
                         //SYSTEM\CurrentControlSet\Control\Class\{36fc9e60-c465-11cf-8056-444553540000}
                         //remove last{36fc9e60-c465-11cf-8056-444553540000} \ to get a path like below
-                        String[] classGuid = selectedSubTreeKey.Split(System.IO.Path.DirectorySeparatorChar);
+                        String[] classGuid = selectedSubTreeKey.Split('\\');
                         String tempSelectedSubTreeKey = System.IO.Path.Combine(classGuid[1], classGuid[2]);
                         tempSelectedSubTreeKey = System.IO.Path.Combine(tempSelectedSubTreeKey, "Control");
                         tempSelectedSubTreeKey = System.IO.Path.Combine(tempSelectedSubTreeKey, "Class");
@@ -688,7 +690,7 @@ namespace DeviceRemover.Forms
                 String currentSelectedRegistryPath = SelectedRegistryKey.ToString();
                 // The trailing separator makes the Services root itself fail the StartsWith test,
                 // so only keys below it raise the event.
-                String temp = @"HKEY_LOCAL_MACHINE\" + CurrentSelectedKey + @"\Services" + System.IO.Path.DirectorySeparatorChar;
+                String temp = @"HKEY_LOCAL_MACHINE\" + CurrentSelectedKey + @"\Services" + '\\';
 
                 //get service name
                 if (currentSelectedRegistryPath.StartsWith(temp, StringComparison.InvariantCultureIgnoreCase))
@@ -696,9 +698,9 @@ namespace DeviceRemover.Forms
                     // The first segment after the root is the service name. For example
                     // "...\Services\Tcpip\Parameters" gives "Tcpip".
                     String serviceName = currentSelectedRegistryPath.Substring(temp.Length);
-                    if (serviceName.Contains(System.IO.Path.DirectorySeparatorChar.ToString()))
+                    if (serviceName.Contains("\\"))
                         {
-                        serviceName = serviceName.Substring(0, serviceName.IndexOf(System.IO.Path.DirectorySeparatorChar));
+                        serviceName = serviceName.Substring(0, serviceName.IndexOf('\\'));
                         }
                     //trigger Event...
                     ServiceRegistryKeySelected(serviceName, currentSelectedRegistryPath, SelectedRegistryKey);

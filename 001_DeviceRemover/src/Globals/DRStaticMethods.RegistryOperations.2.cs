@@ -202,13 +202,20 @@ namespace DeviceRemover.Globals
                         throw new Win32Exception(ERROR_FILE_NOT_FOUND);
                     }
 
-                    IntPtr keyHandleValue = registryKey.Handle.DangerousGetHandle();
-                    UIntPtr keyHandle = (IntPtr.Size == 4) ? new UIntPtr(unchecked((uint)keyHandleValue.ToInt32())) : new UIntPtr(unchecked((ulong)keyHandleValue.ToInt64()));
+                    // The key is opened again by its name: Mono's RegistryKey has no Windows handle (Handle throws).
+                    string[] rootAndPath = registryKey.Name.Split(new char[] { '\\' }, 2);
+                    UIntPtr keyHandle;
+                    int openResult = DRWin32API.Advapi32API.RegOpenKeyEx(new UIntPtr((uint)Enum.Parse(typeof(DRWin32API.HKEY_PredefinedKeys), rootAndPath[0])),
+                                                                         rootAndPath.Length > 1 ? rootAndPath[1] : null, 0, DRWin32API.RegSamDesired.Read, out keyHandle);
+                    if (openResult != 0)
+                    {
+                        throw new Win32Exception(openResult);
+                    }
                     long lastWriteFileTime;
 
                     int queryResult = DRWin32API.Advapi32API.RegQueryInfoKey(keyHandle, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero,
                                                                              IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, out lastWriteFileTime);
-                    GC.KeepAlive(registryKey);
+                    DRWin32API.Advapi32API.RegCloseKey(keyHandle);
 
                     if (queryResult != 0)
                     {
