@@ -138,5 +138,33 @@ namespace DeviceRemover.Tests
                 UiThread.Run(() => mainForm.Form.DRPnPServicesManagerHardwareKeys?.Hide());
             }
         }
+
+        [Fact]
+        public void DeviceRegistryDataDetailsShowTheDriverKeyValuesAndTheHardwareKey()
+        {
+            mainForm.SelectInList(@"PCI\VEN_1234&DEV_1111&SUBSYS_11001AF4&REV_02\3&267A616A&0&10");
+            mainForm.Click("deviceRegistryDataDetailsdrToolStripMenuItemClass");
+            DRDeviceHardwareObjectRegistryInformationForm details = UiThread.Run(() => Application.OpenForms.OfType<DRDeviceHardwareObjectRegistryInformationForm>().Single());
+            try
+            {
+                string[][] driverKey = UiThread.Run(() => UiThread.Field<TabControl>(details, "drTabControlClassDeviceOrDriverRegistryData").TabPages[0].Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>()
+                    .Select(item => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(subItem => subItem.Text).ToArray()).ToArray());
+                Assert.Contains(new[] { "DriverDesc", "String", "Standard VGA Graphics Adapter" }, driverKey);
+
+                DRRegistryKeyExplorerClass hardwareKey = UiThread.Run(() =>
+                {
+                    TabControl tabs = UiThread.Field<TabControl>(details, "drTabControlClassRegistryKeyNormalAndExtendedView");
+                    tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(page => page.Text == "Device Hardware Key");
+                    return tabs.SelectedTab.Controls.OfType<DRRegistryKeyExplorerClass>().Single();
+                });
+                Assert.True(UiThread.WaitFor(() => UiThread.Field<ListView>(hardwareKey, "drListViewExClassSelectedKeyValues").Items.Count > 0));
+                Assert.Contains("BasicDisplay", UiThread.Run(() => UiThread.Field<ListView>(hardwareKey, "drListViewExClassSelectedKeyValues").Items.Cast<ListViewItem>()
+                    .Single(item => item.Text == "Service").SubItems[2].Text));
+            }
+            finally
+            {
+                UiThread.Run(() => details.Close());
+            }
+        }
     }
 }
