@@ -993,10 +993,11 @@ namespace DeviceRemover.Globals
                                 private static void ExtraToolMenuItem_Disposed(object sender, EventArgs e)
                                     {
                                         // This handler is attached only to items built with their
-                                        // own exe bitmap. It disposes that bitmap and then
-                                        // detaches itself, so it cannot run twice.
+                                        // own exe bitmap. It disposes that bitmap (under Mono the
+                                        // item has let go of it already) and then detaches itself,
+                                        // so it cannot run twice.
                                         DRToolStripMenuItemClass menuItem = sender as DRToolStripMenuItemClass;
-                                        menuItem.Image.Dispose();
+                                        menuItem.Image?.Dispose();
                                         menuItem.Disposed -= new EventHandler(ExtraToolMenuItem_Disposed);
                                     }
 
