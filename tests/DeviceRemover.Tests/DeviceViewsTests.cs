@@ -11,7 +11,7 @@ namespace DeviceRemover.Tests
     /// <summary>
     /// The rules the device views rest on: a list that no column sorts keeps the order in which its rows were
     /// added (the WMI results object by object, the devices list in enumeration order); the hits of a device
-    /// search are drawn with their class image and lead to their device in the devices list.
+    /// search are drawn with their class image in their own row and lead to their device in the devices list.
     /// </summary>
     [Collection(MainFormCollection.Name)]
     public class DeviceViewsTests
@@ -64,6 +64,7 @@ namespace DeviceRemover.Tests
                     .Single(item => item.SubItems["DEVICE_INSTANCE_ID"].Text == VgaAdapter).ImageKey);
                 Assert.Equal("4d36e968-e325-11ce-bfc1-08002be10318", listImageKey);
                 Assert.Equal(listImageKey, UiThread.Run(() => hit.ImageKey));
+                Assert.Equal(UiThread.Run(() => hit.Bounds.Top), UiThread.Run(() => hit.SubItems[1].Bounds.Top));
 
                 UiThread.Run(() =>
                 {

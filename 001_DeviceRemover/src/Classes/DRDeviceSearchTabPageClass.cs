@@ -285,11 +285,7 @@ namespace DeviceRemover.Classes
             }
             finally
             {
-                if (g != null)
-                {
-                    g.Dispose();
-                }
-
+                // The Graphics belongs to the list view's painting and is not disposed here.
                 if (brushText != null)
                 {
                     brushText.Dispose();

@@ -266,9 +266,8 @@ namespace DeviceRemover.Forms
                                             new ListViewProcessObject(this, ref this.RunningListViewProcessObjects, drListViewExClassSystemRunningProcesses, (Int32)pE32.Key, true);
                                         }                                        
                                     }
-                                    // DoEvents is called after each entry so the UI keeps
-                                    // processing messages while the list is filled.
-                                    Application.DoEvents();
+                                    // No DoEvents here: this worker thread has no messages of its own, and under Mono it
+                                    // would take the UI thread's window events off the shared display connection.
                                 }
                             }
                         }
@@ -285,7 +284,6 @@ namespace DeviceRemover.Forms
                 {
                     Thread.Sleep(1000); // refresh every second
                 }
-                Application.DoEvents();
             }
             while(!DRStaticData.DeviceRemoverEnvironment.ApplicationIsShuttingDown);
         }

@@ -189,11 +189,11 @@ namespace DeviceRemover.Forms
                                                     tmpdeviceObject.DeviceProblemNumber != 0 ||
                                                     tmpdeviceObject.DeviceProblemStatus == DeviceInstanceStatusFlags.DN_HAS_PROBLEM)
                                                 {
-                                                    // The item is cloned because a ListViewItem can
+                                                    // The item is copied because a ListViewItem can
                                                     // belong to only one ListView. Adding the original
                                                     // would throw, since it is still owned by the main
                                                     // list.
-                                                    CurrentSelectedTab.FoundDevicesListView.Items.Add(listViewItem.Clone() as ListViewItem).ImageKey = listViewItem.ImageKey;
+                                                    CurrentSelectedTab.FoundDevicesListView.Items.Add(CopyFoundDeviceItem(listViewItem));
 
                                                     foundItems++;
 
@@ -218,7 +218,7 @@ namespace DeviceRemover.Forms
                                                     tmpdeviceObject.DeviceProblemNumber != 0 ||
                                                     tmpdeviceObject.DeviceProblemStatus == DeviceInstanceStatusFlags.DN_HAS_PROBLEM)
                                                 {
-                                                    CurrentSelectedTab.FoundDevicesListView.Items.Add(listViewItem.Clone() as ListViewItem).ImageKey = listViewItem.ImageKey;
+                                                    CurrentSelectedTab.FoundDevicesListView.Items.Add(CopyFoundDeviceItem(listViewItem));
 
                                                     foundItems++;
 
@@ -298,6 +298,23 @@ namespace DeviceRemover.Forms
                 drButtonClassSaveSearchResults.Enabled = Convert.ToBoolean(CurrentSelectedTab.FoundDevicesListView.Items.Count);
                 CurrentSelectedTab.FoundDevicesListView.EndUpdate();
             }
+        }
+
+        /// <summary>
+        /// A copy of a devices list row for the search results. Mono's ListViewItem.Clone drops the ImageKey and
+        /// leaves the copied sub items with the original row (they are drawn at its place in the results), so the
+        /// copy is built from the row's texts.
+        /// </summary>
+        private static ListViewItem CopyFoundDeviceItem(ListViewItem listViewItem)
+        {
+            string[] subItemTexts = new string[listViewItem.SubItems.Count];
+            for (int subItemIndex = 0; subItemIndex < subItemTexts.Length; subItemIndex++)
+                subItemTexts[subItemIndex] = listViewItem.SubItems[subItemIndex].Text;
+
+            ListViewItem foundItem = new ListViewItem(subItemTexts, listViewItem.ImageKey);
+            foundItem.Tag = listViewItem.Tag;
+            foundItem.ToolTipText = listViewItem.ToolTipText;
+            return foundItem;
         }
 
         private void buttonHide_Click(object sender, EventArgs e)
