@@ -165,6 +165,18 @@ void dr_handle_foreach(int kind, void (*fn)(uintptr_t h, void *object, void *ctx
 int dr_is_local_machine_u16(const WCHAR *machine);
 int dr_is_local_machine(const char *machine);
 
+/* --- events: device-change messages --- */
+/* DBT_* events of WM_DEVICECHANGE (dbt.h). */
+#define DR_DBT_DEVNODES_CHANGED 0x0007u
+#define DR_DBT_DEVICEARRIVAL 0x8000u
+#define DR_DBT_DEVICEREMOVECOMPLETE 0x8004u
+/* Set by the user32 stand-in once a window registers for device notifications: it posts the event to the
+   registered windows. instance_id and interface_class are NULL for DR_DBT_DEVNODES_CHANGED. */
+extern void (*dr_device_change_sink)(uint32_t event, const char *instance_id, const DR_GUID *interface_class);
+/* Compares the device set with the one of the last call (under dr_lock) and reports each device whose
+   interface arrived or went (a running device) and, if any device node changed, DBT_DEVNODES_CHANGED. */
+void dr_devices_notify(void);
+
 /* --- registry: Mono's registry folder --- */
 /* Mono keeps its registry in folders: HKEY_LOCAL_MACHINE, HKEY_CLASSES_ROOT, HKEY_USERS and
    HKEY_CURRENT_CONFIG under MONO_REGISTRY_PATH (LocalMachine, ClassesRoot, Users, CurrentConfig),
@@ -220,6 +232,22 @@ uint32_t dr_reg_value_type(const dr_reg_value *value);      /* REG_SZ, REG_DWORD
 uint8_t *dr_reg_value_data(const dr_reg_value *value, uint32_t *size); /* the data as Windows gives it (UTF-16, ...), malloc'd */
 char *dr_base64_encode(const uint8_t *data, size_t size);   /* for "bytearray" values (malloc'd) */
 
+/* --- apptools: blank placeholder icons --- */
+/* Icons that the program loads from Windows' files are host art: the stand-ins hand out a blank icon of the
+   given size (pixels). Mono's System.Drawing takes an icon handle (HICON) as a GDI+ image, so that is what
+   it is; dr_icon_destroy frees one handed out here and returns 1, else 0. */
+void *dr_icon_blank(int size);
+int dr_icon_destroy(void *icon);
+/* --- procs: thread handles (kernel32 OpenThread) and handles of other processes' objects (kernel32
+   DuplicateHandle, ntdll NtQuerySystemInformation/NtQueryObject): the open file descriptors of a process
+   (/proc/<pid>/fd) stand for its handles, handle value (fd + 1) * 4 --- */
+#define DR_H_THREAD 0x60
+#define DR_H_OBJECT 0x61
+typedef struct { int pid, tid; uint32_t suspended; } dr_thread;
+enum { DR_OBJ_FILE = 1, DR_OBJ_EVENT, DR_OBJ_TIMER, DR_OBJ_IOCOMPLETION, DR_OBJ_SECTION, DR_OBJ_TYPES };
+typedef struct { int pid, fd, type; char target[4096]; } dr_object;
+int dr_object_read(int pid, int fd, dr_object *o);          /* 0, or -1 with errno (a Win32 error) set */
+const char *dr_object_type_name(int type);                   /* "File", "Event", ... */
 /* --- host: the device installer log --- */
 /* Appends a section to the device installer log, INF/SetupAPI.dev.log in the Windows folder (SystemRoot, else
    windir), as Windows writes one for a device change: "[<title> - <instance id>]", its start time, the line
