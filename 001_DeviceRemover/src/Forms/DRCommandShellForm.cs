@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
 using DeviceRemover.Globals;
@@ -20,12 +21,33 @@ namespace DeviceRemover.Forms
         }
 
         /// <summary>
+        /// The most console text kept while the window is hidden (its last part is shown when the
+        /// window shows): all of a long run's output would make the first Show take minutes.
+        /// </summary>
+        private const int HiddenConsoleTextLimit = 32 * 1024;
+
+        /// <summary>
+        /// Console text written while the window is hidden.
+        /// </summary>
+        private readonly StringBuilder hiddenConsoleText = new StringBuilder();
+
+        /// <summary>
         /// Writes text to the console as it is; may be called from any thread.
         /// </summary>
         public void WriteToConsole(string consoleText)
         {
             RunOnFormThread(delegate
             {
+                if (!Visible)
+                {
+                    hiddenConsoleText.Append(consoleText);
+                    if (hiddenConsoleText.Length > HiddenConsoleTextLimit)
+                    {
+                        hiddenConsoleText.Remove(0, hiddenConsoleText.Length - HiddenConsoleTextLimit);
+                    }
+                    return;
+                }
+
                 drRichTextBoxExClassConsole.AppendText(consoleText);
                 drRichTextBoxExClassConsole.ScrollToCaret();
             });
@@ -139,6 +161,9 @@ namespace DeviceRemover.Forms
 
             if (Visible)
             {
+                drRichTextBoxExClassConsole.AppendText(hiddenConsoleText.ToString());
+                hiddenConsoleText.Length = 0;
+                drRichTextBoxExClassConsole.ScrollToCaret();
                 drTextBoxClassCommandToExecute.Focus();
             }
         }

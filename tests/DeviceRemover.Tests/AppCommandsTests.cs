@@ -1,0 +1,43 @@
+using Xunit;
+using DeviceRemoverCommands = DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverCommands;
+
+namespace DeviceRemover.Tests
+{
+    /// <summary>
+    /// Typed application commands: DEVICE commands act on the device set, their arguments split by Windows'
+    /// quoting rules.
+    /// </summary>
+    [Collection(MainFormCollection.Name)]
+    public class AppCommandsTests
+    {
+        private const string UsbRootHub = @"USB\ROOT_HUB30\4&1A2B3C4D&0&0";
+
+        private readonly MainFormFixture mainForm;
+
+        public AppCommandsTests(MainFormFixture mainForm)
+        {
+            this.mainForm = mainForm;
+        }
+
+        [Fact]
+        public void DeviceDisableAndEnableActOnTheQuotedDevice()
+        {
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("DEVICE DISABLE \"" + UsbRootHub + "\"")));
+            Assert.True(UiThread.WaitFor(() => mainForm.Devices.Record(UsbRootHub).Contains("Problem=0x16")), mainForm.Log());
+
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("device enable \"" + UsbRootHub + "\"")));
+            Assert.True(UiThread.WaitFor(() => !mainForm.Devices.Record(UsbRootHub).Contains("Problem=")), mainForm.Log());
+        }
+
+        [Fact]
+        public void PtpListsTheEnabledPrivilegesOfTheProcessToken()
+        {
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("PTP")));
+
+            string log = mainForm.Log();
+            Assert.Contains("Token Privileges fetching ... success.", log);
+            Assert.Contains("Name: SeChangeNotifyPrivilege", log);
+            Assert.Contains("Description: Bypass traverse checking", log);
+        }
+    }
+}
