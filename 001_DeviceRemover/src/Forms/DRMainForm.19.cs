@@ -215,6 +215,8 @@ namespace DeviceRemover.Forms
                             {
                                 foreach (KeyValuePair<UInt32, PROCESSENTRY32> pE32 in AllRunningProcesses)
                                 {
+                                    // A rebuild that began meanwhile lists every process itself.
+                                    if (!this.EnableProcessesThreadRefreshing) break;
                                     // Id 0 is skipped, and an entry is listed only when the
                                     // process is still alive, since the snapshot can contain
                                     // processes that ended after it was taken.
@@ -266,9 +268,6 @@ namespace DeviceRemover.Forms
                                             new ListViewProcessObject(this, ref this.RunningListViewProcessObjects, drListViewExClassSystemRunningProcesses, (Int32)pE32.Key, true);
                                         }                                        
                                     }
-                                    // DoEvents is called after each entry so the UI keeps
-                                    // processing messages while the list is filled.
-                                    Application.DoEvents();
                                 }
                             }
                         }
@@ -285,7 +284,8 @@ namespace DeviceRemover.Forms
                 {
                     Thread.Sleep(1000); // refresh every second
                 }
-                Application.DoEvents();
+                // No DoEvents here: this thread has no window messages of its own, and under Mono it would take the
+                // user interface thread's X events.
             }
             while(!DRStaticData.DeviceRemoverEnvironment.ApplicationIsShuttingDown);
         }
@@ -635,6 +635,8 @@ namespace DeviceRemover.Forms
                         // can stay open for a long time; if it has exited this throws and the
                         // failure message is shown.
                         Process InformationProcess = Process.GetProcessById(ProcessId);
+                        // Process.Handle is the runtime's own handle under Mono, so the handle for TerminateProcess is opened by id.
+                        IntPtr TerminateHandle = Kernel32API.OpenProcess(ProcessAccessFlags.Terminate, false, (UInt32)ProcessId);
 
                         try
                         {
@@ -645,7 +647,7 @@ namespace DeviceRemover.Forms
                             // The process ends with exit code 1067. A false return is turned into
                             // a Win32Exception, which picks up the last Win32 error for the
                             // failure message.
-                            Boolean TermProcReturn = Kernel32API.TerminateProcess(InformationProcess.Handle, 1067u);
+                            Boolean TermProcReturn = Kernel32API.TerminateProcess(TerminateHandle, 1067u);
 
                             if (!TermProcReturn)
                             {
@@ -661,6 +663,7 @@ namespace DeviceRemover.Forms
                             {
                                 InformationProcess.Dispose();
                             }
+                            Kernel32API.CloseHandle(TerminateHandle);
                         }
                     }
                 }
