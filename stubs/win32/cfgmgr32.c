@@ -173,6 +173,7 @@ DR_EXPORT uint32_t CM_Setup_DevNode(uint32_t dnDevInst, uint32_t ulFlags)
         dr_rec_set(dev, "Problem", NULL);
         dr_rec_set(dev, "Started", "yes");
         if (dr_devices_save() != 0) cr = CR_FAILURE;
+        else dr_devlog_section("Device Reset", dr_rec_get(dev, "InstanceId"), "dvi: {CM_Setup_DevNode}");
     }
     dr_unlock();
     return cr;
