@@ -12,7 +12,8 @@
  * Calls that need a Windows window, caret, icon or string resource fail as Windows fails them
  * when there is none (HideCaret, ShowWindowAsync, GetClassNameW, GetWindowRect, DestroyIcon,
  * LoadStringW); no Windows window is in the foreground or flashes (GetForegroundWindow,
- * FlashWindowEx); MessageBeep succeeds; ExitWindowsEx is refused.
+ * FlashWindowEx); MessageBeep succeeds; ExitWindowsEx is refused. The UIPI message filter
+ * (ChangeWindowMessageFilter) is kept as set; this host has no integrity levels.
  */
 #define _GNU_SOURCE
 #include "drstate.h"
@@ -672,4 +673,34 @@ DR_EXPORT BOOL DeregisterShellHookWindow(void *hWnd)
     dr_unlock();
     dr_set_error(found ? ERROR_SUCCESS : ERROR_INVALID_PARAMETER);
     return found;
+}
+
+/* --- host: the UIPI message filter (asked from Vista on) --- */
+
+#define MSGFLT_ADD 1
+#define MSGFLT_REMOVE 2
+
+/* The messages that the process lets through from processes of a lower integrity level. This host has no
+   integrity levels, so every message gets through anyway; the filter is kept as the program sets it. */
+static uint32_t *allowed_messages;
+static int allowed_count, allowed_cap;
+
+DR_EXPORT BOOL ChangeWindowMessageFilter(uint32_t message, uint32_t action)
+{
+    if (action != MSGFLT_ADD && action != MSGFLT_REMOVE) { dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
+    dr_lock();
+    int i = 0;
+    while (i < allowed_count && allowed_messages[i] != message) i++;
+    if (action == MSGFLT_ADD && i == allowed_count) {
+        if (allowed_count == allowed_cap) {
+            allowed_cap = allowed_cap ? allowed_cap * 2 : 16;
+            allowed_messages = realloc(allowed_messages, (size_t)allowed_cap * sizeof *allowed_messages);
+        }
+        allowed_messages[allowed_count++] = message;
+    } else if (action == MSGFLT_REMOVE && i < allowed_count) {
+        allowed_messages[i] = allowed_messages[--allowed_count];
+    }
+    dr_unlock();
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
 }
