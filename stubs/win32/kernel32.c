@@ -731,3 +731,25 @@ DR_EXPORT BOOL DebugBreakProcess(void *hProcess)
 {
     return signal_process(hProcess, SIGTRAP);
 }
+
+/* --- devviews: module handles --- */
+/* The handle of a module that the process has loaded with LoadLibrary(Ex)W, found by its name as the loader
+   resolves it; the module's reference count stays as it is. A module not loaded gives NULL with
+   ERROR_MOD_NOT_FOUND. */
+DR_EXPORT void *GetModuleHandleW(const WCHAR *moduleName)
+{
+    char *name = dr_u16_to_utf8(moduleName);
+    char *path = name && *name ? resolve_module(name) : NULL;
+    free(name);
+    uintptr_t h = 0;
+    if (path) {
+        dr_lock();
+        find_module_cb_hit = 0;
+        dr_handle_foreach(DR_H_MODULE, find_module_cb, path);
+        if (find_module_cb_hit) h = find_module_result;
+        dr_unlock();
+        free(path);
+    }
+    dr_set_error(h ? ERROR_SUCCESS : ERROR_MOD_NOT_FOUND);
+    return (void *)h;
+}

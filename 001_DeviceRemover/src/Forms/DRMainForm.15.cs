@@ -377,9 +377,8 @@ namespace DeviceRemover.Forms
 					return;
 				}
 				ListViewItem drListViewSelectedDeviceChanged = e.Item;
-				// Reads SelectedItems[0] rather than e.Item. With several items selected this can
-				// differ from the item the event is about.
-				DeviceRemover.Globals.DRDataStructures.DeviceInstanceObject drListViewSelectedDioChanged = drListViewDRAvailableDevicesList.SelectedItems[0].Tag as DeviceRemover.Globals.DRDataStructures.DeviceInstanceObject;
+				// Reads e.Item: under Mono the event comes before SelectedItems holds the item.
+				DeviceRemover.Globals.DRDataStructures.DeviceInstanceObject drListViewSelectedDioChanged = drListViewSelectedDeviceChanged.Tag as DeviceRemover.Globals.DRDataStructures.DeviceInstanceObject;
 				toolStripStatusLabelDeviceNameInfo.Text = drListViewSelectedDioChanged.DeviceNameAndFriendlyName;
 				toolStripStatusLabelDeviceClassInfo.Text = drListViewSelectedDioChanged.DeviceClassName;
 				toolStripStatusLabelDeviceInstanceInfo.Text = drListViewSelectedDioChanged.DeviceInstanceId;
