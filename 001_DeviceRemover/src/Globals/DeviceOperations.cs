@@ -901,9 +901,9 @@ namespace DeviceRemover.Globals
                                     {
                                         String infWinDir = DeviceRemover.Globals.DRStaticData.WindowsEnvironment.WindowsDirectory;
                                         if (DRStaticMethods.FileSystemOperations.FileSystemObjectExists(infWinDir +
-                                            @"\Inf\" + objValue))
+                                            @"\INF\" + objValue))
                                         {
-                                            infNames += infWinDir + @"\Inf\" + objValue + @", ";
+                                            infNames += infWinDir + @"\INF\" + objValue + @", ";
                                         }
                                         else //All failed, so just add the INF file name as it is
                                             infNames += objValue + @", ";
