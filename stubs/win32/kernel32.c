@@ -753,3 +753,83 @@ DR_EXPORT void *GetModuleHandleW(const WCHAR *moduleName)
     dr_set_error(h ? ERROR_SUCCESS : ERROR_MOD_NOT_FOUND);
     return (void *)h;
 }
+
+/* --- apptools: process heaps and the instruction cache (Debug > Application Performance Data, Compact Heap) --- */
+/* The heaps of this process are glibc's malloc arenas as malloc_info lists them: heap n has the handle
+   HEAP_BASE + n * HEAP_STEP, the process heap is arena 0. HeapCompact gives the free memory of the arenas back to
+   the system (malloc_trim) and returns the free bytes left in the heap; HeapValidate knows the heaps there are. */
+#include <malloc.h>
+#define HEAP_BASE 0x00150000u
+#define HEAP_STEP 0x00010000u
+
+/* The number of heaps; with free_bytes also the free bytes of heap nr (fast bins, other bins and the top). */
+static int heaps_info(int nr, long long *free_bytes)
+{
+    char *xml = NULL, *p, *t, *s, *end;
+    size_t len = 0;
+    int count = 0;
+    FILE *f = open_memstream(&xml, &len);
+    if (!f) return 0;
+    malloc_info(0, f);
+    fclose(f);
+    for (p = strstr(xml, "<heap nr=\""); p; p = strstr(p + 1, "<heap nr=\""), count++) {
+        if (count != nr || !free_bytes) continue;
+        end = strstr(p, "</heap>");
+        for (t = strstr(p, "<total type=\""); t && t < end; t = strstr(t + 1, "<total type=\""))
+            if ((s = strstr(t, "size=\""))) *free_bytes += strtoll(s + 6, NULL, 10);
+    }
+    free(xml);
+    return count;
+}
+
+static int heap_index(void *hHeap)
+{
+    uintptr_t h = (uintptr_t)hHeap;
+    if (h < HEAP_BASE || (h - HEAP_BASE) % HEAP_STEP) return -1;
+    return (h - HEAP_BASE) / HEAP_STEP < (uintptr_t)heaps_info(-1, NULL) ? (int)((h - HEAP_BASE) / HEAP_STEP) : -1;
+}
+
+DR_EXPORT void *GetProcessHeap(void)
+{
+    dr_set_error(ERROR_SUCCESS);
+    return (void *)(uintptr_t)HEAP_BASE;
+}
+
+DR_EXPORT uint32_t GetProcessHeaps(uint32_t numberOfHeaps, void **processHeaps)
+{
+    uint32_t count = (uint32_t)heaps_info(-1, NULL), i;
+    for (i = 0; processHeaps && i < numberOfHeaps && i < count; i++)
+        processHeaps[i] = (void *)(uintptr_t)(HEAP_BASE + i * HEAP_STEP);
+    dr_set_error(ERROR_SUCCESS);
+    return count;
+}
+
+DR_EXPORT int32_t HeapCompact(void *hHeap, uint32_t flags)
+{
+    (void)flags;
+    long long free_bytes = 0;
+    int n = heap_index(hHeap);
+    if (n < 0) { dr_set_error(ERROR_INVALID_HANDLE); return 0; }
+    malloc_trim(0);
+    heaps_info(n, &free_bytes);
+    dr_set_error(ERROR_SUCCESS);
+    return free_bytes > INT32_MAX ? INT32_MAX : (int32_t)free_bytes;
+}
+
+/* The program validates whole heaps (no block given). */
+DR_EXPORT BOOL HeapValidate(void *hHeap, uint32_t flags, const void *mem)
+{
+    (void)flags; (void)mem;
+    BOOL valid = heap_index(hHeap) >= 0;
+    dr_set_error(valid ? ERROR_SUCCESS : ERROR_INVALID_HANDLE);
+    return valid;
+}
+
+DR_EXPORT BOOL FlushInstructionCache(void *hProcess, char *baseAddress, uint32_t size)
+{
+    int pid = handle_pid(hProcess);
+    if (pid < 0 || !process_exists(pid)) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (pid == (int)getpid() && baseAddress) __builtin___clear_cache(baseAddress, baseAddress + size);
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}

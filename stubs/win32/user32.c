@@ -704,3 +704,81 @@ DR_EXPORT BOOL ChangeWindowMessageFilter(uint32_t message, uint32_t action)
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
 }
+
+/* --- apptools: GUI resources of a process (Debug > Application Performance Data) --- */
+/* The windows and drawing objects of a process are those of its X clients: the X server's X-Resource extension
+   names the clients of a process (by their local process id) and counts their resources by type. USER objects
+   are the windows and cursors, GDI objects the pixmaps, graphics contexts, fonts and pictures. The requests go
+   over PostMessageW's connection. */
+#define BOOL X_BOOL
+#define BYTE X_BYTE
+#include <X11/Xlibint.h>
+#include <X11/extensions/XResproto.h>
+#undef BOOL
+#undef BYTE
+#define GR_GDIOBJECTS 0u
+#define GR_USEROBJECTS 1u
+
+DR_EXPORT uint32_t GetGuiResources(void *hProcess, uint32_t flags)
+{
+    static const char *const names[2][4] = { { "PIXMAP", "GC", "FONT", "PICTURE" }, { "WINDOW", "CURSOR" } };
+    int *handle_pid = hProcess == (void *)(intptr_t)-1 ? NULL : dr_handle_get((uintptr_t)hProcess, DR_H_PROCESS);
+    uint32_t pid = handle_pid ? (uint32_t)*handle_pid : (uint32_t)getpid(), total = 0, *ids = NULL, *clients = NULL;
+    uint32_t i, j, k, n = 0;
+    int major, event, error;
+    Atom types[4] = { None, None, None, None };
+    if ((!handle_pid && hProcess != (void *)(intptr_t)-1) || flags > GR_USEROBJECTS) {
+        dr_set_error(ERROR_INVALID_PARAMETER);
+        return 0;
+    }
+    pthread_mutex_lock(&post_mutex);
+    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
+        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
+    Display *dpy = post_display;
+    if (dpy && XQueryExtension(dpy, "X-Resource", &major, &event, &error)) {
+        for (k = 0; k < 4 && names[flags][k]; k++) types[k] = XInternAtom(dpy, names[flags][k], True);
+        post_error_code = 0;
+        post_previous_handler = XSetErrorHandler(post_error);
+        LockDisplay(dpy);
+        xXResQueryClientIdsReq *req;
+        xXResQueryClientIdsReply rep;
+        GetReqExtra(XResQueryClientIds, sz_xXResClientIdSpec, req);
+        req->reqType = (CARD8)major;
+        req->XResReqType = X_XResQueryClientIds;
+        req->numSpecs = 1;
+        ((xXResClientIdSpec *)(req + 1))->client = 0;
+        ((xXResClientIdSpec *)(req + 1))->mask = X_XResLocalClientPIDMask;
+        if (_XReply(dpy, (xReply *)&rep, 0, xFalse)) {
+            ids = malloc(rep.length * 4 + 4);
+            clients = malloc(rep.numIds * 4 + 4);
+            _XRead(dpy, (char *)ids, rep.length * 4);
+            /* Each value: client, mask, length in bytes, the process id. */
+            for (i = 0, j = 0; i < rep.numIds && j + 3 <= rep.length; i++, j += 3 + ids[j + 2] / 4)
+                if (ids[j + 2] == 4 && j + 3 < rep.length && ids[j + 3] == pid) clients[n++] = ids[j];
+        }
+        for (i = 0; i < n; i++) {
+            xXResQueryClientResourcesReq *resources_req;
+            xXResQueryClientResourcesReply resources_rep;
+            GetReq(XResQueryClientResources, resources_req);
+            resources_req->reqType = (CARD8)major;
+            resources_req->XResReqType = X_XResQueryClientResources;
+            resources_req->xid = clients[i];
+            if (!_XReply(dpy, (xReply *)&resources_rep, 0, xFalse)) continue;
+            uint32_t *counts = malloc(resources_rep.num_types * 8 + 8);
+            _XRead(dpy, (char *)counts, resources_rep.num_types * 8);
+            for (j = 0; j < resources_rep.num_types; j++)
+                for (k = 0; k < 4; k++)
+                    if (types[k] != None && counts[2 * j] == types[k]) total += counts[2 * j + 1];
+            free(counts);
+        }
+        UnlockDisplay(dpy);
+        SyncHandle();
+        XSync(dpy, False);
+        XSetErrorHandler(post_previous_handler);
+    }
+    pthread_mutex_unlock(&post_mutex);
+    free(ids);
+    free(clients);
+    dr_set_error(ERROR_SUCCESS);
+    return total;
+}

@@ -304,8 +304,6 @@ namespace DeviceRemover.Classes
                 using (Process p = Process.GetProcessById(targetProcessId))
                     {
                     // binary converted to text
-                    lviMaxWorkingSet.SubItems[1].Text = DRStaticMethods.BinaryDataOperations.ConvertToMBString(p.MaxWorkingSet);
-                    lviMinWorkingSet.SubItems[1].Text = DRStaticMethods.BinaryDataOperations.ConvertToMBString(p.MinWorkingSet);
                     lviNonpagedSystemMemorySize.SubItems[1].Text = DRStaticMethods.BinaryDataOperations.ConvertToMBString(p.NonpagedSystemMemorySize64);
                     lviPagedMemorySize.SubItems[1].Text = DRStaticMethods.BinaryDataOperations.ConvertToMBString(p.PagedMemorySize64);
                     lviPagedSystemMemorySize.SubItems[1].Text = DRStaticMethods.BinaryDataOperations.ConvertToMBString(p.PagedSystemMemorySize64);
@@ -321,8 +319,6 @@ namespace DeviceRemover.Classes
                     // time converted to text.
                     lviStartTime.SubItems[1].Text = p.StartTime.ToString();
 
-                    // binary converted to text
-                    lviMaxWorkingSet.SubItems[1].Text = DRStaticMethods.BinaryDataOperations.ConvertToMBString(p.MaxWorkingSet);
                     // time converted to text
                     lviTotalProcessorTime.SubItems[1].Text = p.TotalProcessorTime.ToString();
                     // time converted to text
@@ -331,6 +327,9 @@ namespace DeviceRemover.Classes
                     lviVirtualMemorySize.SubItems[1].Text = DRStaticMethods.BinaryDataOperations.ConvertToMBString(p.VirtualMemorySize64);
                     // binary converted to text
                     lviWorkingSetSize.SubItems[1].Text = DRStaticMethods.BinaryDataOperations.ConvertToMBString(p.WorkingSet64);
+                    // Mono cannot read the working set limits on Linux (it throws), so they come last.
+                    lviMaxWorkingSet.SubItems[1].Text = DRStaticMethods.BinaryDataOperations.ConvertToMBString(p.MaxWorkingSet);
+                    lviMinWorkingSet.SubItems[1].Text = DRStaticMethods.BinaryDataOperations.ConvertToMBString(p.MinWorkingSet);
                     }
                 }
             // Don not care about any exceptions.

@@ -455,7 +455,7 @@ namespace DeviceRemover.Forms
                     DeviceRemover.Globals.DRStaticMethods.DebuggingOperations.GarbageCollectAndWaitForPendingFinalizers(DeviceRemover.Globals.DRDataStructures.GarbageCollectionGeneration.FullCollect, GCCollectionMode.Forced);
 
                     this.AppendText("\nCompacting Process Heap and clearing Process Working Set...\n");
-                    this.AppendText("Clearing Working Set: " + DeviceRemover.Globals.DRWin32API.PsapiAPI.EmptyWorkingSet(thisProcess.Handle).ToString());
+                    this.AppendText("Clearing Working Set: " + DeviceRemover.Globals.DRWin32API.PsapiAPI.EmptyWorkingSet(DeviceRemover.Globals.DRWin32API.Kernel32API.GetCurrentProcess()).ToString());
 
                     IntPtr ProcessHandle = DeviceRemover.Globals.DRWin32API.Kernel32API.GetProcessHeap();
                     if (ProcessHandle.Equals(IntPtr.Zero))
@@ -503,7 +503,7 @@ namespace DeviceRemover.Forms
 
                     // Passing a null base address with a size of 0 asks for the whole instruction
                     // cache of the process to be flushed.
-                    this.AppendText("Flushing Instruction Cache to Update Memory Changes: " + DeviceRemover.Globals.DRWin32API.Kernel32API.FlushInstructionCache(thisProcess.Handle, IntPtr.Zero, 0u));
+                    this.AppendText("Flushing Instruction Cache to Update Memory Changes: " + DeviceRemover.Globals.DRWin32API.Kernel32API.FlushInstructionCache(DeviceRemover.Globals.DRWin32API.Kernel32API.GetCurrentProcess(), IntPtr.Zero, 0u));
 
                     // A second full collection runs after the heaps have been compacted, so the
                     // next figures include objects freed during the steps above.
