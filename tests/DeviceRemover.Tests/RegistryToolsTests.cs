@@ -160,6 +160,11 @@ namespace DeviceRemover.Tests
                 Assert.True(UiThread.WaitFor(() => UiThread.Field<ListView>(hardwareKey, "drListViewExClassSelectedKeyValues").Items.Count > 0));
                 Assert.Contains("BasicDisplay", UiThread.Run(() => UiThread.Field<ListView>(hardwareKey, "drListViewExClassSelectedKeyValues").Items.Cast<ListViewItem>()
                     .Single(item => item.Text == "Service").SubItems[2].Text));
+
+                // The extended view reads the driver key again; the form's own key (the one Export saves) stays open.
+                UiThread.Run(() => UiThread.Field<TabControl>(details, "drTabControlClassRegistryKeyNormalAndExtendedView").SelectedIndex = 1);
+                Assert.True(UiThread.WaitFor(() => UiThread.Field<ListView>(UiThread.Field<DRRegistryKeyExplorerClass>(details, "drRegistryKeyExplorerClassDeviceRegistryKeyDetails"), "drListViewExClassSelectedKeyValues").Items.Count > 0));
+                Assert.Contains("DriverDesc", UiThread.Run(() => ((RegistryKey)UiThread.Field<TabControl>(details, "drTabControlClassDeviceOrDriverRegistryData").TabPages[0].Tag).GetValueNames()));
             }
             finally
             {

@@ -1286,8 +1286,9 @@ namespace DeviceRemover.Classes
                 try
                 {
                     // Node Tag holds the full name, so the hive prefix is stripped before
-                    // reopening under LocalMachine.
-                    using (RegistryKey rkCurrentNode = Registry.LocalMachine.OpenSubKey(DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(e.Node.Tag as String), false))
+                    // reopening under LocalMachine. Left open like the probe: under Mono closing it
+                    // would close every open key of that path (the shown root, the owner form's key).
+                    RegistryKey rkCurrentNode = Registry.LocalMachine.OpenSubKey(DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(e.Node.Tag as String), false);
                     {
                         if (DRStaticMethods.RegistryOperations.GetRegistryKeyLastWriteDate(rkCurrentNode, ref dtLastWriteDate, ref dateExceptionO))
                         {
@@ -1378,7 +1379,8 @@ namespace DeviceRemover.Classes
                     this.drTreeViewExClassRegistryKeyTreeNodes.Enabled = false;
                     this.drListViewExClassSelectedKeyValues.BeginUpdate();
                     this.drListViewExClassSelectedKeyValues.Items.Clear();
-                    using (RegistryKey rkCurKey = Registry.LocalMachine.OpenSubKey(DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(RegistryHivePath), false))
+                    // Left open, as in AfterSelect (Mono: closing it closes all open keys of the path).
+                    RegistryKey rkCurKey = Registry.LocalMachine.OpenSubKey(DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(RegistryHivePath), false);
                     {
                         if (this.QuerySelectedRegistryKeyValueStarted != null)
                         {
