@@ -36,3 +36,32 @@ DR_EXPORT uint32_t DwmIsCompositionEnabled(BOOL *enabled)
     dlclose(x11);
     return S_OK;
 }
+
+/* --- host: blur behind a window --- */
+#include <X11/Xlib.h>
+#include <X11/Xatom.h>
+
+typedef struct { uint32_t dwFlags; BOOL fEnable; void *hRgnBlur; BOOL fTransitionOnMaximized; } DWM_BLURBEHIND;
+
+/* DwmEnableBlurBehindWindow: the compositing manager blurs behind a top-level X window that carries the
+   property _KDE_NET_WM_BLUR_BEHIND_REGION (no rectangles: the whole window). DWM_BB_ENABLE sets or removes
+   it on the top-level window of hWnd (a Mono window's handle is its X window). */
+DR_EXPORT uint32_t DwmEnableBlurBehindWindow(void *hWnd, const DWM_BLURBEHIND *blurBehind)
+{
+    if (!hWnd || !blurBehind) return E_INVALIDARG;
+    if (!(blurBehind->dwFlags & 1)) return S_OK;
+    Display *display = XOpenDisplay(NULL);
+    if (!display) return E_INVALIDARG;
+    Window window = (Window)(uintptr_t)hWnd, root, parent, *children;
+    unsigned int count;
+    while (XQueryTree(display, window, &root, &parent, &children, &count)) {
+        if (children) XFree(children);
+        if (parent == root) break;
+        window = parent;
+    }
+    Atom blur = XInternAtom(display, "_KDE_NET_WM_BLUR_BEHIND_REGION", False);
+    if (blurBehind->fEnable) XChangeProperty(display, window, blur, XA_CARDINAL, 32, PropModeReplace, NULL, 0);
+    else XDeleteProperty(display, window, blur);
+    XCloseDisplay(display);
+    return S_OK;
+}
