@@ -13,6 +13,7 @@
 //   HKLM\SYSTEM\CurrentControlSet\Services\<name>        one key per [Service] record of the service set: ImagePath,
 //                                                        Type, Start, ErrorControl, DisplayName, Description, Group,
 //                                                        ObjectName, DependOnService, and Enum with its devices
+//   HKLM\SYSTEM\CurrentControlSet\Control\GroupOrderList  a value (an empty tag list) per load order group of the services
 //   HKLM\SYSTEM\MountedDevices                           a drive letter and a volume name for each disk drive
 //   HKLM\SOFTWARE\Microsoft\Windows\CurrentVersion\Setup  LogLevel of the device installer log
 //   HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion     the Windows these stand for (Windows 7 SP1, NT 6.1.7601)
@@ -33,6 +34,7 @@ static class MakeRegistry
 	const string MountedDevicesKeyPath = @"SYSTEM\MountedDevices";
 	const string EnumKeyPath = @"SYSTEM\CurrentControlSet\Enum";
 	const string ServicesKeyPath = @"SYSTEM\CurrentControlSet\Services";
+	const string GroupOrderListKeyPath = @"SYSTEM\CurrentControlSet\Control\GroupOrderList";
 	const string SetupKeyPath = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Setup";
 	const string CurrentVersionKeyPath = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion";
 	/// <summary>The device interface class of disks (GUID_DEVINTERFACE_DISK).</summary>
@@ -176,6 +178,9 @@ static class MakeRegistry
 					SetText(serviceKey, "DisplayName", service, "DisplayName");
 					SetText(serviceKey, "Description", service, "Description");
 					SetText(serviceKey, "Group", service, "Group");
+					if (service.TryGetValue("Group", out value) && value.Length > 0)
+						using (RegistryKey groupOrderList = Registry.LocalMachine.CreateSubKey(GroupOrderListKeyPath))
+							groupOrderList.SetValue(value, new byte[4], RegistryValueKind.Binary);
 					SetText(serviceKey, "ObjectName", service, "StartName");
 					SetList(serviceKey, "DependOnService", service, "Dependencies");
 					List<string> ids;

@@ -147,11 +147,13 @@ static int save(void) { return dr_store_save(&dr_services); }
 /* ---- Handles ---- */
 
 typedef struct { char *name; } service_handle;
+static void svc_reap(void); static void svc_reg_write(const dr_record *r); static int svc_run(dr_record *r, int stop);
 
 static dr_record *handle_service(void *h)
 {
     service_handle *sh = dr_handle_get((uintptr_t)h, DR_H_SERVICE);
     if (!sh) { dr_set_error(ERROR_INVALID_HANDLE); return NULL; }
+    svc_reap();
     dr_record *r = dr_service_by_name(sh->name);
     if (!r) dr_set_error(ERROR_SERVICE_MARKED_FOR_DELETE);
     return r;
@@ -308,6 +310,7 @@ DR_EXPORT BOOL QueryServiceStatusEx(void *hService, uint32_t infoLevel, uint8_t 
     SERVICE_STATUS_PROCESS sp;
     memset(&sp, 0, sizeof sp);
     fill_status(r, (SERVICE_STATUS *)&sp);
+    sp.dwProcessId = (uint32_t)dr_rec_get_ulong(r, "ProcessId", 0);
     memcpy(buffer, &sp, sizeof sp);
     dr_set_error(ERROR_SUCCESS);
     ok = TRUE;
@@ -340,6 +343,7 @@ DR_EXPORT BOOL EnumServicesStatusExW(void *hSCManager, uint32_t infoLevel, uint3
     char *group = dr_u16_to_utf8(groupName);
     dr_lock();
     dr_services_ensure();
+    svc_reap();
     size_t need = 0;
     uint32_t count = 0;
     for (int i = 0; i < dr_services.count; i++) {
@@ -363,6 +367,7 @@ DR_EXPORT BOOL EnumServicesStatusExW(void *hSCManager, uint32_t infoLevel, uint3
         e->lpDisplayName = put_string(&cursor, d ? d : dr_rec_get(r, "Name"));
         memset(&e->ServiceStatusProcess, 0, sizeof e->ServiceStatusProcess);
         fill_status(r, (SERVICE_STATUS *)&e->ServiceStatusProcess);
+        e->ServiceStatusProcess.dwProcessId = (uint32_t)dr_rec_get_ulong(r, "ProcessId", 0);
         e++;
     }
     *servicesReturned = count;
@@ -394,6 +399,7 @@ static int start_service(dr_record *r, int depth)
         }
         free(copy);
     }
+    if (svc_run(r, 0) != 0) return ERROR_FILE_NOT_FOUND;
     set_state(r, SERVICE_RUNNING);
     return ERROR_SUCCESS;
 }
@@ -442,7 +448,7 @@ DR_EXPORT BOOL ControlService(void *hService, uint32_t control, SERVICE_STATUS *
     case SERVICE_CONTROL_STOP:
         if (state == SERVICE_STOPPED) rc = ERROR_SERVICE_NOT_ACTIVE;
         else if (has_running_dependents(r)) rc = ERROR_DEPENDENT_SERVICES_RUNNING;
-        else { set_state(r, SERVICE_STOPPED); changed = 1; }
+        else { svc_run(r, 1); set_state(r, SERVICE_STOPPED); changed = 1; }
         break;
     case SERVICE_CONTROL_PAUSE:
     case SERVICE_CONTROL_CONTINUE:
@@ -513,6 +519,7 @@ DR_EXPORT BOOL ChangeServiceConfigW(void *hService, uint32_t serviceType, uint32
             set_dependencies(r, dependencies);
             set_text(r, "StartName", serviceStartName);
             set_text(r, "DisplayName", displayName);
+            svc_reg_write(r);
             ok = save() == 0;
             if (ok) dr_set_error(ERROR_SUCCESS);
         }
@@ -551,6 +558,7 @@ DR_EXPORT void *CreateServiceW(void *hSCManager, const WCHAR *serviceName, const
         else if (serviceType & SERVICE_WIN32) dr_rec_set(r, "StartName", "LocalSystem");
         set_state(r, SERVICE_STOPPED);
         dr_store_append(&dr_services, r);
+        svc_reg_write(r);
         if (save() == 0) { h = open_handle(name); dr_set_error(ERROR_SUCCESS); }
     }
     dr_unlock();
@@ -565,6 +573,9 @@ DR_EXPORT BOOL DeleteService(void *hService)
     dr_record *r = handle_service(hService);
     for (int i = 0; r && i < dr_services.count; i++) {
         if (dr_services.records[i] == r) {
+            char key[600];
+            snprintf(key, sizeof key, "HKLM\\SYSTEM\\CurrentControlSet\\Services\\%s", dr_rec_get(r, "Name"));
+            dr_reg_delete_key(key);
             dr_store_remove(&dr_services, i);
             ok = save() == 0;
             if (ok) dr_set_error(ERROR_SUCCESS);
@@ -1056,4 +1067,109 @@ DR_EXPORT int32_t RegSaveKeyExW(uintptr_t hKey, const WCHAR *file, void *securit
 DR_EXPORT int32_t RegSaveKeyW(uintptr_t hKey, const WCHAR *file, void *securityAttributes)
 {
     return RegSaveKeyExW(hKey, file, securityAttributes, 1 /* REG_STANDARD_FORMAT */);
+}
+
+/* --- procs: the services' registry keys and processes --- */
+/* As Windows' SCM does, a created or changed service writes its key Services\<name> (ImagePath, Type,
+ * Start, ErrorControl, DisplayName, Group, ObjectName, DependOnService), which the program reads; a
+ * deleted service loses it. A Win32 service whose binary is a program of this host (a Windows path in
+ * the stand-in Windows folder, SystemRoot) runs as that program when it starts (a PE image under Mono,
+ * as .NET programs run here): its process id is the
+ * service's (ProcessId in the service file); stopping the service ends the process (SIGTERM), and a
+ * service whose process has ended is stopped. Other services change only their state. */
+
+#include <signal.h>
+#include <sys/wait.h>
+
+static void svc_reg_write(const dr_record *r)
+{
+    char key[600], *deps = strdup(dr_rec_get(r, "Dependencies") ? dr_rec_get(r, "Dependencies") : ""), *list[64], *save = NULL;
+    int n = 0;
+    snprintf(key, sizeof key, "HKLM\\SYSTEM\\CurrentControlSet\\Services\\%s", dr_rec_get(r, "Name"));
+    dr_reg_set_expand_string(key, "ImagePath", dr_rec_get(r, "BinaryPath") ? dr_rec_get(r, "BinaryPath") : "");
+    dr_reg_set_dword(key, "Type", svc_type(r));
+    dr_reg_set_dword(key, "Start", svc_start(r));
+    dr_reg_set_dword(key, "ErrorControl", svc_error(r));
+    static const char *const texts[][2] = { { "DisplayName", "DisplayName" }, { "Group", "Group" }, { "ObjectName", "StartName" } };
+    for (int i = 0; i < 3; i++)
+        if (dr_rec_get(r, texts[i][1]) && *dr_rec_get(r, texts[i][1])) dr_reg_set_string(key, texts[i][0], dr_rec_get(r, texts[i][1]));
+        else dr_reg_delete_value(key, texts[i][0]);
+    for (char *t = strtok_r(deps, ";", &save); t && n < 64; t = strtok_r(NULL, ";", &save)) if (*t) list[n++] = t;
+    if (n) dr_reg_set_multi(key, "DependOnService", (const char *const *)list, n); else dr_reg_delete_value(key, "DependOnService");
+    free(deps);
+}
+
+static int svc_pid_alive(long pid)
+{
+    char path[64], buf[512];
+    snprintf(path, sizeof path, "/proc/%ld/stat", pid);
+    FILE *f = pid > 0 ? fopen(path, "r") : NULL;
+    if (!f) return 0;
+    size_t n = fread(buf, 1, sizeof buf - 1, f);
+    fclose(f);
+    buf[n] = 0;
+    char *p = strrchr(buf, ')');
+    return p && p[1] == ' ' && p[2] != 'Z' && p[2] != 'X';
+}
+
+/* A service whose process has ended is stopped (under dr_lock). */
+static void svc_reap(void)
+{
+    int changed = 0;
+    dr_services_ensure();
+    for (int i = 0; i < dr_services.count; i++) {
+        dr_record *r = dr_services.records[i];
+        if (!dr_rec_get(r, "ProcessId") || svc_pid_alive((long)dr_rec_get_ulong(r, "ProcessId", 0))) continue;
+        dr_rec_set(r, "ProcessId", NULL);
+        set_state(r, SERVICE_STOPPED);
+        changed = 1;
+    }
+    if (changed) save();
+}
+
+/* Starts (stop 0) or ends (stop 1) the process of a Win32 service; 0, or -1 when its program can't run. */
+static int svc_run(dr_record *r, int stop)
+{
+    long pid = (long)dr_rec_get_ulong(r, "ProcessId", 0);
+    if (stop) {
+        if (pid > 0) kill((pid_t)pid, SIGTERM);
+        dr_rec_set(r, "ProcessId", NULL);
+        return 0;
+    }
+    const char *path = dr_rec_get(r, "BinaryPath"), *root = getenv("SystemRoot");
+    if (!(svc_type(r) & SERVICE_WIN32) || !path || !*path) return 0;
+    char *cmd = strdup(path), *args, *prog;
+    if (*cmd == '"') { prog = cmd + 1; args = strchr(prog, '"'); }
+    else { prog = cmd; args = strchr(prog, ' '); }
+    if (args) *args++ = 0; else args = "";
+    if (root && (!strncasecmp(prog, "C:\\Windows", 10) || !strncasecmp(prog, "%SystemRoot%", 12))) {
+        char *mapped;
+        if (asprintf(&mapped, "%s%s", root, prog + (*prog == '%' ? 12 : 10)) < 0) { free(cmd); return -1; }
+        for (char *p = mapped; *p; p++) if (*p == '\\') *p = '/';
+        prog = mapped;
+    } else prog = strdup(prog);
+    int pipefd[2];
+    if (access(prog, R_OK) != 0 || pipe(pipefd) != 0) { int missing = access(prog, F_OK) != 0; free(prog); free(cmd); return missing && strchr(path, '\\') ? 0 : -1; }
+    pid_t child = fork();
+    if (child == 0) {
+        setsid();
+        pid_t grandchild = fork();
+        if (grandchild == 0) {
+            close(pipefd[0]); close(pipefd[1]);
+            execl("/bin/sh", "sh", "-c", "p=\"$1\"; shift; [ \"$(head -c2 \"$p\")\" = MZ ] && exec mono \"$p\" $*; exec \"$p\" $*", "sh", prog, args, (char *)NULL);
+            _exit(127);
+        }
+        if (write(pipefd[1], &grandchild, sizeof grandchild) < 0) _exit(1);
+        _exit(0);
+    }
+    close(pipefd[1]);
+    pid_t started = 0;
+    if (child > 0) { waitpid(child, NULL, 0); if (read(pipefd[0], &started, sizeof started) != sizeof started) started = 0; }
+    close(pipefd[0]);
+    free(prog); free(cmd);
+    if (started <= 0) return -1;
+    char text[32];
+    snprintf(text, sizeof text, "%ld", (long)started);
+    dr_rec_set(r, "ProcessId", text);
+    return 0;
 }
