@@ -65,6 +65,7 @@ namespace System.Management
                     "Caption:String,CSDVersion:String,CSName:String,MaxProcessMemorySize:UInt64,Name:String,OSArchitecture:String," +
                     "SystemDirectory:String,Version:String",
                     OperatingSystem),
+                new ClassDefinition("Win32_Processor", "CurrentClockSpeed:UInt32,DeviceID:String,MaxClockSpeed:UInt32,Name:String", Processors),
                 // This system keeps no Windows event logs.
                 new ClassDefinition("Win32_NTLogEvent",
                     "Category:UInt16,CategoryString:String,ComputerName:String,Data:UInt8[],EventCode:UInt16,EventIdentifier:UInt32," +
@@ -458,6 +459,34 @@ namespace System.Management
                 Instance(@"root\CIMV2", "Win32_OperatingSystem", "Name",
                     caption, servicePack, MachineName, addressSpaceKB, caption, IntPtr.Size == 8 ? "64-bit" : "32-bit", systemDirectory, version)
             };
+        }
+
+        // ---- Win32_Processor ----
+
+        // The processors of /proc/cpuinfo; the maximum clock speed from cpufreq where the kernel has it.
+        private static List<ManagementBaseObject> Processors()
+        {
+            List<ManagementBaseObject> result = new List<ManagementBaseObject>();
+            foreach (string block in File.ReadAllText("/proc/cpuinfo").Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                Dictionary<string, string> fields = new Dictionary<string, string>();
+                foreach (string line in block.Split('\n'))
+                {
+                    int colon = line.IndexOf(':');
+                    if (colon > 0)
+                        fields[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
+                }
+                string number, mhz, name, max;
+                if (!fields.TryGetValue("processor", out number))
+                    continue;
+                uint current = fields.TryGetValue("cpu MHz", out mhz) ? (uint)double.Parse(mhz, CultureInfo.InvariantCulture) : 0u, maximum = current;
+                string maxFile = "/sys/devices/system/cpu/cpu" + number + "/cpufreq/cpuinfo_max_freq";
+                if (File.Exists(maxFile) && (max = File.ReadAllText(maxFile).Trim()).Length > 0)
+                    maximum = uint.Parse(max, CultureInfo.InvariantCulture) / 1000;
+                result.Add(Instance(@"root\CIMV2", "Win32_Processor", "DeviceID",
+                    current, "CPU" + number, maximum, fields.TryGetValue("model name", out name) ? name : null));
+            }
+            return result;
         }
     }
 
