@@ -551,12 +551,9 @@ namespace DeviceRemover.Forms
                         // (FLASHW_ALL).
                         fInfo.uCount = 5;
 
-                        if (!DRWin32API.User32API.FlashWindowEx(ref fInfo))
-                        {
-                            // Win32Exception with no arguments picks up the last Win32 error code
-                            // from the failed call.
-                            throw new Win32Exception();
-                        }
+                        // FlashWindowEx returns whether the caption was active before the call,
+                        // not whether the flash failed.
+                        DRWin32API.User32API.FlashWindowEx(ref fInfo);
                     }
                     else
                     {
