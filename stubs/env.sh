@@ -24,3 +24,8 @@ export DR_SERVICES_FILE="${DR_SERVICES_FILE:-$_dr_stubs_out/services.txt}"
 export SystemRoot="$_dr_stubs_out/Windows"
 export windir="$SystemRoot"
 unset _dr_stubs_out
+# appcmds: the machine's own power and session requests (ExitWindowsEx, LockWorkStation, SetSuspendState,
+# SetSystemPowerState) are recorded, a line each, in DR_POWER_REQUESTS_FILE, never carried out; the restore points
+# that SRSetRestorePointW makes (and WMI's SystemRestore lists) are the lines of DR_RESTORE_POINTS_FILE.
+export DR_POWER_REQUESTS_FILE="${DR_POWER_REQUESTS_FILE:-$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/out/power-requests.txt}"
+export DR_RESTORE_POINTS_FILE="${DR_RESTORE_POINTS_FILE:-$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/out/restore-points.txt}"

@@ -738,11 +738,11 @@ namespace DeviceRemover
                                 foreach (ManagementObject sr in mObjCol)
                                 {
                                     // CreationTime is a WMI datetime string, so it is converted
-                                    // before display. RestorePointType is cast to the enum only to
-                                    // get its name.
+                                    // before display. RestorePointType (a boxed UInt32) is converted
+                                    // to the enum only to get its name.
                                     sbOutputValues.AppendLine(string.Format("System Restore Description: {0}\r\nSystem Restore Created: {1}\r\nSystem Restore Type: {2}\r\n",
                                         sr["Description"].ToString(), DRStaticMethods.GlobalizationOperations.GetDateTimefromUTCString(sr["CreationTime"].ToString()),
-                                        ((RestorePointRestorePtType)(sr["RestorePointType"])).ToString()));
+                                        ((RestorePointRestorePtType)Convert.ToInt32(sr["RestorePointType"])).ToString()));
                                     System.Windows.Forms.Application.DoEvents();
                                 }
                                 DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog(string.Format("Available System Restore Points on System \"{0}\":\r\n\r\n{1}", DRStaticData.WindowsEnvironment.MachineName, sbOutputValues.ToString()));

@@ -16,6 +16,7 @@
 //   HKLM\SYSTEM\MountedDevices                           a drive letter and a volume name for each disk drive
 //   HKLM\SOFTWARE\Microsoft\Windows\CurrentVersion\Setup  LogLevel of the device installer log
 //   HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion     the Windows these stand for (Windows 7 SP1, NT 6.1.7601)
+//   HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion\SystemRestore  System Restore on (RPSessionInterval 1)
 // Mono's registry code writes the keys, so the files have its format.
 //
 //   MONO_REGISTRY_PATH=<store> mono MakeRegistry.exe <devices file> <services file>
@@ -202,6 +203,8 @@ static class MakeRegistry
 			currentVersion.SetValue("CurrentVersion", "6.1");
 			currentVersion.SetValue("CurrentBuildNumber", "7601");
 		}
+		using (RegistryKey systemRestore = Registry.LocalMachine.CreateSubKey(CurrentVersionKeyPath + @"\SystemRestore"))
+			systemRestore.SetValue("RPSessionInterval", 1, RegistryValueKind.DWord);
 		return 0;
 	}
 

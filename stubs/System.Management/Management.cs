@@ -6,7 +6,7 @@
 // Win32_PnPEntity (the device set of the setupapi/cfgmgr32 stand-ins), Win32_Service and
 // Win32_SystemDriver (the service set of the advapi32 stand-in), Win32_Process (/proc),
 // Win32_OperatingSystem and Win32_NTLogEvent (no event log here); root\default with SystemRestore
-// (no restore points here). Queries are WQL "SELECT ... FROM <class> [WHERE ...]" (Wql.cs); event
+// (the restore points of the srclient.dll stand-in). Queries are WQL "SELECT ... FROM <class> [WHERE ...]" (Wql.cs); event
 // watchers poll the class instances (Events.cs).
 using System;
 using System.Collections;

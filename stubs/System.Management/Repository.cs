@@ -72,11 +72,11 @@ namespace System.Management
                     "TimeGenerated:DateTime,TimeWritten:DateTime,Type:String,User:String",
                     () => new List<ManagementBaseObject>()),
             };
-            // System restore points do not exist on this system.
+            // The restore points that the srclient.dll stand-in made (stubs/win32/srclient.c).
             namespaces[@"root\default"] = new List<ClassDefinition>
             {
                 new ClassDefinition("SystemRestore", "CreationTime:String,Description:String,EventType:UInt32,RestorePointType:UInt32,SequenceNumber:UInt32",
-                    () => new List<ManagementBaseObject>()),
+                    RestorePoints),
             };
         }
 
@@ -458,6 +458,25 @@ namespace System.Management
                 Instance(@"root\CIMV2", "Win32_OperatingSystem", "Name",
                     caption, servicePack, MachineName, addressSpaceKB, caption, IntPtr.Size == 8 ? "64-bit" : "32-bit", systemDirectory, version)
             };
+        }
+
+        // ---- SystemRestore ----
+
+        // The lines of DR_RESTORE_POINTS_FILE: sequence number, restore point type, event type, creation time, description.
+        private static List<ManagementBaseObject> RestorePoints()
+        {
+            List<ManagementBaseObject> result = new List<ManagementBaseObject>();
+            string path = Environment.GetEnvironmentVariable("DR_RESTORE_POINTS_FILE");
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+                return result;
+            foreach (string line in File.ReadAllLines(path))
+            {
+                string[] f = line.Split(new[] { '\t' }, 5);
+                if (f.Length == 5)
+                    result.Add(Instance(@"root\default", "SystemRestore", "SequenceNumber", f[3], f[4], uint.Parse(f[2], CultureInfo.InvariantCulture),
+                        uint.Parse(f[1], CultureInfo.InvariantCulture), uint.Parse(f[0], CultureInfo.InvariantCulture)));
+            }
+            return result;
         }
     }
 

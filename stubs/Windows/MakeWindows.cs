@@ -5,6 +5,7 @@
 //   INF\<service>.inf           an INF file for each device's driver, in its plainest form: the version,
 //                               models, install, services, copy-files, disk and strings sections
 //   System32\appwiz.cpl, ...    the Control Panel applets that the program names (placeholders, a version resource)
+//   System32\srclient.dll       the System Restore client (an empty placeholder; its calls: stubs/win32/srclient.c)
 //   INF\SetupAPI.dev.log        the device installer log, with its header; the setupapi/cfgmgr32
 //                               stand-ins append a section on each change they make
 //
@@ -107,6 +108,8 @@ static class MakeWindows
 				new[] { "FileDescription", applet[1] }, new[] { "FileVersion", DriverVersion }, new[] { "InternalName", Path.GetFileNameWithoutExtension(applet[0]) },
 				new[] { "OriginalFilename", applet[0] }, new[] { "ProductVersion", DriverVersion },
 			}));
+
+		File.WriteAllBytes(Path.Combine(windows, "System32", "srclient.dll"), new byte[0]);
 
 		File.WriteAllText(Path.Combine(inf, "SetupAPI.dev.log"),
 			"[Device Install Log]\r\n     OS Version = 6.1.7601\r\n     Service Pack = 1.0\r\n     Suite = 0x0100\r\n     ProductType = 1\r\n     Architecture = amd64\r\n\r\n" +

@@ -1344,3 +1344,26 @@ DR_EXPORT void dr_devlog_new_devices(char **before)
     for (int k = 0; before[k]; k++) free(before[k]);
     free(before);
 }
+
+/* --- appcmds: the machine's own power and session requests (see drstate.h) --- */
+
+#include <stdarg.h>
+
+DR_EXPORT BOOL dr_power_request(const char *call, const char *format, ...)
+{
+    const char *path = getenv("DR_POWER_REQUESTS_FILE");
+    FILE *f = path && *path ? fopen(path, "a") : NULL;
+    if (!f) { dr_set_error(ERROR_ACCESS_DENIED); return FALSE; }
+    char stamp[32];
+    time_t now = time(NULL);
+    strftime(stamp, sizeof stamp, "%Y-%m-%dT%H:%M:%SZ", gmtime(&now));
+    fprintf(f, "%s %s ", stamp, call);
+    va_list args;
+    va_start(args, format);
+    vfprintf(f, format, args);
+    va_end(args);
+    fputc('\n', f);
+    fclose(f);
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}

@@ -259,4 +259,10 @@ void dr_devlog_section(const char *title, const char *instance_id, const char *t
 char **dr_devlog_device_ids(void);
 void dr_devlog_new_devices(char **before);
 
+/* --- appcmds: the machine's own power and session requests --- */
+/* Records a request (log off, reboot, power off, sleep, hibernate, lock) as one line "<UTC time> <call> <text>"
+   in the file named by DR_POWER_REQUESTS_FILE; it is never carried out. TRUE, or FALSE with
+   ERROR_ACCESS_DENIED when there is no such file to write. */
+BOOL dr_power_request(const char *call, const char *format, ...);
+
 #endif

@@ -12,6 +12,7 @@
  *   CreateToolhelp32Snapshot, Process32FirstW/NextW, Module32FirstW/NextW, CloseHandle), memory of
  *   the own process (VirtualAllocEx, VirtualFreeEx) and OutputDebugStringW.
  * The Windows edition (GetProductInfo): that of the Windows the stand-ins stand for, Windows 7 Ultimate.
+ * The machine's power state (SetSystemPowerState): recorded in the power requests file, never carried out.
  */
 #define _GNU_SOURCE
 #include "drstate.h"
@@ -752,4 +753,12 @@ DR_EXPORT void *GetModuleHandleW(const WCHAR *moduleName)
     }
     dr_set_error(h ? ERROR_SUCCESS : ERROR_MOD_NOT_FOUND);
     return (void *)h;
+}
+
+/* --- appcmds: the machine's power state --- */
+
+/* SetSystemPowerState: suspend (TRUE) or hibernate (FALSE); the request is recorded (dr_power_request), never carried out. */
+DR_EXPORT BOOL SetSystemPowerState(BOOL suspend, BOOL force)
+{
+    return dr_power_request("SetSystemPowerState", "%s (force %d)", suspend ? "Standby" : "Hibernate", force != 0);
 }

@@ -12,7 +12,8 @@
  * Calls that need a Windows window, caret, icon or string resource fail as Windows fails them
  * when there is none (HideCaret, ShowWindowAsync, GetClassNameW, GetWindowRect, DestroyIcon,
  * LoadStringW); no Windows window is in the foreground or flashes (GetForegroundWindow,
- * FlashWindowEx); MessageBeep succeeds; ExitWindowsEx is refused. The UIPI message filter
+ * FlashWindowEx); MessageBeep succeeds; ExitWindowsEx and LockWorkStation are recorded in the power
+ * requests file (DR_POWER_REQUESTS_FILE), never carried out. The UIPI message filter
  * (ChangeWindowMessageFilter) is kept as set; this host has no integrity levels.
  */
 #define _GNU_SOURCE
@@ -382,12 +383,12 @@ DR_EXPORT uint32_t RegisterWindowMessageW(const WCHAR *name)
 
 /* ---- Session ---- */
 
+/* The request is recorded (dr_power_request), never carried out. */
 DR_EXPORT BOOL ExitWindowsEx(uint32_t flags, uint32_t reason)
 {
-    (void)flags; (void)reason;
-    /* Shutting down or restarting the machine is not something the stand-in does. */
-    dr_set_error(ERROR_PRIVILEGE_NOT_HELD);
-    return FALSE;
+    const char *what = (flags & 0x400000u) ? "Hybrid Shutdown" : (flags & 0x40u) ? "Reboot (Restart Apps)" : (flags & 0x8u) ? "Poweroff"
+                       : (flags & 0x2u) ? "Reboot" : (flags & 0x1u) ? "Shutdown" : "Logoff";
+    return dr_power_request("ExitWindowsEx", "%s (flags 0x%x, reason 0x%x)", what, flags, reason);
 }
 
 /* --- apptools: images of modules --- */
@@ -703,4 +704,12 @@ DR_EXPORT BOOL ChangeWindowMessageFilter(uint32_t message, uint32_t action)
     dr_unlock();
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
+}
+
+/* --- appcmds: locking the workstation --- */
+
+/* LockWorkStation: the request is recorded (dr_power_request), never carried out. */
+DR_EXPORT BOOL LockWorkStation(void)
+{
+    return dr_power_request("LockWorkStation", "Lock");
 }

@@ -39,5 +39,16 @@ namespace DeviceRemover.Tests
             Assert.Contains("Name: SeChangeNotifyPrivilege", log);
             Assert.Contains("Description: Bypass traverse checking", log);
         }
+
+        [Fact]
+        public void PuiPrintsTheUserAlthoughMonoListsNoGroups()
+        {
+            int errorsBefore = UiThread.Snapshot(UiThread.ErrorReports).Length;
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("PUI")));
+
+            Assert.Contains("User Information for: " + System.Environment.UserName, mainForm.Log());
+            Assert.Contains("User Groups:", mainForm.Log());
+            Assert.Equal(errorsBefore, UiThread.Snapshot(UiThread.ErrorReports).Length);
+        }
     }
 }

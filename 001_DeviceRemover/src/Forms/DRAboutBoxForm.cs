@@ -1270,8 +1270,8 @@ namespace DeviceRemover.Forms
                 // throws, the groups and the user name are not filled either.
                 RefreshTokenPrivilegesList();
                 this.textBoxUserContext.Text = DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings.UserIdentity.Name;
-                // A group whose SID cannot be translated to an account name throws here (under Mono
-                // reading Groups throws). That ends the loop with the groups added so far.
+                // A group whose SID cannot be translated to an account name throws here. That ends
+                // the loop with the groups added so far.
                 foreach (IdentityReference group in DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings.UserIdentity.Groups)
                 {
                     // Image index 3 is DRUsers.ico in imageListAboutImages.
@@ -1280,6 +1280,10 @@ namespace DeviceRemover.Forms
                     // This lets pending window messages run between rows while the list fills.
                     Application.DoEvents();
                 }
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's WindowsIdentity has no Groups: the groups list stays empty.
             }
             catch(Exception ex)
             {

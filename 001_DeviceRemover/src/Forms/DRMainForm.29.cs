@@ -169,7 +169,7 @@ namespace DeviceRemover.Forms
                         break;
                     case 2: operationName = " Reboot ";
                         break;
-                    case 40: operationName = " Reboot (Restarting Apps) ";
+                    case 64: operationName = " Reboot (Restarting Apps) ";
                         break;
                     case 4194305: operationName = " Hybrid Shutdown ";
                         break;

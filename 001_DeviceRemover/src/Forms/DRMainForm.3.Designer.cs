@@ -362,7 +362,7 @@ namespace DeviceRemover.Forms
             rebootRestartAppsToolStripMenuItem.MenuItemPrivilegedCommandTypeStrings = null;
             rebootRestartAppsToolStripMenuItem.Name = "rebootRestartAppsToolStripMenuItem";
             rebootRestartAppsToolStripMenuItem.Size = new System.Drawing.Size(182, 22);
-            rebootRestartAppsToolStripMenuItem.Tag = "40";
+            rebootRestartAppsToolStripMenuItem.Tag = "64";
             rebootRestartAppsToolStripMenuItem.TagEx = null;
             rebootRestartAppsToolStripMenuItem.Text = "Reboot (Restart Apps)";
             rebootRestartAppsToolStripMenuItem.Click += new System.EventHandler(SystemPowerModeChangerToolStripMenuItem_Click);

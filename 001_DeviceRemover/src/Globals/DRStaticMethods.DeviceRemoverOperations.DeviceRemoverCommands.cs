@@ -31,6 +31,11 @@ namespace DeviceRemover.Globals
                         DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLogNoDate(DRStaticMethods.RuntimeOperations.GetObjectProperties(DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings.UserIdentity, false, itemTypesToExclude));
                         DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLogNoDate("User Groups:\n" + DRStaticMethods.SecurityOperations.GetWindowsIdentityUserGroups(DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings.UserIdentity.Groups));
                     }
+                    catch (NotImplementedException)
+                    {
+                        // Mono's WindowsIdentity has no Groups.
+                        DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLogNoDate("User Groups:\n" + DRStaticData.WindowsEnvironment.Win32ErrorMessages.NOT_AVAILABLE_NA_STRING);
+                    }
                     catch (Exception Ex)
                     {
                         DeviceRemoverOperations.ShowStandardErrorDialog(Ex, DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm);
