@@ -12,6 +12,7 @@
  *   CreateToolhelp32Snapshot, Process32FirstW/NextW, Module32FirstW/NextW, CloseHandle), memory of
  *   the own process (VirtualAllocEx, VirtualFreeEx) and OutputDebugStringW.
  * The Windows edition (GetProductInfo): that of the Windows the stand-ins stand for, Windows 7 Ultimate.
+ * The machine's power state (SetSystemPowerState): recorded in the power requests file, never carried out.
  */
 #define _GNU_SOURCE
 #include "drstate.h"
@@ -832,4 +833,12 @@ DR_EXPORT BOOL FlushInstructionCache(void *hProcess, char *baseAddress, uint32_t
     if (pid == (int)getpid() && baseAddress) __builtin___clear_cache(baseAddress, baseAddress + size);
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
+}
+
+/* --- appcmds: the machine's power state --- */
+
+/* SetSystemPowerState: suspend (TRUE) or hibernate (FALSE); the request is recorded (dr_power_request), never carried out. */
+DR_EXPORT BOOL SetSystemPowerState(BOOL suspend, BOOL force)
+{
+    return dr_power_request("SetSystemPowerState", "%s (force %d)", suspend ? "Standby" : "Hibernate", force != 0);
 }
