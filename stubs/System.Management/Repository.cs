@@ -65,6 +65,7 @@ namespace System.Management
                     "Caption:String,CSDVersion:String,CSName:String,MaxProcessMemorySize:UInt64,Name:String,OSArchitecture:String," +
                     "SystemDirectory:String,Version:String",
                     OperatingSystem),
+                new ClassDefinition("Win32_Processor", "CurrentClockSpeed:UInt32,DeviceID:String,MaxClockSpeed:UInt32,Name:String", Processors),
                 // This system keeps no Windows event logs.
                 new ClassDefinition("Win32_NTLogEvent",
                     "Category:UInt16,CategoryString:String,ComputerName:String,Data:UInt8[],EventCode:UInt16,EventIdentifier:UInt32," +
@@ -72,11 +73,11 @@ namespace System.Management
                     "TimeGenerated:DateTime,TimeWritten:DateTime,Type:String,User:String",
                     () => new List<ManagementBaseObject>()),
             };
-            // System restore points do not exist on this system.
+            // The restore points that the srclient.dll stand-in made (stubs/win32/srclient.c).
             namespaces[@"root\default"] = new List<ClassDefinition>
             {
                 new ClassDefinition("SystemRestore", "CreationTime:String,Description:String,EventType:UInt32,RestorePointType:UInt32,SequenceNumber:UInt32",
-                    () => new List<ManagementBaseObject>()),
+                    RestorePoints),
             };
         }
 
@@ -458,6 +459,53 @@ namespace System.Management
                 Instance(@"root\CIMV2", "Win32_OperatingSystem", "Name",
                     caption, servicePack, MachineName, addressSpaceKB, caption, IntPtr.Size == 8 ? "64-bit" : "32-bit", systemDirectory, version)
             };
+        }
+
+        // ---- Win32_Processor ----
+
+        // The processors of /proc/cpuinfo; the maximum clock speed from cpufreq where the kernel has it.
+        private static List<ManagementBaseObject> Processors()
+        {
+            List<ManagementBaseObject> result = new List<ManagementBaseObject>();
+            foreach (string block in File.ReadAllText("/proc/cpuinfo").Split(new[] { "\n\n" }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                Dictionary<string, string> fields = new Dictionary<string, string>();
+                foreach (string line in block.Split('\n'))
+                {
+                    int colon = line.IndexOf(':');
+                    if (colon > 0)
+                        fields[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
+                }
+                string number, mhz, name, max;
+                if (!fields.TryGetValue("processor", out number))
+                    continue;
+                uint current = fields.TryGetValue("cpu MHz", out mhz) ? (uint)double.Parse(mhz, CultureInfo.InvariantCulture) : 0u, maximum = current;
+                string maxFile = "/sys/devices/system/cpu/cpu" + number + "/cpufreq/cpuinfo_max_freq";
+                if (File.Exists(maxFile) && (max = File.ReadAllText(maxFile).Trim()).Length > 0)
+                    maximum = uint.Parse(max, CultureInfo.InvariantCulture) / 1000;
+                result.Add(Instance(@"root\CIMV2", "Win32_Processor", "DeviceID",
+                    current, "CPU" + number, maximum, fields.TryGetValue("model name", out name) ? name : null));
+            }
+            return result;
+        }
+
+        // ---- SystemRestore ----
+
+        // The lines of DR_RESTORE_POINTS_FILE: sequence number, restore point type, event type, creation time, description.
+        private static List<ManagementBaseObject> RestorePoints()
+        {
+            List<ManagementBaseObject> result = new List<ManagementBaseObject>();
+            string path = Environment.GetEnvironmentVariable("DR_RESTORE_POINTS_FILE");
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+                return result;
+            foreach (string line in File.ReadAllLines(path))
+            {
+                string[] f = line.Split(new[] { '\t' }, 5);
+                if (f.Length == 5)
+                    result.Add(Instance(@"root\default", "SystemRestore", "SequenceNumber", f[3], f[4], uint.Parse(f[2], CultureInfo.InvariantCulture),
+                        uint.Parse(f[1], CultureInfo.InvariantCulture), uint.Parse(f[0], CultureInfo.InvariantCulture)));
+            }
+            return result;
         }
     }
 
