@@ -678,14 +678,15 @@ out:
 /* InstallHinfSectionW("section mode path"): runs the install section of an INF file: its AddReg and DelReg
  * lines on Mono's registry folder (drstate dr_reg_*), its CopyFiles into the stand-in Windows folder
  * (SystemRoot; dirids 10 Windows, 11 System32, 12 System32\drivers, 17 INF, 01 the INF's folder).
- * %strings% come from [Strings]. HKR lines have no key here (no device) and are left out. */
+ * %strings% come from [Strings]. HKR lines have no key here (no device) and are left out.
+ * The INF reader (inf_read ... inf_free_fields) is exported for the newdev and difxapi stand-ins. */
 
 #include <sys/stat.h>
 
 typedef struct { char *name; int count; char **lines; } inf_section;
 typedef struct { int count; inf_section *sections; } inf_file;
 
-static void inf_free(inf_file *inf)
+DR_EXPORT void inf_free(inf_file *inf)
 {
     for (int i = 0; i < inf->count; i++) {
         for (int j = 0; j < inf->sections[i].count; j++) free(inf->sections[i].lines[j]);
@@ -696,7 +697,7 @@ static void inf_free(inf_file *inf)
 }
 
 /* Reads an INF (UTF-16 with BOM, or UTF-8/ANSI): sections and their lines, comments and continuations removed. */
-static int inf_read(const char *path, inf_file *inf)
+DR_EXPORT int inf_read(const char *path, inf_file *inf)
 {
     FILE *f = fopen(path, "rb");
     memset(inf, 0, sizeof *inf);
@@ -742,7 +743,7 @@ static int inf_read(const char *path, inf_file *inf)
     return 0;
 }
 
-static inf_section *inf_section_find(inf_file *inf, const char *name)
+DR_EXPORT inf_section *inf_section_find(inf_file *inf, const char *name)
 {
     for (int i = 0; i < inf->count; i++)
         if (dr_strcaseeq(inf->sections[i].name, name)) return &inf->sections[i];
@@ -750,7 +751,7 @@ static inf_section *inf_section_find(inf_file *inf, const char *name)
 }
 
 /* The value of "key = value" in a line (after the key), or NULL when the line has another key. */
-static const char *inf_line_value(const char *line, const char *key)
+DR_EXPORT const char *inf_line_value(const char *line, const char *key)
 {
     size_t l = strlen(key);
     if (strncasecmp(line, key, l) != 0) return NULL;
@@ -763,7 +764,7 @@ static const char *inf_line_value(const char *line, const char *key)
 }
 
 /* Replaces %key% by its [Strings] value (%% is a '%'); malloc'd. */
-static char *inf_expand(inf_file *inf, const char *text)
+DR_EXPORT char *inf_expand(inf_file *inf, const char *text)
 {
     inf_section *strings = inf_section_find(inf, "Strings");
     size_t cap = strlen(text) + 64, n = 0;
@@ -790,7 +791,7 @@ static char *inf_expand(inf_file *inf, const char *text)
 }
 
 /* Splits a line into its comma-separated fields (quotes removed, blanks trimmed). */
-static int inf_fields(inf_file *inf, const char *line, char ***fields)
+DR_EXPORT int inf_fields(inf_file *inf, const char *line, char ***fields)
 {
     char *text = inf_expand(inf, line), *field = malloc(strlen(text) + 1);
     int count = 0, quoted = 0;
@@ -817,7 +818,7 @@ static int inf_fields(inf_file *inf, const char *line, char ***fields)
     return count;
 }
 
-static void inf_free_fields(char **fields, int count)
+DR_EXPORT void inf_free_fields(char **fields, int count)
 {
     for (int i = 0; i < count; i++) free(fields[i]);
     free(fields);

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DeviceRemover.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace DeviceRemover.Tests
@@ -15,6 +16,7 @@ namespace DeviceRemover.Tests
     public class DriverPackageTests
     {
         private const string VirtioNet = @"PCI\VEN_1AF4&DEV_1000&SUBSYS_00011AF4&REV_00\3&267A616A&0&18";
+        private const string SystemClass = "{4d36e97d-e325-11ce-bfc1-08002be10318}";
 
         private readonly MainFormFixture mainForm;
 
@@ -60,6 +62,66 @@ namespace DeviceRemover.Tests
                 Environment.SetEnvironmentVariable("DR_BROWSE_FOLDER", null);
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void UpdateDriverFromInfGivesTheDeviceTheDriverTheInfNamesForItsHardwareId()
+        {
+            const string rng = @"PCI\VEN_1AF4&DEV_1005&SUBSYS_00041AF4&REV_00\3&267A616A&0&40";
+            string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.DriverUpdate." + Path.GetRandomFileName());
+            string inf = Path.Combine(folder, "viorng.inf");
+            string windows = Environment.GetEnvironmentVariable("SystemRoot");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "viorng.sys"), "MZ");
+            File.WriteAllText(inf, "[Version]\nSignature=\"$WINDOWS NT$\"\nClass=System\nClassGuid=" + SystemClass + "\nProvider=%Vendor%\nDriverVer=05/14/2024,100.94.104.25600\n" +
+                "[Manufacturer]\n%Vendor%=Models,NTamd64\n[Models.NTamd64]\n%Desc%=Rng_Inst,PCI\\VEN_1AF4&DEV_1005&SUBSYS_00041AF4&REV_00\n" +
+                "[Rng_Inst]\nCopyFiles=Rng_Files\n[Rng_Inst.Services]\nAddService=VirtRng,2,Rng_Service\n[Rng_Service]\nServiceType=1\nStartType=3\nErrorControl=1\nServiceBinary=%12%\\viorng.sys\n" +
+                "[Rng_Files]\nviorng.sys\n[DestinationDirs]\nDefaultDestDir=12\n[Strings]\nVendor=\"Red Hat, Inc.\"\nDesc=\"VirtIO RNG Device\"\n");
+            mainForm.Devices.Add("[Device]\nInstanceId=" + rng + "\nClass=Unknown\nClassGuid={4d36e97e-e325-11ce-bfc1-08002be10318}\nDescription=PCI Device\n" +
+                @"HardwareIds=PCI\VEN_1AF4&DEV_1005&SUBSYS_00041AF4&REV_00;PCI\VEN_1AF4&DEV_1005" + "\nProblem=0x1C");
+            UiThread.Answer = form => form.Text.Contains("Please select the INF-File") ? SelectFile(inf) : UiThread.DefaultAnswer(form);
+            string published = null;
+            try
+            {
+                mainForm.Click("buttonTriggerHWDetection");
+                mainForm.Reload();
+                mainForm.SelectInList(rng);
+                mainForm.Click("updateDeviceDriverFromINFFiledrToolStripMenuItemClass");
+
+                Assert.True(UiThread.WaitFor(() => UiThread.Snapshot(UiThread.ShownDialogs).Any(text => text.Contains("viorng.inf\"\n\nwas successfully")) && mainForm.Form.Enabled), string.Join(" | ", UiThread.Snapshot(UiThread.ShownDialogs)));
+                string record = mainForm.Devices.Record(rng);
+                Assert.Contains("\nService=VirtRng\n", record);
+                Assert.Contains("\nDescription=VirtIO RNG Device\n", record);
+                Assert.DoesNotContain("Problem=", record);
+                string driver = record.Split('\n').Single(line => line.StartsWith("Driver=")).Substring(7);
+                Assert.StartsWith(SystemClass + @"\", driver);
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Class\" + driver))
+                {
+                    published = Path.Combine(windows, "INF", (string)key.GetValue("InfPath"));
+                    Assert.Equal("Red Hat, Inc.", key.GetValue("ProviderName"));
+                    Assert.Equal("100.94.104.25600", key.GetValue("DriverVersion"));
+                }
+                Assert.Matches(@"oem\d+\.inf$", published);
+                Assert.Equal(File.ReadAllText(inf), File.ReadAllText(published));
+                Assert.True(File.Exists(Path.Combine(windows, "System32", "drivers", "viorng.sys")));
+            }
+            finally
+            {
+                UiThread.Answer = UiThread.DefaultAnswer;
+                if (published != null)
+                    File.Delete(published);
+                File.Delete(Path.Combine(windows, "System32", "drivers", "viorng.sys"));
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>Types the file's path into the program's open-file dialog (Mono's) and presses Open, as the user does.</summary>
+        private DialogResult? SelectFile(string path)
+        {
+            OpenFileDialog dialog = UiThread.Field<OpenFileDialog>(mainForm.Form, "openFileDialogGenericOpenFileDialog");
+            UiThread.Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            UiThread.Click(UiThread.Field<Button>(dialog, "openSaveButton"));
+            return null;
         }
     }
 }
