@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using DeviceRemoverCommands = DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverCommands;
+
+namespace DeviceRemover.Tests
+{
+    /// <summary>
+    /// The restore point commands: a restore point that CSRP creates (the srclient stand-in records it) is listed by LSRP
+    /// (WMI's SystemRestore class).
+    /// </summary>
+    [Collection(MainFormCollection.Name)]
+    public class RestorePointTests
+    {
+        private readonly MainFormFixture mainForm;
+
+        public RestorePointTests(MainFormFixture mainForm)
+        {
+            this.mainForm = mainForm;
+        }
+
+        private static string[] Lines(string variable)
+        {
+            string path = Environment.GetEnvironmentVariable(variable);
+            return File.Exists(path) ? File.ReadAllLines(path) : new string[0];
+        }
+
+        [Fact]
+        public void CsrpCreatesARestorePointThatLsrpLists()
+        {
+            int before = Lines("DR_RESTORE_POINTS_FILE").Length;
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("CSRP")));
+            // As the user, who acknowledges the success message before the next command.
+            Assert.True(UiThread.WaitFor(() => UiThread.Snapshot(UiThread.ShownDialogs).Any(text => text.Contains("has been created successfully"))), mainForm.Log());
+            string description = Lines("DR_RESTORE_POINTS_FILE").Skip(before).Single().Split('\t')[4];
+
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("LSRP")));
+            Assert.True(UiThread.WaitFor(() => UiThread.Field<Control>(mainForm.Form, "drRichTextBoxExDRMessages").Text.Contains("System Restore Description: " + description)),
+                mainForm.Log());
+        }
+    }
+}
