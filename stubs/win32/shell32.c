@@ -238,10 +238,11 @@ static uintptr_t exe_type(const char *file)
 
 /* SHGetFileInfoW: the icon (SHGFI_ICON, a blank icon: host art) and the executable type (SHGFI_EXETYPE) of a
    file; with SHGFI_USEFILEATTRIBUTES the icon of the type, for which the file need not exist. */
+static uintptr_t pidl_file_info(const uint8_t *pidl, SHFILEINFOW *psfi, uint32_t cbFileInfo, uint32_t flags);
 DR_EXPORT uintptr_t SHGetFileInfoW(const WCHAR *path, uint32_t fileAttributes, SHFILEINFOW *psfi, uint32_t cbFileInfo, uint32_t flags)
 {
     (void)fileAttributes;
-    if (flags & SHGFI_PIDL) { dr_set_error(ERROR_INVALID_PARAMETER); return 0; }
+    if (flags & SHGFI_PIDL) return pidl_file_info((const uint8_t *)path, psfi, cbFileInfo, flags);
     char *file = shell_path(path);
     struct stat st;
     int exists = file && stat(file, &st) == 0;
@@ -272,3 +273,237 @@ __attribute__((used)) static int32_t run_file_dialog(void *hWnd, void *hIcon, co
     return 0;
 }
 __asm__(".globl \"#61\"\n\t.type \"#61\", @function\n\t.set \"#61\", run_file_dialog");
+
+/* --- host: the shell namespace of the Control Panel --- */
+
+/*
+ * The shell namespace that the program walks to list the Control Panel: the desktop folder (SHGetDesktopFolder),
+ * the Control Panel's PIDL (SHGetSpecialFolderLocation, CSIDL_CONTROLS), its folder, and the items in it: the
+ * applets (*.cpl) in System32 of the stand-in Windows folder (SystemRoot), each named by the FileDescription of
+ * its version resource. A PIDL item holds a text, as those of the folder browser do: the Control Panel's parsing
+ * name, or the applet's path. A COM object is a vtable pointer and a reference count.
+ */
+#include <dirent.h>
+
+#define SHGFI_DISPLAYNAME 0x000000200u
+#define S_OK 0u
+#define S_FALSE 1u
+#define E_NOTIMPL 0x80004001u
+#define E_NOINTERFACE 0x80004002u
+#define E_INVALIDARG 0x80070057u
+#define E_OUTOFMEMORY 0x8007000Eu
+static const char control_panel[] = "::{21EC2020-3AEA-1069-A2DD-08002B30309D}";
+
+typedef struct shell_object {
+    const void *const *vtbl;
+    int refs, kind; /* 0 desktop, 1 Control Panel, 2 its items' enumerator */
+    char **files;
+    int count, next;
+} shell_object;
+typedef struct { uint32_t uType; union { WCHAR *pOleStr; char cStr[260]; }; } STRRET;
+
+/* A PIDL of one item holding text (see SHBrowseForFolderW); the text of a PIDL's last item (malloc'd). */
+static void *pidl_of(const char *text)
+{
+    size_t units = dr_utf8_u16len(text) + 1;
+    uint16_t cb = (uint16_t)(sizeof cb + units * sizeof(WCHAR));
+    uint8_t *pidl = calloc(1, cb + sizeof cb);
+    if (!pidl) return NULL;
+    memcpy(pidl, &cb, sizeof cb);
+    dr_utf8_to_u16(text, (WCHAR *)(pidl + sizeof cb), units);
+    return pidl;
+}
+static size_t pidl_size(const uint8_t *pidl)
+{
+    size_t size = 0;
+    uint16_t cb;
+    while (pidl && (memcpy(&cb, pidl + size, sizeof cb), cb)) size += cb;
+    return size;
+}
+static char *pidl_text(const uint8_t *pidl)
+{
+    const uint8_t *last = NULL;
+    uint16_t cb;
+    for (size_t at = 0; pidl && (memcpy(&cb, pidl + at, sizeof cb), cb); at += cb) last = pidl + at;
+    return last ? dr_u16_to_utf8((const WCHAR *)(last + sizeof cb)) : NULL;
+}
+
+/* The name of an item: "Control Panel", or the FileDescription string of the applet's version resource (the
+   UTF-16 key, its NUL and padding, then the value), else its file name. */
+static char *item_name(const char *text)
+{
+    if (strcmp(text, control_panel) == 0) return strdup("Control Panel");
+    const char *key = "FileDescription";
+    WCHAR pattern[16], value[260];
+    size_t n = 0, keyLength = strlen(key) + 1, i;
+    for (i = 0; i < keyLength; i++) pattern[i] = (unsigned char)key[i];
+    uint8_t *image = malloc(1 << 20);
+    FILE *file = fopen(text, "rb");
+    if (image && file) n = fread(image, 1, 1 << 20, file);
+    if (file) fclose(file);
+    const uint8_t *at = n ? memmem(image, n, pattern, keyLength * sizeof(WCHAR)) : NULL;
+    value[0] = 0;
+    if (at) {
+        const WCHAR *v = (const WCHAR *)(at + keyLength * sizeof(WCHAR)), *end = (const WCHAR *)(image + n - 1);
+        while (v < end && !*v) v++;
+        for (i = 0; v + i < end && v[i] && i < 259; i++) value[i] = v[i];
+        value[i] = 0;
+    }
+    free(image);
+    if (value[0]) return dr_u16_to_utf8(value);
+    const char *slash = strrchr(text, '/');
+    return strdup(slash ? slash + 1 : text);
+}
+
+static shell_object *shell_new(int kind);
+static uint32_t so_addref(shell_object *o) { return (uint32_t)__atomic_add_fetch(&o->refs, 1, __ATOMIC_SEQ_CST); }
+static uint32_t so_release(shell_object *o)
+{
+    int refs = __atomic_sub_fetch(&o->refs, 1, __ATOMIC_SEQ_CST);
+    if (refs == 0) {
+        for (int i = 0; i < o->count; i++) free(o->files[i]);
+        free(o->files);
+        free(o);
+    }
+    return (uint32_t)refs;
+}
+/* IUnknown, IShellFolder (000214E6-...) and IEnumIDList (000214F2-...) share the tail -0000-0000-C000-000000000046. */
+static uint32_t so_query(shell_object *o, const DR_GUID *iid, void **out)
+{
+    static const uint8_t tail[8] = { 0xC0, 0, 0, 0, 0, 0, 0, 0x46 };
+    *out = NULL;
+    if (iid->d2 || iid->d3 || memcmp(iid->d4, tail, 8) || (iid->d1 && iid->d1 != (o->kind == 2 ? 0x000214F2u : 0x000214E6u)))
+        return E_NOINTERFACE;
+    so_addref(o);
+    *out = o;
+    return S_OK;
+}
+static uint32_t so_not_implemented(void) { return E_NOTIMPL; }
+
+/* The desktop binds the Control Panel's PIDL to its folder. */
+static uint32_t folder_bind(shell_object *o, const uint8_t *pidl, void *bindContext, const DR_GUID *iid, void **out)
+{
+    (void)bindContext;
+    char *text = pidl_text(pidl);
+    int isControlPanel = o->kind == 0 && text && strcmp(text, control_panel) == 0;
+    free(text);
+    *out = NULL;
+    if (!isControlPanel) return E_INVALIDARG;
+    shell_object *folder = shell_new(1);
+    if (!folder) return E_OUTOFMEMORY;
+    uint32_t result = so_query(folder, iid, out);
+    so_release(folder);
+    return result;
+}
+/* The Control Panel lists its applets. */
+static uint32_t folder_enum(shell_object *o, void *hwnd, uint32_t flags, shell_object **out)
+{
+    (void)hwnd; (void)flags;
+    *out = NULL;
+    if (o->kind != 1) return E_NOTIMPL;
+    shell_object *items = shell_new(2);
+    if (!items) return E_OUTOFMEMORY;
+    char folder[4096];
+    snprintf(folder, sizeof folder, "%s/System32", getenv("SystemRoot") ? getenv("SystemRoot") : "");
+    DIR *dir = opendir(folder);
+    struct dirent *entry;
+    while (dir && (entry = readdir(dir)) != NULL) {
+        size_t length = strlen(entry->d_name);
+        if (length < 5 || strcasecmp(entry->d_name + length - 4, ".cpl") != 0) continue;
+        char **files = realloc(items->files, (items->count + 1) * sizeof *files);
+        if (!files) break;
+        items->files = files;
+        if (asprintf(&files[items->count], "%s/%s", folder, entry->d_name) >= 0) items->count++;
+    }
+    if (dir) closedir(dir);
+    *out = items;
+    return S_OK;
+}
+static uint32_t folder_ui_object(void) { return E_NOINTERFACE; }
+/* The name of an item: for parsing, under the Control Panel's parsing name. */
+static uint32_t folder_name(shell_object *o, const uint8_t *pidl, uint32_t flags, STRRET *name)
+{
+    char *text = pidl_text(pidl), *shown = NULL;
+    if (!text || !name) { free(text); return E_INVALIDARG; }
+    if (!(flags & 0x8000)) shown = item_name(text);
+    else if (o->kind == 0 || asprintf(&shown, "%s\\%s", control_panel, text) < 0) shown = strdup(text);
+    free(text);
+    size_t units = dr_utf8_u16len(shown) + 1;
+    name->uType = 0; /* STRRET_WSTR, freed by StrRetToBufW */
+    name->pOleStr = malloc(units * sizeof(WCHAR));
+    if (name->pOleStr) dr_utf8_to_u16(shown, name->pOleStr, units);
+    free(shown);
+    return name->pOleStr ? S_OK : E_OUTOFMEMORY;
+}
+static const void *const folder_vtbl[] = {
+    (void *)so_query, (void *)so_addref, (void *)so_release, (void *)so_not_implemented /* ParseDisplayName */,
+    (void *)folder_enum, (void *)folder_bind, (void *)so_not_implemented /* BindToStorage */,
+    (void *)so_not_implemented /* CompareIDs */, (void *)so_not_implemented /* CreateViewObject */,
+    (void *)so_not_implemented /* GetAttributesOf */, (void *)folder_ui_object, (void *)folder_name,
+    (void *)so_not_implemented /* SetNameOf */,
+};
+
+static uint32_t enum_next(shell_object *o, uint32_t wanted, void **pidl, uint32_t *fetched)
+{
+    uint32_t got = 0;
+    for (; got < wanted && o->next < o->count; got++) pidl[got] = pidl_of(o->files[o->next++]);
+    if (fetched) *fetched = got;
+    return got == wanted ? S_OK : S_FALSE;
+}
+static uint32_t enum_reset(shell_object *o) { o->next = 0; return S_OK; }
+static const void *const enum_vtbl[] = {
+    (void *)so_query, (void *)so_addref, (void *)so_release, (void *)enum_next, (void *)so_not_implemented /* Skip */,
+    (void *)enum_reset, (void *)so_not_implemented /* Clone */,
+};
+static shell_object *shell_new(int kind)
+{
+    shell_object *o = calloc(1, sizeof *o);
+    if (o) { o->vtbl = kind == 2 ? enum_vtbl : folder_vtbl; o->refs = 1; o->kind = kind; }
+    return o;
+}
+
+DR_EXPORT uint32_t SHGetDesktopFolder(shell_object **desktop)
+{
+    if (!desktop) return E_INVALIDARG;
+    *desktop = shell_new(0);
+    return *desktop ? S_OK : E_OUTOFMEMORY;
+}
+
+/* The PIDL of a special folder; the Control Panel is the one the program asks for. */
+DR_EXPORT uint32_t SHGetSpecialFolderLocation(void *hwnd, int32_t folder, void **pidl)
+{
+    (void)hwnd;
+    if (!pidl) return E_INVALIDARG;
+    *pidl = folder == 3 /* CSIDL_CONTROLS */ ? pidl_of(control_panel) : NULL;
+    return *pidl ? S_OK : E_INVALIDARG;
+}
+
+/* The items of the first PIDL followed by those of the second, in new memory (CoTaskMemFree). */
+DR_EXPORT void *ILCombine(const uint8_t *pidl1, const uint8_t *pidl2)
+{
+    size_t size1 = pidl_size(pidl1), size2 = pidl_size(pidl2);
+    uint8_t *pidl = calloc(1, size1 + size2 + sizeof(uint16_t));
+    if (pidl && size1) memcpy(pidl, pidl1, size1);
+    if (pidl && size2) memcpy(pidl + size1, pidl2, size2);
+    return pidl;
+}
+
+/* SHGetFileInfoW with SHGFI_PIDL: the display name of the PIDL's item and its icon (a blank icon: host art). */
+static uintptr_t pidl_file_info(const uint8_t *pidl, SHFILEINFOW *psfi, uint32_t cbFileInfo, uint32_t flags)
+{
+    char *text = pidl_text(pidl);
+    if (!text || !psfi || cbFileInfo < sizeof(SHFILEINFOW)) { free(text); dr_set_error(ERROR_INVALID_PARAMETER); return 0; }
+    if (flags & SHGFI_DISPLAYNAME) {
+        char *name = item_name(text);
+        dr_utf8_to_u16(name ? name : "", psfi->szDisplayName, 260);
+        free(name);
+    }
+    free(text);
+    if (flags & SHGFI_ICON) {
+        psfi->hIcon = dr_icon_blank(flags & SHGFI_SMALLICON ? 16 : 32);
+        psfi->iIcon = 0;
+        if (!psfi->hIcon) return 0;
+    }
+    dr_set_error(ERROR_SUCCESS);
+    return 1;
+}

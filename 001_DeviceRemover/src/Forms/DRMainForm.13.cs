@@ -691,6 +691,9 @@ namespace DeviceRemover.Forms
 
         public void BuildWindowsControlPanelMenuEntries()
         {
+            // Under Mono a menu built on the loader thread takes its window events on that thread, which has
+            // ended by then (the drop-down stays unplaced): the menu is built on the thread that owns it.
+            if (InvokeRequired) { Invoke((MethodInvoker)BuildWindowsControlPanelMenuEntries); return; }
             Icon AppWizCplIcon = null;
             try
             {
