@@ -693,7 +693,7 @@ namespace DeviceRemover.Forms
                     }
 
                     this.AppendText("Trying to read/copy Process Memory ...");
-                    DeviceRemover.Globals.DRWin32API.Kernel32API.ReadProcessMemory(thisProcess.Handle, thisProcess.MainModule.BaseAddress, ProcessMemoryCopy, (uint)thisProcess.MainModule.ModuleMemorySize, out BytesRead);
+                    DeviceRemover.Globals.DRWin32API.Kernel32API.ReadProcessMemory(hProcess, thisProcess.MainModule.BaseAddress, ProcessMemoryCopy, (uint)thisProcess.MainModule.ModuleMemorySize, out BytesRead);
                     int err = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
                     // Error code 0 and code 299 are both accepted as a usable read, and the code
                     // goes on to write whatever BytesRead reports. Any other code aborts before a
