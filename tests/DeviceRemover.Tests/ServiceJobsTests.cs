@@ -1,0 +1,82 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DeviceRemover.Classes;
+using DeviceRemover.Globals;
+using Xunit;
+
+namespace DeviceRemover.Tests
+{
+    /// <summary>
+    /// The jobs of the Drivers and Services tab on a service of the test's own, as the user runs them from the
+    /// service menu: the service set's file (DR_SERVICES_FILE) and the list show each change.
+    /// </summary>
+    [Collection(MainFormCollection.Name)]
+    public class ServiceJobsTests
+    {
+        private readonly MainFormFixture mainForm;
+
+        public ServiceJobsTests(MainFormFixture mainForm)
+        {
+            this.mainForm = mainForm;
+        }
+
+        private static string ServicesFile { get { return Environment.GetEnvironmentVariable("DR_SERVICES_FILE"); } }
+
+        /// <summary>The service's record in the service set's file (its lines up to the next record).</summary>
+        private static string Record(string name)
+        {
+            string text = File.ReadAllText(ServicesFile);
+            int start = text.IndexOf("\nName=" + name + "\n", StringComparison.Ordinal);
+            if (start < 0)
+                return null;
+            int end = text.IndexOf("\n[", start, StringComparison.Ordinal);
+            return end < 0 ? text.Substring(start) : text.Substring(start, end - start);
+        }
+
+        /// <summary>Rebuilds the list, selects the service's row and runs an item of the service menu, as the user does.</summary>
+        private string RunMenuItem(string name, string menuItem)
+        {
+            UiThread.Run(() =>
+            {
+                mainForm.Form.drTabControlDRDevicesListAndTree.SelectedTab = mainForm.Form.tabPageDriversAndServices;
+                mainForm.Form.BuildServicesAndDriversList(false);
+                DRListViewExClass list = UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassDriversAndServices");
+                foreach (ListViewItem item in list.Items)
+                    item.Selected = item.Text == name;
+                ContextMenuStrip menu = UiThread.Field<ContextMenuStrip>(mainForm.Form, "drContextMenuStripClassDriversAndServices");
+                typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new CancelEventArgs() });
+            });
+            mainForm.Click(menuItem);
+            return UiThread.Run(() => UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassDriversAndServices").Items.Cast<ListViewItem>()
+                .Where(item => item.Text == name).Select(item => item.SubItems["ServiceStatus"].Text).SingleOrDefault());
+        }
+
+        [Fact]
+        public void StartStopAndDeleteOwnServiceFromServiceMenu()
+        {
+            // Installed as a setup program installs it.
+            IntPtr manager = DRWin32API.Advapi32API.OpenSCManager(null, null, (uint)DRWin32API.OpenSCManagerDesiredAccess.SC_MANAGER_ALL_ACCESS);
+            DRWin32API.Advapi32API.CloseServiceHandle(DRWin32API.Advapi32API.CreateService(manager, "drtestctl", "DR test service",
+                DRWin32API.CreateServiceDesiredAccess.SC_MANAGER_CREATE_SERVICE, DRWin32API.CreateServiceServiceType.SERVICE_WIN32_OWN_PROCESS,
+                DRWin32API.CreateServiceStartType.SERVICE_DEMAND_START, DRWin32API.CreateServiceErrorControl.SERVICE_ERROR_NORMAL, "/bin/sleep 600", null, 0, null, null, null));
+            DRWin32API.Advapi32API.CloseServiceHandle(manager);
+
+            Assert.Equal("Running", RunMenuItem("drtestctl", "startToolStripMenuItem"));
+            int processId = int.Parse(Record("drtestctl").Split('\n').Single(line => line.StartsWith("ProcessId=")).Substring(10));
+            Assert.Equal("sleep", Process.GetProcessById(processId).ProcessName);
+
+            Assert.Equal("Stopped", RunMenuItem("drtestctl", "stopToolStripMenuItem"));
+            Assert.Contains("\nState=Stopped\n", Record("drtestctl") + "\n");
+            string stat = "/proc/" + processId + "/stat";
+            Assert.True(UiThread.WaitFor(() => !File.Exists(stat) || File.ReadAllText(stat).Contains(") Z ")));
+
+            Assert.Null(RunMenuItem("drtestctl", "deleteToolStripMenuItem"));
+            Assert.Null(Record("drtestctl"));
+        }
+    }
+}
