@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
+using DeviceRemover.Forms;
 using DeviceRemover.Globals;
 using Xunit;
 
@@ -77,6 +78,31 @@ namespace DeviceRemover.Tests
 
             Assert.Null(RunMenuItem("drtestctl", "deleteToolStripMenuItem"));
             Assert.Null(Record("drtestctl"));
+        }
+
+        [Fact]
+        public void CreateServiceWindowCreatesServiceAndRefusesEmptyName()
+        {
+            string binary = typeof(ServiceJobsTests).Assembly.Location;
+            UiThread.Run(() =>
+            {
+                using (DRCreateServiceOrDriverForm form = new DRCreateServiceOrDriverForm(mainForm.Form))
+                {
+                    UiThread.Click(UiThread.Field<Control>(form, "drButtonClassCreate"));
+                    UiThread.Field<Control>(form, "serviceNamedrTextBoxClass").Text = "drtestnew";
+                    UiThread.Field<Control>(form, "serviceDisplayNamedrTextBoxClass").Text = "DR new test service";
+                    UiThread.Field<ComboBox>(form, "serviceTypedrComboBoxClass").SelectedItem = "SERVICE_WIN32_OWN_PROCESS";
+                    UiThread.Field<ComboBox>(form, "serviceStartingModedrComboBoxClass").SelectedItem = "SERVICE_DEMAND_START";
+                    UiThread.Field<ComboBox>(form, "serviceErrorControldrComboBoxClass").SelectedItem = "SERVICE_ERROR_IGNORE";
+                    UiThread.Field<Control>(form, "serviceBinaryPathdrTextBoxClass").Text = binary;
+                    UiThread.Click(UiThread.Field<Control>(form, "drButtonClassCreate"));
+                }
+            });
+            Assert.Contains(UiThread.Snapshot(UiThread.ShownDialogs), text => text.Contains("Please enter a valid Service/Driver Name."));
+            Assert.Contains("\nBinaryPath=" + binary + "\n", Record("drtestnew"));
+            // Listed (the menu runs on its row), then deleted.
+            RunMenuItem("drtestnew", "deleteToolStripMenuItem");
+            Assert.Null(Record("drtestnew"));
         }
     }
 }
