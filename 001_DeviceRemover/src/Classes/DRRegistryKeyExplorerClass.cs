@@ -1422,12 +1422,12 @@ namespace DeviceRemover.Classes
                                     lviRegistryData.SubItems.Add(rkCurKey.GetValue(sValueName).ToString());
                                     break;
                                 case RegistryValueKind.ExpandString:
-                                    // If the array-joining helper throws, the fallback shows the
-                                    // value's plain ToString() instead.
+                                    // GetValue gives an expandable string as one (expanded) string,
+                                    // not an array.
                                     try
                                     {
                                         lviRegistryData.SubItems.Add(rvkKeyDataType.ToString());
-                                        lviRegistryData.SubItems.Add(DRStaticMethods.BinaryDataOperations.ReturnStringFromStringArray(rkCurKey.GetValue(sValueName) as string[], ","));
+                                        lviRegistryData.SubItems.Add(rkCurKey.GetValue(sValueName).ToString());
                                     }
                                     catch
                                     {
