@@ -511,6 +511,9 @@ DR_EXPORT BOOL SetupDiGetINFClassW(const WCHAR *infName, DR_GUID *classGuid, WCH
     char *path = dr_u16_to_utf8(infName);
     if (!path || !*path) { free(path); dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
     for (char *p = path; *p; p++) if (*p == '\\') *p = '/';
+    /* A bare file name is looked for in the INF folder of Windows (the DevicePath). */
+    char *full = NULL;
+    if (!strchr(path, '/') && getenv("SystemRoot") && asprintf(&full, "%s/INF/%s", getenv("SystemRoot"), path) > 0) { free(path); path = full; }
     char *text = read_text_file(path);
     free(path);
     if (!text) { dr_set_error(ERROR_FILE_NOT_FOUND); return FALSE; }

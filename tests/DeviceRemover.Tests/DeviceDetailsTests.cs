@@ -9,7 +9,8 @@ namespace DeviceRemover.Tests
 {
     /// <summary>
     /// Device Details of the selected device (main menu): its properties as the device list read them (hardware
-    /// and compatible IDs, location, driver binary, registry keys), its status, its driver files and its service.
+    /// and compatible IDs, location, driver binary, registry keys, the class of its INF file), its status, its driver
+    /// files and its service.
     /// </summary>
     [Collection(MainFormCollection.Name)]
     public class DeviceDetailsTests
@@ -43,6 +44,7 @@ namespace DeviceRemover.Tests
                 Assert.Equal("PCI bus 0, device 2, function 0", properties["DeviceHardwareLocation"]);
                 Assert.EndsWith(@"\drivers\BasicDisplay.sys", properties["DeviceDriverBinary"], StringComparison.OrdinalIgnoreCase);
                 Assert.Equal(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\Class\{4d36e968-e325-11ce-bfc1-08002be10318}\0000", properties["DeviceSoftwareRegistryKey"]);
+                Assert.Equal("Display", mainForm.ListRow(VgaAdapter)["DEVICE_INF_FILE_CLASS_NAME"]);
                 Assert.Contains("working properly", UiThread.Run(() => UiThread.Field<Control>(details, "drRichTextBoxExClassDeviceStatusText").Text));
                 Assert.Equal(new[] { "BasicDisplay.sys" }, UiThread.Run(() => driverFiles.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray()));
                 Assert.Contains("Device Service", UiThread.Run(() => UiThread.Field<TabControl>(details, "tabControlDeviceInformation").TabPages.Cast<TabPage>().Select(page => page.Text).ToArray()));
