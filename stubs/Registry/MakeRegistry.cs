@@ -13,9 +13,11 @@
 //   HKLM\SYSTEM\CurrentControlSet\Services\<name>        one key per [Service] record of the service set: ImagePath,
 //                                                        Type, Start, ErrorControl, DisplayName, Description, Group,
 //                                                        ObjectName, DependOnService, and Enum with its devices
+//   HKLM\SYSTEM\CurrentControlSet\Control\GroupOrderList  a value (an empty tag list) per load order group of the services
 //   HKLM\SYSTEM\MountedDevices                           a drive letter and a volume name for each disk drive
 //   HKLM\SOFTWARE\Microsoft\Windows\CurrentVersion\Setup  LogLevel of the device installer log
 //   HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion     the Windows these stand for (Windows 7 SP1, NT 6.1.7601)
+//   HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion\SystemRestore  System Restore on (RPSessionInterval 1)
 // Mono's registry code writes the keys, so the files have its format.
 //
 //   MONO_REGISTRY_PATH=<store> mono MakeRegistry.exe <devices file> <services file>
@@ -33,6 +35,7 @@ static class MakeRegistry
 	const string MountedDevicesKeyPath = @"SYSTEM\MountedDevices";
 	const string EnumKeyPath = @"SYSTEM\CurrentControlSet\Enum";
 	const string ServicesKeyPath = @"SYSTEM\CurrentControlSet\Services";
+	const string GroupOrderListKeyPath = @"SYSTEM\CurrentControlSet\Control\GroupOrderList";
 	const string SetupKeyPath = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Setup";
 	const string CurrentVersionKeyPath = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion";
 	/// <summary>The device interface class of disks (GUID_DEVINTERFACE_DISK).</summary>
@@ -176,6 +179,9 @@ static class MakeRegistry
 					SetText(serviceKey, "DisplayName", service, "DisplayName");
 					SetText(serviceKey, "Description", service, "Description");
 					SetText(serviceKey, "Group", service, "Group");
+					if (service.TryGetValue("Group", out value) && value.Length > 0)
+						using (RegistryKey groupOrderList = Registry.LocalMachine.CreateSubKey(GroupOrderListKeyPath))
+							groupOrderList.SetValue(value, new byte[4], RegistryValueKind.Binary);
 					SetText(serviceKey, "ObjectName", service, "StartName");
 					SetList(serviceKey, "DependOnService", service, "Dependencies");
 					List<string> ids;
@@ -202,6 +208,8 @@ static class MakeRegistry
 			currentVersion.SetValue("CurrentVersion", "6.1");
 			currentVersion.SetValue("CurrentBuildNumber", "7601");
 		}
+		using (RegistryKey systemRestore = Registry.LocalMachine.CreateSubKey(CurrentVersionKeyPath + @"\SystemRestore"))
+			systemRestore.SetValue("RPSessionInterval", 1, RegistryValueKind.DWord);
 		return 0;
 	}
 
