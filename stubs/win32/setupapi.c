@@ -682,7 +682,8 @@ out:
  * lines on Mono's registry folder (drstate dr_reg_*), its CopyFiles into the stand-in Windows folder
  * (SystemRoot; dirids 10 Windows, 11 System32, 12 System32\drivers, 17 INF, 01 the INF's folder).
  * %strings% come from [Strings]. HKR lines have no key here (no device) and are left out.
- * The INF reader (inf_read ... inf_free_fields) is exported for the newdev and difxapi stand-ins. */
+ * The INF reader (inf_read ... inf_free_fields, inf_expand, inf_dirid_folder) is exported for the newdev and
+ * difxapi stand-ins. */
 
 #include <sys/stat.h>
 
@@ -907,7 +908,7 @@ static void inf_del_reg(char **f, int n)
 }
 
 /* The folder of a dirid (with a sub folder), malloc'd; NULL for a dirid without a folder here. */
-static char *inf_dirid_folder(const char *dirid, const char *subdir, const char *inf_folder)
+DR_EXPORT char *inf_dirid_folder(const char *dirid, const char *subdir, const char *inf_folder)
 {
     const char *root = getenv("SystemRoot");
     char *dir = NULL;
@@ -1026,4 +1027,16 @@ DR_EXPORT void InstallHinfSectionW(void *hwnd, void *module, const WCHAR *comman
     free(inf_folder);
     free(cmd);
     dr_set_error(error);
+}
+
+/* --- drvpkg: SetupPromptReboot --- */
+/* Asks the user to restart Windows (the host's dialog): here the user keeps the machine running, so a restart is
+   recommended, never carried out. With scanOnly and no file queue there is nothing to scan. */
+#define SPFILEQ_REBOOT_RECOMMENDED 0x00000002
+DR_EXPORT int32_t SetupPromptReboot(void *fileQueue, void *owner, BOOL scanOnly)
+{
+    (void)owner;
+    if (fileQueue == NULL && scanOnly) { dr_set_error(ERROR_INVALID_PARAMETER); return -1; }
+    dr_set_error(ERROR_SUCCESS);
+    return SPFILEQ_REBOOT_RECOMMENDED;
 }

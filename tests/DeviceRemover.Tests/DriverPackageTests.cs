@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DeviceRemover.Forms;
+using DeviceRemover.Globals;
 using Microsoft.Win32;
 using Xunit;
 
@@ -111,6 +112,49 @@ namespace DeviceRemover.Tests
                 if (published != null)
                     File.Delete(published);
                 File.Delete(Path.Combine(windows, "System32", "drivers", "viorng.sys"));
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void UninstallDriverPackageAndBinariesRemovesTheInfAndItsFilesAndLeavesTheDeviceWithoutDriver()
+        {
+            const string balloon = @"PCI\VEN_1AF4&DEV_1002&SUBSYS_00051AF4&REV_00\3&267A616A&0&50";
+            const string hardwareId = @"PCI\VEN_1AF4&DEV_1002&SUBSYS_00051AF4&REV_00";
+            string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.DriverUninstall." + Path.GetRandomFileName());
+            string inf = Path.Combine(folder, "balloon.inf");
+            string binary = Path.Combine(Environment.GetEnvironmentVariable("SystemRoot"), "System32", "drivers", "balloon.sys");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "balloon.sys"), "MZ");
+            File.WriteAllText(inf, "[Version]\nSignature=\"$WINDOWS NT$\"\nClass=System\nClassGuid=" + SystemClass + "\nProvider=Red Hat\nDriverVer=01/02/2024,1.0.0.1\n" +
+                "[Manufacturer]\nRed Hat=Models\n[Models]\nVirtIO Balloon=Balloon_Inst," + hardwareId + "\n[Balloon_Inst]\nCopyFiles=Balloon_Files\n" +
+                "[Balloon_Inst.Services]\nAddService=Balloon,2,Balloon_Service\n[Balloon_Service]\nServiceType=1\nStartType=3\nErrorControl=1\nServiceBinary=%12%\\balloon.sys\n" +
+                "[Balloon_Files]\nballoon.sys\n[DestinationDirs]\nDefaultDestDir=12\n");
+            mainForm.Devices.Add("[Device]\nInstanceId=" + balloon + "\nClass=Unknown\nClassGuid={4d36e97e-e325-11ce-bfc1-08002be10318}\nDescription=PCI Device\nHardwareIds=" + hardwareId + "\nProblem=0x1C");
+            UiThread.Answer = form => UiThread.FormText(form).Contains("create a Driver Backup before") ? DialogResult.No : UiThread.DefaultAnswer(form);
+            try
+            {
+                mainForm.Click("buttonTriggerHWDetection");
+                IntPtr reboot = IntPtr.Zero;
+                Assert.True(DRWin32API.DeviceManagerAPI.UpdateDriverForPlugAndPlayDevices(IntPtr.Zero, hardwareId, inf, DRWin32API.UpdateDriverForPlugAndPlayDevicesFlags.INSTALLFLAG_ZERO_NO_FLAG_SET, ref reboot));
+                string published = Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("SystemRoot"), "INF"), "oem*.inf").Single(file => File.ReadAllText(file) == File.ReadAllText(inf));
+                Assert.True(File.Exists(binary));
+                mainForm.Reload();
+                mainForm.SelectInList(balloon);
+
+                mainForm.Click("uninstallDeviceDriverPackageAndBinariesdrToolStripMenuItemClass");
+
+                Assert.Contains(UiThread.Snapshot(UiThread.ShownDialogs), text => text.Contains("has been completed successfully"));
+                Assert.False(File.Exists(published));
+                Assert.False(File.Exists(binary));
+                string record = mainForm.Devices.Record(balloon);
+                Assert.Contains("\nProblem=0x1C\n", record);
+                Assert.DoesNotContain("Driver=", record);
+                Assert.Contains("CM_PROB_FAILED_INSTALL", mainForm.ListRow(balloon)["DEVICE_STATUS"]);
+            }
+            finally
+            {
+                UiThread.Answer = UiThread.DefaultAnswer;
                 Directory.Delete(folder, true);
             }
         }

@@ -1,0 +1,168 @@
+/*
+ * difxapi.c - stand-in for the Windows DLL DIFxAPI.dll (Driver Install Frameworks, built as libdifxapi.so; Mono
+ * finds it by the DLL name through the mono.config map, also after the program has loaded its own copy by path).
+ *
+ *   DriverPackageUninstallW  uninstalls a driver package: its INF in the stand-in Windows folder's INF folder (the
+ *                       path given, or the oem<N>.inf there with the same text) is removed, with
+ *                       DRIVER_PACKAGE_DELETE_FILES also the files that its install sections copy (CopyFiles); the
+ *                       devices whose driver key names the INF (InfPath) are left without a driver: the driver key,
+ *                       the Enum key's Driver and Service go, the device set gets problem 28 (CM_PROB_FAILED_INSTALL)
+ *                       and the installer log a section. No reboot is needed. An INF that is not in the INF folder:
+ *                       ERROR_DRIVER_PACKAGE_NOT_IN_STORE.
+ *   SetDifxLogCallbackW     the callback that gets the log of the calls (DIFXAPI_INFO/SUCCESS/ERROR lines).
+ */
+#define _GNU_SOURCE
+#include "drstate.h"
+
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <strings.h>
+#include <unistd.h>
+
+#define DRIVER_PACKAGE_DELETE_FILES 0x00000020u
+#define ERROR_DRIVER_PACKAGE_NOT_IN_STORE 0xE0000302u
+enum { DIFXAPI_SUCCESS, DIFXAPI_INFO, DIFXAPI_WARNING, DIFXAPI_ERROR };
+
+/* The INF reader of the setupapi stand-in. */
+typedef struct { char *name; int count; char **lines; } inf_section;
+typedef struct { int count; inf_section *sections; } inf_file;
+int inf_read(const char *path, inf_file *inf);
+void inf_free(inf_file *inf);
+inf_section *inf_section_find(inf_file *inf, const char *name);
+const char *inf_line_value(const char *line, const char *key);
+int inf_fields(inf_file *inf, const char *line, char ***fields);
+void inf_free_fields(char **fields, int count);
+char *inf_dirid_folder(const char *dirid, const char *subdir, const char *inf_folder);
+
+typedef void (*difx_log_callback)(int event, uint32_t error, const WCHAR *description, void *context);
+static difx_log_callback log_callback;
+static void *log_context;
+
+DR_EXPORT void SetDifxLogCallbackW(difx_log_callback callback, void *context)
+{
+    log_callback = callback;
+    log_context = context;
+}
+
+static void difx_log(int event, uint32_t error, const char *format, const char *arg)
+{
+    char text[4200];
+    WCHAR wide[4200];
+    if (!log_callback) return;
+    snprintf(text, sizeof text, format, arg);
+    dr_utf8_to_u16(text, wide, 4200);
+    log_callback(event, error, wide, log_context);
+}
+
+static int same_file(const char *a, const char *b)
+{
+    FILE *fa = fopen(a, "rb"), *fb = fopen(b, "rb");
+    int same = fa && fb, c;
+    while (same && (c = fgetc(fa)) != EOF) same = c == fgetc(fb);
+    if (same) same = fgetc(fb) == EOF;
+    if (fa) fclose(fa);
+    if (fb) fclose(fb);
+    return same;
+}
+
+/* Deletes the files that the CopyFiles lines of the INF's install sections copy. */
+static void delete_copied_files(inf_file *inf)
+{
+    inf_section *dirs = inf_section_find(inf, "DestinationDirs");
+    for (int s = 0; s < inf->count; s++)
+        for (int l = 0; l < inf->sections[s].count; l++) {
+            const char *list = inf_line_value(inf->sections[s].lines[l], "CopyFiles");
+            char **names;
+            int nn = list ? inf_fields(inf, list, &names) : 0;
+            for (int n = 0; n < nn; n++) {
+                const char *dirline = NULL;
+                for (int pass = 0; pass < 2 && !dirline; pass++)
+                    for (int d = 0; dirs && d < dirs->count && !dirline; d++)
+                        dirline = inf_line_value(dirs->lines[d], pass == 0 && names[n][0] != '@' ? names[n] : "DefaultDestDir");
+                char **dir, *folder;
+                int nd = inf_fields(inf, dirline ? dirline : "10", &dir);
+                folder = inf_dirid_folder(dir[0], nd > 1 ? dir[1] : NULL, ".");
+                inf_free_fields(dir, nd);
+                inf_section *files = names[n][0] == '@' ? NULL : inf_section_find(inf, names[n]);
+                for (int f = 0; folder && f < (names[n][0] == '@' ? 1 : files ? files->count : 0); f++) {
+                    char **fields, path[4096];
+                    int nf = inf_fields(inf, names[n][0] == '@' ? names[n] + 1 : files->lines[f], &fields);
+                    snprintf(path, sizeof path, "%s/%s", folder, fields[0]);
+                    if (unlink(path) == 0) difx_log(DIFXAPI_INFO, 0, "Deleted the file '%s'.", path);
+                    inf_free_fields(fields, nf);
+                }
+                free(folder);
+            }
+            if (nn) inf_free_fields(names, nn);
+        }
+}
+
+DR_EXPORT uint32_t DriverPackageUninstallW(const WCHAR *driverPackageInfPath, uint32_t flags, void *installerInfo, BOOL *needReboot)
+{
+    (void)installerInfo;
+    const char *root = getenv("SystemRoot") ? getenv("SystemRoot") : getenv("windir");
+    char *path = dr_u16_to_utf8(driverPackageInfPath), published[4200] = "", *name = NULL;
+    if (needReboot) *needReboot = FALSE;
+    if (!path || !root) { free(path); return ERROR_INVALID_PARAMETER; }
+    for (char *p = path; *p; p++) if (*p == '\\') *p = '/';
+    difx_log(DIFXAPI_INFO, 0, "Uninstalling the driver package '%s' ...", path);
+    if (access(path, R_OK) != 0) { difx_log(DIFXAPI_ERROR, ERROR_FILE_NOT_FOUND, "The INF file '%s' does not exist.", path); free(path); return ERROR_FILE_NOT_FOUND; }
+    /* The INF's copy in the INF folder: itself, or an oem<N>.inf with the same text. */
+    char inf_dir[4096], *slash = strrchr(path, '/');
+    snprintf(inf_dir, sizeof inf_dir, "%s/INF", root);
+    if (slash && (size_t)(slash - path) == strlen(inf_dir) && strncmp(path, inf_dir, slash - path) == 0) snprintf(published, sizeof published, "%s", path);
+    for (int n = 0; !published[0] && n < 10000; n++) {
+        char candidate[4200];
+        snprintf(candidate, sizeof candidate, "%s/oem%d.inf", inf_dir, n);
+        if (access(candidate, F_OK) == 0 && same_file(path, candidate)) snprintf(published, sizeof published, "%s", candidate);
+    }
+    if (!published[0]) {
+        difx_log(DIFXAPI_ERROR, ERROR_DRIVER_PACKAGE_NOT_IN_STORE, "The driver package '%s' is not in the driver store.", path);
+        free(path);
+        return ERROR_DRIVER_PACKAGE_NOT_IN_STORE;
+    }
+    name = strrchr(published, '/') + 1;
+    inf_file inf;
+    inf_read(published, &inf);
+
+    /* The devices that use the package lose their driver. */
+    dr_lock();
+    dr_devices_ensure();
+    int changed = 0;
+    for (int i = 0; i < dr_devices.count; i++) {
+        dr_record *dev = dr_devices.records[i];
+        const char *driver = dr_rec_get(dev, "Driver");
+        char key[1024], *inf_path;
+        if (!dr_strcaseeq(dev->section, "Device") || !driver || !*driver) continue;
+        snprintf(key, sizeof key, "HKLM\\SYSTEM\\CurrentControlSet\\Control\\Class\\%s", driver);
+        inf_path = dr_reg_get_string(key, "InfPath");
+        if (inf_path && dr_strcaseeq(inf_path, name)) {
+            dr_reg_delete_key(key);
+            snprintf(key, sizeof key, "HKLM\\SYSTEM\\CurrentControlSet\\Enum\\%s", dr_rec_get(dev, "InstanceId"));
+            dr_reg_delete_value(key, "Driver");
+            dr_reg_delete_value(key, "Service");
+            dr_rec_set(dev, "Driver", NULL);
+            dr_rec_set(dev, "Service", NULL);
+            dr_rec_set(dev, "Problem", "0x1C");
+            dr_rec_set(dev, "Started", "no");
+            dr_devlog_section("Device Install (DriverPackageUninstall)", dr_rec_get(dev, "InstanceId"), name);
+            difx_log(DIFXAPI_INFO, 0, "Uninstalled the driver of the device '%s'.", dr_rec_get(dev, "InstanceId"));
+            changed++;
+        }
+        free(inf_path);
+    }
+    if (changed) dr_devices_save();
+    dr_unlock();
+
+    if (flags & DRIVER_PACKAGE_DELETE_FILES) delete_copied_files(&inf);
+    inf_free(&inf);
+    uint32_t result = unlink(published) == 0 ? ERROR_SUCCESS : ERROR_ACCESS_DENIED;
+    if (result == ERROR_SUCCESS) {
+        strcpy(strrchr(published, '.'), ".PNF");
+        unlink(published);
+    }
+    difx_log(result ? DIFXAPI_ERROR : DIFXAPI_SUCCESS, result, "Uninstalling the driver package '%s' ended.", path);
+    free(path);
+    return result;
+}
