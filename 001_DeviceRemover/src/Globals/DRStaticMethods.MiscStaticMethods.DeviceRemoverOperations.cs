@@ -98,7 +98,9 @@ namespace DeviceRemover.Globals
 					// Every update to the shared cache happens under this lock.
 					// Application.DoEvents inside the loops can re-enter this method on the same
 					// thread; the monitor is re-entrant, so that call runs while the outer
-					// enumeration is still in progress.
+					// enumeration is still in progress. Only a thread with a message loop pumps:
+					// the process watcher calls from its own thread, and under Mono a pump there
+					// takes the user interface thread's X events.
 					lock(DRStaticData.FileSystemInformation.KnownFileSystemObjects)
 					{
 						switch (objectType)
@@ -127,7 +129,7 @@ namespace DeviceRemover.Globals
 										if (!DRStaticData.FileSystemInformation.KnownFileSystemObjects.ContainsKey(processModuleFolder))
 											DRStaticData.FileSystemInformation.KnownFileSystemObjects.Add(processModuleFolder, DrDts.WindowsObjectType.Directory);
 	
-										Application.DoEvents();
+										if (Application.MessageLoop) Application.DoEvents();
 									}
 								}
 								catch { }
@@ -148,7 +150,7 @@ namespace DeviceRemover.Globals
 										if (!DRStaticData.FileSystemInformation.KnownFileSystemObjects.ContainsKey(processModuleFolder))
 											DRStaticData.FileSystemInformation.KnownFileSystemObjects.Add(processModuleFolder, DrDts.WindowsObjectType.Directory);
 
-										Application.DoEvents();
+										if (Application.MessageLoop) Application.DoEvents();
 									}
 								}
 								catch { }
@@ -196,7 +198,7 @@ namespace DeviceRemover.Globals
 										if (!DRStaticData.FileSystemInformation.KnownFileSystemObjects.ContainsKey(folder))
 											DRStaticData.FileSystemInformation.KnownFileSystemObjects.Add(folder, DrDts.WindowsObjectType.Directory);
 	
-										Application.DoEvents();
+										if (Application.MessageLoop) Application.DoEvents();
 									}
 								}
 								catch { }
