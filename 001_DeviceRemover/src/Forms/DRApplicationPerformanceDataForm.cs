@@ -180,6 +180,9 @@ namespace DeviceRemover.Forms
             {
                 this.sysPerfAxControl = new DRAxHostingControlClass(DeviceRemover.Globals.DRStaticData.WindowsEnvironment.SystemMonitorGuid.ToString());
                 this.sysPerfAxControl.Dock = DockStyle.Fill;
+                // The control's window is made here, so that a host without the ActiveX control (Mono has no
+                // ActiveX) ends in the catch below instead of failing when the tab is shown.
+                this.sysPerfAxControl.CreateControl();
                 this.tabPageSystemPerformance.Controls.Add(this.sysPerfAxControl);
             }
             catch (Exception ex)
@@ -852,7 +855,7 @@ namespace DeviceRemover.Forms
                             // cannot be read. The exception message is then shown in the
                             // description column and the remaining modules are still listed.
                             System.Diagnostics.FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(module.FileName);
-                            strModuleDesc = versionInfo.FileDescription;
+                            strModuleDesc = versionInfo.FileDescription ?? string.Empty;
                             // A blank description is replaced with the shared "not available" text
                             // so the column is never empty.
                             if (strModuleDesc.Trim().Length == 0)
