@@ -14,7 +14,8 @@
  * LoadStringW); no Windows window is in the foreground or flashes (GetForegroundWindow,
  * FlashWindowEx); MessageBeep succeeds; ExitWindowsEx and LockWorkStation are recorded in the power
  * requests file (DR_POWER_REQUESTS_FILE), never carried out. The UIPI message filter
- * (ChangeWindowMessageFilter) is kept as set; this host has no integrity levels.
+ * (ChangeWindowMessageFilter) is kept as set; this host has no integrity levels. The system message box
+ * (MessageBoxExW) is the host's UI: accepted with its default button.
  */
 #define _GNU_SOURCE
 #include "drstate.h"
@@ -790,4 +791,19 @@ DR_EXPORT uint32_t GetGuiResources(void *hProcess, uint32_t flags)
 DR_EXPORT BOOL LockWorkStation(void)
 {
     return dr_power_request("LockWorkStation", "Lock");
+}
+
+/* --- registry: the system message box --- */
+
+/* MessageBoxExW: Windows' own message box is the host's UI; the call is accepted as if the user pressed the
+   default button of the box's buttons (MB_OK..MB_CANCELTRYCONTINUE, MB_DEFBUTTON1..3). */
+DR_EXPORT int32_t MessageBoxExW(void *hWnd, const WCHAR *text, const WCHAR *caption, uint32_t type, uint16_t languageId)
+{
+    static const int32_t buttons[7][3] = { {1}, {1, 2}, {3, 4, 5}, {6, 7, 2}, {6, 7}, {4, 2}, {2, 10, 11} };
+    static const int counts[7] = { 1, 2, 3, 3, 2, 2, 3 };
+    uint32_t kind = type & 0xF, def = (type >> 8) & 0xF;
+    (void)hWnd; (void)text; (void)caption; (void)languageId;
+    if (kind > 6) { dr_set_error(ERROR_INVALID_PARAMETER); return 0; }
+    dr_set_error(ERROR_SUCCESS);
+    return buttons[kind][def < (uint32_t)counts[kind] ? def : 0];
 }
