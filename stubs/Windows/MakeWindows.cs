@@ -6,6 +6,8 @@
 //                               models, install, services, copy-files, disk and strings sections
 //   System32\appwiz.cpl, ...    the Control Panel applets that the program names (placeholders, a version resource)
 //   System32\srclient.dll       the System Restore client (an empty placeholder; its calls: stubs/win32/srclient.c)
+//   System32\sfcfiles.txt       the files that Windows Resource Protection protects (the sfc stand-in reads it):
+//                               the driver binaries and the INF files made here, as %SystemRoot%\...
 //   INF\SetupAPI.dev.log        the device installer log, with its header; the setupapi/cfgmgr32
 //                               stand-ins append a section on each change they make
 //
@@ -13,6 +15,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 static class MakeWindows
@@ -77,6 +80,7 @@ static class MakeWindows
 		Directory.CreateDirectory(inf);
 
 		var services = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+		var protectedFiles = new List<string>();
 		foreach (var record in MakeRegistry.ReadRecords(args[2]))
 		{
 			string name, binaryPath, type;
@@ -91,6 +95,7 @@ static class MakeWindows
 			string file = Path.Combine(windows, Path.Combine(relative));
 			Directory.CreateDirectory(Path.GetDirectoryName(file));
 			File.WriteAllBytes(file, new byte[0]);
+			protectedFiles.Add(@"%SystemRoot%\" + string.Join(@"\", relative));
 		}
 
 		foreach (var record in MakeRegistry.ReadRecords(args[1]))
@@ -99,6 +104,7 @@ static class MakeWindows
 			if (infName == null)
 				continue;
 			File.WriteAllText(Path.Combine(inf, infName), InfText(record.Value, services), Encoding.ASCII);
+			protectedFiles.Add(@"%SystemRoot%\INF\" + infName);
 		}
 
 		// The Control Panel applets that the program names: placeholders with a version resource and nothing to run.
@@ -111,6 +117,7 @@ static class MakeWindows
 
 		File.WriteAllBytes(Path.Combine(windows, "System32", "srclient.dll"), new byte[0]);
 
+		File.WriteAllLines(Path.Combine(windows, "System32", "sfcfiles.txt"), protectedFiles.Distinct(StringComparer.OrdinalIgnoreCase));
 		File.WriteAllText(Path.Combine(inf, "SetupAPI.dev.log"),
 			"[Device Install Log]\r\n     OS Version = 6.1.7601\r\n     Service Pack = 1.0\r\n     Suite = 0x0100\r\n     ProductType = 1\r\n     Architecture = amd64\r\n\r\n" +
 			"[BeginLog]\r\n\r\n[Boot Session: " + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + "]\r\n", Encoding.ASCII);

@@ -462,7 +462,7 @@ DR_EXPORT BOOL Module32NextW(void *hSnapshot, MODULEENTRY32W *me) { return snap_
 DR_EXPORT BOOL CloseHandle(void *handle)
 {
     int kind = dr_handle_kind((uintptr_t)handle);
-    if (kind != DR_H_PROCESS && kind != DR_H_SNAPSHOT && kind != DR_H_THREAD && kind != DR_H_OBJECT) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (kind != DR_H_PROCESS && kind != DR_H_SNAPSHOT && kind != DR_H_THREAD && kind != DR_H_OBJECT && kind != 0x70 /* DR_H_VOLUME */) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
     void *o = dr_handle_close((uintptr_t)handle, kind);
     if (kind == DR_H_SNAPSHOT) {
         snapshot *s = o;
@@ -841,4 +841,95 @@ DR_EXPORT BOOL FlushInstructionCache(void *hProcess, char *baseAddress, uint32_t
 DR_EXPORT BOOL SetSystemPowerState(BOOL suspend, BOOL force)
 {
     return dr_power_request("SetSystemPowerState", "%s (force %d)", suspend ? "Standby" : "Hibernate", force != 0);
+}
+
+/* --- drvpkg: file tools (boot-time file operations, volume handles and their dirty flag) --- */
+
+#define MOVEFILE_REPLACE_EXISTING 0x1u
+#define MOVEFILE_DELAY_UNTIL_REBOOT 0x4u
+#define ERROR_ALREADY_EXISTS 183
+#define SESSION_MANAGER "HKLM\\SYSTEM\\CurrentControlSet\\Control\\Session Manager"
+
+/* MoveFileExW: with MOVEFILE_DELAY_UNTIL_REBOOT the operation is recorded as Windows does, a pair "\??\<file>" and
+   "\??\<new name>" (empty: delete) appended to Session Manager's PendingFileRenameOperations; else the file moves now. */
+DR_EXPORT BOOL MoveFileExW(const WCHAR *existingFileName, const WCHAR *newFileName, uint32_t flags)
+{
+    char *from = dr_u16_to_utf8(existingFileName), *to = dr_u16_to_utf8(newFileName);
+    int error = ERROR_SUCCESS;
+    if (!from || !*from) error = ERROR_INVALID_PARAMETER;
+    else if (flags & MOVEFILE_DELAY_UNTIL_REBOOT) {
+        char **old = NULL, *pair[2] = { NULL, NULL };
+        dr_lock();
+        int n = dr_reg_get_multi(SESSION_MANAGER, "PendingFileRenameOperations", &old);
+        if (n < 0) n = 0;
+        const char **all = malloc((n + 2) * sizeof(char *));
+        for (int i = 0; i < n; i++) all[i] = old[i];
+        if (asprintf(&pair[0], "\\??\\%s", from) < 0 || asprintf(&pair[1], "%s%s", to && *to ? "\\??\\" : "", to ? to : "") < 0) error = ERROR_NOT_ENOUGH_MEMORY;
+        else {
+            all[n] = pair[0];
+            all[n + 1] = pair[1];
+            if (dr_reg_set_multi(SESSION_MANAGER, "PendingFileRenameOperations", all, n + 2) != 0) error = ERROR_ACCESS_DENIED;
+        }
+        dr_unlock();
+        free(all); free(pair[0]); free(pair[1]);
+        dr_reg_free_list(old, n);
+    } else if (!to) error = ERROR_INVALID_PARAMETER;
+    else if (!(flags & MOVEFILE_REPLACE_EXISTING) && access(to, F_OK) == 0) error = ERROR_ALREADY_EXISTS;
+    else if (rename(from, to) != 0) error = errno == ENOENT ? ERROR_FILE_NOT_FOUND : ERROR_ACCESS_DENIED;
+    free(from);
+    free(to);
+    dr_set_error(error);
+    return error == ERROR_SUCCESS;
+}
+
+/* Volumes: "\\.\X:" opens the volume of a drive letter that HKLM\SYSTEM\MountedDevices names (\DosDevices\X:). Its
+   dirty flag (FSCTL_MARK_VOLUME_DIRTY, FSCTL_IS_VOLUME_DIRTY) is a plain flag of the stand-in, set until the next
+   system start; lock, dismount and unlock are accepted. */
+#define DR_H_VOLUME 0x70
+#define ERROR_INVALID_FUNCTION 1
+#define FSCTL_LOCK_VOLUME 0x00090018u
+#define FSCTL_UNLOCK_VOLUME 0x0009001Cu
+#define FSCTL_DISMOUNT_VOLUME 0x00090020u
+#define FSCTL_MARK_VOLUME_DIRTY 0x00090030u
+#define FSCTL_IS_VOLUME_DIRTY 0x00090078u
+static int volume_dirty[26];
+
+DR_EXPORT void *CreateFileW(const WCHAR *fileName, uint32_t access, uint32_t share, void *security, uint32_t disposition,
+                            uint32_t flags, void *templateFile)
+{
+    (void)access; (void)share; (void)security; (void)disposition; (void)flags; (void)templateFile;
+    char *name = dr_u16_to_utf8(fileName), value[32];
+    int letter = name && strlen(name) == 6 && strncmp(name, "\\\\.\\", 4) == 0 && isalpha((unsigned char)name[4]) && name[5] == ':'
+                 ? toupper((unsigned char)name[4]) : 0;
+    dr_reg_value *values;
+    int n = letter ? dr_reg_values("HKLM\\SYSTEM\\MountedDevices", &values) : 0, found = 0;
+    snprintf(value, sizeof value, "\\DosDevices\\%c:", letter);
+    for (int i = 0; i < n; i++) found |= dr_strcaseeq(values[i].name, value);
+    if (n > 0) dr_reg_free_values(values, n);
+    free(name);
+    if (!found) { dr_set_error(ERROR_FILE_NOT_FOUND); return (void *)(intptr_t)-1; }
+    int *object = malloc(sizeof(int));
+    *object = letter - 'A';
+    dr_set_error(ERROR_SUCCESS);
+    return (void *)dr_handle_new(DR_H_VOLUME, object);
+}
+
+DR_EXPORT BOOL DeviceIoControl(void *device, uint32_t code, void *in, uint32_t inSize, void *out, uint32_t outSize,
+                               uint32_t *bytesReturned, void *overlapped)
+{
+    (void)in; (void)inSize; (void)overlapped;
+    int *volume = dr_handle_get((uintptr_t)device, DR_H_VOLUME);
+    if (bytesReturned) *bytesReturned = 0;
+    if (!volume) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (code == FSCTL_IS_VOLUME_DIRTY) {
+        if (!out || outSize < sizeof(uint32_t)) { dr_set_error(ERROR_INSUFFICIENT_BUFFER); return FALSE; }
+        *(uint32_t *)out = (uint32_t)volume_dirty[*volume];
+        if (bytesReturned) *bytesReturned = sizeof(uint32_t);
+    } else if (code == FSCTL_MARK_VOLUME_DIRTY) volume_dirty[*volume] = 1;
+    else if (code != FSCTL_LOCK_VOLUME && code != FSCTL_UNLOCK_VOLUME && code != FSCTL_DISMOUNT_VOLUME) {
+        dr_set_error(ERROR_INVALID_FUNCTION);
+        return FALSE;
+    }
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
 }

@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DeviceRemover.Forms;
+using Microsoft.Win32;
+using Xunit;
+using DeviceRemoverCommands = DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverCommands;
+
+namespace DeviceRemover.Tests
+{
+    /// <summary>
+    /// The file tools of Tools > System > Advanced DR Tools, each on a file of its own, on the stand-ins' Windows folder
+    /// and registry.
+    /// </summary>
+    [Collection(MainFormCollection.Name)]
+    public class FileToolsTests : IDisposable
+    {
+        private readonly MainFormFixture mainForm;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.FileTools." + Path.GetRandomFileName());
+        private readonly string windows = Environment.GetEnvironmentVariable("SystemRoot");
+
+        public FileToolsTests(MainFormFixture mainForm)
+        {
+            this.mainForm = mainForm;
+            Directory.CreateDirectory(folder);
+        }
+
+        /// <summary>Types the path into Mono's open/save file dialog and presses its Open/Save button, as the user does.</summary>
+        internal static DialogResult? PickFile(Form dialogForm, string path)
+        {
+            FileDialog dialog = UiThread.Field<FileDialog>(dialogForm, "owner");
+            UiThread.Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            UiThread.Click(UiThread.Field<Button>(dialog, "openSaveButton"));
+            return null;
+        }
+
+        private void AnswerFileDialogsWith(string path)
+        {
+            UiThread.Answer = form => form.GetType().Name == "DialogForm" ? PickFile(form, path) : UiThread.DefaultAnswer(form);
+        }
+
+        [Fact]
+        public void MarkFileForDeletionOnBootRecordsThePendingDeletionAndLpbfListsIt()
+        {
+            string file = Path.Combine(folder, "delete-me.log");
+            File.WriteAllText(file, "x");
+            AnswerFileDialogsWith(file);
+
+            mainForm.Click("markFileForDeleteOnRebootdrToolStripMenuItemClass");
+
+            string[] pending = (string[])Registry.GetValue(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\Session Manager", "PendingFileRenameOperations", null);
+            int index = Array.LastIndexOf(pending, @"\??\" + file);
+            Assert.True(index >= 0 && string.IsNullOrEmpty(pending[index + 1]));
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("LPBF")));
+            Assert.Contains("Files marked for boot time deletion: ", mainForm.Log());
+            Assert.Contains(file, mainForm.Log());
+        }
+
+        [Fact]
+        public void CheckSingleFileProtectionStateTellsAProtectedDriverFromAFileOfOurOwn()
+        {
+            string own = Path.Combine(folder, "own.sys");
+            File.WriteAllText(own, "MZ");
+            int dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
+
+            AnswerFileDialogsWith(Path.Combine(windows, "System32", "drivers", "netkvm.sys"));
+            mainForm.Click("drToolStripMenuItemClassCheckSingleFileProtectionState");
+            AnswerFileDialogsWith(own);
+            mainForm.Click("drToolStripMenuItemClassCheckSingleFileProtectionState");
+
+            string[] results = UiThread.Snapshot(UiThread.ShownDialogs).Skip(dialogsBefore).Where(text => !text.Contains("Please select")).ToArray();
+            Assert.Equal(2, results.Length);
+            Assert.Contains("netkvm.sys", results[0]);
+            Assert.Contains("is protected", results[0]);
+            Assert.Contains("is NOT protected", results[1]);
+        }
+
+        [Fact]
+        public void DeleteInfCache1DeletesTheDriverStoresInfCache()
+        {
+            string cache = Path.Combine(windows, "System32", "DriverStore", "INFCACHE.1");
+            Directory.CreateDirectory(Path.GetDirectoryName(cache));
+            File.WriteAllText(cache, "cache");
+
+            mainForm.Click("deleteINFCHACHE1FileToolStripMenuItem");
+
+            Assert.False(File.Exists(cache));
+            Assert.Contains("INFCACHE.1\" file \"" + windows, mainForm.Log());
+        }
+
+        [Fact]
+        public void VolumeDirtyFlagIsSetOnAMountedVolumeAndUnknownDrivesFail()
+        {
+            Assert.False(DRDriveOrVolumeDirtyFlagReMountForm.IsVolumeDirty_ThrowsException("E:"));
+            DRDriveOrVolumeDirtyFlagReMountForm.MarkVolumeDirty_ThrowsException("E:");
+            Assert.True(DRDriveOrVolumeDirtyFlagReMountForm.IsVolumeDirty_ThrowsException("E:"));
+            DRDriveOrVolumeDirtyFlagReMountForm.ReMountVolume_ThrowsException("E:");
+            Assert.Equal(2, Assert.ThrowsAny<System.ComponentModel.Win32Exception>(() => DRDriveOrVolumeDirtyFlagReMountForm.IsVolumeDirty_ThrowsException("Q:")).NativeErrorCode);
+        }
+
+        public void Dispose()
+        {
+            UiThread.Answer = UiThread.DefaultAnswer;
+            Directory.Delete(folder, true);
+        }
+    }
+}
