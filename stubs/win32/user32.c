@@ -791,3 +791,68 @@ DR_EXPORT BOOL LockWorkStation(void)
 {
     return dr_power_request("LockWorkStation", "Lock");
 }
+
+/* --- host: raw input devices --- */
+
+/* The raw input devices are the running devices of the device set that deliver input: mice (type 0), keyboards
+   (1) and the other HID collections (2, instance IDs under HID\). The handle of one is its device number; its
+   name is the path of its device interface: \\?\<instance ID, '\' as '#'>#{interface class}. */
+static int raw_input_type(const dr_record *dev)
+{
+    const char *cls = dr_rec_get(dev, "Class"), *id = dr_rec_get(dev, "InstanceId");
+    if (strcmp(dev->section, "Device") != 0 || !id || !dr_device_present(dev) || !dr_device_started(dev)) return -1;
+    if (dr_strcaseeq(cls, "Mouse")) return 0;
+    if (dr_strcaseeq(cls, "Keyboard")) return 1;
+    return strncasecmp(id, "HID\\", 4) == 0 ? 2 : -1;
+}
+
+DR_EXPORT uint32_t GetRawInputDeviceList(uint8_t *list, uint32_t *numDevices, uint32_t size)
+{
+    if (!numDevices || size != 2 * sizeof(void *)) { dr_set_error(ERROR_INVALID_PARAMETER); return UINT32_MAX; }
+    uint32_t count = 0;
+    dr_lock();
+    dr_devices_ensure();
+    for (int i = 0; i < dr_devices.count; i++) {
+        int type = raw_input_type(dr_devices.records[i]);
+        if (type < 0) continue;
+        if (list && count < *numDevices) {
+            uintptr_t handle = dr_device_devinst(dr_devices.records[i]);
+            memcpy(list + count * size, &handle, sizeof handle);
+            memcpy(list + count * size + sizeof handle, &type, sizeof type);
+        }
+        count++;
+    }
+    dr_unlock();
+    if (!list) { *numDevices = count; dr_set_error(ERROR_SUCCESS); return 0; }
+    if (count > *numDevices) { *numDevices = count; dr_set_error(ERROR_INSUFFICIENT_BUFFER); return UINT32_MAX; }
+    dr_set_error(ERROR_SUCCESS);
+    return count;
+}
+
+#define RIDI_DEVICENAME 0x20000007u
+
+/* GetRawInputDeviceInfoW with RIDI_DEVICENAME: the name, *size in characters (with the NUL). */
+DR_EXPORT uint32_t GetRawInputDeviceInfoW(void *device, uint32_t command, WCHAR *data, uint32_t *size)
+{
+    static const char *interfaces[] = { "{378de44c-56ef-11d1-bc8c-00a0c91405dd}", "{884b96c3-56ef-11d1-bc8c-00a0c91405dd}",
+                                        "{4d1e55b2-f16f-11cf-88cb-001111000030}" };
+    char name[1024];
+    name[0] = 0;
+    dr_lock();
+    dr_devices_ensure();
+    dr_record *dev = dr_device_by_devinst((unsigned)(uintptr_t)device);
+    int type = dev ? raw_input_type(dev) : -1;
+    if (type >= 0) {
+        int n = snprintf(name, sizeof name, "\\\\?\\%s#%s", dr_rec_get(dev, "InstanceId"), interfaces[type]);
+        for (int i = 4; i < n; i++) if (name[i] == '\\') name[i] = '#';
+    }
+    dr_unlock();
+    if (type < 0) { dr_set_error(ERROR_INVALID_HANDLE); return UINT32_MAX; }
+    if (command != RIDI_DEVICENAME || !size) { dr_set_error(ERROR_INVALID_PARAMETER); return UINT32_MAX; }
+    uint32_t units = (uint32_t)dr_utf8_u16len(name) + 1;
+    if (!data) { *size = units; dr_set_error(ERROR_SUCCESS); return 0; }
+    if (*size < units) { *size = units; dr_set_error(ERROR_INSUFFICIENT_BUFFER); return UINT32_MAX; }
+    dr_utf8_to_u16(name, data, units);
+    dr_set_error(ERROR_SUCCESS);
+    return units;
+}
