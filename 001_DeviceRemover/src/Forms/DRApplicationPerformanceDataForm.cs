@@ -180,6 +180,9 @@ namespace DeviceRemover.Forms
             {
                 this.sysPerfAxControl = new DRAxHostingControlClass(DeviceRemover.Globals.DRStaticData.WindowsEnvironment.SystemMonitorGuid.ToString());
                 this.sysPerfAxControl.Dock = DockStyle.Fill;
+                // The control's window is made here, so that a host without the ActiveX control (Mono has no
+                // ActiveX) ends in the catch below instead of failing when the tab is shown.
+                this.sysPerfAxControl.CreateControl();
                 this.tabPageSystemPerformance.Controls.Add(this.sysPerfAxControl);
             }
             catch (Exception ex)
@@ -693,7 +696,7 @@ namespace DeviceRemover.Forms
                     }
 
                     this.AppendText("Trying to read/copy Process Memory ...");
-                    DeviceRemover.Globals.DRWin32API.Kernel32API.ReadProcessMemory(thisProcess.Handle, thisProcess.MainModule.BaseAddress, ProcessMemoryCopy, (uint)thisProcess.MainModule.ModuleMemorySize, out BytesRead);
+                    DeviceRemover.Globals.DRWin32API.Kernel32API.ReadProcessMemory(hProcess, thisProcess.MainModule.BaseAddress, ProcessMemoryCopy, (uint)thisProcess.MainModule.ModuleMemorySize, out BytesRead);
                     int err = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
                     // Error code 0 and code 299 are both accepted as a usable read, and the code
                     // goes on to write whatever BytesRead reports. Any other code aborts before a
@@ -852,7 +855,7 @@ namespace DeviceRemover.Forms
                             // cannot be read. The exception message is then shown in the
                             // description column and the remaining modules are still listed.
                             System.Diagnostics.FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(module.FileName);
-                            strModuleDesc = versionInfo.FileDescription;
+                            strModuleDesc = versionInfo.FileDescription ?? string.Empty;
                             // A blank description is replaced with the shared "not available" text
                             // so the column is never empty.
                             if (strModuleDesc.Trim().Length == 0)
