@@ -24,3 +24,6 @@ export DR_SERVICES_FILE="${DR_SERVICES_FILE:-$_dr_stubs_out/services.txt}"
 export SystemRoot="$_dr_stubs_out/Windows"
 export windir="$SystemRoot"
 unset _dr_stubs_out
+#   MONO_EVENTLOG_TYPE the event logs (Application, System, ...) that EventLog.WriteEntry writes and WMI's
+#                    Win32_NTLogEvent reads: Mono's file store in eventlog/ beside the stand-ins
+export MONO_EVENTLOG_TYPE="${MONO_EVENTLOG_TYPE:-local:$(dirname "$MONO_CONFIG")/eventlog}"

@@ -1,5 +1,5 @@
 // Stand-in for System.Management: the WMI repository of the local machine. Its classes read the
-// device set (setupapi.dll/cfgmgr32.dll stand-ins), the service set (advapi32.dll stand-in) and
+// device set (setupapi.dll/cfgmgr32.dll stand-ins), the service set (advapi32.dll stand-in), Mono's event logs and
 // /proc, so WMI shows what the program sees through the Windows calls.
 using System;
 using System.Collections.Generic;
@@ -66,12 +66,11 @@ namespace System.Management
                     "SystemDirectory:String,Version:String",
                     OperatingSystem),
                 new ClassDefinition("Win32_Processor", "CurrentClockSpeed:UInt32,DeviceID:String,MaxClockSpeed:UInt32,Name:String", Processors),
-                // This system keeps no Windows event logs.
                 new ClassDefinition("Win32_NTLogEvent",
                     "Category:UInt16,CategoryString:String,ComputerName:String,Data:UInt8[],EventCode:UInt16,EventIdentifier:UInt32," +
                     "EventType:UInt8,InsertionStrings:String[],Logfile:String,Message:String,RecordNumber:UInt32,SourceName:String," +
                     "TimeGenerated:DateTime,TimeWritten:DateTime,Type:String,User:String",
-                    () => new List<ManagementBaseObject>()),
+                    NTLogEvents),
             };
             // System restore points do not exist on this system.
             namespaces[@"root\default"] = new List<ClassDefinition>
@@ -165,14 +164,16 @@ namespace System.Management
             ManagementObject o = new ManagementObject();
             o.namespacePath = ns;
             o.className = c.Name;
-            object key = null;
+            // keyName: the key property, or the keys separated by ',' (Win32_NTLogEvent: Logfile,RecordNumber).
+            List<string> keys = new List<string>();
             for (int i = 0; i < c.Names.Length; i++)
             {
                 o.properties.Add(new PropertyData(c.Names[i], c.Types[i], c.Arrays[i], values[i]));
-                if (c.Names[i] == keyName)
-                    key = values[i];
+                if (Array.IndexOf(keyName.Split(','), c.Names[i]) >= 0)
+                    keys.Add(c.Names[i] + (values[i] is string || values[i] == null ? "=\"" + Convert.ToString(values[i], CultureInfo.InvariantCulture).Replace("\\", "\\\\") + "\""
+                                                                                   : "=" + Convert.ToString(values[i], CultureInfo.InvariantCulture)));
             }
-            string rel = c.Name + "." + keyName + "=\"" + Convert.ToString(key, CultureInfo.InvariantCulture).Replace("\\", "\\\\") + "\"";
+            string rel = c.Name + "." + string.Join(",", keys.ToArray());
             AddSystemProperties(o, c.Name, rel, 2);
             return o;
         }
@@ -487,6 +488,39 @@ namespace System.Management
                     current, "CPU" + number, maximum, fields.TryGetValue("model name", out name) ? name : null));
             }
             return result;
+        }
+
+        // ---- Win32_NTLogEvent ----
+
+        // The entries of the event logs that Mono keeps where MONO_EVENTLOG_TYPE names a store (stubs/env.sh:
+        // "local:<folder>"): what the program or a user writes with EventLog.WriteEntry. Without one there are none.
+        private static List<ManagementBaseObject> NTLogEvents()
+        {
+            List<ManagementBaseObject> result = new List<ManagementBaseObject>();
+            foreach (System.Diagnostics.EventLog log in System.Diagnostics.EventLog.GetEventLogs())
+            {
+                using (log)
+                {
+                    foreach (System.Diagnostics.EventLogEntry entry in log.Entries)
+                    {
+                        // EventType: 1 Error, 2 Warning, 3 Information, 4 Audit Success, 5 Audit Failure.
+                        int type = Array.IndexOf(new[] { 1, 2, 4, 8, 16 }, (int)entry.EntryType) + 1;
+                        result.Add(Instance(@"root\CIMV2", "Win32_NTLogEvent", "Logfile,RecordNumber",
+                            (ushort)entry.CategoryNumber, entry.Category, entry.MachineName, entry.Data, (ushort)entry.InstanceId, (uint)entry.InstanceId,
+                            (byte)type, entry.ReplacementStrings, log.Log, entry.Message, (uint)entry.Index, entry.Source,
+                            DmtfDateTime(entry.TimeGenerated), DmtfDateTime(entry.TimeWritten),
+                            type > 0 ? new[] { "Error", "Warning", "Information", "Audit Success", "Audit Failure" }[type - 1] : null, entry.UserName));
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>A CIM DATETIME: yyyymmddHHMMSS.mmmmmm and the offset from UTC in minutes.</summary>
+        private static string DmtfDateTime(DateTime time)
+        {
+            int offset = (int)TimeZoneInfo.Local.GetUtcOffset(time).TotalMinutes;
+            return time.ToString("yyyyMMddHHmmss.ffffff", CultureInfo.InvariantCulture) + (offset < 0 ? "-" : "+") + Math.Abs(offset).ToString("000", CultureInfo.InvariantCulture);
         }
     }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.ServiceProcess;
+using System.Threading;
 using DeviceRemover.Classes;
 using Xunit;
 
@@ -28,7 +29,7 @@ namespace DeviceRemover.Tests
                     Assert.Equal(ServiceControllerStatus.Stopped, service.Status);
                     service.Start();
                     service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(10));
-                    Assert.True(UiThread.WaitFor(() => events.Contains(ServiceOrDriverActionType.Changed + " wuauserv Running"), 10));
+                    Assert.True(SpinWait.SpinUntil(() => events.Contains(ServiceOrDriverActionType.Changed + " wuauserv Running"), 10000));
                 }
                 finally
                 {
