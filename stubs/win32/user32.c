@@ -12,8 +12,10 @@
  * Calls that need a Windows window, caret, icon or string resource fail as Windows fails them
  * when there is none (HideCaret, ShowWindowAsync, GetClassNameW, GetWindowRect, DestroyIcon,
  * LoadStringW); no Windows window is in the foreground or flashes (GetForegroundWindow,
- * FlashWindowEx); MessageBeep succeeds; ExitWindowsEx is refused. The UIPI message filter
- * (ChangeWindowMessageFilter) is kept as set; this host has no integrity levels.
+ * FlashWindowEx); MessageBeep succeeds; ExitWindowsEx and LockWorkStation are recorded in the power
+ * requests file (DR_POWER_REQUESTS_FILE), never carried out. The UIPI message filter
+ * (ChangeWindowMessageFilter) is kept as set; this host has no integrity levels. The system message box
+ * (MessageBoxExW) is the host's UI: accepted with its default button.
  */
 #define _GNU_SOURCE
 #include "drstate.h"
@@ -382,12 +384,12 @@ DR_EXPORT uint32_t RegisterWindowMessageW(const WCHAR *name)
 
 /* ---- Session ---- */
 
+/* The request is recorded (dr_power_request), never carried out. */
 DR_EXPORT BOOL ExitWindowsEx(uint32_t flags, uint32_t reason)
 {
-    (void)flags; (void)reason;
-    /* Shutting down or restarting the machine is not something the stand-in does. */
-    dr_set_error(ERROR_PRIVILEGE_NOT_HELD);
-    return FALSE;
+    const char *what = (flags & 0x400000u) ? "Hybrid Shutdown" : (flags & 0x40u) ? "Reboot (Restart Apps)" : (flags & 0x8u) ? "Poweroff"
+                       : (flags & 0x2u) ? "Reboot" : (flags & 0x1u) ? "Shutdown" : "Logoff";
+    return dr_power_request("ExitWindowsEx", "%s (flags 0x%x, reason 0x%x)", what, flags, reason);
 }
 
 /* --- apptools: images of modules --- */
@@ -781,4 +783,92 @@ DR_EXPORT uint32_t GetGuiResources(void *hProcess, uint32_t flags)
     free(clients);
     dr_set_error(ERROR_SUCCESS);
     return total;
+}
+
+/* --- appcmds: locking the workstation --- */
+
+/* LockWorkStation: the request is recorded (dr_power_request), never carried out. */
+DR_EXPORT BOOL LockWorkStation(void)
+{
+    return dr_power_request("LockWorkStation", "Lock");
+}
+
+/* --- host: raw input devices --- */
+
+/* The raw input devices are the running devices of the device set that deliver input: mice (type 0), keyboards
+   (1) and the other HID collections (2, instance IDs under HID\). The handle of one is its device number; its
+   name is the path of its device interface: \\?\<instance ID, '\' as '#'>#{interface class}. */
+static int raw_input_type(const dr_record *dev)
+{
+    const char *cls = dr_rec_get(dev, "Class"), *id = dr_rec_get(dev, "InstanceId");
+    if (strcmp(dev->section, "Device") != 0 || !id || !dr_device_present(dev) || !dr_device_started(dev)) return -1;
+    if (dr_strcaseeq(cls, "Mouse")) return 0;
+    if (dr_strcaseeq(cls, "Keyboard")) return 1;
+    return strncasecmp(id, "HID\\", 4) == 0 ? 2 : -1;
+}
+
+DR_EXPORT uint32_t GetRawInputDeviceList(uint8_t *list, uint32_t *numDevices, uint32_t size)
+{
+    if (!numDevices || size != 2 * sizeof(void *)) { dr_set_error(ERROR_INVALID_PARAMETER); return UINT32_MAX; }
+    uint32_t count = 0;
+    dr_lock();
+    dr_devices_ensure();
+    for (int i = 0; i < dr_devices.count; i++) {
+        int type = raw_input_type(dr_devices.records[i]);
+        if (type < 0) continue;
+        if (list && count < *numDevices) {
+            uintptr_t handle = dr_device_devinst(dr_devices.records[i]);
+            memcpy(list + count * size, &handle, sizeof handle);
+            memcpy(list + count * size + sizeof handle, &type, sizeof type);
+        }
+        count++;
+    }
+    dr_unlock();
+    if (!list) { *numDevices = count; dr_set_error(ERROR_SUCCESS); return 0; }
+    if (count > *numDevices) { *numDevices = count; dr_set_error(ERROR_INSUFFICIENT_BUFFER); return UINT32_MAX; }
+    dr_set_error(ERROR_SUCCESS);
+    return count;
+}
+
+#define RIDI_DEVICENAME 0x20000007u
+
+/* GetRawInputDeviceInfoW with RIDI_DEVICENAME: the name, *size in characters (with the NUL). */
+DR_EXPORT uint32_t GetRawInputDeviceInfoW(void *device, uint32_t command, WCHAR *data, uint32_t *size)
+{
+    static const char *interfaces[] = { "{378de44c-56ef-11d1-bc8c-00a0c91405dd}", "{884b96c3-56ef-11d1-bc8c-00a0c91405dd}",
+                                        "{4d1e55b2-f16f-11cf-88cb-001111000030}" };
+    char name[1024];
+    name[0] = 0;
+    dr_lock();
+    dr_devices_ensure();
+    dr_record *dev = dr_device_by_devinst((unsigned)(uintptr_t)device);
+    int type = dev ? raw_input_type(dev) : -1;
+    if (type >= 0) {
+        int n = snprintf(name, sizeof name, "\\\\?\\%s#%s", dr_rec_get(dev, "InstanceId"), interfaces[type]);
+        for (int i = 4; i < n; i++) if (name[i] == '\\') name[i] = '#';
+    }
+    dr_unlock();
+    if (type < 0) { dr_set_error(ERROR_INVALID_HANDLE); return UINT32_MAX; }
+    if (command != RIDI_DEVICENAME || !size) { dr_set_error(ERROR_INVALID_PARAMETER); return UINT32_MAX; }
+    uint32_t units = (uint32_t)dr_utf8_u16len(name) + 1;
+    if (!data) { *size = units; dr_set_error(ERROR_SUCCESS); return 0; }
+    if (*size < units) { *size = units; dr_set_error(ERROR_INSUFFICIENT_BUFFER); return UINT32_MAX; }
+    dr_utf8_to_u16(name, data, units);
+    dr_set_error(ERROR_SUCCESS);
+    return units;
+}
+
+/* --- registry: the system message box --- */
+
+/* MessageBoxExW: Windows' own message box is the host's UI; the call is accepted as if the user pressed the
+   default button of the box's buttons (MB_OK..MB_CANCELTRYCONTINUE, MB_DEFBUTTON1..3). */
+DR_EXPORT int32_t MessageBoxExW(void *hWnd, const WCHAR *text, const WCHAR *caption, uint32_t type, uint16_t languageId)
+{
+    static const int32_t buttons[7][3] = { {1}, {1, 2}, {3, 4, 5}, {6, 7, 2}, {6, 7}, {4, 2}, {2, 10, 11} };
+    static const int counts[7] = { 1, 2, 3, 3, 2, 2, 3 };
+    uint32_t kind = type & 0xF, def = (type >> 8) & 0xF;
+    (void)hWnd; (void)text; (void)caption; (void)languageId;
+    if (kind > 6) { dr_set_error(ERROR_INVALID_PARAMETER); return 0; }
+    dr_set_error(ERROR_SUCCESS);
+    return buttons[kind][def < (uint32_t)counts[kind] ? def : 0];
 }
