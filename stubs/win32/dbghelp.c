@@ -272,3 +272,136 @@ DR_EXPORT BOOL SymRegisterCallback64(void *hProcess, sym_callback callback, uint
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
 }
+
+/* --- host: process dumps --- */
+
+/*
+ * MiniDumpWriteDump: a minidump of a process, from /proc/<pid>, into the open file hFile (under Mono a file's
+ * handle is its descriptor): the system information (the Windows 7 SP1 that the stand-ins stand for), the
+ * threads (/proc/<pid>/task, without register contexts), the modules (the mapped files of /proc/<pid>/maps) and,
+ * with MiniDumpWithFullMemory, every readable memory range (/proc/<pid>/mem; a part that cannot be read is
+ * written as zeros).
+ */
+#include <dirent.h>
+#include <fcntl.h>
+#include <time.h>
+#include <unistd.h>
+
+#define MiniDumpWithFullMemory 0x00000002u
+#define ERROR_WRITE_FAULT 29
+
+typedef struct { uint64_t start, end; char *path; } dump_range;
+
+static int dump_put(int fd, uint64_t *at, const void *data, size_t size)
+{
+    int ok = pwrite(fd, data, size, (off_t)*at) == (ssize_t)size;
+    *at += size;
+    return ok;
+}
+
+DR_EXPORT BOOL MiniDumpWriteDump(void *hProcess, uint32_t processId, intptr_t hFile, uint32_t dumpType, void *exceptionParam,
+                                 void *userStreamParam, void *callbackParam)
+{
+    (void)hProcess; (void)exceptionParam; (void)userStreamParam; (void)callbackParam;
+    char path[64], line[4096], file[4096];
+    dump_range *ranges = NULL, *modules = NULL;
+    uint32_t rangeCount = 0, moduleCount = 0, threads[4096], threadCount = 0;
+    snprintf(path, sizeof path, "/proc/%u/maps", processId);
+    FILE *maps = fopen(path, "r");
+    if (!maps) { dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
+    while (fgets(line, sizeof line, maps)) {
+        unsigned long long start, end, offset;
+        char perms[8];
+        file[0] = 0;
+        if (sscanf(line, "%llx-%llx %7s %llx %*s %*s %4095[^\n]", &start, &end, perms, &offset, file) < 4) continue;
+        if (perms[0] == 'r' && strcmp(file, "[vvar]") != 0 && (ranges = realloc(ranges, (rangeCount + 1) * sizeof *ranges)))
+            ranges[rangeCount++] = (dump_range){ start, end, NULL };
+        if (file[0] != '/') continue;
+        uint32_t m = 0;
+        while (m < moduleCount && strcmp(modules[m].path, file) != 0) m++;
+        if (m == moduleCount && (modules = realloc(modules, (moduleCount + 1) * sizeof *modules)))
+            modules[moduleCount++] = (dump_range){ start, end, strdup(file) };
+        else if (m < moduleCount && end > modules[m].end) modules[m].end = end;
+    }
+    fclose(maps);
+    snprintf(path, sizeof path, "/proc/%u/task", processId);
+    DIR *tasks = opendir(path);
+    struct dirent *task;
+    while (tasks && (task = readdir(tasks)) != NULL && threadCount < 4096)
+        if (task->d_name[0] != '.') threads[threadCount++] = (uint32_t)strtoul(task->d_name, NULL, 10);
+    if (tasks) closedir(tasks);
+
+    int full = (dumpType & MiniDumpWithFullMemory) != 0, streams = full ? 4 : 3, ok = 1;
+    uint32_t header[8] = { 0x504D444D, 0xA793, (uint32_t)streams, 32, 0, (uint32_t)time(NULL), dumpType, 0 };
+    uint32_t directory[4 * 3], sizes[4] = { 56, 4 + 48 * threadCount, 4 + 108 * moduleCount, 16 + 16 * rangeCount };
+    uint64_t at = 32 + 12 * (uint64_t)streams;
+    for (int s = 0; s < streams; s++) {
+        static const uint32_t types[4] = { 7 /* SystemInfo */, 3 /* ThreadList */, 4 /* ModuleList */, 9 /* Memory64List */ };
+        directory[3 * s] = types[s];
+        directory[3 * s + 1] = sizes[s];
+        directory[3 * s + 2] = (uint32_t)at;
+        at += sizes[s];
+    }
+    uint64_t out = 0;
+    ok &= dump_put(hFile, &out, header, sizeof header);
+    ok &= dump_put(hFile, &out, directory, 12 * (size_t)streams);
+    /* The strings follow the streams: the service pack, then the module names. */
+    uint64_t strings = at;
+    uint8_t info[56] = { 9, 0, 6, 0 };
+    info[6] = (uint8_t)sysconf(_SC_NPROCESSORS_ONLN);
+    info[7] = 1;
+    uint32_t version[5] = { 6, 1, 7601, 2, (uint32_t)strings };
+    memcpy(info + 8, version, sizeof version);
+    info[28] = 0x00; info[29] = 0x01; /* VER_SUITE_SINGLEUSERTS */
+    ok &= dump_put(hFile, &out, info, sizeof info);
+    WCHAR text[4096 + 2];
+    uint32_t units = (uint32_t)dr_utf8_to_u16("Service Pack 1", text + 2, 4096);
+    strings += 4 + 2 * (uint64_t)units + 2;
+    ok &= dump_put(hFile, &out, &threadCount, 4);
+    for (uint32_t t = 0; t < threadCount; t++) {
+        uint32_t thread[12] = { threads[t] };
+        ok &= dump_put(hFile, &out, thread, sizeof thread);
+    }
+    ok &= dump_put(hFile, &out, &moduleCount, 4);
+    for (uint32_t m = 0; m < moduleCount; m++) {
+        uint32_t module[27] = { (uint32_t)modules[m].start, (uint32_t)(modules[m].start >> 32), (uint32_t)(modules[m].end - modules[m].start),
+                                0, 0, (uint32_t)strings };
+        ok &= dump_put(hFile, &out, module, sizeof module);
+        strings += 4 + 2 * (uint64_t)dr_utf8_u16len(modules[m].path) + 2;
+    }
+    uint64_t data = strings;
+    if (full) {
+        uint64_t list[2] = { rangeCount, data };
+        ok &= dump_put(hFile, &out, list, sizeof list);
+        for (uint32_t r = 0; r < rangeCount; r++) {
+            uint64_t range[2] = { ranges[r].start, ranges[r].end - ranges[r].start };
+            ok &= dump_put(hFile, &out, range, sizeof range);
+        }
+    }
+    /* MINIDUMP_STRING: the length in bytes without the NUL, then the text. */
+    for (uint32_t m = 0; m <= moduleCount; m++) {
+        units = (uint32_t)dr_utf8_to_u16(m == 0 ? "Service Pack 1" : modules[m - 1].path, text + 2, 4096);
+        uint32_t length = 2 * units;
+        memcpy(text, &length, 4);
+        ok &= dump_put(hFile, &out, text, 4 + 2 * (size_t)units + 2);
+    }
+    snprintf(path, sizeof path, "/proc/%u/mem", processId);
+    int mem = full ? open(path, O_RDONLY) : -1;
+    uint8_t *buffer = full ? malloc(1 << 20) : NULL;
+    for (uint32_t r = 0; full && ok && buffer && r < rangeCount; r++)
+        for (uint64_t from = ranges[r].start; ok && from < ranges[r].end; ) {
+            size_t chunk = ranges[r].end - from < (1u << 20) ? (size_t)(ranges[r].end - from) : (1u << 20);
+            ssize_t got = mem >= 0 ? pread(mem, buffer, chunk, (off_t)from) : -1;
+            if (got < (ssize_t)chunk) memset(buffer + (got > 0 ? got : 0), 0, chunk - (size_t)(got > 0 ? got : 0));
+            ok &= dump_put(hFile, &out, buffer, chunk);
+            from += chunk;
+        }
+    if (mem >= 0) close(mem);
+    free(buffer);
+    for (uint32_t m = 0; m < moduleCount; m++) free(modules[m].path);
+    free(modules);
+    free(ranges);
+    if (!ok || (full && !buffer)) { dr_set_error(ERROR_WRITE_FAULT); return FALSE; }
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}

@@ -753,8 +753,8 @@ namespace DeviceRemover.Forms
 
                     System.Exception myEx = null;
                     // A date-time suffix gives every dump its own file, so repeated dumps never
-                    // overwrite each other.
-                    string fileToWriteDump = thisProcess.MainModule.FileName + "_" +
+                    // overwrite each other. The program's own file (under Mono the main module is the runtime).
+                    string fileToWriteDump = DeviceRemover.Globals.DRStaticData.DeviceRemoverProcess.ExecutableFullPath + "_" +
                                             DeviceRemover.Globals.DRStaticMethods.FileSystemOperations.GetCurrentDateTimeForFileSystemWithSeparator("_") + ".mdmp";
 
                     this.AppendText("\nTrying to generate Process Full Mini-Dump to file \"" + fileToWriteDump + "\" ...");
