@@ -1809,8 +1809,9 @@ namespace DeviceRemover.Classes
             try
             {
                 // The security dialog reads a full access-control snapshot. Opening a missing key
-                // returns null and fails on rkCurKey.Name, which the catch reports.
-                using (RegistryKey rkCurKey = Registry.LocalMachine.OpenSubKey(DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(SelectedKey), false))
+                // returns null and fails on rkCurKey.Name, which the catch reports. Left open, as in
+                // AfterSelect (Mono: closing it closes all open keys of the path).
+                RegistryKey rkCurKey = Registry.LocalMachine.OpenSubKey(DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(SelectedKey), false);
                 {
                     DRObjectSecurityForm drObjectSecurityForm = new DRObjectSecurityForm("Registry Key", rkCurKey.Name, rkCurKey.GetAccessControl(AccessControlSections.All));
                     if (drObjectSecurityForm != null)

@@ -519,10 +519,10 @@ namespace DeviceRemover.Forms
                     if (tpfkp.TargetObjectInfo is RegistryKey)
                     {
                         // The key is trimmed to depth 1 to 6 so filters are read from the class
-                        // key even when a device or filter node was selected.
-                        using (
-                            RegistryKey key = DRStaticMethods.RegistryOperations.GetPartialRegistryKeyPathByDepth(
-                                tpfkp.TargetRegistryKey, 1, 6, false))
+                        // key even when a device or filter node was selected. It is left open: under
+                        // Mono closing it would close the class node's key of the same path too.
+                        RegistryKey key = DRStaticMethods.RegistryOperations.GetPartialRegistryKeyPathByDepth(
+                                tpfkp.TargetRegistryKey, 1, 6, false);
                         {
                             if (key != null)
                             {
