@@ -41,6 +41,15 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void PhenListsTheEnumeratorsOfThisMachinesDeviceKeys()
+        {
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("PHEN")));
+
+            // root, acpi, pci, usb, usbstor and hid: the Enum key of this machine's registry (the device set).
+            Assert.Contains("Hardware Enumerators on \"" + System.Environment.MachineName + "\": 6", mainForm.Log());
+        }
+
+        [Fact]
         public void PuiPrintsTheUserAlthoughMonoListsNoGroups()
         {
             int errorsBefore = UiThread.Snapshot(UiThread.ErrorReports).Length;

@@ -777,7 +777,7 @@ namespace DeviceRemover.Globals
 
                     // The remote base key requires remote registry access on the target; a failure
                     // returns false and a null list.
-                    using (RegistryKey keyHive = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machineName))
+                    using (RegistryKey keyHive = DRDataStructures.RegistryKeyEx.OpenRegistryKey(RegistryHive.LocalMachine, machineName))
                     {
                         using (RegistryKey enumRegKey = keyHive.OpenSubKey(DRStaticData.HardwareAndDevicesInformation.DevicesPnpManagerRegistryKeyHivePath, false))
                         {
