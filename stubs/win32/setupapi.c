@@ -1040,3 +1040,60 @@ DR_EXPORT int32_t SetupPromptReboot(void *fileQueue, void *owner, BOOL scanOnly)
     dr_set_error(ERROR_SUCCESS);
     return SPFILEQ_REBOOT_RECOMMENDED;
 }
+
+/* --- drvpkg: VerifyCatalogFile --- */
+/* Verifies a catalog file: a PKCS #7 SignedData (DER) whose content is a certificate trust list (szOID_CTL). One
+   without signer is unsigned (TRUST_E_NOSIGNATURE); a signed one cannot reach a trusted root, as the stand-in host
+   has no root certificate store (CERT_E_UNTRUSTEDROOT); anything else is no catalog (ERROR_INVALID_DATA). */
+#define TRUST_E_NOSIGNATURE 0x800B0100u
+#define CERT_E_UNTRUSTEDROOT 0x800B0109u
+
+/* One DER element at p (before e): its tag and content length; the content, or NULL when it does not fit. */
+static const uint8_t *der_element(const uint8_t *p, const uint8_t *e, uint8_t *tag, size_t *len)
+{
+    if (!p || e - p < 2) return NULL;
+    *tag = *p++;
+    size_t l = *p++;
+    if (l & 0x80) {
+        int n = l & 0x7F;
+        if (n == 0 || n > 4 || e - p < n) return NULL;
+        for (l = 0; n--; ) l = (l << 8) | *p++;
+    }
+    if ((size_t)(e - p) < l) return NULL;
+    *len = l;
+    return p;
+}
+
+DR_EXPORT uint32_t VerifyCatalogFile(const WCHAR *catalogFullPath)
+{
+    static const uint8_t signed_data[] = { 0x2A, 0x86, 0x48, 0x86, 0xF7, 0x0D, 0x01, 0x07, 0x02 };
+    static const uint8_t ctl[] = { 0x2B, 0x06, 0x01, 0x04, 0x01, 0x82, 0x37, 0x0A, 0x01 };
+    char *path = dr_u16_to_utf8(catalogFullPath);
+    FILE *f = path ? fopen(path, "rb") : NULL;
+    free(path);
+    if (!f) { dr_set_error(ERROR_FILE_NOT_FOUND); return ERROR_FILE_NOT_FOUND; }
+    uint8_t *data = malloc(1 << 20), tag;
+    size_t size = fread(data, 1, 1 << 20, f), len;
+    fclose(f);
+    uint32_t result = ERROR_INVALID_DATA;
+    const uint8_t *e = data + size, *p = der_element(data, e, &tag, &len), *oid, *c, *end;
+    uint8_t oid_tag;
+    size_t oid_len;
+    /* ContentInfo: the type signedData and [0] the SignedData. */
+    if (p && tag == 0x30 && (oid = der_element(p, e, &oid_tag, &oid_len)) && oid_tag == 0x06 && oid_len == sizeof signed_data &&
+        !memcmp(oid, signed_data, oid_len) && (p = der_element(oid + oid_len, e, &tag, &len)) && tag == 0xA0 &&
+        (p = der_element(p, e, &tag, &len)) && tag == 0x30) {
+        end = p + len;
+        /* SignedData: version, digest algorithms, the content (a CTL), [0] certificates, [1] CRLs, signer infos. */
+        c = der_element(p, end, &tag, &len);
+        c = c ? der_element(c + len, end, &tag, &len) : NULL;
+        c = c ? der_element(c + len, end, &tag, &len) : NULL;
+        if (c && tag == 0x30 && (oid = der_element(c, c + len, &oid_tag, &oid_len)) && oid_tag == 0x06 && oid_len == sizeof ctl && !memcmp(oid, ctl, oid_len)) {
+            for (p = c + len; (c = der_element(p, end, &tag, &len)) && (tag == 0xA0 || tag == 0xA1); p = c + len) ;
+            if (c && tag == 0x31) result = len == 0 ? TRUST_E_NOSIGNATURE : CERT_E_UNTRUSTEDROOT;
+        }
+    }
+    free(data);
+    dr_set_error(result);
+    return result;
+}

@@ -99,6 +99,28 @@ namespace DeviceRemover.Tests
             Assert.Equal(2, Assert.ThrowsAny<System.ComponentModel.Win32Exception>(() => DRDriveOrVolumeDirtyFlagReMountForm.IsVolumeDirty_ThrowsException("Q:")).NativeErrorCode);
         }
 
+        [Fact]
+        public void VerifyCatalogFileTellsAnUnsignedCatalogFromAFileThatIsNone()
+        {
+            // A PKCS #7 SignedData holding a certificate trust list, without signer.
+            string catalog = Path.Combine(folder, "unsigned.cat");
+            File.WriteAllBytes(catalog, new byte[] { 0x30, 0x23, 0x06, 0x09, 0x2A, 0x86, 0x48, 0x86, 0xF7, 0x0D, 0x01, 0x07, 0x02, 0xA0, 0x16, 0x30, 0x14,
+                0x02, 0x01, 0x01, 0x31, 0x00, 0x30, 0x0B, 0x06, 0x09, 0x2B, 0x06, 0x01, 0x04, 0x01, 0x82, 0x37, 0x0A, 0x01, 0x31, 0x00 });
+            string text = Path.Combine(folder, "text.cat");
+            File.WriteAllText(text, "no catalog");
+            int dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
+
+            AnswerFileDialogsWith(catalog);
+            mainForm.Click("verifyDriverCatalogFiledrToolStripMenuItemClass");
+            AnswerFileDialogsWith(text);
+            mainForm.Click("verifyDriverCatalogFiledrToolStripMenuItemClass");
+
+            string[] results = UiThread.Snapshot(UiThread.ShownDialogs).Skip(dialogsBefore).Where(dialog => dialog.Contains("Verification Result:")).ToArray();
+            Assert.Equal(2, results.Length);
+            Assert.Contains("Verification Result: TRUST_E_NOSIGNATURE", results[0]);
+            Assert.Contains("Verification Result: ERROR_INVALID_DATA", results[1]);
+        }
+
         public void Dispose()
         {
             UiThread.Answer = UiThread.DefaultAnswer;
