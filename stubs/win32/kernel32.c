@@ -13,6 +13,7 @@
  *   the own process (VirtualAllocEx, VirtualFreeEx) and OutputDebugStringW.
  * The Windows edition (GetProductInfo): that of the Windows the stand-ins stand for, Windows 7 Ultimate.
  * The machine's power state (SetSystemPowerState): recorded in the power requests file, never carried out.
+ * The power status (GetSystemPowerStatus): the supplies of /sys/class/power_supply.
  */
 #define _GNU_SOURCE
 #include "drstate.h"
@@ -841,4 +842,51 @@ DR_EXPORT BOOL FlushInstructionCache(void *hProcess, char *baseAddress, uint32_t
 DR_EXPORT BOOL SetSystemPowerState(BOOL suspend, BOOL force)
 {
     return dr_power_request("SetSystemPowerState", "%s (force %d)", suspend ? "Standby" : "Hibernate", force != 0);
+}
+
+/* --- events: the power status (the main form's WM_POWERBROADCAST handling) --- */
+
+typedef struct { uint8_t ACLineStatus, BatteryFlag, BatteryLifePercent, SystemStatusFlag; uint32_t BatteryLifeTime, BatteryFullLifeTime; } DR_SYSTEM_POWER_STATUS;
+
+static long power_supply_value(const char *supply, const char *name, char *text, size_t size)
+{
+    char path[PATH_MAX];
+    snprintf(path, sizeof path, "/sys/class/power_supply/%s/%s", supply, name);
+    FILE *f = fopen(path, "r");
+    text[0] = 0;
+    if (f) { if (!fgets(text, (int)size, f)) text[0] = 0; fclose(f); }
+    text[strcspn(text, "\n")] = 0;
+    return text[0] ? strtol(text, NULL, 10) : -1;
+}
+
+/* GetSystemPowerStatus: the supplies of /sys/class/power_supply. The mains line is on when a mains supply is online, or
+ * when none is listed and no battery either (a machine on the mains); a battery gives its charge, flags and time left. */
+DR_EXPORT BOOL GetSystemPowerStatus(DR_SYSTEM_POWER_STATUS *s)
+{
+    int mains = 0, online = 0, batteries = 0, charging = 0;
+    long percent = -1, seconds = -1;
+    char text[64];
+    DIR *dir = opendir("/sys/class/power_supply");
+    struct dirent *e;
+    while (dir && (e = readdir(dir))) {
+        if (e->d_name[0] == '.') continue;
+        power_supply_value(e->d_name, "type", text, sizeof text);
+        if (strcmp(text, "Mains") == 0) { mains = 1; online |= power_supply_value(e->d_name, "online", text, sizeof text) == 1; }
+        else if (strcmp(text, "Battery") == 0) {
+            batteries++;
+            if (percent < 0) percent = power_supply_value(e->d_name, "capacity", text, sizeof text);
+            power_supply_value(e->d_name, "status", text, sizeof text);
+            charging |= strcmp(text, "Charging") == 0;
+            if (seconds < 0) seconds = power_supply_value(e->d_name, "time_to_empty_now", text, sizeof text);
+        }
+    }
+    if (dir) closedir(dir);
+    memset(s, 0, sizeof *s);
+    s->ACLineStatus = mains ? online : !batteries;
+    s->BatteryFlag = !batteries ? 128 : percent < 0 ? 255 : (percent > 66 ? 1 : percent < 5 ? 4 : percent < 33 ? 2 : 0) | (charging ? 8 : 0);
+    s->BatteryLifePercent = batteries && percent >= 0 ? (uint8_t)percent : 255;
+    s->BatteryLifeTime = seconds >= 0 && !online ? (uint32_t)seconds : 0xFFFFFFFFu;
+    s->BatteryFullLifeTime = 0xFFFFFFFFu;
+    dr_set_error(ERROR_SUCCESS);
+    return 1;
 }

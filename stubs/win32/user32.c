@@ -872,3 +872,107 @@ DR_EXPORT int32_t MessageBoxExW(void *hWnd, const WCHAR *text, const WCHAR *capt
     dr_set_error(ERROR_SUCCESS);
     return buttons[kind][def < (uint32_t)counts[kind] ? def : 0];
 }
+
+/* --- events: the title and process of a window (the shell hook's messages) --- */
+
+#include <X11/Xatom.h>
+
+/* A property of a window, read over the connection of PostMessageW: malloc'd and NUL-terminated, NULL when the window
+ * is gone or has none. */
+static unsigned char *window_property(void *hWnd, const char *name, Atom type, unsigned long *count)
+{
+    unsigned char *data = NULL;
+    Atom actual;
+    int format = 8;
+    unsigned long after;
+    *count = 0;
+    pthread_mutex_lock(&post_mutex);
+    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
+        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
+    if (hWnd && post_display) {
+        post_error_code = 0;
+        post_previous_handler = XSetErrorHandler(post_error);
+        if (XGetWindowProperty(post_display, (Window)(uintptr_t)hWnd, XInternAtom(post_display, name, False), 0, 65536, False,
+                               type == None ? XInternAtom(post_display, "UTF8_STRING", False) : type,
+                               &actual, &format, count, &after, &data) != Success || post_error_code || actual == None) {
+            if (data) XFree(data);
+            data = NULL;
+        }
+        XSync(post_display, False);
+        XSetErrorHandler(post_previous_handler);
+    }
+    pthread_mutex_unlock(&post_mutex);
+    /* Xlib hands 32-bit items as longs. */
+    size_t size = *count * (format == 32 ? sizeof(long) : (size_t)format / 8);
+    unsigned char *copy = data ? malloc(size + 1) : NULL;
+    if (copy) { memcpy(copy, data, size); copy[size] = 0; }
+    if (data) XFree(data);
+    return copy;
+}
+
+/* The title: _NET_WM_NAME (UTF-8), else WM_NAME. */
+static char *window_title(void *hWnd)
+{
+    unsigned long count;
+    char *title = (char *)window_property(hWnd, "_NET_WM_NAME", None, &count);
+    if (!title) title = (char *)window_property(hWnd, "WM_NAME", XA_STRING, &count);
+    return title;
+}
+
+DR_EXPORT int32_t GetWindowTextLengthW(void *hWnd)
+{
+    char *title = window_title(hWnd);
+    int32_t length = title ? (int32_t)dr_utf8_u16len(title) : 0;
+    free(title);
+    dr_set_error(title ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
+    return length;
+}
+
+DR_EXPORT int32_t GetWindowTextW(void *hWnd, WCHAR *text, int32_t maxCount)
+{
+    char *title = window_title(hWnd);
+    int32_t length = text && maxCount > 0 ? (int32_t)dr_utf8_to_u16(title ? title : "", text, (size_t)maxCount) : 0;
+    free(title);
+    dr_set_error(title ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
+    return length;
+}
+
+/* The process that shows the window: the local process id that the X server knows of the client that made the window
+ * (X-Resource QueryClientIds over PostMessageW's connection); the thread is the process's main thread, whose id on
+ * Linux is the process id. 0 for a window that is gone. */
+DR_EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *processId)
+{
+    uint32_t id = 0, value[4];
+    int major, event, error;
+    pthread_mutex_lock(&post_mutex);
+    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
+        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
+    Display *dpy = post_display;
+    XWindowAttributes attributes;
+    if (dpy) post_previous_handler = XSetErrorHandler(post_error);
+    if (hWnd && dpy && XGetWindowAttributes(dpy, (Window)(uintptr_t)hWnd, &attributes) && XQueryExtension(dpy, "X-Resource", &major, &event, &error)) {
+        post_error_code = 0;
+        LockDisplay(dpy);
+        xXResQueryClientIdsReq *req;
+        xXResQueryClientIdsReply rep;
+        GetReqExtra(XResQueryClientIds, sz_xXResClientIdSpec, req);
+        req->reqType = (CARD8)major;
+        req->XResReqType = X_XResQueryClientIds;
+        req->numSpecs = 1;
+        ((xXResClientIdSpec *)(req + 1))->client = (CARD32)(uintptr_t)hWnd;
+        ((xXResClientIdSpec *)(req + 1))->mask = X_XResLocalClientPIDMask;
+        /* One value: client, mask, length in bytes, the process id. */
+        if (_XReply(dpy, (xReply *)&rep, 0, xFalse)) {
+            if (rep.numIds == 1 && rep.length == 4) { _XRead(dpy, (char *)value, 16); id = value[2] == 4 ? value[3] : 0; }
+            else _XEatDataWords(dpy, rep.length);
+        }
+        UnlockDisplay(dpy);
+        SyncHandle();
+        XSync(dpy, False);
+    }
+    if (dpy) XSetErrorHandler(post_previous_handler);
+    pthread_mutex_unlock(&post_mutex);
+    if (processId) *processId = id;
+    dr_set_error(id ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
+    return id;
+}
