@@ -121,6 +121,51 @@ namespace DeviceRemover.Tests
             Assert.Contains("Verification Result: ERROR_INVALID_DATA", results[1]);
         }
 
+        [Fact]
+        public void ShowWindowsProtectedResourcesMarksTheProtectedFilesOfAFolder()
+        {
+            string drivers = Path.Combine(windows, "System32", "drivers");
+            string own = Path.Combine(drivers, "own-test.sys");
+            File.WriteAllText(own, "MZ");
+            try
+            {
+                mainForm.Click("drToolStripMenuItemClassShowWindowsProtectedResources");
+                Form resources = UiThread.Field<Form>(mainForm.Form, "DRWindowsResourceProtectionForm");
+                UiThread.Run(() =>
+                {
+                    // The user picks the folder in the window's folder tree, then starts the analysis.
+                    resources.GetType().GetMethod("drFolderBrowserClassFolderBrowser_DirectoryOrPathSelected", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(resources, new object[] { null, drivers });
+                    UiThread.Click(UiThread.Field<Button>(resources, "drButtonClassStartAnalyzing"));
+                });
+
+                var states = UiThread.Run(() => UiThread.Field<ListView>(resources, "drListViewExClassProtectedFiles").Items.Cast<ListViewItem>()
+                    .ToDictionary(item => Path.GetFileName(item.SubItems["FileFullPath"].Text), item => item.SubItems["FileProtectionStatus"].Text));
+                Assert.Equal("Protected", states["netkvm.sys"]);
+                Assert.Equal("Unprotected", states["own-test.sys"]);
+            }
+            finally
+            {
+                UiThread.Run(() => UiThread.Field<Form>(mainForm.Form, "DRWindowsResourceProtectionForm").Hide());
+                File.Delete(own);
+            }
+        }
+
+        [Fact]
+        public void StartExecutableWithDifferentUserRunsTheProgramAsThisUser()
+        {
+            string marker = Path.Combine(folder, "ran-as.txt");
+            string program = Path.Combine(folder, "whoami.sh");
+            File.WriteAllText(program, "#!/bin/sh\nid -un > '" + marker + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x '" + program + "'").WaitForExit();
+            AnswerFileDialogsWith(program);
+
+            mainForm.Click("runAsDifferentUserdrToolStripMenuItemClass");
+
+            Assert.True(UiThread.WaitFor(() => File.Exists(marker) && File.ReadAllText(marker).Length > 0, 30), mainForm.Log());
+            Assert.Equal(Environment.UserName, File.ReadAllText(marker).Trim());
+        }
+
         public void Dispose()
         {
             UiThread.Answer = UiThread.DefaultAnswer;
