@@ -872,3 +872,16 @@ DR_EXPORT int32_t MessageBoxExW(void *hWnd, const WCHAR *text, const WCHAR *capt
     dr_set_error(ERROR_SUCCESS);
     return buttons[kind][def < (uint32_t)counts[kind] ? def : 0];
 }
+
+/* --- host: message box button texts --- */
+#include <uchar.h>
+
+/* MB_GetString: the text of a message box button (its IDOK..IDCONTINUE id less one), as the English Windows
+   that the stand-ins stand for writes it. */
+DR_EXPORT const WCHAR *MB_GetString(uint32_t button)
+{
+    static const char16_t *texts[] = { u"OK", u"Cancel", u"&Abort", u"&Retry", u"&Ignore", u"&Yes", u"&No", u"&Close",
+                                       u"Help", u"&Try Again", u"&Continue" };
+    if (button >= sizeof texts / sizeof *texts) { dr_set_error(ERROR_INVALID_PARAMETER); return NULL; }
+    return (const WCHAR *)texts[button];
+}
