@@ -1286,9 +1286,10 @@ namespace DeviceRemover.Classes
                 try
                 {
                     // Node Tag holds the full name, so the hive prefix is stripped before
-                    // reopening under LocalMachine. Left open like the probe: under Mono closing it
-                    // would close every open key of that path (the shown root, the owner form's key).
+                    // reopening under LocalMachine. The root's path is left open like the probe: under
+                    // Mono closing it would close every open key of that path (the owner form's key).
                     RegistryKey rkCurrentNode = Registry.LocalMachine.OpenSubKey(DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(e.Node.Tag as String), false);
+                    using (this.IsRootKeyPath(e.Node.Tag as String) ? null : rkCurrentNode)
                     {
                         if (DRStaticMethods.RegistryOperations.GetRegistryKeyLastWriteDate(rkCurrentNode, ref dtLastWriteDate, ref dateExceptionO))
                         {
@@ -1379,8 +1380,9 @@ namespace DeviceRemover.Classes
                     this.drTreeViewExClassRegistryKeyTreeNodes.Enabled = false;
                     this.drListViewExClassSelectedKeyValues.BeginUpdate();
                     this.drListViewExClassSelectedKeyValues.Items.Clear();
-                    // Left open, as in AfterSelect (Mono: closing it closes all open keys of the path).
+                    // The root's path is left open, as in AfterSelect.
                     RegistryKey rkCurKey = Registry.LocalMachine.OpenSubKey(DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(RegistryHivePath), false);
+                    using (this.IsRootKeyPath(RegistryHivePath) ? null : rkCurKey)
                     {
                         if (this.QuerySelectedRegistryKeyValueStarted != null)
                         {
@@ -1804,14 +1806,24 @@ namespace DeviceRemover.Classes
             drGenericLVTVSearchForm.Show(ownerForm);
         }
 
+        /// <summary>
+        /// True for the path of the shown root key. Under Mono every open key of one path shares one
+        /// handler, so a key of that path opened here must not be closed: it would close the root too.
+        /// </summary>
+        private bool IsRootKeyPath(string registryKeyPath)
+        {
+            return this.rkRegistryKeyRoot != null && string.Equals(registryKeyPath, this.rkRegistryKeyRoot.Name, StringComparison.OrdinalIgnoreCase);
+        }
+
         private void ShowKeySecurity(string SelectedKey)
         {
             try
             {
                 // The security dialog reads a full access-control snapshot. Opening a missing key
-                // returns null and fails on rkCurKey.Name, which the catch reports. Left open, as in
-                // AfterSelect (Mono: closing it closes all open keys of the path).
+                // returns null and fails on rkCurKey.Name, which the catch reports. The root's path
+                // is left open, as in AfterSelect.
                 RegistryKey rkCurKey = Registry.LocalMachine.OpenSubKey(DRStaticMethods.RegistryOperations.GetRegistryPathWithoutHKRootNode(SelectedKey), false);
+                using (this.IsRootKeyPath(SelectedKey) ? null : rkCurKey)
                 {
                     DRObjectSecurityForm drObjectSecurityForm = new DRObjectSecurityForm("Registry Key", rkCurKey.Name, rkCurKey.GetAccessControl(AccessControlSections.All));
                     if (drObjectSecurityForm != null)
