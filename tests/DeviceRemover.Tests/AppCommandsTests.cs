@@ -50,6 +50,18 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void SysmonOnWithoutTheActiveXControlLeavesTheTabsAsTheyWere()
+        {
+            int errorsBefore = UiThread.Snapshot(UiThread.ErrorReports).Length;
+            int tabs = UiThread.Run(() => mainForm.Form.drTabControlDRDevicesListAndTree.TabPages.Count);
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("SYSMON ON")));
+
+            Assert.Contains("Showing the System Monitor tab failed.", mainForm.Log());
+            Assert.Equal(tabs, UiThread.Run(() => mainForm.Form.drTabControlDRDevicesListAndTree.TabPages.Count));
+            Assert.Equal(errorsBefore, UiThread.Snapshot(UiThread.ErrorReports).Length);
+        }
+
+        [Fact]
         public void PuiPrintsTheUserAlthoughMonoListsNoGroups()
         {
             int errorsBefore = UiThread.Snapshot(UiThread.ErrorReports).Length;

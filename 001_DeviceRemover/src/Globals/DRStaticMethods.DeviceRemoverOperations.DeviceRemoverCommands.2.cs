@@ -1525,12 +1525,12 @@ namespace DeviceRemover.Globals
 
                         DRAxHostingControlClass systemMonitorControl = new DRAxHostingControlClass(DRStaticData.WindowsEnvironment.SystemMonitorGuid.ToString());
                         systemMonitorControl.Dock = DockStyle.Fill;
+                        // Creating the window creates the ActiveX control, so a missing control
+                        // fails here, before its tab is shown.
+                        systemMonitorControl.CreateControl();
                         systemMonitorTabPage.Controls.Add(systemMonitorControl);
 
                         mainTabs.TabPages.Add(systemMonitorTabPage);
-                        // Creating the window creates the ActiveX control, so a missing control
-                        // fails here and not later.
-                        systemMonitorControl.CreateControl();
                         mainTabs.SelectedTab = systemMonitorTabPage;
 
                         DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("System Monitor tab added.");
