@@ -976,3 +976,16 @@ DR_EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *processId)
     dr_set_error(id ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
     return id;
 }
+
+/* --- host: message box button texts --- */
+#include <uchar.h>
+
+/* MB_GetString: the text of a message box button (its IDOK..IDCONTINUE id less one), as the English Windows
+   that the stand-ins stand for writes it. */
+DR_EXPORT const WCHAR *MB_GetString(uint32_t button)
+{
+    static const char16_t *texts[] = { u"OK", u"Cancel", u"&Abort", u"&Retry", u"&Ignore", u"&Yes", u"&No", u"&Close",
+                                       u"Help", u"&Try Again", u"&Continue" };
+    if (button >= sizeof texts / sizeof *texts) { dr_set_error(ERROR_INVALID_PARAMETER); return NULL; }
+    return (const WCHAR *)texts[button];
+}
