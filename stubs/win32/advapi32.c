@@ -1173,3 +1173,102 @@ static int svc_run(dr_record *r, int stop)
     dr_rec_set(r, "ProcessId", text);
     return 0;
 }
+
+/* --- drvpkg: Safer levels and starting a program with a token --- */
+/* A Safer level (SaferCreateLevel) is a handle on its level id; the token that SaferComputeTokenFromLevel computes for
+   a level that may run programs is the one of this process's user (a token here is the user id). CreateProcessAsUserW
+   starts the command line (Windows' quoting) as that user, which is this one; the handles it gives are kernel32's. */
+#include <spawn.h>
+#include <pthread.h>
+#include <sys/wait.h>
+#define DR_H_SAFER_LEVEL 0x71
+#define SAFER_LEVELID_DISALLOWED 0x00000u
+#define SAFER_LEVELID_UNTRUSTED 0x01000u
+#define SAFER_LEVELID_CONSTRAINED 0x10000u
+#define SAFER_LEVELID_NORMALUSER 0x20000u
+#define SAFER_LEVELID_FULLYTRUSTED 0x40000u
+extern char **environ;
+
+DR_EXPORT BOOL SaferCreateLevel(uint32_t scopeId, uint32_t levelId, uint32_t openFlags, void **levelHandle, void *reserved)
+{
+    (void)openFlags; (void)reserved;
+    if (!levelHandle || (scopeId != 1 && scopeId != 2) ||
+        (levelId != SAFER_LEVELID_DISALLOWED && levelId != SAFER_LEVELID_UNTRUSTED && levelId != SAFER_LEVELID_CONSTRAINED &&
+         levelId != SAFER_LEVELID_NORMALUSER && levelId != SAFER_LEVELID_FULLYTRUSTED)) {
+        dr_set_error(ERROR_INVALID_PARAMETER);
+        return FALSE;
+    }
+    uint32_t *level = malloc(sizeof *level);
+    *level = levelId;
+    *levelHandle = (void *)dr_handle_new(DR_H_SAFER_LEVEL, level);
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+DR_EXPORT BOOL SaferComputeTokenFromLevel(void *levelHandle, void *inAccessToken, void **outAccessToken, uint32_t flags, void *reserved)
+{
+    (void)flags; (void)reserved;
+    uint32_t *level = dr_handle_get((uintptr_t)levelHandle, DR_H_SAFER_LEVEL);
+    if (!level || !outAccessToken) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (*level == SAFER_LEVELID_DISALLOWED) { dr_set_error(ERROR_ACCESS_DENIED); return FALSE; }
+    *outAccessToken = inAccessToken ? inAccessToken : (void *)(intptr_t)getuid();
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+DR_EXPORT BOOL SaferCloseLevel(void *levelHandle)
+{
+    void *level = dr_handle_close((uintptr_t)levelHandle, DR_H_SAFER_LEVEL);
+    free(level);
+    dr_set_error(level ? ERROR_SUCCESS : ERROR_INVALID_HANDLE);
+    return level != NULL;
+}
+
+typedef struct { void *hProcess, *hThread; uint32_t dwProcessId, dwThreadId; } PROCESS_INFORMATION;
+
+static void *reap_child(void *pid)
+{
+    waitpid((pid_t)(intptr_t)pid, NULL, 0);
+    return NULL;
+}
+
+DR_EXPORT BOOL CreateProcessAsUserW(void *token, const WCHAR *applicationName, WCHAR *commandLine, void *processAttributes, void *threadAttributes,
+                                    BOOL inheritHandles, uint32_t creationFlags, void *environment, const WCHAR *currentDirectory,
+                                    void *startupInfo, PROCESS_INFORMATION *processInformation)
+{
+    (void)processAttributes; (void)threadAttributes; (void)inheritHandles; (void)creationFlags; (void)environment; (void)startupInfo;
+    if ((long)(intptr_t)token != (long)getuid()) { dr_set_error(ERROR_PRIVILEGE_NOT_HELD); return FALSE; }
+    char *line = dr_u16_to_utf8(commandLine ? commandLine : applicationName), *argv[64], *out;
+    char *app = dr_u16_to_utf8(applicationName), *dir = dr_u16_to_utf8(currentDirectory);
+    int argc = 0, quoted = 0;
+    if (!line || !processInformation) { free(line); free(app); free(dir); dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
+    /* Windows' quoting: blanks part the arguments outside double quotes. */
+    out = line;
+    for (char *p = line; *p; ) {
+        while (*p && isspace((unsigned char)*p)) p++;
+        if (!*p || argc == 63) break;
+        argv[argc++] = out;
+        for (quoted = 0; *p && (quoted || !isspace((unsigned char)*p)); p++)
+            if (*p == '"') quoted = !quoted; else *out++ = *p;
+        if (*p) p++;
+        *out++ = '\0';
+    }
+    argv[argc] = NULL;
+    pid_t pid = -1;
+    posix_spawn_file_actions_t actions;
+    posix_spawn_file_actions_init(&actions);
+    int rc = argc == 0 ? ENOENT : (dir && *dir && chdir(dir) != 0) ? ENOENT : posix_spawnp(&pid, app && *app ? app : argv[0], &actions, NULL, argv, environ);
+    posix_spawn_file_actions_destroy(&actions);
+    free(line); free(app); free(dir);
+    if (rc != 0) { dr_set_error(rc == ENOENT ? ERROR_FILE_NOT_FOUND : ERROR_ACCESS_DENIED); return FALSE; }
+    pthread_t reaper;
+    if (pthread_create(&reaper, NULL, reap_child, (void *)(intptr_t)pid) == 0) pthread_detach(reaper);
+    process *p = malloc(sizeof *p);
+    dr_thread *t = calloc(1, sizeof *t);
+    p->pid = t->pid = t->tid = pid;
+    processInformation->hProcess = (void *)dr_handle_new(DR_H_PROCESS, p);
+    processInformation->hThread = (void *)dr_handle_new(DR_H_THREAD, t);
+    processInformation->dwProcessId = processInformation->dwThreadId = (uint32_t)pid;
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}

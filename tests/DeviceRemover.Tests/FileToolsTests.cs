@@ -166,6 +166,20 @@ namespace DeviceRemover.Tests
             Assert.Equal(Environment.UserName, File.ReadAllText(marker).Trim());
         }
 
+        [Fact]
+        public void ExecuteWithStandardUserRightsStartsTheProgramThroughASaferToken()
+        {
+            string marker = Path.Combine(folder, "ran np.txt");
+            string program = Path.Combine(folder, "np.sh");
+            File.WriteAllText(program, "#!/bin/sh\necho \"$1\" > \"$2\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x '" + program + "'").WaitForExit();
+
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("EXECNP \"" + program + "\" first \"" + marker + "\"")));
+
+            Assert.True(UiThread.WaitFor(() => File.Exists(marker), 30), mainForm.Log());
+            Assert.Equal("first", File.ReadAllText(marker).Trim());
+        }
+
         public void Dispose()
         {
             UiThread.Answer = UiThread.DefaultAnswer;
