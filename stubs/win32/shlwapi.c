@@ -3,6 +3,7 @@
  *
  *   StrRetToBufW  copies the name in a STRRET that the shell32 stand-in's folders give (STRRET_WSTR) to a
  *                 buffer and frees it, as Windows does
+ *   PathFileExistsW  whether a file or folder exists
  */
 #include "drstate.h"
 
@@ -23,4 +24,19 @@ DR_EXPORT uint32_t StrRetToBufW(STRRET *strRet, const void *pidl, WCHAR *buffer,
     free(strRet->pOleStr);
     strRet->pOleStr = NULL;
     return S_OK;
+}
+
+/* --- host: paths --- */
+#include <sys/stat.h>
+
+/* PathFileExistsW: whether a file or folder exists at the path ('\' as '/'). */
+DR_EXPORT BOOL PathFileExistsW(const WCHAR *path)
+{
+    char *file = dr_u16_to_utf8(path);
+    struct stat st;
+    for (char *p = file; p && *p; p++) if (*p == '\\') *p = '/';
+    BOOL exists = file && *file && stat(file, &st) == 0;
+    free(file);
+    dr_set_error(exists ? ERROR_SUCCESS : ERROR_FILE_NOT_FOUND);
+    return exists;
 }
