@@ -1429,7 +1429,7 @@ namespace DeviceRemover.Globals
 
                 if (resolvedPath.StartsWith(SystemRootPrefix, StringComparison.OrdinalIgnoreCase))
                 {
-                    resolvedPath = Path.Combine(windowsDirectory, resolvedPath.Substring(SystemRootPrefix.Length));
+                    resolvedPath = windowsDirectory + resolvedPath.Substring(SystemRootPrefix.Length - 1);
                 }
                 else if (resolvedPath.StartsWith(@"System32\", StringComparison.OrdinalIgnoreCase) ||
                          resolvedPath.StartsWith(@"SysWOW64\", StringComparison.OrdinalIgnoreCase))

@@ -1,0 +1,56 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DeviceRemover.Classes;
+using Xunit;
+
+namespace DeviceRemover.Tests
+{
+    /// <summary>The Memory Loaded Drivers tab: the running kernel drivers of the service set, and Unload Driver on one of them.</summary>
+    [Collection(MainFormCollection.Name)]
+    public class LoadedDriversTests
+    {
+        private readonly MainFormFixture mainForm;
+
+        public LoadedDriversTests(MainFormFixture mainForm)
+        {
+            this.mainForm = mainForm;
+        }
+
+        private string[] LoadedDrivers()
+        {
+            return UiThread.Run(() =>
+            {
+                mainForm.Form.drTabControlDRDevicesListAndTree.SelectedTab = mainForm.Form.tabPageMemoryLoadedDrivers;
+                mainForm.Form.BuildInMemoryLoadedDriversList(false);
+                return UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassInMemoryLoadedDrivers").Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
+            });
+        }
+
+        [Fact]
+        public void UnloadDriverStopsRunningDriverAndItLeavesTheList()
+        {
+            string[] loaded = LoadedDrivers();
+            Assert.Contains("mouhid.sys", loaded);
+            Assert.DoesNotContain("serial.sys", loaded);
+
+            UiThread.Run(() =>
+            {
+                DRListViewExClass list = UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassInMemoryLoadedDrivers");
+                foreach (ListViewItem item in list.Items)
+                    item.Selected = item.Text == "mouhid.sys";
+                ContextMenuStrip menu = UiThread.Field<ContextMenuStrip>(mainForm.Form, "drContextMenuStripClassInMemoryLoadedDrivers");
+                typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new CancelEventArgs() });
+            });
+            mainForm.Click("unloadInMemLoadDrvdrToolStripMenuItemClass");
+
+            Assert.DoesNotContain("mouhid.sys", LoadedDrivers());
+            string services = File.ReadAllText(Environment.GetEnvironmentVariable("DR_SERVICES_FILE"));
+            string record = services.Substring(services.IndexOf("\nName=mouhid\n", StringComparison.Ordinal));
+            Assert.Contains("\nState=Stopped\n", record.Substring(0, record.IndexOf("\n[", StringComparison.Ordinal)));
+        }
+    }
+}
