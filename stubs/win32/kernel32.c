@@ -6,8 +6,8 @@
  *
  * Entry points the program calls at start-up and in the device and process jobs:
  *   error mode (SetErrorMode, GetErrorMode), modules (LoadLibraryW, LoadLibraryExW, FreeLibrary,
- *   GetModuleFileNameW, FormatMessageW: the modules here and the system carry no message tables,
- *   so a message is not found), the console window (GetConsoleWindow: there is none), processes read from
+ *   GetModuleFileNameW, FormatMessageW: the system's and ntdll's messages for the codes the stand-ins
+ *   set, see the procs block at the end; other modules here carry no message table), the console window (GetConsoleWindow: there is none), processes read from
  *   /proc (OpenProcess, GetCurrentProcess, GetExitCodeProcess, QueryFullProcessImageNameW,
  *   CreateToolhelp32Snapshot, Process32FirstW/NextW, Module32FirstW/NextW, CloseHandle), memory of
  *   the own process (VirtualAllocEx, VirtualFreeEx) and OutputDebugStringW.
@@ -189,22 +189,28 @@ DR_EXPORT uint32_t GetModuleFileNameW(void *hModule, WCHAR *fileName, uint32_t s
 #define FORMAT_MESSAGE_FROM_SYSTEM 0x00001000u
 #define ERROR_MR_MID_NOT_FOUND 317
 
+static uint32_t put_message(const char *text, uint32_t flags, WCHAR **buffer, int32_t size);
+static const char *message_text(int ntdll, uint32_t id);
+
 DR_EXPORT uint32_t FormatMessageW(uint32_t flags, void *source, int32_t messageId, int32_t languageId, WCHAR **buffer, int32_t size, void **arguments)
 {
-    (void)messageId; (void)languageId; (void)size; (void)arguments;
+    (void)languageId; (void)arguments;
     if ((flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) && buffer) *buffer = NULL;
     if (flags & FORMAT_MESSAGE_FROM_HMODULE && source) {
-        int known;
+        module *m;
         dr_lock();
-        known = dr_handle_get((uintptr_t)source, DR_H_MODULE) != NULL;
+        m = dr_handle_get((uintptr_t)source, DR_H_MODULE);
+        int ntdll = m && strstr(m->path, "/libntdll.so");
         dr_unlock();
-        if (!known) { dr_set_error(ERROR_INVALID_HANDLE); return 0; }
-        /* A module loaded here is a stand-in library, not a PE image with a message table. */
-        dr_set_error(ERROR_RESOURCE_TYPE_NOT_FOUND);
+        if (!m) { dr_set_error(ERROR_INVALID_HANDLE); return 0; }
+        /* ntdll's message table holds the NTSTATUS texts; the other modules here are stand-in libraries without one. */
+        if (ntdll && message_text(1, (uint32_t)messageId)) return put_message(message_text(1, (uint32_t)messageId), flags, buffer, size);
+        dr_set_error(ntdll ? ERROR_MR_MID_NOT_FOUND : ERROR_RESOURCE_TYPE_NOT_FOUND);
         return 0;
     }
     if (flags & (FORMAT_MESSAGE_FROM_HMODULE | FORMAT_MESSAGE_FROM_SYSTEM)) {
-        /* The system's message table is Windows'; there is none here. */
+        /* The system's message table: Windows' texts of the error codes the stand-ins set. */
+        if (message_text(0, (uint32_t)messageId)) return put_message(message_text(0, (uint32_t)messageId), flags, buffer, size);
         dr_set_error(ERROR_MR_MID_NOT_FOUND);
         return 0;
     }
@@ -841,4 +847,81 @@ DR_EXPORT BOOL FlushInstructionCache(void *hProcess, char *baseAddress, uint32_t
 DR_EXPORT BOOL SetSystemPowerState(BOOL suspend, BOOL force)
 {
     return dr_power_request("SetSystemPowerState", "%s (force %d)", suspend ? "Standby" : "Hibernate", force != 0);
+}
+
+/* --- procs: message texts (FormatMessageW) and LocalFree --- */
+/* Windows' texts (English) of the Win32 error codes and, in ntdll's message table, the NTSTATUS codes
+ * that the stand-ins set. A message handed out with FORMAT_MESSAGE_ALLOCATE_BUFFER is freed with LocalFree. */
+
+static const struct { uint32_t id; const char *text; } win32_messages[] = {
+    { 0, "The operation completed successfully." }, { 2, "The system cannot find the file specified." },
+    { 5, "Access is denied." }, { 6, "The handle is invalid." }, { 8, "Not enough storage is available to process this command." },
+    { 11, "An attempt was made to load a program with an incorrect format." }, { 13, "The data is invalid." },
+    { 18, "There are no more files." }, { 24, "The program issued a command but the command length is incorrect." },
+    { 50, "The request is not supported." }, { 87, "The parameter is incorrect." },
+    { 122, "The data area passed to a system call is too small." },
+    { 123, "The filename, directory name, or volume label syntax is incorrect." }, { 124, "The system call level is not correct." },
+    { 126, "The specified module could not be found." }, { 127, "The specified procedure could not be found." },
+    { 183, "Cannot create a file when that file already exists." }, { 193, "%1 is not a valid Win32 application." },
+    { 234, "More data is available." }, { 259, "No more data is available." },
+    { 299, "Only part of a ReadProcessMemory or WriteProcessMemory request was completed." },
+    { 317, "The system cannot find message text for message number 0x%1 in the message file for %2." },
+    { 487, "Attempt to access invalid address." }, { 1004, "Invalid flags." },
+    { 1051, "A stop control has been sent to a service that other running services are dependent on." },
+    { 1052, "The requested control is not valid for this service." }, { 1056, "An instance of the service is already running." },
+    { 1058, "The service cannot be started, either because it is disabled or because it has no enabled devices associated with it." },
+    { 1060, "The specified service does not exist as an installed service." },
+    { 1061, "The service cannot accept control messages at this time." }, { 1062, "The service has not been started." },
+    { 1065, "The database specified does not exist." }, { 1068, "The dependency service or group failed to start." },
+    { 1072, "The specified service has been marked for deletion." }, { 1073, "The specified service already exists." },
+    { 1300, "Not all privileges or groups referenced are assigned to the caller." }, { 1313, "A specified privilege does not exist." },
+    { 1314, "A required privilege is not held by the client." }, { 1400, "Invalid window handle." }, { 1401, "Invalid menu handle." },
+    { 1402, "Invalid cursor handle." }, { 1404, "Invalid hook handle." }, { 1426, "Invalid hook procedure type." },
+    { 1427, "Invalid hook procedure." }, { 1428, "Cannot set nonlocal hook without a module handle." },
+    { 1784, "The supplied user buffer is not valid for the requested operation." },
+    { 1813, "The specified resource type cannot be found in the image file." },
+    { 1814, "The specified resource name cannot be found in the image file." },
+}, ntstatus_messages[] = {
+    { 0x00000103u, "The operation that was requested is pending completion." },
+    { 0x80000005u, "{Buffer Overflow}\r\nThe data was too large to fit into the specified buffer." },
+    { 0xC0000002u, "{Not Implemented}\r\nThe requested operation is not implemented." },
+    { 0xC0000003u, "{Invalid Parameter}\r\nThe specified information class is not a valid information class for the specified object." },
+    { 0xC0000004u, "The specified information record length does not match the length required for the specified information class." },
+    { 0xC0000008u, "An invalid HANDLE was specified." }, { 0xC000000Du, "An invalid parameter was passed to a service or function." },
+    { 0xC0000010u, "The specified request is not a valid operation for the target device." },
+    { 0xC0000022u, "{Access Denied}\r\nA process has requested access to an object, but has not been granted those access rights." },
+    { 0xC0000023u, "{Buffer Too Small}\r\nThe buffer is too small to contain the entry. No information has been written to the buffer." },
+    { 0xC0000024u, "There is a mismatch between the type of object required by the requested operation and the type of object that is specified in the request." },
+    { 0xC0000034u, "Object Name not found." }, { 0xC0000060u, "A specified privilege does not exist." },
+    { 0xC0000061u, "A required privilege is not held by the client." },
+    { 0xC000007Cu, "An attempt was made to reference a token that does not exist. This is typically done by referencing the token associated with a thread when the thread is not impersonating a client." },
+};
+
+static const char *message_text(int ntdll, uint32_t id)
+{
+    size_t n = ntdll ? sizeof ntstatus_messages / sizeof ntstatus_messages[0] : sizeof win32_messages / sizeof win32_messages[0];
+    for (size_t i = 0; i < n; i++)
+        if ((ntdll ? ntstatus_messages : win32_messages)[i].id == id) return (ntdll ? ntstatus_messages : win32_messages)[i].text;
+    return NULL;
+}
+
+/* Writes the message (with Windows' closing line break) to the caller's buffer or a new one; its length in characters. */
+static uint32_t put_message(const char *text, uint32_t flags, WCHAR **buffer, int32_t size)
+{
+    char *line;
+    if (asprintf(&line, "%s\r\n", text) < 0) { dr_set_error(ERROR_NOT_ENOUGH_MEMORY); return 0; }
+    size_t units = dr_utf8_u16len(line) + 1;
+    WCHAR *out = (WCHAR *)buffer;
+    if (flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) out = *buffer = malloc(units * sizeof(WCHAR));
+    else if (!buffer || (size_t)size < units) { free(line); dr_set_error(ERROR_INSUFFICIENT_BUFFER); return 0; }
+    dr_utf8_to_u16(line, out, units);
+    free(line);
+    dr_set_error(ERROR_SUCCESS);
+    return (uint32_t)(units - 1);
+}
+
+DR_EXPORT void *LocalFree(void *memory)
+{
+    free(memory);
+    return NULL;
 }
