@@ -914,7 +914,7 @@ namespace DeviceRemover.Classes
 					for(int iii = 0; iii < (long)dwEntriesRead; iii++)
 					{
 						SERVER_INFO_101 networkServer = (SERVER_INFO_101)DRStaticMethods.RuntimeOperations.GenericMarshal<SERVER_INFO_101>.PtrToStructure(
-							new IntPtr(tmpBuffer.ToInt32() + offset));
+							new IntPtr(tmpBuffer.ToInt64() + offset));
 
 						// The extra data attached to each computer is the local machine's group
 						// name taken from the property, not the group that was searched.
