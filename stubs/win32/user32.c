@@ -791,3 +791,108 @@ DR_EXPORT BOOL LockWorkStation(void)
 {
     return dr_power_request("LockWorkStation", "Lock");
 }
+
+/* --- procs: windows of other programs --- */
+/* The host's windows are X windows. GetWindowThreadProcessId reads the process id that a program sets on
+ * its window (_NET_WM_PID; the thread: its main thread, whose id is the process id), GetWindowTextW and
+ * GetWindowTextLengthW the window's title (_NET_WM_NAME, else WM_NAME), IsIconic whether it is iconified
+ * (WM_STATE). ShowWindow, SetWindowPos and SetForegroundWindow ask the host's window manager (there is none
+ * here): accepted, nothing changes. No window (0) fails with ERROR_INVALID_WINDOW_HANDLE. */
+
+static int procs_x_error(Display *display, XErrorEvent *event) { (void)display; (void)event; return 0; }
+
+/* A property of an X window (malloc'd, NUL-ended; *count items), NULL when the window or property is not there. */
+static unsigned char *window_property(void *hWnd, const char *name, const char *type, unsigned long *count)
+{
+    unsigned char *data = NULL, *copy = NULL;
+    Display *display = hWnd ? XOpenDisplay(NULL) : NULL;
+    *count = 0;
+    if (!display) return NULL;
+    int (*previous)(Display *, XErrorEvent *) = XSetErrorHandler(procs_x_error);
+    Atom actual = None;
+    int format;
+    unsigned long items, after;
+    /* A toolkit's handle may name an inner window of the frame: its top-level window carries the properties. */
+    for (Window window = (Window)(uintptr_t)hWnd, root, parent, *children; window && actual == None; window = parent) {
+        unsigned int n;
+        if (data) { XFree(data); data = NULL; }
+        if (XGetWindowProperty(display, window, XInternAtom(display, name, False), 0, 4096, False,
+                               type ? XInternAtom(display, type, False) : AnyPropertyType, &actual, &format, &items, &after, &data) != Success) actual = None;
+        if (actual != None || !XQueryTree(display, window, &root, &parent, &children, &n)) break;
+        if (children) XFree(children);
+        if (parent == root) break;
+    }
+    if (data && actual != None) {
+        size_t size = items * (format == 32 ? sizeof(long) : (size_t)format / 8);
+        copy = malloc(size + 1);
+        memcpy(copy, data, size);
+        copy[size] = 0;
+        *count = items;
+    }
+    if (data) XFree(data);
+    XSync(display, False);
+    XSetErrorHandler(previous);
+    XCloseDisplay(display);
+    return copy;
+}
+
+static char *window_title(void *hWnd)
+{
+    unsigned long count;
+    unsigned char *title = window_property(hWnd, "_NET_WM_NAME", "UTF8_STRING", &count);
+    return (char *)(title ? title : window_property(hWnd, "WM_NAME", NULL, &count));
+}
+
+DR_EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *processId)
+{
+    unsigned long count;
+    long *pid = (long *)window_property(hWnd, "_NET_WM_PID", "CARDINAL", &count);
+    uint32_t id = pid && count ? (uint32_t)pid[0] : 0;
+    free(pid);
+    if (processId) *processId = id;
+    dr_set_error(id ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
+    return id;
+}
+
+DR_EXPORT int32_t GetWindowTextW(void *hWnd, WCHAR *text, int32_t maxCount)
+{
+    if (!hWnd) { dr_set_error(ERROR_INVALID_WINDOW_HANDLE); return 0; }
+    char *title = window_title(hWnd);
+    size_t written = text && maxCount > 0 ? dr_utf8_to_u16(title ? title : "", text, (size_t)maxCount) : 0;
+    free(title);
+    dr_set_error(ERROR_SUCCESS);
+    return (int32_t)written;
+}
+
+DR_EXPORT int32_t GetWindowTextLengthW(void *hWnd)
+{
+    if (!hWnd) { dr_set_error(ERROR_INVALID_WINDOW_HANDLE); return 0; }
+    char *title = window_title(hWnd);
+    int32_t length = title ? (int32_t)dr_utf8_u16len(title) : 0;
+    free(title);
+    dr_set_error(ERROR_SUCCESS);
+    return length;
+}
+
+DR_EXPORT BOOL IsIconic(void *hWnd)
+{
+    unsigned long count;
+    long *state = (long *)window_property(hWnd, "WM_STATE", "WM_STATE", &count);
+    BOOL iconic = state && count && state[0] == 3;   /* IconicState */
+    free(state);
+    return iconic;
+}
+
+static BOOL window_request(void *hWnd)
+{
+    dr_set_error(hWnd ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
+    return hWnd != NULL;
+}
+
+DR_EXPORT BOOL ShowWindow(void *hWnd, int32_t cmdShow) { (void)cmdShow; return window_request(hWnd); }
+DR_EXPORT BOOL SetForegroundWindow(void *hWnd) { return window_request(hWnd); }
+DR_EXPORT BOOL SetWindowPos(void *hWnd, void *insertAfter, int32_t x, int32_t y, int32_t cx, int32_t cy, uint32_t flags)
+{
+    (void)insertAfter; (void)x; (void)y; (void)cx; (void)cy; (void)flags;
+    return window_request(hWnd);
+}
