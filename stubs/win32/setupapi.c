@@ -681,14 +681,16 @@ out:
 /* InstallHinfSectionW("section mode path"): runs the install section of an INF file: its AddReg and DelReg
  * lines on Mono's registry folder (drstate dr_reg_*), its CopyFiles into the stand-in Windows folder
  * (SystemRoot; dirids 10 Windows, 11 System32, 12 System32\drivers, 17 INF, 01 the INF's folder).
- * %strings% come from [Strings]. HKR lines have no key here (no device) and are left out. */
+ * %strings% come from [Strings]. HKR lines have no key here (no device) and are left out.
+ * The INF reader (inf_read ... inf_free_fields, inf_expand, inf_dirid_folder) is exported for the newdev and
+ * difxapi stand-ins. */
 
 #include <sys/stat.h>
 
 typedef struct { char *name; int count; char **lines; } inf_section;
 typedef struct { int count; inf_section *sections; } inf_file;
 
-static void inf_free(inf_file *inf)
+DR_EXPORT void inf_free(inf_file *inf)
 {
     for (int i = 0; i < inf->count; i++) {
         for (int j = 0; j < inf->sections[i].count; j++) free(inf->sections[i].lines[j]);
@@ -699,7 +701,7 @@ static void inf_free(inf_file *inf)
 }
 
 /* Reads an INF (UTF-16 with BOM, or UTF-8/ANSI): sections and their lines, comments and continuations removed. */
-static int inf_read(const char *path, inf_file *inf)
+DR_EXPORT int inf_read(const char *path, inf_file *inf)
 {
     FILE *f = fopen(path, "rb");
     memset(inf, 0, sizeof *inf);
@@ -745,7 +747,7 @@ static int inf_read(const char *path, inf_file *inf)
     return 0;
 }
 
-static inf_section *inf_section_find(inf_file *inf, const char *name)
+DR_EXPORT inf_section *inf_section_find(inf_file *inf, const char *name)
 {
     for (int i = 0; i < inf->count; i++)
         if (dr_strcaseeq(inf->sections[i].name, name)) return &inf->sections[i];
@@ -753,7 +755,7 @@ static inf_section *inf_section_find(inf_file *inf, const char *name)
 }
 
 /* The value of "key = value" in a line (after the key), or NULL when the line has another key. */
-static const char *inf_line_value(const char *line, const char *key)
+DR_EXPORT const char *inf_line_value(const char *line, const char *key)
 {
     size_t l = strlen(key);
     if (strncasecmp(line, key, l) != 0) return NULL;
@@ -766,7 +768,7 @@ static const char *inf_line_value(const char *line, const char *key)
 }
 
 /* Replaces %key% by its [Strings] value (%% is a '%'); malloc'd. */
-static char *inf_expand(inf_file *inf, const char *text)
+DR_EXPORT char *inf_expand(inf_file *inf, const char *text)
 {
     inf_section *strings = inf_section_find(inf, "Strings");
     size_t cap = strlen(text) + 64, n = 0;
@@ -793,7 +795,7 @@ static char *inf_expand(inf_file *inf, const char *text)
 }
 
 /* Splits a line into its comma-separated fields (quotes removed, blanks trimmed). */
-static int inf_fields(inf_file *inf, const char *line, char ***fields)
+DR_EXPORT int inf_fields(inf_file *inf, const char *line, char ***fields)
 {
     char *text = inf_expand(inf, line), *field = malloc(strlen(text) + 1);
     int count = 0, quoted = 0;
@@ -820,7 +822,7 @@ static int inf_fields(inf_file *inf, const char *line, char ***fields)
     return count;
 }
 
-static void inf_free_fields(char **fields, int count)
+DR_EXPORT void inf_free_fields(char **fields, int count)
 {
     for (int i = 0; i < count; i++) free(fields[i]);
     free(fields);
@@ -906,7 +908,7 @@ static void inf_del_reg(char **f, int n)
 }
 
 /* The folder of a dirid (with a sub folder), malloc'd; NULL for a dirid without a folder here. */
-static char *inf_dirid_folder(const char *dirid, const char *subdir, const char *inf_folder)
+DR_EXPORT char *inf_dirid_folder(const char *dirid, const char *subdir, const char *inf_folder)
 {
     const char *root = getenv("SystemRoot");
     char *dir = NULL;
@@ -1025,4 +1027,73 @@ DR_EXPORT void InstallHinfSectionW(void *hwnd, void *module, const WCHAR *comman
     free(inf_folder);
     free(cmd);
     dr_set_error(error);
+}
+
+/* --- drvpkg: SetupPromptReboot --- */
+/* Asks the user to restart Windows (the host's dialog): here the user keeps the machine running, so a restart is
+   recommended, never carried out. With scanOnly and no file queue there is nothing to scan. */
+#define SPFILEQ_REBOOT_RECOMMENDED 0x00000002
+DR_EXPORT int32_t SetupPromptReboot(void *fileQueue, void *owner, BOOL scanOnly)
+{
+    (void)owner;
+    if (fileQueue == NULL && scanOnly) { dr_set_error(ERROR_INVALID_PARAMETER); return -1; }
+    dr_set_error(ERROR_SUCCESS);
+    return SPFILEQ_REBOOT_RECOMMENDED;
+}
+
+/* --- drvpkg: VerifyCatalogFile --- */
+/* Verifies a catalog file: a PKCS #7 SignedData (DER) whose content is a certificate trust list (szOID_CTL). One
+   without signer is unsigned (TRUST_E_NOSIGNATURE); a signed one cannot reach a trusted root, as the stand-in host
+   has no root certificate store (CERT_E_UNTRUSTEDROOT); anything else is no catalog (ERROR_INVALID_DATA). */
+#define TRUST_E_NOSIGNATURE 0x800B0100u
+#define CERT_E_UNTRUSTEDROOT 0x800B0109u
+
+/* One DER element at p (before e): its tag and content length; the content, or NULL when it does not fit. */
+static const uint8_t *der_element(const uint8_t *p, const uint8_t *e, uint8_t *tag, size_t *len)
+{
+    if (!p || e - p < 2) return NULL;
+    *tag = *p++;
+    size_t l = *p++;
+    if (l & 0x80) {
+        int n = l & 0x7F;
+        if (n == 0 || n > 4 || e - p < n) return NULL;
+        for (l = 0; n--; ) l = (l << 8) | *p++;
+    }
+    if ((size_t)(e - p) < l) return NULL;
+    *len = l;
+    return p;
+}
+
+DR_EXPORT uint32_t VerifyCatalogFile(const WCHAR *catalogFullPath)
+{
+    static const uint8_t signed_data[] = { 0x2A, 0x86, 0x48, 0x86, 0xF7, 0x0D, 0x01, 0x07, 0x02 };
+    static const uint8_t ctl[] = { 0x2B, 0x06, 0x01, 0x04, 0x01, 0x82, 0x37, 0x0A, 0x01 };
+    char *path = dr_u16_to_utf8(catalogFullPath);
+    FILE *f = path ? fopen(path, "rb") : NULL;
+    free(path);
+    if (!f) { dr_set_error(ERROR_FILE_NOT_FOUND); return ERROR_FILE_NOT_FOUND; }
+    uint8_t *data = malloc(1 << 20), tag;
+    size_t size = fread(data, 1, 1 << 20, f), len;
+    fclose(f);
+    uint32_t result = ERROR_INVALID_DATA;
+    const uint8_t *e = data + size, *p = der_element(data, e, &tag, &len), *oid, *c, *end;
+    uint8_t oid_tag;
+    size_t oid_len;
+    /* ContentInfo: the type signedData and [0] the SignedData. */
+    if (p && tag == 0x30 && (oid = der_element(p, e, &oid_tag, &oid_len)) && oid_tag == 0x06 && oid_len == sizeof signed_data &&
+        !memcmp(oid, signed_data, oid_len) && (p = der_element(oid + oid_len, e, &tag, &len)) && tag == 0xA0 &&
+        (p = der_element(p, e, &tag, &len)) && tag == 0x30) {
+        end = p + len;
+        /* SignedData: version, digest algorithms, the content (a CTL), [0] certificates, [1] CRLs, signer infos. */
+        c = der_element(p, end, &tag, &len);
+        c = c ? der_element(c + len, end, &tag, &len) : NULL;
+        c = c ? der_element(c + len, end, &tag, &len) : NULL;
+        if (c && tag == 0x30 && (oid = der_element(c, c + len, &oid_tag, &oid_len)) && oid_tag == 0x06 && oid_len == sizeof ctl && !memcmp(oid, ctl, oid_len)) {
+            for (p = c + len; (c = der_element(p, end, &tag, &len)) && (tag == 0xA0 || tag == 0xA1); p = c + len) ;
+            if (c && tag == 0x31) result = len == 0 ? TRUST_E_NOSIGNATURE : CERT_E_UNTRUSTEDROOT;
+        }
+    }
+    free(data);
+    dr_set_error(result);
+    return result;
 }
