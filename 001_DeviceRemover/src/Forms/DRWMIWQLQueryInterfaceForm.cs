@@ -596,7 +596,8 @@ namespace DeviceRemover.Forms
           this.EnableUIControls(true);
           return;          
         }
-        // The rows are listed on the form's thread; the query itself ran on this one.
+        // The rows are listed on the form's thread; the query itself ran on this one. The list is not painted (pumped)
+        // until its update ends: Mono paints a list in an update with the layout of its old rows.
         this.Invoke((MethodInvoker)delegate {
         drListViewExClassQueryResult.BeginUpdate();
         drListViewExClassQueryResult.Items.Clear();
@@ -667,11 +668,9 @@ namespace DeviceRemover.Forms
                   // For example, {1, 2, 3} becomes "1, 2, 3, " and then "1, 2, 3".
                   arrayItemsString += Convert.ToString(arrayItem) + ", ";
 
-                  Application.DoEvents();
                   if (DeviceRemoverEnvironment.ApplicationIsShuttingDown)
                     break;
                   
-                  Application.DoEvents();
                 }
                 // An empty array leaves the string empty. It then shows "No Information available"
                 // unless hiding is on, in which case the row keeps only its name and type.
@@ -701,14 +700,11 @@ namespace DeviceRemover.Forms
               }
             }            
 
-            Application.DoEvents();
-
             if (DeviceRemoverEnvironment.ApplicationIsShuttingDown)
             {
               break;
             }
           }
-          Application.DoEvents();
           manobj.Dispose();
 
           if (DeviceRemoverEnvironment.ApplicationIsShuttingDown)
@@ -716,6 +712,7 @@ namespace DeviceRemover.Forms
             break;
           }
         }
+        drListViewExClassQueryResult.EndUpdate();
         });
         // The flag is reset so that a cancel does not carry over into the next query.
         this.cancelWMIWQLQeryOperation = false;
