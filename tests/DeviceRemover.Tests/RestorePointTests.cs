@@ -33,7 +33,7 @@ namespace DeviceRemover.Tests
             int before = Lines("DR_RESTORE_POINTS_FILE").Length;
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("CSRP")));
             // As the user, who acknowledges the success message before the next command.
-            Assert.True(UiThread.WaitFor(() => UiThread.Snapshot(UiThread.ShownDialogs).Any(text => text.Contains("has been created successfully"))), mainForm.Log());
+            Assert.True(UiThread.WaitFor(() => UiThread.Snapshot(UiThread.ShownDialogs).Any(text => text.Contains("The System Restore Point named"))), mainForm.Log());
             string description = Lines("DR_RESTORE_POINTS_FILE").Skip(before).Single().Split('\t')[4];
 
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("LSRP")));
