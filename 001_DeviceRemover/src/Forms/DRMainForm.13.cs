@@ -691,9 +691,6 @@ namespace DeviceRemover.Forms
 
         public void BuildWindowsControlPanelMenuEntries()
         {
-            // Under Mono a menu built on the loader thread takes its window events on that thread, which has
-            // ended by then (the drop-down stays unplaced): the menu is built on the thread that owns it.
-            if (InvokeRequired) { Invoke((MethodInvoker)BuildWindowsControlPanelMenuEntries); return; }
             Icon AppWizCplIcon = null;
             try
             {
@@ -708,32 +705,37 @@ namespace DeviceRemover.Forms
                     return;
                 }
 
-                // The icon is only needed as the source for the bitmaps below. ToBitmap makes
-                // separate images, so the finally block can dispose the icon.
-                AppWizCplIcon = DRStaticMethods.GraphicsOperations.GetExeApplicationIcon(DRStaticData.WindowsEnvironment.SystemDirectory + Path.DirectorySeparatorChar + "appwiz.cpl", SystemIcons.Application);
-                if (AppWizCplIcon == null)
-                    AppWizCplIcon = SystemIcons.WinLogo;
-                windowsControlPanelApplicationsToolStripMenuItem.Image = AppWizCplIcon.ToBitmap();
-                drToolStripMenuItemClassDeviceRemoverControlPanelItem.Image = windowsControlPanelApplicationsToolStripMenuItem.Image;
-
-                // Existing entries are cleared first, so calling this again does not add duplicate
-                // items.
-                windowsControlPanelApplicationsToolStripMenuItem.DropDownItems.Clear();
-                foreach (ControlPanelItem Entry in ControlPanelItemsEntries)
+                // Under Mono a menu built on this loader thread takes its window events here, after the thread has
+                // ended (the drop-down stayed unplaced): the menu is built on the thread that owns it.
+                Invoke((MethodInvoker)delegate
                 {
-                    DRToolStripMenuItemClass NewCplItem = new DRToolStripMenuItemClass();
-                    NewCplItem.Tag = Entry;
-                    NewCplItem.Text = Entry.ItemText;
-                    NewCplItem.ToolTipText = Entry.ItemDescription;
-                    NewCplItem.Image = Entry.ItemIcon.ToBitmap();
-                    NewCplItem.MenuItemExecutesPrivilegedOperation = true;
-                    // The flags are combined, so the privilege prompt covers both the environment
-                    // and full query-and-modify access.
-                    NewCplItem.MenuItemPrivilegedCommandType = PrivilegedCommandType.OperatingSystemEnvironment | PrivilegedCommandType.FullSystemQueryAndModificationAccess;
-                    NewCplItem.Click += CPLMenuItemShell_Click;
-                    windowsControlPanelApplicationsToolStripMenuItem.DropDownItems.Add(NewCplItem);
-                    Application.DoEvents();
-                }
+                    // The icon is only needed as the source for the bitmaps below. ToBitmap makes
+                    // separate images, so the finally block can dispose the icon.
+                    AppWizCplIcon = DRStaticMethods.GraphicsOperations.GetExeApplicationIcon(DRStaticData.WindowsEnvironment.SystemDirectory + Path.DirectorySeparatorChar + "appwiz.cpl", SystemIcons.Application);
+                    if (AppWizCplIcon == null)
+                        AppWizCplIcon = SystemIcons.WinLogo;
+                    windowsControlPanelApplicationsToolStripMenuItem.Image = AppWizCplIcon.ToBitmap();
+                    drToolStripMenuItemClassDeviceRemoverControlPanelItem.Image = windowsControlPanelApplicationsToolStripMenuItem.Image;
+
+                    // Existing entries are cleared first, so calling this again does not add duplicate
+                    // items.
+                    windowsControlPanelApplicationsToolStripMenuItem.DropDownItems.Clear();
+                    foreach (ControlPanelItem Entry in ControlPanelItemsEntries)
+                    {
+                        DRToolStripMenuItemClass NewCplItem = new DRToolStripMenuItemClass();
+                        NewCplItem.Tag = Entry;
+                        NewCplItem.Text = Entry.ItemText;
+                        NewCplItem.ToolTipText = Entry.ItemDescription;
+                        NewCplItem.Image = Entry.ItemIcon.ToBitmap();
+                        NewCplItem.MenuItemExecutesPrivilegedOperation = true;
+                        // The flags are combined, so the privilege prompt covers both the environment
+                        // and full query-and-modify access.
+                        NewCplItem.MenuItemPrivilegedCommandType = PrivilegedCommandType.OperatingSystemEnvironment | PrivilegedCommandType.FullSystemQueryAndModificationAccess;
+                        NewCplItem.Click += CPLMenuItemShell_Click;
+                        windowsControlPanelApplicationsToolStripMenuItem.DropDownItems.Add(NewCplItem);
+                        Application.DoEvents();
+                    }
+                });
             }
             catch (Exception ex)
             {
