@@ -74,18 +74,6 @@ namespace DeviceRemover.Forms
                 }
                 catch { }
 
-                // Destroy all get/pens/fonts and other kind of object
-                try
-                {
-                    // These objects are shared by the whole program, so nothing may draw with them
-                    // after this point.
-                    DRStaticData.GraphicsObjects.FontGenericBoldFont.Dispose();
-                    DRStaticData.GraphicsObjects.FontGenericRegularFont.Dispose();
-                    DRStaticData.GraphicsObjects.RegistryObjectIcon.Dispose();
-                }
-                catch
-                { }
-
                 // Stop watching for running processes
                 try { this.timerGeneric500Timer.Enabled = false; }
                 catch { }
@@ -399,6 +387,19 @@ namespace DeviceRemover.Forms
                 DRStaticMethods.FileSystemOperations.DeleteDirectoryChildFolders(
                     DRStaticData.DeviceRemoverConfiguration.ApplicationTempDataFolder, true);
              }
+
+            // Destroy all get/pens/fonts and other kind of object, after the last DoEvents above:
+            // a window that repaints with them then would fail.
+            try
+            {
+                // These objects are shared by the whole program, so nothing may draw with them
+                // after this point.
+                DRStaticData.GraphicsObjects.FontGenericBoldFont.Dispose();
+                DRStaticData.GraphicsObjects.FontGenericRegularFont.Dispose();
+                DRStaticData.GraphicsObjects.RegistryObjectIcon.Dispose();
+            }
+            catch
+            { }
 
             // Let all parties that are available that this application is exting for good
             DRStaticMethods.DeviceRemoverOperations.BroadcastDeviceRemoverSystemMessage(
