@@ -30,10 +30,10 @@ namespace DeviceRemover.Tests
         [Fact]
         public void CsrpCreatesARestorePointThatLsrpLists()
         {
-            int before = Lines("DR_RESTORE_POINTS_FILE").Length;
+            int before = Lines("DR_RESTORE_POINTS_FILE").Length, dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("CSRP")));
             // As the user, who acknowledges the success message before the next command.
-            Assert.True(UiThread.WaitFor(() => UiThread.Snapshot(UiThread.ShownDialogs).Any(text => text.Contains("has been created successfully"))), mainForm.Log());
+            Assert.True(UiThread.WaitFor(() => UiThread.Snapshot(UiThread.ShownDialogs).Skip(dialogsBefore).Any(text => text.Contains("has been created successfully"))), mainForm.Log());
             string description = Lines("DR_RESTORE_POINTS_FILE").Skip(before).Single().Split('\t')[4];
 
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("LSRP")));
