@@ -127,7 +127,8 @@ namespace DeviceRemover.Globals
 										if (!DRStaticData.FileSystemInformation.KnownFileSystemObjects.ContainsKey(processModuleFolder))
 											DRStaticData.FileSystemInformation.KnownFileSystemObjects.Add(processModuleFolder, DrDts.WindowsObjectType.Directory);
 	
-										Application.DoEvents();
+										// No DoEvents here: the process watcher's thread comes here too, and under Mono it would
+										// take the user interface thread's X events (the window then waits for good).
 									}
 								}
 								catch { }
