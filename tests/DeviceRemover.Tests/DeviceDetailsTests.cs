@@ -46,7 +46,7 @@ namespace DeviceRemover.Tests
                 Assert.Equal(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Control\Class\{4d36e968-e325-11ce-bfc1-08002be10318}\0000", properties["DeviceSoftwareRegistryKey"]);
                 Assert.Equal("Display", mainForm.ListRow(VgaAdapter)["DEVICE_INF_FILE_CLASS_NAME"]);
                 Assert.Contains("working properly", UiThread.Run(() => UiThread.Field<Control>(details, "drRichTextBoxExClassDeviceStatusText").Text));
-                Assert.Equal(new[] { "BasicDisplay.sys" }, UiThread.Run(() => driverFiles.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray()));
+                Assert.Equal(new[] { "BasicDisplay.sys", "basicdisplay.inf" }, UiThread.Run(() => driverFiles.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray()));
                 Assert.Contains("Device Service", UiThread.Run(() => UiThread.Field<TabControl>(details, "tabControlDeviceInformation").TabPages.Cast<TabPage>().Select(page => page.Text).ToArray()));
             }
             finally
