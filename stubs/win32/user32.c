@@ -14,7 +14,8 @@
  * LoadStringW); no Windows window is in the foreground or flashes (GetForegroundWindow,
  * FlashWindowEx); MessageBeep succeeds; ExitWindowsEx and LockWorkStation are recorded in the power
  * requests file (DR_POWER_REQUESTS_FILE), never carried out. The UIPI message filter
- * (ChangeWindowMessageFilter) is kept as set; this host has no integrity levels.
+ * (ChangeWindowMessageFilter) is kept as set; this host has no integrity levels. The system message box
+ * (MessageBoxExW) is the host's UI: accepted with its default button.
  */
 #define _GNU_SOURCE
 #include "drstate.h"
@@ -790,4 +791,235 @@ DR_EXPORT uint32_t GetGuiResources(void *hProcess, uint32_t flags)
 DR_EXPORT BOOL LockWorkStation(void)
 {
     return dr_power_request("LockWorkStation", "Lock");
+}
+
+/* --- host: raw input devices --- */
+
+/* The raw input devices are the running devices of the device set that deliver input: mice (type 0), keyboards
+   (1) and the other HID collections (2, instance IDs under HID\). The handle of one is its device number; its
+   name is the path of its device interface: \\?\<instance ID, '\' as '#'>#{interface class}. */
+static int raw_input_type(const dr_record *dev)
+{
+    const char *cls = dr_rec_get(dev, "Class"), *id = dr_rec_get(dev, "InstanceId");
+    if (strcmp(dev->section, "Device") != 0 || !id || !dr_device_present(dev) || !dr_device_started(dev)) return -1;
+    if (dr_strcaseeq(cls, "Mouse")) return 0;
+    if (dr_strcaseeq(cls, "Keyboard")) return 1;
+    return strncasecmp(id, "HID\\", 4) == 0 ? 2 : -1;
+}
+
+DR_EXPORT uint32_t GetRawInputDeviceList(uint8_t *list, uint32_t *numDevices, uint32_t size)
+{
+    if (!numDevices || size != 2 * sizeof(void *)) { dr_set_error(ERROR_INVALID_PARAMETER); return UINT32_MAX; }
+    uint32_t count = 0;
+    dr_lock();
+    dr_devices_ensure();
+    for (int i = 0; i < dr_devices.count; i++) {
+        int type = raw_input_type(dr_devices.records[i]);
+        if (type < 0) continue;
+        if (list && count < *numDevices) {
+            uintptr_t handle = dr_device_devinst(dr_devices.records[i]);
+            memcpy(list + count * size, &handle, sizeof handle);
+            memcpy(list + count * size + sizeof handle, &type, sizeof type);
+        }
+        count++;
+    }
+    dr_unlock();
+    if (!list) { *numDevices = count; dr_set_error(ERROR_SUCCESS); return 0; }
+    if (count > *numDevices) { *numDevices = count; dr_set_error(ERROR_INSUFFICIENT_BUFFER); return UINT32_MAX; }
+    dr_set_error(ERROR_SUCCESS);
+    return count;
+}
+
+#define RIDI_DEVICENAME 0x20000007u
+
+/* GetRawInputDeviceInfoW with RIDI_DEVICENAME: the name, *size in characters (with the NUL). */
+DR_EXPORT uint32_t GetRawInputDeviceInfoW(void *device, uint32_t command, WCHAR *data, uint32_t *size)
+{
+    static const char *interfaces[] = { "{378de44c-56ef-11d1-bc8c-00a0c91405dd}", "{884b96c3-56ef-11d1-bc8c-00a0c91405dd}",
+                                        "{4d1e55b2-f16f-11cf-88cb-001111000030}" };
+    char name[1024];
+    name[0] = 0;
+    dr_lock();
+    dr_devices_ensure();
+    dr_record *dev = dr_device_by_devinst((unsigned)(uintptr_t)device);
+    int type = dev ? raw_input_type(dev) : -1;
+    if (type >= 0) {
+        int n = snprintf(name, sizeof name, "\\\\?\\%s#%s", dr_rec_get(dev, "InstanceId"), interfaces[type]);
+        for (int i = 4; i < n; i++) if (name[i] == '\\') name[i] = '#';
+    }
+    dr_unlock();
+    if (type < 0) { dr_set_error(ERROR_INVALID_HANDLE); return UINT32_MAX; }
+    if (command != RIDI_DEVICENAME || !size) { dr_set_error(ERROR_INVALID_PARAMETER); return UINT32_MAX; }
+    uint32_t units = (uint32_t)dr_utf8_u16len(name) + 1;
+    if (!data) { *size = units; dr_set_error(ERROR_SUCCESS); return 0; }
+    if (*size < units) { *size = units; dr_set_error(ERROR_INSUFFICIENT_BUFFER); return UINT32_MAX; }
+    dr_utf8_to_u16(name, data, units);
+    dr_set_error(ERROR_SUCCESS);
+    return units;
+}
+
+/* --- registry: the system message box --- */
+
+/* MessageBoxExW: Windows' own message box is the host's UI; the call is accepted as if the user pressed the
+   default button of the box's buttons (MB_OK..MB_CANCELTRYCONTINUE, MB_DEFBUTTON1..3). */
+DR_EXPORT int32_t MessageBoxExW(void *hWnd, const WCHAR *text, const WCHAR *caption, uint32_t type, uint16_t languageId)
+{
+    static const int32_t buttons[7][3] = { {1}, {1, 2}, {3, 4, 5}, {6, 7, 2}, {6, 7}, {4, 2}, {2, 10, 11} };
+    static const int counts[7] = { 1, 2, 3, 3, 2, 2, 3 };
+    uint32_t kind = type & 0xF, def = (type >> 8) & 0xF;
+    (void)hWnd; (void)text; (void)caption; (void)languageId;
+    if (kind > 6) { dr_set_error(ERROR_INVALID_PARAMETER); return 0; }
+    dr_set_error(ERROR_SUCCESS);
+    return buttons[kind][def < (uint32_t)counts[kind] ? def : 0];
+}
+
+/* --- events: the title and process of a window (the shell hook's messages) --- */
+
+#include <X11/Xatom.h>
+
+/* A property of a window, read over the connection of PostMessageW: malloc'd and NUL-terminated, NULL when the window
+ * is gone or has none. */
+static unsigned char *window_property(void *hWnd, const char *name, Atom type, unsigned long *count)
+{
+    unsigned char *data = NULL;
+    Atom actual;
+    int format = 8;
+    unsigned long after;
+    *count = 0;
+    pthread_mutex_lock(&post_mutex);
+    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
+        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
+    if (hWnd && post_display) {
+        post_error_code = 0;
+        post_previous_handler = XSetErrorHandler(post_error);
+        if (XGetWindowProperty(post_display, (Window)(uintptr_t)hWnd, XInternAtom(post_display, name, False), 0, 65536, False,
+                               type == None ? XInternAtom(post_display, "UTF8_STRING", False) : type,
+                               &actual, &format, count, &after, &data) != Success || post_error_code || actual == None) {
+            if (data) XFree(data);
+            data = NULL;
+        }
+        XSync(post_display, False);
+        XSetErrorHandler(post_previous_handler);
+    }
+    pthread_mutex_unlock(&post_mutex);
+    /* Xlib hands 32-bit items as longs. */
+    size_t size = *count * (format == 32 ? sizeof(long) : (size_t)format / 8);
+    unsigned char *copy = data ? malloc(size + 1) : NULL;
+    if (copy) { memcpy(copy, data, size); copy[size] = 0; }
+    if (data) XFree(data);
+    return copy;
+}
+
+/* The title: _NET_WM_NAME (UTF-8), else WM_NAME. */
+static char *window_title(void *hWnd)
+{
+    unsigned long count;
+    char *title = (char *)window_property(hWnd, "_NET_WM_NAME", None, &count);
+    if (!title) title = (char *)window_property(hWnd, "WM_NAME", XA_STRING, &count);
+    return title;
+}
+
+DR_EXPORT int32_t GetWindowTextLengthW(void *hWnd)
+{
+    char *title = window_title(hWnd);
+    int32_t length = title ? (int32_t)dr_utf8_u16len(title) : 0;
+    free(title);
+    dr_set_error(title ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
+    return length;
+}
+
+DR_EXPORT int32_t GetWindowTextW(void *hWnd, WCHAR *text, int32_t maxCount)
+{
+    char *title = window_title(hWnd);
+    int32_t length = text && maxCount > 0 ? (int32_t)dr_utf8_to_u16(title ? title : "", text, (size_t)maxCount) : 0;
+    free(title);
+    dr_set_error(title ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
+    return length;
+}
+
+/* The process that shows the window: the local process id that the X server knows of the client that made the window
+ * (X-Resource QueryClientIds over PostMessageW's connection); the thread is the process's main thread, whose id on
+ * Linux is the process id. 0 for a window that is gone. */
+DR_EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *processId)
+{
+    uint32_t id = 0, value[4];
+    int major, event, error;
+    pthread_mutex_lock(&post_mutex);
+    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
+        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
+    Display *dpy = post_display;
+    XWindowAttributes attributes;
+    if (dpy) post_previous_handler = XSetErrorHandler(post_error);
+    if (hWnd && dpy && XGetWindowAttributes(dpy, (Window)(uintptr_t)hWnd, &attributes) && XQueryExtension(dpy, "X-Resource", &major, &event, &error)) {
+        post_error_code = 0;
+        LockDisplay(dpy);
+        xXResQueryClientIdsReq *req;
+        xXResQueryClientIdsReply rep;
+        GetReqExtra(XResQueryClientIds, sz_xXResClientIdSpec, req);
+        req->reqType = (CARD8)major;
+        req->XResReqType = X_XResQueryClientIds;
+        req->numSpecs = 1;
+        ((xXResClientIdSpec *)(req + 1))->client = (CARD32)(uintptr_t)hWnd;
+        ((xXResClientIdSpec *)(req + 1))->mask = X_XResLocalClientPIDMask;
+        /* One value: client, mask, length in bytes, the process id. */
+        if (_XReply(dpy, (xReply *)&rep, 0, xFalse)) {
+            if (rep.numIds == 1 && rep.length == 4) { _XRead(dpy, (char *)value, 16); id = value[2] == 4 ? value[3] : 0; }
+            else _XEatDataWords(dpy, rep.length);
+        }
+        UnlockDisplay(dpy);
+        SyncHandle();
+        XSync(dpy, False);
+    }
+    if (dpy) XSetErrorHandler(post_previous_handler);
+    pthread_mutex_unlock(&post_mutex);
+    if (processId) *processId = id;
+    dr_set_error(id ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
+    return id;
+}
+
+/* --- host: message box button texts --- */
+#include <uchar.h>
+
+/* MB_GetString: the text of a message box button (its IDOK..IDCONTINUE id less one), as the English Windows
+   that the stand-ins stand for writes it. */
+DR_EXPORT const WCHAR *MB_GetString(uint32_t button)
+{
+    static const char16_t *texts[] = { u"OK", u"Cancel", u"&Abort", u"&Retry", u"&Ignore", u"&Yes", u"&No", u"&Close",
+                                       u"Help", u"&Try Again", u"&Continue" };
+    if (button >= sizeof texts / sizeof *texts) { dr_set_error(ERROR_INVALID_PARAMETER); return NULL; }
+    return (const WCHAR *)texts[button];
+}
+
+/* --- procs: iconic state and window manager requests --- */
+/* IsIconic: whether the window is iconified (its WM_STATE, read as the events block reads window properties).
+ * ShowWindow, SetWindowPos and SetForegroundWindow ask the host's window manager (there is none here):
+ * accepted, nothing changes; no window (0) fails with ERROR_INVALID_WINDOW_HANDLE. */
+
+DR_EXPORT BOOL IsIconic(void *hWnd)
+{
+    unsigned long count;
+    Atom wm_state = None;
+    pthread_mutex_lock(&post_mutex);
+    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
+        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
+    if (post_display) wm_state = XInternAtom(post_display, "WM_STATE", False);
+    pthread_mutex_unlock(&post_mutex);
+    long *state = wm_state != None ? (long *)window_property(hWnd, "WM_STATE", wm_state, &count) : NULL;
+    BOOL iconic = state && count && state[0] == 3;   /* IconicState */
+    free(state);
+    return iconic;
+}
+
+static BOOL window_request(void *hWnd)
+{
+    dr_set_error(hWnd ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
+    return hWnd != NULL;
+}
+
+DR_EXPORT BOOL ShowWindow(void *hWnd, int32_t cmdShow) { (void)cmdShow; return window_request(hWnd); }
+DR_EXPORT BOOL SetForegroundWindow(void *hWnd) { return window_request(hWnd); }
+DR_EXPORT BOOL SetWindowPos(void *hWnd, void *insertAfter, int32_t x, int32_t y, int32_t cx, int32_t cy, uint32_t flags)
+{
+    (void)insertAfter; (void)x; (void)y; (void)cx; (void)cy; (void)flags;
+    return window_request(hWnd);
 }

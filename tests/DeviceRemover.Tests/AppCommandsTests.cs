@@ -41,6 +41,27 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void PhenListsTheEnumeratorsOfThisMachinesDeviceKeys()
+        {
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("PHEN")));
+
+            // root, acpi, pci, usb, usbstor and hid: the Enum key of this machine's registry (the device set).
+            Assert.Contains("Hardware Enumerators on \"" + System.Environment.MachineName + "\": 6", mainForm.Log());
+        }
+
+        [Fact]
+        public void SysmonOnWithoutTheActiveXControlLeavesTheTabsAsTheyWere()
+        {
+            int errorsBefore = UiThread.Snapshot(UiThread.ErrorReports).Length;
+            int tabs = UiThread.Run(() => mainForm.Form.drTabControlDRDevicesListAndTree.TabPages.Count);
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("SYSMON ON")));
+
+            Assert.Contains("Showing the System Monitor tab failed.", mainForm.Log());
+            Assert.Equal(tabs, UiThread.Run(() => mainForm.Form.drTabControlDRDevicesListAndTree.TabPages.Count));
+            Assert.Equal(errorsBefore, UiThread.Snapshot(UiThread.ErrorReports).Length);
+        }
+
+        [Fact]
         public void PuiPrintsTheUserAlthoughMonoListsNoGroups()
         {
             int errorsBefore = UiThread.Snapshot(UiThread.ErrorReports).Length;
