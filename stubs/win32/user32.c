@@ -976,3 +976,50 @@ DR_EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *processId)
     dr_set_error(id ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
     return id;
 }
+
+/* --- host: message box button texts --- */
+#include <uchar.h>
+
+/* MB_GetString: the text of a message box button (its IDOK..IDCONTINUE id less one), as the English Windows
+   that the stand-ins stand for writes it. */
+DR_EXPORT const WCHAR *MB_GetString(uint32_t button)
+{
+    static const char16_t *texts[] = { u"OK", u"Cancel", u"&Abort", u"&Retry", u"&Ignore", u"&Yes", u"&No", u"&Close",
+                                       u"Help", u"&Try Again", u"&Continue" };
+    if (button >= sizeof texts / sizeof *texts) { dr_set_error(ERROR_INVALID_PARAMETER); return NULL; }
+    return (const WCHAR *)texts[button];
+}
+
+/* --- procs: iconic state and window manager requests --- */
+/* IsIconic: whether the window is iconified (its WM_STATE, read as the events block reads window properties).
+ * ShowWindow, SetWindowPos and SetForegroundWindow ask the host's window manager (there is none here):
+ * accepted, nothing changes; no window (0) fails with ERROR_INVALID_WINDOW_HANDLE. */
+
+DR_EXPORT BOOL IsIconic(void *hWnd)
+{
+    unsigned long count;
+    Atom wm_state = None;
+    pthread_mutex_lock(&post_mutex);
+    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
+        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
+    if (post_display) wm_state = XInternAtom(post_display, "WM_STATE", False);
+    pthread_mutex_unlock(&post_mutex);
+    long *state = wm_state != None ? (long *)window_property(hWnd, "WM_STATE", wm_state, &count) : NULL;
+    BOOL iconic = state && count && state[0] == 3;   /* IconicState */
+    free(state);
+    return iconic;
+}
+
+static BOOL window_request(void *hWnd)
+{
+    dr_set_error(hWnd ? ERROR_SUCCESS : ERROR_INVALID_WINDOW_HANDLE);
+    return hWnd != NULL;
+}
+
+DR_EXPORT BOOL ShowWindow(void *hWnd, int32_t cmdShow) { (void)cmdShow; return window_request(hWnd); }
+DR_EXPORT BOOL SetForegroundWindow(void *hWnd) { return window_request(hWnd); }
+DR_EXPORT BOOL SetWindowPos(void *hWnd, void *insertAfter, int32_t x, int32_t y, int32_t cx, int32_t cy, uint32_t flags)
+{
+    (void)insertAfter; (void)x; (void)y; (void)cx; (void)cy; (void)flags;
+    return window_request(hWnd);
+}
