@@ -34,6 +34,9 @@ namespace DeviceRemover.Tests
         public MainFormFixture()
         {
             Devices = DeviceSetFile.CopyOfSample();
+            // Mono's file dialog opens on the desktop folder when it has no last folder yet (a new machine) and stops
+            // with a message box if that folder is missing.
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Desktop"));
             // The program starts as on a new installation: the Windows libraries a run before extracted (stand-ins
             // without a version resource) are not there yet.
             if (Directory.Exists(DRStaticData.DeviceRemoverConfiguration.ApplicationLibrariesFolder))
