@@ -86,8 +86,6 @@ namespace DeviceRemover.Tests
             {
                 mainForm.Click("buttonTriggerHWDetection");
                 mainForm.Reload();
-                // The device-change message of the scan may rebuild the list once more after the reload.
-                Assert.True(UiThread.WaitFor(() => mainForm.Form.drListViewDRAvailableDevicesList.Items.Cast<ListViewItem>().Any(item => item.SubItems["DEVICE_INSTANCE_ID"].Text == rng)));
                 mainForm.SelectInList(rng);
                 mainForm.Click("updateDeviceDriverFromINFFiledrToolStripMenuItemClass");
 

@@ -106,6 +106,12 @@ namespace DeviceRemover.Tests
         /// <summary>Reloads the devices view with the Reload button, which keeps the current display mode.</summary>
         internal void Reload()
         {
+            // The button reloads the list of the shown tab (a test before may have left another one shown).
+            UiThread.Run(() =>
+            {
+                if (Form.drTabControlDRDevicesListAndTree.SelectedTab != Form.tabPageDevicesTree)
+                    Form.drTabControlDRDevicesListAndTree.SelectedTab = Form.tabPageDevicesList;
+            });
             Click("buttonReloadDevicesList");
         }
 
