@@ -1064,3 +1064,17 @@ DR_EXPORT BOOL DeviceIoControl(void *device, uint32_t code, void *in, uint32_t i
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
 }
+
+/* --- devviews: the drives of the system (the drive letters that HKLM\SYSTEM\MountedDevices names) --- */
+DR_EXPORT uint32_t GetLogicalDrives(void)
+{
+    dr_reg_value *values;
+    uint32_t drives = 0;
+    int n = dr_reg_values("HKLM\\SYSTEM\\MountedDevices", &values);
+    for (int i = 0; i < n; i++)
+        if (strlen(values[i].name) == 14 && strncasecmp(values[i].name, "\\DosDevices\\", 12) == 0 && isalpha((unsigned char)values[i].name[12]))
+            drives |= 1u << (toupper((unsigned char)values[i].name[12]) - 'A');
+    if (n > 0) dr_reg_free_values(values, n);
+    dr_set_error(ERROR_SUCCESS);
+    return drives;
+}

@@ -10,7 +10,7 @@ namespace DeviceRemover.Tests
 {
     /// <summary>
     /// The tool windows, each opened from its menu item of the running main form and given its job. Where the
-    /// job needs what this machine lacks (a Windows volume, a network neighbourhood), its error path is tested.
+    /// job needs what this machine lacks (a network neighbourhood), its error path is tested.
     /// </summary>
     [Collection(MainFormCollection.Name)]
     public class ToolWindowsTests
@@ -129,7 +129,7 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
-        public void DriveDirtyFlagQueryOfADriveThatIsNoWindowsVolumeReportsWhy()
+        public void DriveDirtyFlagWindowOffersTheDrivesOfTheSystemAndQueriesOne()
         {
             try
             {
@@ -137,15 +137,15 @@ namespace DeviceRemover.Tests
                 DRDriveOrVolumeDirtyFlagReMountForm dirtyFlagForm = mainForm.Form.DRDriveOrVolumeDirtyFlagForm;
                 string[] driveAndResult = UiThread.Run(() =>
                 {
-                    // The list offers the machine's drives; none of them is a Windows volume ("C:") here.
+                    // The list offers the drives of the system (GetLogicalDrives): the stand-in host's disk volume.
                     ComboBox drives = UiThread.Field<ComboBox>(dirtyFlagForm, "drComboBoxClassDrives");
-                    Assert.Equal(DriveInfo.GetDrives().Length, drives.Items.Count);
+                    Assert.Equal(new object[] { "E:" }, drives.Items.Cast<object>().ToArray());
                     UiThread.Click(UiThread.Field<Button>(dirtyFlagForm, "drButtonClassQueryDirtyFlag"));
                     return new[] { drives.Text, UiThread.Field<TextBox>(dirtyFlagForm, "drTextBoxClassResult").Text };
                 });
 
-                Assert.Contains("::Could not query the dirty flag of the volume " + driveAndResult[0] + ". Reason: ", driveAndResult[1]);
-                Assert.Contains("Could not query the dirty flag of the volume " + driveAndResult[0], mainForm.Log());
+                Assert.Contains("::The volume E: is ", driveAndResult[1]);
+                Assert.Contains("The volume E: is ", mainForm.Log());
             }
             finally
             {

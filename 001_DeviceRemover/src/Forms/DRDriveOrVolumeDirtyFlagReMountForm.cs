@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -146,9 +145,14 @@ namespace DeviceRemover.Forms
 
             drComboBoxClassDrives.Items.Clear();
 
-            foreach (DriveInfo driveInfo in DriveInfo.GetDrives())
+            uint logicalDrives = DRWin32API.Kernel32API.GetLogicalDrives();
+
+            for (char driveLetter = 'A'; driveLetter <= 'Z'; driveLetter++)
             {
-                drComboBoxClassDrives.Items.Add(driveInfo.Name.TrimEnd(Path.DirectorySeparatorChar));
+                if ((logicalDrives & (1u << (driveLetter - 'A'))) != 0)
+                {
+                    drComboBoxClassDrives.Items.Add(driveLetter + ":");
+                }
             }
 
             if (drComboBoxClassDrives.Items.Contains(selectedDrive))

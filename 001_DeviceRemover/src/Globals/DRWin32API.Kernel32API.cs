@@ -406,6 +406,10 @@ namespace DeviceRemover.Globals
             public static extern bool DeviceIoControl(SafeFileHandle hDevice, UInt32 ioControlCode, IntPtr inBuffer, UInt32 inBufferSize, IntPtr outBuffer,
                                                       UInt32 outBufferSize, out UInt32 bytesReturned, ref System.Threading.NativeOverlapped overlapped);
 
+            /// <summary>Returns the drives of the system, a bit each (bit 0 is A:).</summary>
+            [DllImport("kernel32.dll", EntryPoint = "GetLogicalDrives", SetLastError = true)]
+            public static extern UInt32 GetLogicalDrives();
+
             /// <summary>Copies a file.</summary>
             [DllImport("kernel32.dll", EntryPoint = "CopyFileW", CharSet = CharSet.Unicode, SetLastError = true)]
             [return: MarshalAs(UnmanagedType.Bool)]
