@@ -190,8 +190,9 @@ DR_EXPORT uint32_t NtClose(uintptr_t handle)
 /* --- procs: processes, handles and objects over /proc; the system's counters; unloading a driver --- */
 /* NtQueryInformationProcess (basic information with the parent from /proc/<pid>/stat, the debug port: the
  * tracer, WOW64: none, the image file name, break-on-termination: no process is critical here),
- * NtQuerySystemInformation (the handle table: the open descriptors of the processes that can be read,
- * performance counters from /proc/stat, /proc/meminfo and /proc/vmstat, the global flag: none set),
+ * NtQuerySystemInformation (the processes with their threads from /proc/<pid>/task, the handle table: the
+ * open descriptors of the processes that can be read, performance counters from /proc/stat, /proc/meminfo
+ * and /proc/vmstat, the global flag: none set),
  * NtQueryObject (name and type of a handle that kernel32 DuplicateHandle made), NtUnloadDriver (stops the
  * running kernel driver of the service key named, in the service set). */
 #include <stdio.h>
@@ -247,6 +248,9 @@ static uint32_t put_counted(const char *text, void *info, uint32_t length, uint3
     return STATUS_SUCCESS;
 }
 
+/* The base priority of the priority class that a nice value stands for (idle 4 .. high 13). */
+static int32_t nice_priority(int nice) { return nice > 10 ? 4 : nice > 0 ? 6 : nice == 0 ? 8 : nice >= -10 ? 10 : 13; }
+
 typedef struct {
     intptr_t ExitStatus;
     void *PebBaseAddress;
@@ -279,8 +283,7 @@ DR_EXPORT uint32_t NtQueryInformationProcess(void *hProcess, int32_t infoClass, 
         if (sched_getaffinity(pid, sizeof cpus, &cpus) == 0)
             for (int c = 0; c < (int)(8 * sizeof pbi.AffinityMask) && c < CPU_SETSIZE; c++) if (CPU_ISSET(c, &cpus)) pbi.AffinityMask |= (uintptr_t)1 << c;
         pbi.ExitStatus = STATUS_PENDING;
-        /* The base priority of the priority class that the nice value stands for (idle 4 .. high 13). */
-        pbi.BasePriority = nice > 10 ? 4 : nice > 0 ? 6 : nice == 0 ? 8 : nice >= -10 ? 10 : 13;
+        pbi.BasePriority = nice_priority(nice);
         pbi.UniqueProcessId = (uintptr_t)pid;
         pbi.InheritedFromUniqueProcessId = (uintptr_t)ppid;
         memcpy(info, &pbi, sizeof pbi);
@@ -411,10 +414,122 @@ static uint32_t query_performance(void *info, uint32_t length, uint32_t *returnL
     return STATUS_SUCCESS;
 }
 
+typedef struct {
+    int64_t KernelTime, UserTime, CreateTime;
+    uint32_t WaitTime;
+    void *StartAddress;
+    uintptr_t UniqueProcess, UniqueThread;
+    int32_t Priority, BasePriority;
+    uint32_t ContextSwitches, ThreadState, WaitReason;
+} SYSTEM_THREAD_INFORMATION;
+
+typedef struct {
+    uint32_t NextEntryOffset, NumberOfThreads;
+    int64_t WorkingSetPrivateSize;
+    uint32_t HardFaultCount, NumberOfThreadsHighWatermark;
+    uint64_t CycleTime;
+    int64_t CreateTime, UserTime, KernelTime;
+    UNICODE_STRING ImageName;
+    int32_t BasePriority;
+    uintptr_t UniqueProcessId, InheritedFromUniqueProcessId;
+    uint32_t HandleCount, SessionId;
+    uintptr_t UniqueProcessKey, PeakVirtualSize, VirtualSize;
+    uint32_t PageFaultCount;
+    uintptr_t PeakWorkingSetSize, WorkingSetSize, QuotaPeakPagedPoolUsage, QuotaPagedPoolUsage, QuotaPeakNonPagedPoolUsage,
+        QuotaNonPagedPoolUsage, PagefileUsage, PeakPagefileUsage, PrivatePageCount;
+    int64_t ReadOperationCount, WriteOperationCount, OtherOperationCount, ReadTransferCount, WriteTransferCount, OtherTransferCount;
+} SYSTEM_PROCESS_INFORMATION;
+
+/* A thread (or process) from its stat file: times in 100 ns, the start as a FILETIME (the boot time of
+ * /proc/stat plus the start in ticks), the state (running 2; stopped: waiting, suspended; zombie:
+ * terminated; else waiting, in the kernel or on a user request), priorities from the nice value. /proc
+ * gives no start address. 0, or -1 if it is gone. */
+static int read_thread(const char *path, int *ppid, SYSTEM_THREAD_INFORMATION *t)
+{
+    static unsigned long long boot;
+    char buf[1024], state = 0;
+    int nice = 0;
+    unsigned long long utime, stime, start, hz = (unsigned long long)sysconf(_SC_CLK_TCK);
+    FILE *f = fopen(path, "r");
+    char *rp = f && fgets(buf, sizeof buf, f) ? strrchr(buf, ')') : NULL;
+    if (f) fclose(f);
+    if (!rp || sscanf(rp + 2, "%c %d %*d %*d %*d %*d %*u %*u %*u %*u %*u %llu %llu %*d %*d %*d %d %*d %*d %llu",
+                      &state, ppid, &utime, &stime, &nice, &start) != 6) return -1;
+    if (!boot) boot = proc_value("/proc/stat", "btime");
+    memset(t, 0, sizeof *t);
+    t->UserTime = (int64_t)(utime * 10000000ull / hz);
+    t->KernelTime = (int64_t)(stime * 10000000ull / hz);
+    t->CreateTime = (int64_t)(116444736000000000ull + boot * 10000000ull + start * 10000000ull / hz);
+    t->Priority = t->BasePriority = nice_priority(nice);
+    t->ThreadState = state == 'R' ? 2 : state == 'Z' || state == 'X' ? 4 : 5;
+    t->WaitReason = state == 'T' || state == 't' ? 5 : state == 'D' ? 0 : 6;
+    return 0;
+}
+
+/* The processes of /proc (named by their comm), each with the threads of /proc/<pid>/task behind it. */
+static uint32_t query_processes(void *info, uint32_t length, uint32_t *returnLength)
+{
+    size_t size = 0, last = 0, cap = 64;
+    SYSTEM_THREAD_INFORMATION *threads = malloc(cap * sizeof *threads), pt;
+    DIR *d = opendir("/proc");
+    struct dirent *e;
+    while (d && (e = readdir(d))) {
+        char *end, path[128], name[64] = "";
+        long pid = strtol(e->d_name, &end, 10);
+        int ppid, tppid;
+        uint32_t count = 0;
+        snprintf(path, sizeof path, "/proc/%ld/stat", pid);
+        if (*end || pid <= 0 || read_thread(path, &ppid, &pt) != 0) continue;
+        snprintf(path, sizeof path, "/proc/%ld/task", pid);
+        DIR *tasks = opendir(path);
+        struct dirent *te;
+        while (tasks && (te = readdir(tasks))) {
+            long tid = strtol(te->d_name, &end, 10);
+            snprintf(path, sizeof path, "/proc/%ld/task/%ld/stat", pid, tid);
+            if (count == cap) threads = realloc(threads, (cap *= 2) * sizeof *threads);
+            if (*end || tid <= 0 || read_thread(path, &tppid, &threads[count]) != 0) continue;
+            threads[count].UniqueProcess = (uintptr_t)pid;
+            threads[count++].UniqueThread = (uintptr_t)tid;
+        }
+        if (tasks) closedir(tasks);
+        snprintf(path, sizeof path, "/proc/%ld/comm", pid);
+        FILE *f = fopen(path, "r");
+        if (f && fgets(name, sizeof name, f)) name[strcspn(name, "\n")] = 0;
+        if (f) fclose(f);
+        size_t units = dr_utf8_u16len(name), record = sizeof(SYSTEM_PROCESS_INFORMATION) + count * sizeof pt;
+        size_t next = (record + (units + 1) * 2 + 7) & ~(size_t)7;
+        if (info && size + next <= length) {
+            SYSTEM_PROCESS_INFORMATION *p = memset((uint8_t *)info + size, 0, next);
+            p->NextEntryOffset = (uint32_t)next;
+            p->NumberOfThreads = count;
+            p->CreateTime = pt.CreateTime;
+            p->UserTime = pt.UserTime;
+            p->KernelTime = pt.KernelTime;
+            p->ImageName.Buffer = (WCHAR *)((uint8_t *)p + record);
+            p->ImageName.Length = (uint16_t)(units * 2);
+            p->ImageName.MaximumLength = (uint16_t)((units + 1) * 2);
+            dr_utf8_to_u16(name, p->ImageName.Buffer, units + 1);
+            p->BasePriority = pt.BasePriority;
+            p->UniqueProcessId = (uintptr_t)pid;
+            p->InheritedFromUniqueProcessId = (uintptr_t)ppid;
+            memcpy(p + 1, threads, count * sizeof pt);
+            last = size;
+        }
+        size += next;
+    }
+    if (d) closedir(d);
+    free(threads);
+    if (returnLength) *returnLength = (uint32_t)size;
+    if (!info || size > length) return STATUS_INFO_LENGTH_MISMATCH;
+    ((SYSTEM_PROCESS_INFORMATION *)((uint8_t *)info + last))->NextEntryOffset = 0;
+    return STATUS_SUCCESS;
+}
+
 DR_EXPORT uint32_t NtQuerySystemInformation(int32_t infoClass, void *info, uint32_t length, uint32_t *returnLength)
 {
     switch (infoClass) {
     case 2: return query_performance(info, length, returnLength);
+    case 5: return query_processes(info, length, returnLength);
     case 9: /* SystemGlobalFlag: no global flags are set here */
         if (returnLength) *returnLength = sizeof(uint32_t);
         if (!info || length != sizeof(uint32_t)) return STATUS_INFO_LENGTH_MISMATCH;

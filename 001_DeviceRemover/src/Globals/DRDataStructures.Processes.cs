@@ -177,28 +177,31 @@ namespace DeviceRemover.Globals
 		#region Process Threads, Modules And Handles
 
 		/// <summary>
-		/// A snapshot of one thread of a process. Values the system refuses are null.
+		/// A snapshot of one thread of a process. Values the system does not give are null.
 		/// </summary>
 		public class DRProcessThread
 		{
 			/// <summary>
-			/// Takes the values of a thread.
+			/// Takes the values of a thread of the system's process list; the priority boost and
+			/// the priority level are not in it.
 			/// </summary>
-			public DRProcessThread(int processId, ProcessThread processThread)
+			public DRProcessThread(DRWin32API.SYSTEM_THREAD_INFORMATION threadInformation)
 			{
-				ProcessId = processId;
-				Id = processThread.Id;
-				StartAddress = GetThreadValue(() => processThread.StartAddress, IntPtr.Zero);
-				StartTime = GetThreadValue<DateTime?>(() => processThread.StartTime, null);
-				ThreadState = processThread.ThreadState;
-				WaitReason = GetThreadValue<ThreadWaitReason?>(() => processThread.ThreadState == ThreadState.Wait ? processThread.WaitReason : (ThreadWaitReason?)null, null);
-				BasePriority = GetThreadValue<int?>(() => processThread.BasePriority, null);
-				CurrentPriority = GetThreadValue<int?>(() => processThread.CurrentPriority, null);
-				PriorityBoostEnabled = GetThreadValue<bool?>(() => processThread.PriorityBoostEnabled, null);
-				PriorityLevel = GetThreadValue<ThreadPriorityLevel?>(() => processThread.PriorityLevel, null);
-				PrivilegedProcessorTime = GetThreadValue<TimeSpan?>(() => processThread.PrivilegedProcessorTime, null);
-				TotalProcessorTime = GetThreadValue<TimeSpan?>(() => processThread.TotalProcessorTime, null);
-				UserProcessorTime = GetThreadValue<TimeSpan?>(() => processThread.UserProcessorTime, null);
+				uint waitReason = threadInformation.WaitReason;
+
+				ProcessId = (int)threadInformation.UniqueProcess.ToInt64();
+				Id = (int)threadInformation.UniqueThread.ToInt64();
+				StartAddress = threadInformation.StartAddress;
+				StartTime = DateTime.FromFileTime(threadInformation.CreateTime);
+				ThreadState = (ThreadState)threadInformation.ThreadState;
+				// The kernel's wait reasons 0..6 and their twins 7..13 fold into one value each, the
+				// ones after them follow in order (as ProcessThread.WaitReason reads them).
+				WaitReason = ThreadState == ThreadState.Wait ? (ThreadWaitReason)(waitReason < 14 ? waitReason % 7 : waitReason < 20 ? waitReason - 7 : 13) : (ThreadWaitReason?)null;
+				BasePriority = threadInformation.BasePriority;
+				CurrentPriority = threadInformation.Priority;
+				PrivilegedProcessorTime = new TimeSpan(threadInformation.KernelTime);
+				UserProcessorTime = new TimeSpan(threadInformation.UserTime);
+				TotalProcessorTime = PrivilegedProcessorTime + UserProcessorTime;
 			}
 
 			/// <summary>The id of the owning process.</summary>
@@ -239,18 +242,6 @@ namespace DeviceRemover.Globals
 
 			/// <summary>The time spent in user mode.</summary>
 			public TimeSpan? UserProcessorTime { get; private set; }
-
-			private static T GetThreadValue<T>(Func<T> valueOfThread, T valueOnFailure)
-			{
-				try
-				{
-					return valueOfThread();
-				}
-				catch
-				{
-					return valueOnFailure;
-				}
-			}
 		}
 
 		/// <summary>

@@ -252,25 +252,65 @@ namespace DeviceRemover.Globals
             }
 
             /// <summary>
-            /// Takes the values of every thread of a process. Returns false and the error when
-            /// the process is gone or its threads cannot be read.
+            /// Takes the values of every thread of a process (of every process for -1) from the
+            /// system's process list (NtQuerySystemInformation, SystemProcessInformation). Returns
+            /// false and the error when the process is gone or the list cannot be read.
             /// </summary>
             public static bool GetAllProcessThreadsManaged(int processId, ref List<DRProcessThread> processThreads, ref Exception error)
             {
+                IntPtr processesBuffer = IntPtr.Zero;
+
                 try
                 {
                     List<DRProcessThread> threadList = new List<DRProcessThread>();
+                    uint bufferSize = 0x10000;
+                    NTSTATUS status;
 
-                    using (Process processObject = Process.GetProcessById(processId))
+                    // The list grows between the calls, so each retry asks for more than the size
+                    // the system wanted.
+                    while (true)
                     {
-                        foreach (ProcessThread processThread in processObject.Threads)
+                        processesBuffer = DRAllocHGlobal(bufferSize);
+                        status = NativeInterfaceAPI.NtQuerySystemInformation(SystemInformationClass.SystemProcessInformation, processesBuffer, bufferSize, out bufferSize);
+                        if (status != NTSTATUS.STATUS_INFO_LENGTH_MISMATCH)
+                            break;
+
+                        DRFreeHGlobal(processesBuffer);
+                        processesBuffer = IntPtr.Zero;
+                        bufferSize += 0x1000;
+                    }
+
+                    if (status != NTSTATUS.STATUS_SUCCESS)
+                        throw DRStaticMethods.DebuggingOperations.NtStatusToWin32Exception(status);
+
+                    // Each process record is followed by its thread records.
+                    bool processFound = false;
+                    int threadSize = Marshal.SizeOf(typeof(SYSTEM_THREAD_INFORMATION));
+                    IntPtr processEntry = processesBuffer;
+
+                    while (true)
+                    {
+                        SYSTEM_PROCESS_INFORMATION processInformation = DRStaticMethods.RuntimeOperations.GenericMarshal<SYSTEM_PROCESS_INFORMATION>.PtrToStructure(processEntry);
+
+                        if ((processId == -1) || (processInformation.UniqueProcessId.ToInt64() == processId))
                         {
-                            using (processThread)
+                            processFound = true;
+                            IntPtr threadEntry = IntPtr.Add(processEntry, Marshal.SizeOf(typeof(SYSTEM_PROCESS_INFORMATION)));
+
+                            for (int index = 0; index < processInformation.NumberOfThreads; index++)
                             {
-                                threadList.Add(new DRProcessThread(processId, processThread));
+                                threadList.Add(new DRProcessThread(DRStaticMethods.RuntimeOperations.GenericMarshal<SYSTEM_THREAD_INFORMATION>.PtrToStructure(IntPtr.Add(threadEntry, index * threadSize))));
                             }
                         }
+
+                        if (processInformation.NextEntryOffset == 0)
+                            break;
+
+                        processEntry = IntPtr.Add(processEntry, (int)processInformation.NextEntryOffset);
                     }
+
+                    if (!processFound)
+                        throw new ArgumentException("The Process \"" + processId.ToString() + "\" is not running (anymore).");
 
                     processThreads = threadList;
                     error = null;
@@ -280,6 +320,11 @@ namespace DeviceRemover.Globals
                 {
                     error = exceptionError;
                     return false;
+                }
+                finally
+                {
+                    if (processesBuffer != IntPtr.Zero)
+                        DRFreeHGlobal(processesBuffer);
                 }
             }
 

@@ -1,6 +1,6 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
 
 using static DeviceRemover.Globals.DRWin32API;
 
@@ -25,50 +25,21 @@ namespace DeviceRemover.Globals
             #region Public Methods
 
             /// <summary>
-            /// Tests whether a thread with the given id still runs in any process of the system.
-            /// The processes are taken as a fresh snapshot, so a thread that has ended is not
-            /// found any more. Processes whose threads cannot be read are skipped.
+            /// Tests whether a thread with the given id still runs in any process of the system,
+            /// from a fresh process list, so a thread that has ended is not found any more.
             /// </summary>
             /// <param name="threadId">The id of the thread.</param>
             /// <returns>True if the thread is found, false otherwise.</returns>
             public static bool IsThreadAlive(int threadId)
             {
-                Process[] runningProcesses = null;
-
                 try
                 {
-                    runningProcesses = Process.GetProcesses();
-
-                    foreach (Process runningProcess in runningProcesses)
-                    {
-                        try
-                        {
-                            foreach (ProcessThread processThread in runningProcess.Threads)
-                            {
-                                if (processThread.Id == threadId)
-                                    return true;
-                            }
-                        }
-                        catch
-                        {
-                            // The process ended meanwhile or its threads cannot be read.
-                        }
-                    }
-
-                    return false;
+                    return IsThreadOfProcess(-1, threadId);
                 }
                 catch (Exception exceptionInfo)
                 {
                     DRStaticMethods.DebuggingOperations.OutputDebugStringError("\r\n" + exceptionInfo.ToString() + "\r\n");
                     return false;
-                }
-                finally
-                {
-                    if (runningProcesses != null)
-                    {
-                        foreach (Process runningProcess in runningProcesses)
-                            runningProcess.Dispose();
-                    }
                 }
             }
 
@@ -120,20 +91,17 @@ namespace DeviceRemover.Globals
             #region Private Methods
 
             /// <summary>
-            /// True if the process currently has a thread with the given id.
+            /// True if the process (any process for -1) currently has a thread with the given id.
             /// </summary>
             private static bool IsThreadOfProcess(int processId, int threadId)
             {
-                using (Process ownerProcess = Process.GetProcessById(processId))
-                {
-                    foreach (ProcessThread processThread in ownerProcess.Threads)
-                    {
-                        if (processThread.Id == threadId)
-                            return true;
-                    }
-                }
+                List<DRDataStructures.DRProcessThread> processThreads = null;
+                Exception threadsError = null;
 
-                return false;
+                if (!ProcessOperations.GetAllProcessThreadsManaged(processId, ref processThreads, ref threadsError))
+                    throw threadsError;
+
+                return processThreads.Exists(processThread => processThread.Id == threadId);
             }
 
             #endregion

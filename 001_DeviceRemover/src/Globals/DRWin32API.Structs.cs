@@ -525,6 +525,69 @@ namespace DeviceRemover.Globals
             public SYSTEM_HANDLE Handles;
         }
 
+        /// <summary>
+        /// A process of SystemProcessInformation (SYSTEM_PROCESS_INFORMATION); its NumberOfThreads
+        /// SYSTEM_THREAD_INFORMATION entries follow it, the next process is NextEntryOffset bytes
+        /// further on (0 ends the list).
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct SYSTEM_PROCESS_INFORMATION
+        {
+            public UInt32 NextEntryOffset;
+            public UInt32 NumberOfThreads;
+            public Int64 WorkingSetPrivateSize;
+            public UInt32 HardFaultCount;
+            public UInt32 NumberOfThreadsHighWatermark;
+            public UInt64 CycleTime;
+            public Int64 CreateTime;
+            public Int64 UserTime;
+            public Int64 KernelTime;
+            public UNICODE_STRING ImageName;
+            public Int32 BasePriority;
+            public IntPtr UniqueProcessId;
+            public IntPtr InheritedFromUniqueProcessId;
+            public UInt32 HandleCount;
+            public UInt32 SessionId;
+            public UIntPtr UniqueProcessKey;
+            public UIntPtr PeakVirtualSize;
+            public UIntPtr VirtualSize;
+            public UInt32 PageFaultCount;
+            public UIntPtr PeakWorkingSetSize;
+            public UIntPtr WorkingSetSize;
+            public UIntPtr QuotaPeakPagedPoolUsage;
+            public UIntPtr QuotaPagedPoolUsage;
+            public UIntPtr QuotaPeakNonPagedPoolUsage;
+            public UIntPtr QuotaNonPagedPoolUsage;
+            public UIntPtr PagefileUsage;
+            public UIntPtr PeakPagefileUsage;
+            public UIntPtr PrivatePageCount;
+            public Int64 ReadOperationCount;
+            public Int64 WriteOperationCount;
+            public Int64 OtherOperationCount;
+            public Int64 ReadTransferCount;
+            public Int64 WriteTransferCount;
+            public Int64 OtherTransferCount;
+        }
+
+        /// <summary>A thread of a process of SystemProcessInformation (SYSTEM_THREAD_INFORMATION); times in 100 ns units.</summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct SYSTEM_THREAD_INFORMATION
+        {
+            public Int64 KernelTime;
+            public Int64 UserTime;
+            public Int64 CreateTime;
+            public UInt32 WaitTime;
+            public IntPtr StartAddress;
+            /// <summary>CLIENT_ID: the process and the thread.</summary>
+            public IntPtr UniqueProcess;
+            public IntPtr UniqueThread;
+            public Int32 Priority;
+            public Int32 BasePriority;
+            public UInt32 ContextSwitches;
+            public UInt32 ThreadState;
+            public UInt32 WaitReason;
+        }
+
         /// <summary>The parameter of SystemLoadAndCallImage (SYSTEM_LOAD_AND_CALL_IMAGE).</summary>
         [StructLayout(LayoutKind.Sequential)]
         public struct SYSTEM_LOAD_AND_CALL_IMAGE
