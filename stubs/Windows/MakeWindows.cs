@@ -8,6 +8,7 @@
 //   System32\srclient.dll       the System Restore client (an empty placeholder; its calls: stubs/win32/srclient.c)
 //   System32\sfcfiles.txt       the files that Windows Resource Protection protects (the sfc stand-in reads it):
 //                               the driver binaries and the INF files made here, as %SystemRoot%\...
+//   System32\sfckeys.txt        the registry keys that it protects: the service keys of those drivers
 //   INF\SetupAPI.dev.log        the device installer log, with its header; the setupapi/cfgmgr32
 //                               stand-ins append a section on each change they make
 //
@@ -81,6 +82,7 @@ static class MakeWindows
 
 		var services = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
 		var protectedFiles = new List<string>();
+		var protectedKeys = new List<string>();
 		foreach (var record in MakeRegistry.ReadRecords(args[2]))
 		{
 			string name, binaryPath, type;
@@ -96,6 +98,7 @@ static class MakeWindows
 			Directory.CreateDirectory(Path.GetDirectoryName(file));
 			File.WriteAllBytes(file, new byte[0]);
 			protectedFiles.Add(@"%SystemRoot%\" + string.Join(@"\", relative));
+			protectedKeys.Add(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Services\" + name);
 		}
 
 		foreach (var record in MakeRegistry.ReadRecords(args[1]))
@@ -118,6 +121,7 @@ static class MakeWindows
 		File.WriteAllBytes(Path.Combine(windows, "System32", "srclient.dll"), new byte[0]);
 
 		File.WriteAllLines(Path.Combine(windows, "System32", "sfcfiles.txt"), protectedFiles.Distinct(StringComparer.OrdinalIgnoreCase));
+		File.WriteAllLines(Path.Combine(windows, "System32", "sfckeys.txt"), protectedKeys);
 		File.WriteAllText(Path.Combine(inf, "SetupAPI.dev.log"),
 			"[Device Install Log]\r\n     OS Version = 6.1.7601\r\n     Service Pack = 1.0\r\n     Suite = 0x0100\r\n     ProductType = 1\r\n     Architecture = amd64\r\n\r\n" +
 			"[BeginLog]\r\n\r\n[Boot Session: " + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + "]\r\n", Encoding.ASCII);

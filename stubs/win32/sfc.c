@@ -7,6 +7,8 @@
  *   SfcIsFileProtected      whether a file is on the list (the names compared with SystemRoot and windir
  *                           expanded, '\' and '/' alike, letter case ignored)
  *   SfcGetNextProtectedFile the list, one file a call, as the list names them
+ *   SfcIsKeyProtected       whether a registry key is on the list of protected keys, System32/sfckeys.txt
+ *                           ("HKEY_LOCAL_MACHINE\SYSTEM\...", letter case ignored; the key's view does not matter)
  */
 #define _GNU_SOURCE
 #include "drstate.h"
@@ -33,15 +35,15 @@ static const char *windows_folder(void)
     return root;
 }
 
-/* The list's line number `index` (comments and empty lines not counted) into out; 0 when past the end,
-   -1 when the list cannot be read. */
-static int list_entry(uint32_t index, char *out, size_t size)
+/* The line number `index` (comments and empty lines not counted) of the list System32/<list> into out; 0
+   when past the end, -1 when the list cannot be read. */
+static int list_entry(const char *list, uint32_t index, char *out, size_t size)
 {
     const char *root = windows_folder();
     if (root == NULL || root[0] == '\0')
         return -1;
     char path[4096];
-    snprintf(path, sizeof path, "%s/System32/sfcfiles.txt", root);
+    snprintf(path, sizeof path, "%s/System32/%s", root, list);
     FILE *f = fopen(path, "r");
     if (f == NULL)
         return -1;
@@ -94,7 +96,7 @@ DR_EXPORT BOOL SfcIsFileProtected(void *rpcHandle, const WCHAR *protFileName)
     char wanted[4096], entry[4096], listed[4096];
     normalize(name, wanted, sizeof wanted);
     free(name);
-    for (uint32_t i = 0; list_entry(i, entry, sizeof entry) == 1; i++) {
+    for (uint32_t i = 0; list_entry("sfcfiles.txt", i, entry, sizeof entry) == 1; i++) {
         normalize(entry, listed, sizeof listed);
         if (strcasecmp(listed, wanted) == 0) {
             dr_set_error(ERROR_SUCCESS);
@@ -113,7 +115,7 @@ DR_EXPORT BOOL SfcGetNextProtectedFile(void *rpcHandle, PROTECTED_FILE_DATA *pro
         return FALSE;
     }
     char entry[4096];
-    int got = list_entry(protFileData->FileNumber, entry, sizeof entry);
+    int got = list_entry("sfcfiles.txt", protFileData->FileNumber, entry, sizeof entry);
     if (got != 1) {
         dr_set_error(got == 0 ? ERROR_NO_MORE_FILES : ERROR_FILE_NOT_FOUND);
         return FALSE;
@@ -121,4 +123,26 @@ DR_EXPORT BOOL SfcGetNextProtectedFile(void *rpcHandle, PROTECTED_FILE_DATA *pro
     dr_copy_out_u16(entry, protFileData->FileName, MAX_PATH, NULL);
     protFileData->FileNumber++;
     return TRUE;
+}
+
+/* --- registry: protected registry keys --- */
+DR_EXPORT BOOL SfcIsKeyProtected(uintptr_t keyHandle, const WCHAR *subKeyName, uint32_t keyWow64)
+{
+    (void)keyWow64;
+    char *root = dr_reg_handle_path(keyHandle);
+    if (root == NULL) {
+        dr_set_error(ERROR_INVALID_HANDLE);
+        return FALSE;
+    }
+    char *sub = dr_u16_to_utf8(subKeyName), wanted[4096], entry[4096];
+    snprintf(wanted, sizeof wanted, "%s%s%s", root, sub && sub[0] ? "\\" : "", sub ? sub : "");
+    free(root);
+    free(sub);
+    for (uint32_t i = 0; list_entry("sfckeys.txt", i, entry, sizeof entry) == 1; i++)
+        if (strcasecmp(entry, wanted) == 0) {
+            dr_set_error(ERROR_SUCCESS);
+            return TRUE;
+        }
+    dr_set_error(ERROR_FILE_NOT_FOUND);
+    return FALSE;
 }
