@@ -1064,3 +1064,11 @@ DR_EXPORT BOOL DeviceIoControl(void *device, uint32_t code, void *in, uint32_t i
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
 }
+
+/* --- host: DebugBreak (Debug > Crash Application, the performance window's DebugBreak button, Ctrl+Shift+F6) --- */
+/* The breakpoint is Linux's breakpoint trap, SIGTRAP, which Mono leaves alone: an attached debugger stops here; with
+   none the process ends ("Trace/breakpoint trap"), as Windows ends it after an unhandled breakpoint exception. */
+DR_EXPORT void DebugBreak(void)
+{
+    raise(SIGTRAP);
+}
