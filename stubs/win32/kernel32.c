@@ -856,6 +856,7 @@ DR_EXPORT BOOL SetSystemPowerState(BOOL suspend, BOOL force)
 
 static const struct { uint32_t id; const char *text; } win32_messages[] = {
     { 0, "The operation completed successfully." }, { 2, "The system cannot find the file specified." },
+    { 3, "The system cannot find the path specified." },
     { 5, "Access is denied." }, { 6, "The handle is invalid." }, { 8, "Not enough storage is available to process this command." },
     { 11, "An attempt was made to load a program with an incorrect format." }, { 13, "The data is invalid." },
     { 18, "There are no more files." }, { 24, "The program issued a command but the command length is incorrect." },
@@ -1063,4 +1064,27 @@ DR_EXPORT BOOL DeviceIoControl(void *device, uint32_t code, void *in, uint32_t i
     }
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
+}
+
+/* --- drvpkg: deleting files (SetupAPI log files, the autocomplete database, the hive export's left-overs) --- */
+
+#define ERROR_PATH_NOT_FOUND 3
+
+/* DeleteFileW: deletes a file ('\' as '/') as Windows does: a missing file ERROR_FILE_NOT_FOUND, a missing folder on
+   its path ERROR_PATH_NOT_FOUND, a folder or a read-only file ERROR_ACCESS_DENIED. */
+DR_EXPORT BOOL DeleteFileW(const WCHAR *fileName)
+{
+    char *file = dr_u16_to_utf8(fileName), *slash;
+    struct stat st;
+    int error = ERROR_SUCCESS;
+    for (char *p = file; p && *p; p++) if (*p == '\\') *p = '/';
+    if (!file || !*file) error = ERROR_PATH_NOT_FOUND;
+    else if (stat(file, &st) != 0) {
+        int missing = errno == ENOENT;
+        if ((slash = strrchr(file, '/')) && slash != file) *slash = 0;
+        error = missing && (!slash || slash == file || stat(file, &st) == 0) ? ERROR_FILE_NOT_FOUND : ERROR_PATH_NOT_FOUND;
+    } else if (S_ISDIR(st.st_mode) || !(st.st_mode & S_IWUSR) || unlink(file) != 0) error = ERROR_ACCESS_DENIED;
+    free(file);
+    dr_set_error(error);
+    return error == ERROR_SUCCESS;
 }
