@@ -721,6 +721,27 @@ DR_EXPORT BOOL ChangeWindowMessageFilter(uint32_t message, uint32_t action)
 #define GR_GDIOBJECTS 0u
 #define GR_USEROBJECTS 1u
 
+/* X-Resource QueryClientIds on a locked display: the local process ids of one client (0: of every client). The
+   values read (client, mask, length in bytes, process id, ...) in a new buffer, its words in *words and the number
+   of values in *count; NULL when the server gives no reply. */
+static uint32_t *query_client_pids(Display *dpy, int major, CARD32 client, uint32_t *words, uint32_t *count)
+{
+    xXResQueryClientIdsReq *req;
+    xXResQueryClientIdsReply rep;
+    GetReqExtra(XResQueryClientIds, sz_xXResClientIdSpec, req);
+    req->reqType = (CARD8)major;
+    req->XResReqType = X_XResQueryClientIds;
+    req->numSpecs = 1;
+    ((xXResClientIdSpec *)(req + 1))->client = client;
+    ((xXResClientIdSpec *)(req + 1))->mask = X_XResLocalClientPIDMask;
+    if (!_XReply(dpy, (xReply *)&rep, 0, xFalse)) return NULL;
+    uint32_t *values = malloc(rep.length * 4 + 4);
+    _XRead(dpy, (char *)values, rep.length * 4);
+    *words = rep.length;
+    *count = rep.numIds;
+    return values;
+}
+
 DR_EXPORT uint32_t GetGuiResources(void *hProcess, uint32_t flags)
 {
     static const char *const names[2][4] = { { "PIXMAP", "GC", "FONT", "PICTURE" }, { "WINDOW", "CURSOR" } };
@@ -742,22 +763,12 @@ DR_EXPORT uint32_t GetGuiResources(void *hProcess, uint32_t flags)
         post_error_code = 0;
         post_previous_handler = XSetErrorHandler(post_error);
         LockDisplay(dpy);
-        xXResQueryClientIdsReq *req;
-        xXResQueryClientIdsReply rep;
-        GetReqExtra(XResQueryClientIds, sz_xXResClientIdSpec, req);
-        req->reqType = (CARD8)major;
-        req->XResReqType = X_XResQueryClientIds;
-        req->numSpecs = 1;
-        ((xXResClientIdSpec *)(req + 1))->client = 0;
-        ((xXResClientIdSpec *)(req + 1))->mask = X_XResLocalClientPIDMask;
-        if (_XReply(dpy, (xReply *)&rep, 0, xFalse)) {
-            ids = malloc(rep.length * 4 + 4);
-            clients = malloc(rep.numIds * 4 + 4);
-            _XRead(dpy, (char *)ids, rep.length * 4);
-            /* Each value: client, mask, length in bytes, the process id. */
-            for (i = 0, j = 0; i < rep.numIds && j + 3 <= rep.length; i++, j += 3 + ids[j + 2] / 4)
-                if (ids[j + 2] == 4 && j + 3 < rep.length && ids[j + 3] == pid) clients[n++] = ids[j];
-        }
+        uint32_t words = 0, count = 0;
+        ids = query_client_pids(dpy, major, 0, &words, &count);
+        clients = malloc(count * 4 + 4);
+        /* Each value: client, mask, length in bytes, the process id. */
+        for (i = 0, j = 0; ids && i < count && j + 3 <= words; i++, j += 3 + ids[j + 2] / 4)
+            if (ids[j + 2] == 4 && j + 3 < words && ids[j + 3] == pid) clients[n++] = ids[j];
         for (i = 0; i < n; i++) {
             xXResQueryClientResourcesReq *resources_req;
             xXResQueryClientResourcesReply resources_rep;
@@ -942,7 +953,7 @@ DR_EXPORT int32_t GetWindowTextW(void *hWnd, WCHAR *text, int32_t maxCount)
  * Linux is the process id. 0 for a window that is gone. */
 DR_EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *processId)
 {
-    uint32_t id = 0, value[4];
+    uint32_t id = 0;
     int major, event, error;
     pthread_mutex_lock(&post_mutex);
     if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
@@ -953,19 +964,10 @@ DR_EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *processId)
     if (hWnd && dpy && XGetWindowAttributes(dpy, (Window)(uintptr_t)hWnd, &attributes) && XQueryExtension(dpy, "X-Resource", &major, &event, &error)) {
         post_error_code = 0;
         LockDisplay(dpy);
-        xXResQueryClientIdsReq *req;
-        xXResQueryClientIdsReply rep;
-        GetReqExtra(XResQueryClientIds, sz_xXResClientIdSpec, req);
-        req->reqType = (CARD8)major;
-        req->XResReqType = X_XResQueryClientIds;
-        req->numSpecs = 1;
-        ((xXResClientIdSpec *)(req + 1))->client = (CARD32)(uintptr_t)hWnd;
-        ((xXResClientIdSpec *)(req + 1))->mask = X_XResLocalClientPIDMask;
+        uint32_t words = 0, count = 0, *value = query_client_pids(dpy, major, (CARD32)(uintptr_t)hWnd, &words, &count);
         /* One value: client, mask, length in bytes, the process id. */
-        if (_XReply(dpy, (xReply *)&rep, 0, xFalse)) {
-            if (rep.numIds == 1 && rep.length == 4) { _XRead(dpy, (char *)value, 16); id = value[2] == 4 ? value[3] : 0; }
-            else _XEatDataWords(dpy, rep.length);
-        }
+        if (value && count == 1 && words == 4 && value[2] == 4) id = value[3];
+        free(value);
         UnlockDisplay(dpy);
         SyncHandle();
         XSync(dpy, False);
