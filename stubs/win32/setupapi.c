@@ -1097,3 +1097,37 @@ DR_EXPORT uint32_t VerifyCatalogFile(const WCHAR *catalogFullPath)
     dr_set_error(result);
     return result;
 }
+
+/* --- registry: SetupGetInfDriverStoreLocationW --- */
+/* The driver store copy of an INF of the INF folder (a bare name is looked for there): the INF with the same text in
+   a package folder System32/DriverStore/FileRepository/<name>.inf_<arch>_<hash>/ of the stand-in Windows folder; an
+   INF in the store is its own copy. None (a package that was not staged, or no store): ERROR_NOT_FOUND. */
+#include <dirent.h>
+#define ERROR_NOT_FOUND 1168
+DR_EXPORT BOOL SetupGetInfDriverStoreLocationW(const WCHAR *fileName, void *alternatePlatformInfo, const WCHAR *localeName,
+                                               WCHAR *returnBuffer, uint32_t returnBufferSize, uint32_t *requiredSize)
+{
+    (void)alternatePlatformInfo; (void)localeName;
+    const char *root = getenv("SystemRoot");
+    char *path = dr_u16_to_utf8(fileName), *full = NULL, *found = NULL, *text, store[4096];
+    if (!path || !*path || !root) { free(path); dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
+    for (char *p = path; *p; p++) if (*p == '\\') *p = '/';
+    if (!strchr(path, '/') && asprintf(&full, "%s/INF/%s", root, path) > 0) { free(path); path = full; }
+    if (!(text = read_text_file(path))) { free(path); dr_set_error(ERROR_FILE_NOT_FOUND); return FALSE; }
+    snprintf(store, sizeof store, "%s/System32/DriverStore/FileRepository/", root);
+    if (!strncasecmp(path, store, strlen(store))) found = strdup(path);
+    DIR *d = found ? NULL : opendir(store);
+    for (struct dirent *e; d && !found && (e = readdir(d)); ) {
+        char *inf = strcasestr(e->d_name, ".inf_"), *copy, *other;
+        if (!inf || asprintf(&copy, "%s%s/%.*s", store, e->d_name, (int)(inf + 4 - e->d_name), e->d_name) < 0) continue;
+        if ((other = read_text_file(copy)) && !strcmp(other, text)) found = copy; else free(copy);
+        free(other);
+    }
+    if (d) closedir(d);
+    free(text);
+    free(path);
+    if (!found) { dr_set_error(ERROR_NOT_FOUND); return FALSE; }
+    BOOL ok = dr_copy_out_u16(found, returnBuffer, returnBufferSize, requiredSize);
+    free(found);
+    return ok;
+}
