@@ -37,7 +37,6 @@ namespace DeviceRemover.Forms
                                                                                                                                             new Dictionary<Globals.DRWin32API.SYSTEM_HANDLE, Globals.DRDataStructures.SystemHandleInformation>();
                 // BeginUpdate is paired with the EndUpdate calls in the finally block. That
                 // pairing keeps each list's update count balanced on every path.
-                drListViewExClassProcessLoadedModulesList.BeginUpdate();
                 drListViewExClassProcessOpenHandlesList.BeginUpdate();
                 drListViewExClassProcessServicesList.BeginUpdate();
                 drListViewExClassProcessRunningThreadsList.BeginUpdate();
@@ -317,7 +316,6 @@ namespace DeviceRemover.Forms
             }
             finally
             {
-                drListViewExClassProcessLoadedModulesList.EndUpdate();
                 drListViewExClassProcessOpenHandlesList.EndUpdate();
                 drListViewExClassProcessServicesList.EndUpdate();
                 drListViewExClassProcessRunningThreadsList.EndUpdate();
