@@ -1088,3 +1088,25 @@ DR_EXPORT BOOL DeleteFileW(const WCHAR *fileName)
     dr_set_error(error);
     return error == ERROR_SUCCESS;
 }
+
+/* --- host: DebugBreak (Debug > Crash Application, the performance window's DebugBreak button, Ctrl+Shift+F6) --- */
+/* The breakpoint is Linux's breakpoint trap, SIGTRAP, which Mono leaves alone: an attached debugger stops here; with
+   none the process ends ("Trace/breakpoint trap"), as Windows ends it after an unhandled breakpoint exception. */
+DR_EXPORT void DebugBreak(void)
+{
+    raise(SIGTRAP);
+}
+
+/* --- devviews: the drives of the system (the drive letters that HKLM\SYSTEM\MountedDevices names) --- */
+DR_EXPORT uint32_t GetLogicalDrives(void)
+{
+    dr_reg_value *values;
+    uint32_t drives = 0;
+    int n = dr_reg_values("HKLM\\SYSTEM\\MountedDevices", &values);
+    for (int i = 0; i < n; i++)
+        if (strlen(values[i].name) == 14 && strncasecmp(values[i].name, "\\DosDevices\\", 12) == 0 && isalpha((unsigned char)values[i].name[12]))
+            drives |= 1u << (toupper((unsigned char)values[i].name[12]) - 'A');
+    if (n > 0) dr_reg_free_values(values, n);
+    dr_set_error(ERROR_SUCCESS);
+    return drives;
+}
