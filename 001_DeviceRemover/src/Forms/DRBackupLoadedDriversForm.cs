@@ -93,7 +93,7 @@ namespace DeviceRemover.Forms
                     DRMessageBoxClass.Show("Could not get the Windows Directory.\nDriver Backing-Up will be aborted!", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     this.Close();
                 }
-                WindowsInfDirectory = WindowsDirectory + Path.DirectorySeparatorChar + "Inf\\";
+                WindowsInfDirectory = WindowsDirectory + Path.DirectorySeparatorChar + "INF\\";
                 if (!Directory.Exists(WindowsInfDirectory))
                 {
                     DRMessageBoxClass.Show("Could not get the Windows INF files Directory.\nDriver Backing-Up will be aborted!", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
