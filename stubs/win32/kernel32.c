@@ -1110,3 +1110,99 @@ DR_EXPORT uint32_t GetLogicalDrives(void)
     dr_set_error(ERROR_SUCCESS);
     return drives;
 }
+
+/* --- drvpkg: copying a locked file through a shadow copy (GetProcAddress for vssapi, CopyFileW) --- */
+
+#define ERROR_FILE_EXISTS 80
+#define ERROR_DISK_FULL 112
+#define ERROR_PROC_NOT_FOUND 127
+#define ERROR_SHARING_VIOLATION 32
+
+/* GetProcAddress: the address of an export of a library that LoadLibrary(Ex)W gave (it stays mapped). */
+DR_EXPORT void *GetProcAddress(void *hModule, const char *procName)
+{
+    char *path = NULL;
+    dr_lock();
+    module *m = dr_handle_get((uintptr_t)hModule, DR_H_MODULE);
+    if (m) path = strdup(m->path);
+    dr_unlock();
+    if (!path) { dr_set_error(ERROR_MOD_NOT_FOUND); return NULL; }
+    void *library = dlopen(path, RTLD_NOW | RTLD_LOCAL), *proc = library && procName ? dlsym(library, procName) : NULL;
+    free(path);
+    dr_set_error(proc ? ERROR_SUCCESS : ERROR_PROC_NOT_FOUND);
+    return proc;
+}
+
+static int shadow_copy_cb_number;
+static char *shadow_copy_cb_volume;
+static void shadow_copy_cb(uintptr_t h, void *object, void *ctx)
+{
+    (void)h; (void)ctx;
+    if (((dr_shadow_copy *)object)->number == (unsigned)shadow_copy_cb_number) shadow_copy_cb_volume = strdup(((dr_shadow_copy *)object)->volume);
+}
+
+/* A file name with '\' as '/'; a file of a shadow copy's device object is that file of its volume's folder. */
+static char *host_file_name(const WCHAR *fileName)
+{
+    char *name = dr_u16_to_utf8(fileName), *mapped = NULL;
+    int number, end = 0;
+    if (name && sscanf(name, "\\\\?\\GLOBALROOT\\Device\\HarddiskVolumeShadowCopy%d%n", &number, &end) == 1 && strchr("\\/", name[end])) {
+        dr_lock();
+        shadow_copy_cb_number = number;
+        shadow_copy_cb_volume = NULL;
+        dr_handle_foreach(DR_H_SHADOW_COPY, shadow_copy_cb, NULL);
+        if (shadow_copy_cb_volume && asprintf(&mapped, "%s/%s", shadow_copy_cb_volume, name + end + (name[end] != 0)) < 0) mapped = NULL;
+        dr_unlock();
+        free(shadow_copy_cb_volume);
+        free(name);
+        name = mapped ? mapped : strdup("");
+    }
+    for (char *p = name; p && *p; p++) if (*p == '\\') *p = '/';
+    return name;
+}
+
+/* Windows' error for a file that cannot be found: ERROR_PATH_NOT_FOUND when its folder is missing too. */
+static int missing_file_error(char *file)
+{
+    struct stat st;
+    char *slash = strrchr(file, '/');
+    if (!slash || slash == file) return ERROR_FILE_NOT_FOUND;
+    *slash = 0;
+    int error = stat(file, &st) == 0 && S_ISDIR(st.st_mode) ? ERROR_FILE_NOT_FOUND : ERROR_PATH_NOT_FOUND;
+    *slash = '/';
+    return error;
+}
+
+/* CopyFileW: copies the file's data, permissions and last write time; with bFailIfExists an existing target stays
+   (ERROR_FILE_EXISTS); a folder or a read-only target is ERROR_ACCESS_DENIED, the source itself ERROR_SHARING_VIOLATION. */
+DR_EXPORT BOOL CopyFileW(const WCHAR *existingFileName, const WCHAR *newFileName, BOOL failIfExists)
+{
+    char *from = host_file_name(existingFileName), *to = host_file_name(newFileName), buffer[65536];
+    struct stat source, target;
+    int error = ERROR_SUCCESS, in = -1, out = -1;
+    if (!from || !*from || !to || !*to) error = ERROR_PATH_NOT_FOUND;
+    else if (stat(from, &source) != 0) error = errno == ENOENT ? missing_file_error(from) : ERROR_ACCESS_DENIED;
+    else if (S_ISDIR(source.st_mode)) error = ERROR_ACCESS_DENIED;
+    else if (stat(to, &target) == 0) {
+        if (failIfExists) error = ERROR_FILE_EXISTS;
+        else if (S_ISDIR(target.st_mode) || !(target.st_mode & S_IWUSR)) error = ERROR_ACCESS_DENIED;
+        else if (target.st_dev == source.st_dev && target.st_ino == source.st_ino) error = ERROR_SHARING_VIOLATION;
+    }
+    if (error == ERROR_SUCCESS && (in = open(from, O_RDONLY)) < 0) error = ERROR_ACCESS_DENIED;
+    if (error == ERROR_SUCCESS && (out = open(to, O_WRONLY | O_CREAT | O_TRUNC | (failIfExists ? O_EXCL : 0), source.st_mode & 07777)) < 0)
+        error = errno == ENOENT ? ERROR_PATH_NOT_FOUND : errno == EEXIST ? ERROR_FILE_EXISTS : ERROR_ACCESS_DENIED;
+    for (ssize_t n = 1; error == ERROR_SUCCESS && n > 0;)
+        if ((n = read(in, buffer, sizeof buffer)) < 0 || (n > 0 && write(out, buffer, (size_t)n) != n))
+            error = errno == ENOSPC ? ERROR_DISK_FULL : ERROR_ACCESS_DENIED;
+    if (out >= 0) {
+        struct timespec times[2] = { source.st_atim, source.st_mtim };
+        if (error == ERROR_SUCCESS) { fchmod(out, source.st_mode & 07777); futimens(out, times); }
+        close(out);
+        if (error != ERROR_SUCCESS) unlink(to);
+    }
+    if (in >= 0) close(in);
+    free(from);
+    free(to);
+    dr_set_error(error);
+    return error == ERROR_SUCCESS;
+}
