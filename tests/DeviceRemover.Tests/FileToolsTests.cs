@@ -77,6 +77,20 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void CopyLockedFileSystemObjectCopiesAFileOfOurOwnThroughAShadowCopy()
+        {
+            string source = Path.Combine(folder, "locked.dat");
+            string copy = Path.Combine(folder, "copy.dat");
+            File.WriteAllText(source, "hive data");
+            UiThread.Answer = form => form.GetType().Name == "DialogForm" ? PickFile(form, form.Text.Contains("where to place") ? copy : source) : UiThread.DefaultAnswer(form);
+
+            mainForm.Click("copyLockedFileSystemObjectdrToolStripMenuItemClass");
+
+            Assert.Equal("hive data", File.ReadAllText(copy));
+            Assert.Contains("Copying locked file \"" + source + "\" to \"" + copy + "\" ... success.", mainForm.Log());
+        }
+
+        [Fact]
         public void DeleteInfCache1DeletesTheDriverStoresInfCache()
         {
             string cache = Path.Combine(windows, "System32", "DriverStore", "INFCACHE.1");
