@@ -91,6 +91,19 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void RawHiveExportsShadowCopySessionShutsDownAfterItsCleanup()
+        {
+            // The Raw hive export's sequence: Shutdown after Dispose must not release the backup components again.
+            var shutdown = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var shadowCopy = new DeviceRemover.Classes.DRVSSVolmeShadowCopyClass())
+                    return shadowCopy.InitializeVolumeShadowCopyInterface() && shadowCopy.DoSnapShotVolume(Path.GetPathRoot(windows))
+                        && shadowCopy.CleanupSnapshots() && shadowCopy.ShudownVolumeShadowCopyInterface();
+            });
+            Assert.True(shutdown.Wait(30000) && shutdown.Result);
+        }
+
+        [Fact]
         public void DeleteInfCache1DeletesTheDriverStoresInfCache()
         {
             string cache = Path.Combine(windows, "System32", "DriverStore", "INFCACHE.1");

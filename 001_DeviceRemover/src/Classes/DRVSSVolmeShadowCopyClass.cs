@@ -174,14 +174,14 @@ namespace DeviceRemover.Classes
                     return false;
                 }
                 // Dispose is called while the guard is still down, since it raises the guard
-                // itself. After Dispose the backup components have already been released, and this
-                // method then releases them again.
+                // itself. After Dispose the backup components have already been released; only the
+                // XP interface pointer is released again here.
                 Dispose();
 
                 if (DRStaticData.WindowsEnvironment.IsWindowsXP)
                     return !Convert.ToBoolean(Marshal.Release((iVssBackupComponents as IVssBackupComponentsXP).ComponentInterfacePointer));
                 else
-                    return !Convert.ToBoolean(Marshal.FinalReleaseComObject(iVssBackupComponents));
+                    return isDisposed;
             }
             finally
             {
