@@ -1,7 +1,10 @@
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using DeviceRemover.Forms;
 using DeviceRemover.Globals;
 using Xunit;
 
@@ -46,6 +49,13 @@ namespace DeviceRemover.Tests
             {
                 DRStaticData.DeviceRemoverEnvironment.IsAppShutdownForbidden = false;
                 if (helper != null) helper.Kill();
+                // Mono closes the owned windows (the kept tool windows) though the main form refuses: the menus make them anew.
+                UiThread.Run(() =>
+                {
+                    foreach (FieldInfo field in typeof(DRMainForm).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                        if (typeof(Form).IsAssignableFrom(field.FieldType) && field.GetValue(mainForm.Form) is Form form && form.IsDisposed)
+                            field.SetValue(mainForm.Form, null);
+                });
             }
         }
     }
