@@ -104,5 +104,33 @@ namespace DeviceRemover.Tests
             RunMenuItem("drtestnew", "deleteToolStripMenuItem");
             Assert.Null(Record("drtestnew"));
         }
+
+        [Fact]
+        public void ListSearchHitsKeepTheNamedColumnsOfTheirRow()
+        {
+            DRGenericLVTVSearchForm searchForm = null;
+            try
+            {
+                string[][] rows = UiThread.Run(() =>
+                {
+                    mainForm.Form.drTabControlDRDevicesListAndTree.SelectedTab = mainForm.Form.tabPageDriversAndServices;
+                    mainForm.Form.BuildServicesAndDriversList(false);
+                    DRListViewExClass list = UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassDriversAndServices");
+                    UiThread.Field<ToolStripMenuItem>(list, "toolStripMenuItemSearchValue").PerformClick();
+                    searchForm = Application.OpenForms.OfType<DRGenericLVTVSearchForm>().Single();
+                    UiThread.Field<TextBox>(searchForm, "drTextBoxClassItemToSearchFor").Text = "wuauserv";
+                    UiThread.Field<Button>(searchForm, "drButtonClassStartSearch").PerformClick();
+                    ListViewItem source = list.Items.Cast<ListViewItem>().Single(item => item.Text == "wuauserv");
+                    ListViewItem hit = UiThread.Field<ListView>(searchForm, "drListViewClassExSearchFoundListViewItems").Items.Cast<ListViewItem>().Single();
+                    return new[] { source, hit }.Select(item => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(subItem => subItem.Name + "=" + subItem.Text).ToArray()).ToArray();
+                });
+                Assert.Equal(rows[0], rows[1]);
+            }
+            finally
+            {
+                if (searchForm != null)
+                    UiThread.Run(() => searchForm.Close());
+            }
+        }
     }
 }

@@ -789,7 +789,7 @@ namespace DeviceRemover.Forms
                         // bar.
                         if (Regex.IsMatch(subItem.Text, this.drTextBoxClassItemToSearchFor.Text, RegexOptions.IgnoreCase) == true)
                         {
-                            ListViewItem searchTempClone = tempItem.Clone() as ListViewItem;
+                            ListViewItem searchTempClone = DRStaticMethods.ListViewOperations.CopyListViewItem(tempItem);
                             // The clone's own hash code becomes its Tag, so the result row does
                             // not keep a link back to the source item. Finding the source again
                             // relies on the MD5 comparison in the double-click handler.
@@ -811,7 +811,7 @@ namespace DeviceRemover.Forms
                     // Fallback to *.indexOf(wordSearch)
                     if (subItem.Text.ToUpperInvariant().IndexOf(this.drTextBoxClassItemToSearchFor.Text.ToUpperInvariant(), StringComparison.InvariantCultureIgnoreCase) != -1)
                     {
-                        ListViewItem searchTempClone = tempItem.Clone() as ListViewItem;
+                        ListViewItem searchTempClone = DRStaticMethods.ListViewOperations.CopyListViewItem(tempItem);
                         searchTempClone.Tag = searchTempClone.GetHashCode();
 
                         this.drListViewClassExSearchFoundListViewItems.Items.Add(searchTempClone);

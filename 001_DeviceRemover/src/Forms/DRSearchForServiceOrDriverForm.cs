@@ -446,23 +446,6 @@ namespace DeviceRemover.Forms
             textBoxSearchString.TabIndex = 0;
         }
         
-        /// <summary>
-        /// A copy of a services list row for the search results. Mono's ListViewItem.Clone leaves the copied sub
-        /// items with the original row (they are drawn at its place in the results), so the copy is built from
-        /// the row's texts.
-        /// </summary>
-        private static ListViewItem CopyFoundServiceItem(ListViewItem listViewItem)
-        {
-            ListViewItem foundItem = new ListViewItem(listViewItem.Text, listViewItem.ImageIndex);
-            for (int subItemIndex = 1; subItemIndex < listViewItem.SubItems.Count; subItemIndex++)
-                foundItem.SubItems.Add(listViewItem.SubItems[subItemIndex].Text).Name = listViewItem.SubItems[subItemIndex].Name;
-            foundItem.Name = listViewItem.Name;
-            foundItem.ForeColor = listViewItem.ForeColor;
-            foundItem.Tag = listViewItem.Tag;
-            foundItem.ToolTipText = listViewItem.ToolTipText;
-            return foundItem;
-        }
-
         private void buttonHide_Click(object sender, EventArgs e)
         {
             Close();
@@ -552,7 +535,7 @@ namespace DeviceRemover.Forms
                             // below and is reported as a search error.
                             if (Regex.IsMatch(listviewSubItem.Text, textBoxSearchString.Text, RegexOptions.IgnoreCase))
                             {
-                                CurrentSelectedTab.FoundServicesOrDriversListView.Items.Add(CopyFoundServiceItem(listViewItem));
+                                CurrentSelectedTab.FoundServicesOrDriversListView.Items.Add(DRStaticMethods.ListViewOperations.CopyListViewItem(listViewItem));
                                 foundEntrys++;
                                 // Stop at the first matching sub-item so a row is added at most
                                 // once, however many of its columns match.
@@ -565,7 +548,7 @@ namespace DeviceRemover.Forms
                                     textBoxSearchString.Text.ToUpperInvariant(),
                                     StringComparison.InvariantCultureIgnoreCase) != -1)
                             {
-                                CurrentSelectedTab.FoundServicesOrDriversListView.Items.Add(CopyFoundServiceItem(listViewItem));
+                                CurrentSelectedTab.FoundServicesOrDriversListView.Items.Add(DRStaticMethods.ListViewOperations.CopyListViewItem(listViewItem));
                                 foundEntrys++;
                                 // Same rule as the pattern branch: one match per row is enough.
                                 break;

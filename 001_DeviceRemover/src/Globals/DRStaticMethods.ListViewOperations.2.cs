@@ -288,6 +288,25 @@ namespace DeviceRemover.Globals
 			#region Cloning
 
 			/// <summary>
+			/// A copy of a list row for another list (search results). Mono's ListViewItem.Clone
+			/// leaves the copied sub items with the original row (they are drawn at its place in
+			/// the other list), so the copy is built from the row's texts.
+			/// </summary>
+			public static ListViewItem CopyListViewItem(ListViewItem listViewItem)
+			{
+				ListViewItem copiedItem = new ListViewItem(listViewItem.Text, listViewItem.ImageIndex);
+				if (!String.IsNullOrEmpty(listViewItem.ImageKey))
+					copiedItem.ImageKey = listViewItem.ImageKey;
+				for (int subItemIndex = 1; subItemIndex < listViewItem.SubItems.Count; subItemIndex++)
+					copiedItem.SubItems.Add(listViewItem.SubItems[subItemIndex].Text).Name = listViewItem.SubItems[subItemIndex].Name;
+				copiedItem.Name = listViewItem.Name;
+				copiedItem.ForeColor = listViewItem.ForeColor;
+				copiedItem.Tag = listViewItem.Tag;
+				copiedItem.ToolTipText = listViewItem.ToolTipText;
+				return copiedItem;
+			}
+
+			/// <summary>
 			/// Copies of a list's columns (text, name, width, alignment, image and tag), added to
 			/// the container when one is given, so they are disposed with it.
 			/// </summary>
