@@ -1,6 +1,4 @@
-using System;
 using System.ComponentModel;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -48,9 +46,7 @@ namespace DeviceRemover.Tests
             mainForm.Click("unloadInMemLoadDrvdrToolStripMenuItemClass");
 
             Assert.DoesNotContain("mouhid.sys", LoadedDrivers());
-            string services = File.ReadAllText(Environment.GetEnvironmentVariable("DR_SERVICES_FILE"));
-            string record = services.Substring(services.IndexOf("\nName=mouhid\n", StringComparison.Ordinal));
-            Assert.Contains("\nState=Stopped\n", record.Substring(0, record.IndexOf("\n[", StringComparison.Ordinal)));
+            Assert.Contains("\nState=Stopped\n", mainForm.Devices.ServiceRecord("mouhid"));
         }
     }
 }

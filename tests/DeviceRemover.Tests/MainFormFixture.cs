@@ -134,6 +134,8 @@ namespace DeviceRemover.Tests
 
         public string DevicesFile { get; }
 
+        public string ServicesFile { get; }
+
         /// <summary>The sample itself (stubs/win32/devices.txt), as it was copied.</summary>
         public string SampleFile { get; private set; }
 
@@ -141,6 +143,7 @@ namespace DeviceRemover.Tests
         {
             this.folder = folder;
             DevicesFile = Path.Combine(folder, "devices.txt");
+            ServicesFile = Path.Combine(folder, "services.txt");
         }
 
         public static DeviceSetFile CopyOfSample()
@@ -150,9 +153,9 @@ namespace DeviceRemover.Tests
             Directory.CreateDirectory(set.folder);
             set.SampleFile = Path.Combine(samples, "devices.txt");
             File.Copy(Path.Combine(samples, "devices.txt"), set.DevicesFile);
-            File.Copy(Path.Combine(samples, "services.txt"), Path.Combine(set.folder, "services.txt"));
+            File.Copy(Path.Combine(samples, "services.txt"), set.ServicesFile);
             Environment.SetEnvironmentVariable("DR_DEVICES_FILE", set.DevicesFile);
-            Environment.SetEnvironmentVariable("DR_SERVICES_FILE", Path.Combine(set.folder, "services.txt"));
+            Environment.SetEnvironmentVariable("DR_SERVICES_FILE", set.ServicesFile);
             // The stand-ins may have read another set already: a scan makes them read this one.
             Reenumerate();
             return set;
@@ -172,13 +175,19 @@ namespace DeviceRemover.Tests
         /// <summary>The device's record ([Device] and its lines) as the file holds it now; null when absent.</summary>
         public string Record(string instanceId)
         {
-            return Records().FirstOrDefault(record => record.Contains("\nInstanceId=" + instanceId + "\n"));
+            return Records(DevicesFile).FirstOrDefault(record => record.Contains("\nInstanceId=" + instanceId + "\n"));
+        }
+
+        /// <summary>The service's record ([Service] and its lines) in the service set's file; null when absent.</summary>
+        public string ServiceRecord(string name)
+        {
+            return Records(ServicesFile).FirstOrDefault(record => record.Contains("\nName=" + name + "\n"));
         }
 
         /// <summary>Takes the device out of the file, as when it leaves the machine, and lets the stand-ins scan.</summary>
         public void RemoveBehindTheProgramsBack(string instanceId)
         {
-            File.WriteAllText(DevicesFile, string.Join("\n", Records().Where(record => !record.Contains("\nInstanceId=" + instanceId + "\n"))));
+            File.WriteAllText(DevicesFile, string.Join("\n", Records(DevicesFile).Where(record => !record.Contains("\nInstanceId=" + instanceId + "\n"))));
             Reenumerate();
         }
 
@@ -188,9 +197,9 @@ namespace DeviceRemover.Tests
             File.AppendAllText(DevicesFile, "\n" + record.Trim() + "\n");
         }
 
-        private IEnumerable<string> Records()
+        private static IEnumerable<string> Records(string file)
         {
-            string text = File.ReadAllText(DevicesFile).Replace("\r\n", "\n");
+            string text = File.ReadAllText(file).Replace("\r\n", "\n");
             int start = 0;
             for (int index = text.IndexOf("\n[", StringComparison.Ordinal); index >= 0; index = text.IndexOf("\n[", index + 1, StringComparison.Ordinal))
             {

@@ -26,19 +26,6 @@ namespace DeviceRemover.Tests
             this.mainForm = mainForm;
         }
 
-        private static string ServicesFile { get { return Environment.GetEnvironmentVariable("DR_SERVICES_FILE"); } }
-
-        /// <summary>The service's record in the service set's file (its lines up to the next record).</summary>
-        private static string Record(string name)
-        {
-            string text = File.ReadAllText(ServicesFile);
-            int start = text.IndexOf("\nName=" + name + "\n", StringComparison.Ordinal);
-            if (start < 0)
-                return null;
-            int end = text.IndexOf("\n[", start, StringComparison.Ordinal);
-            return end < 0 ? text.Substring(start) : text.Substring(start, end - start);
-        }
-
         /// <summary>Rebuilds the list, selects the service's row and runs an item of the service menu, as the user does.</summary>
         private string RunMenuItem(string name, string menuItem)
         {
@@ -68,16 +55,16 @@ namespace DeviceRemover.Tests
             DRWin32API.Advapi32API.CloseServiceHandle(manager);
 
             Assert.Equal("Running", RunMenuItem("drtestctl", "startToolStripMenuItem"));
-            int processId = int.Parse(Record("drtestctl").Split('\n').Single(line => line.StartsWith("ProcessId=")).Substring(10));
+            int processId = int.Parse(mainForm.Devices.ServiceRecord("drtestctl").Split('\n').Single(line => line.StartsWith("ProcessId=")).Substring(10));
             Assert.Equal("sleep", Process.GetProcessById(processId).ProcessName);
 
             Assert.Equal("Stopped", RunMenuItem("drtestctl", "stopToolStripMenuItem"));
-            Assert.Contains("\nState=Stopped\n", Record("drtestctl") + "\n");
+            Assert.Contains("\nState=Stopped\n", mainForm.Devices.ServiceRecord("drtestctl"));
             string stat = "/proc/" + processId + "/stat";
             Assert.True(UiThread.WaitFor(() => !File.Exists(stat) || File.ReadAllText(stat).Contains(") Z ")));
 
             Assert.Null(RunMenuItem("drtestctl", "deleteToolStripMenuItem"));
-            Assert.Null(Record("drtestctl"));
+            Assert.Null(mainForm.Devices.ServiceRecord("drtestctl"));
         }
 
         [Fact]
@@ -99,10 +86,10 @@ namespace DeviceRemover.Tests
                 }
             });
             Assert.Contains(UiThread.Snapshot(UiThread.ShownDialogs), text => text.Contains("Please enter a valid Service/Driver Name."));
-            Assert.Contains("\nBinaryPath=" + binary + "\n", Record("drtestnew"));
+            Assert.Contains("\nBinaryPath=" + binary + "\n", mainForm.Devices.ServiceRecord("drtestnew"));
             // Listed (the menu runs on its row), then deleted.
             RunMenuItem("drtestnew", "deleteToolStripMenuItem");
-            Assert.Null(Record("drtestnew"));
+            Assert.Null(mainForm.Devices.ServiceRecord("drtestnew"));
         }
 
         [Fact]
