@@ -1,6 +1,4 @@
-using System.ComponentModel;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
 using Xunit;
@@ -40,8 +38,7 @@ namespace DeviceRemover.Tests
                 DRListViewExClass list = UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassInMemoryLoadedDrivers");
                 foreach (ListViewItem item in list.Items)
                     item.Selected = item.Text == "mouhid.sys";
-                ContextMenuStrip menu = UiThread.Field<ContextMenuStrip>(mainForm.Form, "drContextMenuStripClassInMemoryLoadedDrivers");
-                typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new CancelEventArgs() });
+                UiThread.OpenMenu(UiThread.Field<ContextMenuStrip>(mainForm.Form, "drContextMenuStripClassInMemoryLoadedDrivers"));
             });
             mainForm.Click("unloadInMemLoadDrvdrToolStripMenuItemClass");
 

@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,7 +29,7 @@ namespace DeviceRemover.Tests
                 // The 'm' key on the commands tab.
                 string output = UiThread.Run(() =>
                 {
-                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new KeyEventArgs(Keys.M) });
+                    UiThread.KeyDown(form, Keys.M);
                     return UiThread.Field<Control>(form, "drRichTextBoxExClassAppPerfOptAndData").Text;
                 });
                 Assert.Contains("Clearing Working Set: True", output);

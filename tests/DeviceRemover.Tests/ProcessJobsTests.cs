@@ -1,8 +1,6 @@
 using System;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
 using Xunit;
@@ -80,17 +78,12 @@ namespace DeviceRemover.Tests
                 try
                 {
                     SelectProcess(fromMenu);
-                    UiThread.Run(() =>
-                    {
-                        ContextMenuStrip menu = UiThread.Field<ContextMenuStrip>(mainForm.Form, "drContextMenuStripClassProcessesMenu");
-                        typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new CancelEventArgs() });
-                    });
+                    UiThread.Run(() => UiThread.OpenMenu(UiThread.Field<ContextMenuStrip>(mainForm.Form, "drContextMenuStripClassProcessesMenu")));
                     mainForm.Click("killProcessdrToolStripMenuItemClass");
                     Assert.True(fromMenu.WaitForExit(10000));
 
                     SelectProcess(fromKey, false);
-                    UiThread.Run(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(ProcessesList, new object[] { new KeyEventArgs(Keys.Delete) }));
+                    UiThread.Run(() => UiThread.KeyDown(ProcessesList, Keys.Delete));
                     Assert.True(fromKey.WaitForExit(10000));
                     Assert.True(UiThread.WaitFor(() => !ProcessesList.Items.Cast<ListViewItem>().Any(item => item.SubItems["ProcessId"].Text == fromKey.Id.ToString())));
                     Assert.False(Listed(fromMenu));

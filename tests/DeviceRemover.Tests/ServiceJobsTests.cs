@@ -1,9 +1,7 @@
 using System;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
 using DeviceRemover.Forms;
@@ -36,8 +34,7 @@ namespace DeviceRemover.Tests
                 DRListViewExClass list = UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassDriversAndServices");
                 foreach (ListViewItem item in list.Items)
                     item.Selected = item.Text == name;
-                ContextMenuStrip menu = UiThread.Field<ContextMenuStrip>(mainForm.Form, "drContextMenuStripClassDriversAndServices");
-                typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new CancelEventArgs() });
+                UiThread.OpenMenu(UiThread.Field<ContextMenuStrip>(mainForm.Form, "drContextMenuStripClassDriversAndServices"));
             });
             mainForm.Click(menuItem);
             return UiThread.Run(() => UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassDriversAndServices").Items.Cast<ListViewItem>()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -220,6 +221,18 @@ namespace DeviceRemover.Tests
                 return;
             }
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Opens a context menu as a right click does: its Opening handler sets up the items for the selection.</summary>
+        public static void OpenMenu(ContextMenuStrip menu)
+        {
+            typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { new CancelEventArgs() });
+        }
+
+        /// <summary>Presses a key on the control, as the user does while it has the focus.</summary>
+        public static void KeyDown(Control control, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new KeyEventArgs(key) });
         }
 
         /// <summary>A private field of a form (its designer controls), read by name.</summary>
