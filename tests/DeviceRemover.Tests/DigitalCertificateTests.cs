@@ -40,10 +40,7 @@ namespace DeviceRemover.Tests
         /// <summary>Runs the menu item on the file, picked in the file dialog; the messages that it could not show one.</summary>
         private string[] ShowCertificateOf(string file)
         {
-            UiThread.Answer = form => form.GetType().Name == "DialogForm" ? FileToolsTests.PickFile(form, file) : UiThread.DefaultAnswer(form);
-            int dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
-            mainForm.Click("showFileDigitalCertificatedrToolStripMenuItemClass");
-            return UiThread.Snapshot(UiThread.ShownDialogs).Skip(dialogsBefore).Where(text => text.Contains("Could not display the Certificate")).ToArray();
+            return mainForm.DialogsAfterPicking("showFileDigitalCertificatedrToolStripMenuItemClass", file).Where(text => text.Contains("Could not display the Certificate")).ToArray();
         }
     }
 }

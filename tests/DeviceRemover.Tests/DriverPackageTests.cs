@@ -80,7 +80,7 @@ namespace DeviceRemover.Tests
                 "[Rng_Files]\nviorng.sys\n[DestinationDirs]\nDefaultDestDir=12\n[Strings]\nVendor=\"Red Hat, Inc.\"\nDesc=\"VirtIO RNG Device\"\n");
             mainForm.Devices.Add("[Device]\nInstanceId=" + rng + "\nClass=Unknown\nClassGuid={4d36e97e-e325-11ce-bfc1-08002be10318}\nDescription=PCI Device\n" +
                 @"HardwareIds=PCI\VEN_1AF4&DEV_1005&SUBSYS_00041AF4&REV_00;PCI\VEN_1AF4&DEV_1005" + "\nProblem=0x1C");
-            UiThread.Answer = form => form.Text.Contains("Please select the INF-File") ? FileToolsTests.PickFile(form, inf) : UiThread.DefaultAnswer(form);
+            UiThread.Answer = form => form.Text.Contains("Please select the INF-File") ? UiThread.PickFile(form, inf) : UiThread.DefaultAnswer(form);
             string published = null;
             try
             {

@@ -26,26 +26,12 @@ namespace DeviceRemover.Tests
             Directory.CreateDirectory(folder);
         }
 
-        /// <summary>Types the path into Mono's open/save file dialog and presses its Open/Save button, as the user does.</summary>
-        internal static DialogResult? PickFile(Form dialogForm, string path)
-        {
-            FileDialog dialog = UiThread.Field<FileDialog>(dialogForm, "owner");
-            UiThread.Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-            UiThread.Click(UiThread.Field<Button>(dialog, "openSaveButton"));
-            return null;
-        }
-
-        private void AnswerFileDialogsWith(string path)
-        {
-            UiThread.Answer = form => form.GetType().Name == "DialogForm" ? PickFile(form, path) : UiThread.DefaultAnswer(form);
-        }
-
         [Fact]
         public void MarkFileForDeletionOnBootRecordsThePendingDeletionAndLpbfListsIt()
         {
             string file = Path.Combine(folder, "delete-me.log");
             File.WriteAllText(file, "x");
-            AnswerFileDialogsWith(file);
+            UiThread.AnswerFileDialogsWith(file);
 
             mainForm.Click("markFileForDeleteOnRebootdrToolStripMenuItemClass");
 
@@ -62,14 +48,9 @@ namespace DeviceRemover.Tests
         {
             string own = Path.Combine(folder, "own.sys");
             File.WriteAllText(own, "MZ");
-            int dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
 
-            AnswerFileDialogsWith(Path.Combine(windows, "System32", "drivers", "netkvm.sys"));
-            mainForm.Click("drToolStripMenuItemClassCheckSingleFileProtectionState");
-            AnswerFileDialogsWith(own);
-            mainForm.Click("drToolStripMenuItemClassCheckSingleFileProtectionState");
-
-            string[] results = UiThread.Snapshot(UiThread.ShownDialogs).Skip(dialogsBefore).Where(text => !text.Contains("Please select")).ToArray();
+            string[] results = mainForm.DialogsAfterPicking("drToolStripMenuItemClassCheckSingleFileProtectionState", Path.Combine(windows, "System32", "drivers", "netkvm.sys"), own)
+                .Where(text => !text.Contains("Please select")).ToArray();
             Assert.Equal(2, results.Length);
             Assert.Contains("netkvm.sys", results[0]);
             Assert.Contains("is protected", results[0]);
@@ -82,7 +63,7 @@ namespace DeviceRemover.Tests
             string source = Path.Combine(folder, "locked.dat");
             string copy = Path.Combine(folder, "copy.dat");
             File.WriteAllText(source, "hive data");
-            UiThread.Answer = form => form.GetType().Name == "DialogForm" ? PickFile(form, form.Text.Contains("where to place") ? copy : source) : UiThread.DefaultAnswer(form);
+            UiThread.Answer = form => form.GetType().Name == "DialogForm" ? UiThread.PickFile(form, form.Text.Contains("where to place") ? copy : source) : UiThread.DefaultAnswer(form);
 
             mainForm.Click("copyLockedFileSystemObjectdrToolStripMenuItemClass");
 
@@ -135,14 +116,8 @@ namespace DeviceRemover.Tests
                 0x02, 0x01, 0x01, 0x31, 0x00, 0x30, 0x0B, 0x06, 0x09, 0x2B, 0x06, 0x01, 0x04, 0x01, 0x82, 0x37, 0x0A, 0x01, 0x31, 0x00 });
             string text = Path.Combine(folder, "text.cat");
             File.WriteAllText(text, "no catalog");
-            int dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
 
-            AnswerFileDialogsWith(catalog);
-            mainForm.Click("verifyDriverCatalogFiledrToolStripMenuItemClass");
-            AnswerFileDialogsWith(text);
-            mainForm.Click("verifyDriverCatalogFiledrToolStripMenuItemClass");
-
-            string[] results = UiThread.Snapshot(UiThread.ShownDialogs).Skip(dialogsBefore).Where(dialog => dialog.Contains("Verification Result:")).ToArray();
+            string[] results = mainForm.DialogsAfterPicking("verifyDriverCatalogFiledrToolStripMenuItemClass", catalog, text).Where(dialog => dialog.Contains("Verification Result:")).ToArray();
             Assert.Equal(2, results.Length);
             Assert.Contains("Verification Result: TRUST_E_NOSIGNATURE", results[0]);
             Assert.Contains("Verification Result: ERROR_INVALID_DATA", results[1]);
@@ -185,7 +160,7 @@ namespace DeviceRemover.Tests
             string program = Path.Combine(folder, "whoami.sh");
             File.WriteAllText(program, "#!/bin/sh\nid -un > '" + marker + "'\n");
             System.Diagnostics.Process.Start("chmod", "+x '" + program + "'").WaitForExit();
-            AnswerFileDialogsWith(program);
+            UiThread.AnswerFileDialogsWith(program);
 
             mainForm.Click("runAsDifferentUserdrToolStripMenuItemClass");
 

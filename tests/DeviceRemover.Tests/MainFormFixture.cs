@@ -103,6 +103,18 @@ namespace DeviceRemover.Tests
             UiThread.Run(() => UiThread.Click(UiThread.Field<object>(Form, controlName)));
         }
 
+        /// <summary>Runs the menu item once per file, each picked in its file dialog; the text of the windows answered meanwhile.</summary>
+        internal string[] DialogsAfterPicking(string menuItem, params string[] files)
+        {
+            int dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
+            foreach (string file in files)
+            {
+                UiThread.AnswerFileDialogsWith(file);
+                Click(menuItem);
+            }
+            return UiThread.Snapshot(UiThread.ShownDialogs).Skip(dialogsBefore).ToArray();
+        }
+
         /// <summary>Reloads the devices view with the Reload button, which keeps the current display mode.</summary>
         internal void Reload()
         {

@@ -235,6 +235,21 @@ namespace DeviceRemover.Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new KeyEventArgs(key) });
         }
 
+        /// <summary>Types the path into Mono's open/save file dialog and presses its Open/Save button, as the user does.</summary>
+        public static DialogResult? PickFile(Form dialogForm, string path)
+        {
+            FileDialog dialog = Field<FileDialog>(dialogForm, "owner");
+            Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            Click(Field<Button>(dialog, "openSaveButton"));
+            return null;
+        }
+
+        /// <summary>Answers every file dialog with the path (other windows as <see cref="DefaultAnswer"/>).</summary>
+        public static void AnswerFileDialogsWith(string path)
+        {
+            Answer = form => form.GetType().Name == "DialogForm" ? PickFile(form, path) : DefaultAnswer(form);
+        }
+
         /// <summary>A private field of a form (its designer controls), read by name.</summary>
         public static T Field<T>(object owner, string name)
         {
