@@ -19,7 +19,8 @@ namespace DeviceRemover.Tests
             this.mainForm = mainForm;
         }
 
-        private static string[] Lines(string variable)
+        /// <summary>The lines of the file that the environment variable names (a stand-in's record); none before its first entry.</summary>
+        internal static string[] Lines(string variable)
         {
             string path = Environment.GetEnvironmentVariable(variable);
             return File.Exists(path) ? File.ReadAllLines(path) : new string[0];

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -21,20 +19,14 @@ namespace DeviceRemover.Tests
             this.mainForm = mainForm;
         }
 
-        private static string[] Lines(string variable)
-        {
-            string path = Environment.GetEnvironmentVariable(variable);
-            return File.Exists(path) ? File.ReadAllLines(path) : new string[0];
-        }
-
         [Fact]
         public void CsrpCreatesARestorePointThatLsrpLists()
         {
-            int before = Lines("DR_RESTORE_POINTS_FILE").Length, dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
+            int before = PowerRequestsTests.Lines("DR_RESTORE_POINTS_FILE").Length, dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("CSRP")));
             // As the user, who acknowledges the success message before the next command.
             Assert.True(UiThread.WaitFor(() => UiThread.Snapshot(UiThread.ShownDialogs).Skip(dialogsBefore).Any(text => text.Contains("The System Restore Point named"))), mainForm.Log());
-            string description = Lines("DR_RESTORE_POINTS_FILE").Skip(before).Single().Split('\t')[4];
+            string description = PowerRequestsTests.Lines("DR_RESTORE_POINTS_FILE").Skip(before).Single().Split('\t')[4];
 
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("LSRP")));
             Assert.True(UiThread.WaitFor(() => UiThread.Field<Control>(mainForm.Form, "drRichTextBoxExDRMessages").Text.Contains("System Restore Description: " + description)),
