@@ -26,24 +26,27 @@ namespace DeviceRemover.Tests
             this.mainForm = mainForm;
         }
 
-        [Fact]
-        public void BackupDriversCopiesTheInfAndTheDriverFilesIntoTheChosenFolder()
+        /// <summary>
+        /// Runs a backup menu item whose window (TForm) is given the folder (DR_BROWSE_FOLDER answers the folder browser),
+        /// started, closed when done, declining the offer to open the folder; the names of the files copied into it.
+        /// </summary>
+        internal static string[] BackupInto<TForm>(MainFormFixture mainForm, string menuItem, string selectFolderButton, string startButton, string openFolderPrompt) where TForm : Form
         {
-            string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.DriverBackup." + Path.GetRandomFileName());
+            string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.Backup." + Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("DR_BROWSE_FOLDER", folder);
             bool started = false;
             UiThread.Answer = form =>
             {
-                if (UiThread.FormText(form).Contains("open the Backup Location"))
+                if (UiThread.FormText(form).Contains(openFolderPrompt))
                     return DialogResult.No;
-                if (!(form is DRFileOperationsForm))
+                if (!(form is TForm))
                     return UiThread.DefaultAnswer(form);
-                Button start = UiThread.Field<Button>(form, "drButtonClassStartCancel");
+                Button start = UiThread.Field<Button>(form, startButton);
                 if (!started)
                 {
                     started = true;
-                    UiThread.Click(UiThread.Field<Button>(form, "drButtonClassSelectFolder"));
+                    UiThread.Click(UiThread.Field<Button>(form, selectFolderButton));
                     UiThread.Click(start);
                     return null;
                 }
@@ -51,11 +54,10 @@ namespace DeviceRemover.Tests
             };
             try
             {
-                mainForm.SelectInList(VirtioNet);
-                mainForm.Click("backupSelectedDevicesDriverstoolStripMenuItem");
+                mainForm.Click(menuItem);
 
                 Assert.True(started);
-                Assert.Equal(new[] { "netkvm.inf", "netkvm.sys" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name).ToArray());
+                return Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name).ToArray();
             }
             finally
             {
@@ -63,6 +65,14 @@ namespace DeviceRemover.Tests
                 Environment.SetEnvironmentVariable("DR_BROWSE_FOLDER", null);
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void BackupDriversCopiesTheInfAndTheDriverFilesIntoTheChosenFolder()
+        {
+            mainForm.SelectInList(VirtioNet);
+            Assert.Equal(new[] { "netkvm.inf", "netkvm.sys" },
+                BackupInto<DRFileOperationsForm>(mainForm, "backupSelectedDevicesDriverstoolStripMenuItem", "drButtonClassSelectFolder", "drButtonClassStartCancel", "open the Backup Location"));
         }
 
         [Fact]
@@ -137,7 +147,8 @@ namespace DeviceRemover.Tests
                 mainForm.Click("buttonTriggerHWDetection");
                 IntPtr reboot = IntPtr.Zero;
                 Assert.True(DRWin32API.DeviceManagerAPI.UpdateDriverForPlugAndPlayDevices(IntPtr.Zero, hardwareId, inf, DRWin32API.UpdateDriverForPlugAndPlayDevicesFlags.INSTALLFLAG_ZERO_NO_FLAG_SET, ref reboot));
-                string published = Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("SystemRoot"), "INF"), "oem*.inf").Single(file => File.ReadAllText(file) == File.ReadAllText(inf));
+                string infText = File.ReadAllText(inf);
+                string published = Directory.GetFiles(Path.Combine(Environment.GetEnvironmentVariable("SystemRoot"), "INF"), "oem*.inf").Single(file => File.ReadAllText(file) == infText);
                 Assert.True(File.Exists(binary));
                 mainForm.Reload();
                 mainForm.SelectInList(balloon);

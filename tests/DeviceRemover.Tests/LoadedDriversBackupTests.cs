@@ -1,7 +1,3 @@
-using System;
-using System.IO;
-using System.Linq;
-using System.Windows.Forms;
 using DeviceRemover.Forms;
 using Xunit;
 
@@ -24,41 +20,9 @@ namespace DeviceRemover.Tests
         [Fact]
         public void BackupCopiesTheLoadedDriversAndTheInfFilesIntoTheChosenFolder()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.LoadedDriversBackup." + Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("DR_BROWSE_FOLDER", folder);
-            bool started = false;
-            UiThread.Answer = form =>
-            {
-                if (UiThread.FormText(form).Contains("opened now"))
-                    return DialogResult.No;
-                if (!(form is DRBackupLoadedDriversForm))
-                    return UiThread.DefaultAnswer(form);
-                Button start = UiThread.Field<Button>(form, "buttonStartBackup");
-                if (!started)
-                {
-                    started = true;
-                    UiThread.Click(UiThread.Field<Button>(form, "buttonBackupLocation"));
-                    UiThread.Click(start);
-                    return null;
-                }
-                return start.Tag == null ? DialogResult.Cancel : (DialogResult?)null;
-            };
-            try
-            {
-                mainForm.Click("backupAllDriversToolStripMenuItem");
-
-                Assert.True(started);
-                string[] files = Directory.GetFiles(folder).Select(Path.GetFileName).ToArray();
-                Assert.Contains("pci.sys", files);
-                Assert.Contains("pci.inf", files);
-            }
-            finally
-            {
-                UiThread.Answer = UiThread.DefaultAnswer;
-                Environment.SetEnvironmentVariable("DR_BROWSE_FOLDER", null);
-                Directory.Delete(folder, true);
-            }
+            string[] files = DriverPackageTests.BackupInto<DRBackupLoadedDriversForm>(mainForm, "backupAllDriversToolStripMenuItem", "buttonBackupLocation", "buttonStartBackup", "opened now");
+            Assert.Contains("pci.sys", files);
+            Assert.Contains("pci.inf", files);
         }
     }
 }
