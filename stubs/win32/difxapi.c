@@ -12,7 +12,7 @@
  *   SetDifxLogCallbackW     the callback that gets the log of the calls (DIFXAPI_INFO/SUCCESS/ERROR lines).
  */
 #define _GNU_SOURCE
-#include "drstate.h"
+#include "inf.h"
 
 #include <stdio.h>
 #include <stdlib.h>
@@ -24,16 +24,6 @@
 #define ERROR_DRIVER_PACKAGE_NOT_IN_STORE 0xE0000302u
 enum { DIFXAPI_SUCCESS, DIFXAPI_INFO, DIFXAPI_WARNING, DIFXAPI_ERROR };
 
-/* The INF reader of the setupapi stand-in. */
-typedef struct { char *name; int count; char **lines; } inf_section;
-typedef struct { int count; inf_section *sections; } inf_file;
-int inf_read(const char *path, inf_file *inf);
-void inf_free(inf_file *inf);
-inf_section *inf_section_find(inf_file *inf, const char *name);
-const char *inf_line_value(const char *line, const char *key);
-int inf_fields(inf_file *inf, const char *line, char ***fields);
-void inf_free_fields(char **fields, int count);
-char *inf_dirid_folder(const char *dirid, const char *subdir, const char *inf_folder);
 
 typedef void (*difx_log_callback)(int event, uint32_t error, const WCHAR *description, void *context);
 static difx_log_callback log_callback;

@@ -17,7 +17,7 @@
  *                       UI, plain stand-ins that accept the call (no reboot).
  */
 #define _GNU_SOURCE
-#include "drstate.h"
+#include "inf.h"
 
 #include <stdio.h>
 #include <stdlib.h>
@@ -29,16 +29,6 @@
 #define ERROR_NO_COMPAT_DRIVERS ((int)0xE0000228)
 #define ERROR_SECTION_NOT_FOUND ((int)0xE0000101)
 
-/* The INF reader of the setupapi stand-in. */
-typedef struct { char *name; int count; char **lines; } inf_section;
-typedef struct { int count; inf_section *sections; } inf_file;
-int inf_read(const char *path, inf_file *inf);
-void inf_free(inf_file *inf);
-inf_section *inf_section_find(inf_file *inf, const char *name);
-const char *inf_line_value(const char *line, const char *key);
-char *inf_expand(inf_file *inf, const char *text);
-int inf_fields(inf_file *inf, const char *line, char ***fields);
-void inf_free_fields(char **fields, int count);
 void InstallHinfSectionW(void *hwnd, void *module, const WCHAR *commandLine, int32_t showCommand);
 void *OpenSCManagerW(const WCHAR *machineName, const WCHAR *databaseName, uint32_t desiredAccess);
 void *CreateServiceW(void *scm, const WCHAR *name, const WCHAR *displayName, uint32_t access, uint32_t type, uint32_t start,

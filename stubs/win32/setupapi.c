@@ -686,9 +686,7 @@ out:
  * difxapi stand-ins. */
 
 #include <sys/stat.h>
-
-typedef struct { char *name; int count; char **lines; } inf_section;
-typedef struct { int count; inf_section *sections; } inf_file;
+#include "inf.h"
 
 DR_EXPORT void inf_free(inf_file *inf)
 {
