@@ -45,17 +45,6 @@ static void difx_log(int event, uint32_t error, const char *format, const char *
     log_callback(event, error, wide, log_context);
 }
 
-static int same_file(const char *a, const char *b)
-{
-    FILE *fa = fopen(a, "rb"), *fb = fopen(b, "rb");
-    int same = fa && fb, c;
-    while (same && (c = fgetc(fa)) != EOF) same = c == fgetc(fb);
-    if (same) same = fgetc(fb) == EOF;
-    if (fa) fclose(fa);
-    if (fb) fclose(fb);
-    return same;
-}
-
 /* Deletes the files that the CopyFiles lines of the INF's install sections copy. */
 static void delete_copied_files(inf_file *inf)
 {
@@ -105,7 +94,7 @@ DR_EXPORT uint32_t DriverPackageUninstallW(const WCHAR *driverPackageInfPath, ui
     for (int n = 0; !published[0] && n < 10000; n++) {
         char candidate[4200];
         snprintf(candidate, sizeof candidate, "%s/oem%d.inf", inf_dir, n);
-        if (access(candidate, F_OK) == 0 && same_file(path, candidate)) snprintf(published, sizeof published, "%s", candidate);
+        if (access(candidate, F_OK) == 0 && inf_same_text(path, candidate)) snprintf(published, sizeof published, "%s", candidate);
     }
     if (!published[0]) {
         difx_log(DIFXAPI_ERROR, ERROR_DRIVER_PACKAGE_NOT_IN_STORE, "The driver package '%s' is not in the driver store.", path);

@@ -142,17 +142,6 @@ static int version_compare(const char *a, const char *b)
     return 0;
 }
 
-static int same_file(const char *a, const char *b)
-{
-    FILE *fa = fopen(a, "rb"), *fb = fopen(b, "rb");
-    int same = fa && fb, ca, cb;
-    while (same && ((ca = fgetc(fa)) != EOF || (cb = fgetc(fb)) != EOF)) same = ca == fgetc(fb);
-    if (same) same = fgetc(fb) == EOF;
-    if (fa) fclose(fa);
-    if (fb) fclose(fb);
-    return same;
-}
-
 /* The INF's name in the INF folder: its own when it lies there, an oem<N>.inf with the same text, or a new copy. */
 static char *inf_publish(const char *path, const char *inf_dir)
 {
@@ -163,7 +152,7 @@ static char *inf_publish(const char *path, const char *inf_dir)
         snprintf(name, sizeof name, "oem%d.inf", n);
         snprintf(target, sizeof target, "%s/%s", inf_dir, name);
         FILE *exists = fopen(target, "rb");
-        if (exists) { fclose(exists); if (same_file(path, target)) return strdup(name); continue; }
+        if (exists) { fclose(exists); if (inf_same_text(path, target)) return strdup(name); continue; }
         FILE *in = fopen(path, "rb"), *out = in ? fopen(target, "wb") : NULL;
         char buf[8192];
         size_t got;

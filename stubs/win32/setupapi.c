@@ -1129,3 +1129,14 @@ DR_EXPORT BOOL SetupGetInfDriverStoreLocationW(const WCHAR *fileName, void *alte
     free(found);
     return ok;
 }
+
+/* --- drvpkg: INF helpers shared with newdev and difxapi --- */
+/* Whether two INFs hold the same text (UTF-16 with BOM or 8-bit). */
+DR_EXPORT int inf_same_text(const char *a, const char *b)
+{
+    char *ta = read_text_file(a), *tb = ta ? read_text_file(b) : NULL;
+    int same = tb && strcmp(ta, tb) == 0;
+    free(ta);
+    free(tb);
+    return same;
+}
