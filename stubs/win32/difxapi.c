@@ -88,20 +88,14 @@ DR_EXPORT uint32_t DriverPackageUninstallW(const WCHAR *driverPackageInfPath, ui
     difx_log(DIFXAPI_INFO, 0, "Uninstalling the driver package '%s' ...", path);
     if (access(path, R_OK) != 0) { difx_log(DIFXAPI_ERROR, ERROR_FILE_NOT_FOUND, "The INF file '%s' does not exist.", path); free(path); return ERROR_FILE_NOT_FOUND; }
     /* The INF's copy in the INF folder: itself, or an oem<N>.inf with the same text. */
-    char inf_dir[4096], *slash = strrchr(path, '/');
-    snprintf(inf_dir, sizeof inf_dir, "%s/INF", root);
-    if (slash && (size_t)(slash - path) == strlen(inf_dir) && strncmp(path, inf_dir, slash - path) == 0) snprintf(published, sizeof published, "%s", path);
-    for (int n = 0; !published[0] && n < 10000; n++) {
-        char candidate[4200];
-        snprintf(candidate, sizeof candidate, "%s/oem%d.inf", inf_dir, n);
-        if (access(candidate, F_OK) == 0 && inf_same_text(path, candidate)) snprintf(published, sizeof published, "%s", candidate);
-    }
-    if (!published[0]) {
+    char *inf_dir = inf_dirid_folder("17", NULL, NULL);
+    if (!(name = inf_published(path, 0))) {
         difx_log(DIFXAPI_ERROR, ERROR_DRIVER_PACKAGE_NOT_IN_STORE, "The driver package '%s' is not in the driver store.", path);
         free(path);
+        free(inf_dir);
         return ERROR_DRIVER_PACKAGE_NOT_IN_STORE;
     }
-    name = strrchr(published, '/') + 1;
+    snprintf(published, sizeof published, "%s/%s", inf_dir, name);
     inf_file inf;
     inf_read(published, &inf);
 
@@ -143,5 +137,7 @@ DR_EXPORT uint32_t DriverPackageUninstallW(const WCHAR *driverPackageInfPath, ui
     }
     difx_log(result ? DIFXAPI_ERROR : DIFXAPI_SUCCESS, result, "Uninstalling the driver package '%s' ended.", path);
     free(path);
+    free(inf_dir);
+    free(name);
     return result;
 }

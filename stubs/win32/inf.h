@@ -18,5 +18,6 @@ DR_EXPORT int inf_fields(inf_file *inf, const char *line, char ***fields);
 DR_EXPORT void inf_free_fields(char **fields, int count);
 DR_EXPORT char *inf_dirid_folder(const char *dirid, const char *subdir, const char *inf_folder);
 DR_EXPORT int inf_same_text(const char *a, const char *b);
+DR_EXPORT char *inf_published(const char *path, int copy);
 
 #endif

@@ -142,28 +142,6 @@ static int version_compare(const char *a, const char *b)
     return 0;
 }
 
-/* The INF's name in the INF folder: its own when it lies there, an oem<N>.inf with the same text, or a new copy. */
-static char *inf_publish(const char *path, const char *inf_dir)
-{
-    const char *slash = strrchr(path, '/');
-    char name[64], target[4096];
-    if (slash && (size_t)(slash - path) == strlen(inf_dir) && strncmp(path, inf_dir, slash - path) == 0) return strdup(slash + 1);
-    for (int n = 0; n < 10000; n++) {
-        snprintf(name, sizeof name, "oem%d.inf", n);
-        snprintf(target, sizeof target, "%s/%s", inf_dir, name);
-        FILE *exists = fopen(target, "rb");
-        if (exists) { fclose(exists); if (inf_same_text(path, target)) return strdup(name); continue; }
-        FILE *in = fopen(path, "rb"), *out = in ? fopen(target, "wb") : NULL;
-        char buf[8192];
-        size_t got;
-        while (out && (got = fread(buf, 1, sizeof buf, in)) > 0) fwrite(buf, 1, got, out);
-        if (in) fclose(in);
-        if (out) fclose(out);
-        return out ? strdup(name) : NULL;
-    }
-    return NULL;
-}
-
 /* Creates the AddService service of the install section if it is new and starts it; its start type. */
 static int add_service(inf_file *inf, const char *install, char **service)
 {
@@ -201,7 +179,7 @@ DR_EXPORT BOOL UpdateDriverForPlugAndPlayDevicesW(void *hwndParent, const WCHAR 
     (void)hwndParent;
     const char *root = getenv("SystemRoot") ? getenv("SystemRoot") : getenv("windir");
     char *id = dr_u16_to_utf8(hardwareId), *path = dr_u16_to_utf8(fullInfPath);
-    char *desc = NULL, *section = NULL, *mfg = NULL, *published = NULL, *service = NULL, inf_dir[4096];
+    char *desc = NULL, *section = NULL, *mfg = NULL, *published = NULL, *service = NULL;
     int error = ERROR_SUCCESS, updated = 0, reboot = 0, boot = 0;
     inf_file inf;
     memset(&inf, 0, sizeof inf);
@@ -209,7 +187,6 @@ DR_EXPORT BOOL UpdateDriverForPlugAndPlayDevicesW(void *hwndParent, const WCHAR 
     if (!id || !*id || !path || !root || (installFlags & ~0x7u)) { error = installFlags & ~0x7u ? ERROR_INVALID_FLAGS : ERROR_INVALID_PARAMETER; goto done; }
     for (char *p = path; !strchr(path, '/') && *p; p++) if (*p == '\\') *p = '/';
     if (inf_read(path, &inf) != 0) { error = ERROR_FILE_NOT_FOUND; goto done; }
-    snprintf(inf_dir, sizeof inf_dir, "%s/INF", root);
 
     dr_lock();
     dr_devices_ensure();
@@ -246,7 +223,7 @@ DR_EXPORT BOOL UpdateDriverForPlugAndPlayDevicesW(void *hwndParent, const WCHAR 
             InstallHinfSectionW(NULL, NULL, wcmd, 0);
             error = errno;
             free(wcmd);
-            published = error == ERROR_SUCCESS ? inf_publish(path, inf_dir) : NULL;
+            published = error == ERROR_SUCCESS ? inf_published(path, 1) : NULL;
             if (!published) { if (!error) error = ERROR_ACCESS_DENIED; free(driver_ver); free(guid); free(cls); free(provider); break; }
             boot = add_service(&inf, install->name, &service) == 0;
             free(section);

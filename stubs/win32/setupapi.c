@@ -1131,6 +1131,7 @@ DR_EXPORT BOOL SetupGetInfDriverStoreLocationW(const WCHAR *fileName, void *alte
 }
 
 /* --- drvpkg: INF helpers shared with newdev and difxapi --- */
+#include <unistd.h>
 /* Whether two INFs hold the same text (UTF-16 with BOM or 8-bit). */
 DR_EXPORT int inf_same_text(const char *a, const char *b)
 {
@@ -1139,4 +1140,24 @@ DR_EXPORT int inf_same_text(const char *a, const char *b)
     free(ta);
     free(tb);
     return same;
+}
+
+/* The name of an INF's copy in the INF folder (malloc'd): its own when it lies there, else an oem<N>.inf with the same
+   text; with copy, else a new copy as the lowest free oem<N>.inf. NULL when there is none. */
+DR_EXPORT char *inf_published(const char *path, int copy)
+{
+    char *inf_dir = inf_dirid_folder("17", NULL, NULL), *name = NULL, *target, file[32];
+    const char *slash = strrchr(path, '/');
+    if (!inf_dir) return NULL;
+    if (slash && (size_t)(slash - path) == strlen(inf_dir) && strncmp(path, inf_dir, slash - path) == 0) name = strdup(slash + 1);
+    for (int n = 0; !name && n < 10000; n++) {
+        snprintf(file, sizeof file, "oem%d.inf", n);
+        if (asprintf(&target, "%s/%s", inf_dir, file) < 0) break;
+        int exists = access(target, F_OK) == 0;
+        if (exists && inf_same_text(path, target)) name = strdup(file);
+        free(target);
+        if (!exists && copy) { if (inf_copy_file(path, inf_dir, file) == 0) name = strdup(file); break; }
+    }
+    free(inf_dir);
+    return name;
 }
