@@ -45,34 +45,20 @@ static void difx_log(int event, uint32_t error, const char *format, const char *
     log_callback(event, error, wide, log_context);
 }
 
-/* Deletes the files that the CopyFiles lines of the INF's install sections copy. */
-static void delete_copied_files(inf_file *inf)
+static void log_deleted(const char *path)
 {
-    inf_section *dirs = inf_section_find(inf, "DestinationDirs");
+    difx_log(DIFXAPI_INFO, 0, "Deleted the file '%s'.", path);
+}
+
+/* Deletes the files that the CopyFiles lines of the INF's install sections copy. */
+static void delete_copied_files(inf_file *inf, const char *inf_folder)
+{
     for (int s = 0; s < inf->count; s++)
         for (int l = 0; l < inf->sections[s].count; l++) {
             const char *list = inf_line_value(inf->sections[s].lines[l], "CopyFiles");
             char **names;
             int nn = list ? inf_fields(inf, list, &names) : 0;
-            for (int n = 0; n < nn; n++) {
-                const char *dirline = NULL;
-                for (int pass = 0; pass < 2 && !dirline; pass++)
-                    for (int d = 0; dirs && d < dirs->count && !dirline; d++)
-                        dirline = inf_line_value(dirs->lines[d], pass == 0 && names[n][0] != '@' ? names[n] : "DefaultDestDir");
-                char **dir, *folder;
-                int nd = inf_fields(inf, dirline ? dirline : "10", &dir);
-                folder = inf_dirid_folder(dir[0], nd > 1 ? dir[1] : NULL, ".");
-                inf_free_fields(dir, nd);
-                inf_section *files = names[n][0] == '@' ? NULL : inf_section_find(inf, names[n]);
-                for (int f = 0; folder && f < (names[n][0] == '@' ? 1 : files ? files->count : 0); f++) {
-                    char **fields, path[4096];
-                    int nf = inf_fields(inf, names[n][0] == '@' ? names[n] + 1 : files->lines[f], &fields);
-                    snprintf(path, sizeof path, "%s/%s", folder, fields[0]);
-                    if (unlink(path) == 0) difx_log(DIFXAPI_INFO, 0, "Deleted the file '%s'.", path);
-                    inf_free_fields(fields, nf);
-                }
-                free(folder);
-            }
+            for (int n = 0; n < nn; n++) inf_copy_files(inf, names[n], inf_folder, log_deleted);
             if (nn) inf_free_fields(names, nn);
         }
 }
@@ -128,7 +114,7 @@ DR_EXPORT uint32_t DriverPackageUninstallW(const WCHAR *driverPackageInfPath, ui
     if (changed) dr_devices_save();
     dr_unlock();
 
-    if (flags & DRIVER_PACKAGE_DELETE_FILES) delete_copied_files(&inf);
+    if (flags & DRIVER_PACKAGE_DELETE_FILES) delete_copied_files(&inf, inf_dir);
     inf_free(&inf);
     uint32_t result = unlink(published) == 0 ? ERROR_SUCCESS : ERROR_ACCESS_DENIED;
     if (result == ERROR_SUCCESS) {

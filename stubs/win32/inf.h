@@ -17,6 +17,7 @@ DR_EXPORT char *inf_expand(inf_file *inf, const char *text);
 DR_EXPORT int inf_fields(inf_file *inf, const char *line, char ***fields);
 DR_EXPORT void inf_free_fields(char **fields, int count);
 DR_EXPORT char *inf_dirid_folder(const char *dirid, const char *subdir, const char *inf_folder);
+DR_EXPORT int inf_copy_files(inf_file *inf, const char *entry, const char *inf_folder, void (*removed)(const char *path));
 DR_EXPORT int inf_same_text(const char *a, const char *b);
 DR_EXPORT char *inf_published(const char *path, int copy);
 

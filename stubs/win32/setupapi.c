@@ -686,6 +686,7 @@ out:
  * difxapi stand-ins. */
 
 #include <sys/stat.h>
+#include <unistd.h>
 #include "inf.h"
 
 DR_EXPORT void inf_free(inf_file *inf)
@@ -948,8 +949,9 @@ static int inf_copy_file(const char *from, const char *folder, const char *name)
     return r;
 }
 
-/* A CopyFiles entry: a file section (lines "destination[,source]") or "@file". */
-static int inf_copy_files(inf_file *inf, const char *entry, const char *inf_folder)
+/* A CopyFiles entry: a file section (lines "destination[,source]") or "@file". With removed, its copies are deleted
+   instead, and removed gets the path of each. */
+DR_EXPORT int inf_copy_files(inf_file *inf, const char *entry, const char *inf_folder, void (*removed)(const char *path))
 {
     inf_section *dirs = inf_section_find(inf, "DestinationDirs");
     const char *dirline = NULL;
@@ -969,7 +971,8 @@ static int inf_copy_files(inf_file *inf, const char *entry, const char *inf_fold
         int n = inf_fields(inf, entry[0] == '@' ? entry + 1 : files->lines[i], &f);
         const char *dest = f[0], *source = n > 1 && f[1][0] ? f[1] : f[0];
         char *from;
-        if (asprintf(&from, "%s/%s", inf_folder, source) >= 0) {
+        if (removed) { if (asprintf(&from, "%s/%s", folder, dest) >= 0) { if (unlink(from) == 0) removed(from); free(from); } }
+        else if (asprintf(&from, "%s/%s", inf_folder, source) >= 0) {
             if (inf_copy_file(from, folder, dest) != 0) error = ERROR_FILE_NOT_FOUND;
             free(from);
         }
@@ -1009,7 +1012,7 @@ DR_EXPORT void InstallHinfSectionW(void *hwnd, void *module, const WCHAR *comman
             int nn = inf_fields(&inf, list, &names);
             for (int j = 0; j < nn; j++) {
                 inf_section *lines = d < 2 ? inf_section_find(&inf, names[j]) : NULL;
-                if (d == 2 && inf_copy_files(&inf, names[j], inf_folder) != ERROR_SUCCESS) error = ERROR_FILE_NOT_FOUND;
+                if (d == 2 && inf_copy_files(&inf, names[j], inf_folder, NULL) != ERROR_SUCCESS) error = ERROR_FILE_NOT_FOUND;
                 for (int k = 0; lines && k < lines->count; k++) {
                     char **f;
                     int n = inf_fields(&inf, lines->lines[k], &f);
@@ -1131,7 +1134,6 @@ DR_EXPORT BOOL SetupGetInfDriverStoreLocationW(const WCHAR *fileName, void *alte
 }
 
 /* --- drvpkg: INF helpers shared with newdev and difxapi --- */
-#include <unistd.h>
 /* Whether two INFs hold the same text (UTF-16 with BOM or 8-bit). */
 DR_EXPORT int inf_same_text(const char *a, const char *b)
 {
