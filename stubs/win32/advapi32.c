@@ -1257,7 +1257,8 @@ DR_EXPORT BOOL CreateProcessAsUserW(void *token, const WCHAR *applicationName, W
     pid_t pid = -1;
     posix_spawn_file_actions_t actions;
     posix_spawn_file_actions_init(&actions);
-    int rc = argc == 0 ? ENOENT : (dir && *dir && chdir(dir) != 0) ? ENOENT : posix_spawnp(&pid, app && *app ? app : argv[0], &actions, NULL, argv, environ);
+    if (dir && *dir) posix_spawn_file_actions_addchdir_np(&actions, dir);
+    int rc = argc == 0 ? ENOENT : posix_spawnp(&pid, app && *app ? app : argv[0], &actions, NULL, argv, environ);
     posix_spawn_file_actions_destroy(&actions);
     free(line); free(app); free(dir);
     if (rc != 0) { dr_set_error(rc == ENOENT ? ERROR_FILE_NOT_FOUND : ERROR_ACCESS_DENIED); return FALSE; }
