@@ -1226,6 +1226,8 @@ DR_EXPORT BOOL SaferCloseLevel(void *levelHandle)
 
 typedef struct { void *hProcess, *hThread; uint32_t dwProcessId, dwThreadId; } PROCESS_INFORMATION;
 
+WCHAR **CommandLineToArgvW(const WCHAR *cmdLine, int32_t *numArgs);
+
 static void *reap_child(void *pid)
 {
     waitpid((pid_t)(intptr_t)pid, NULL, 0);
@@ -1238,29 +1240,24 @@ DR_EXPORT BOOL CreateProcessAsUserW(void *token, const WCHAR *applicationName, W
 {
     (void)processAttributes; (void)threadAttributes; (void)inheritHandles; (void)creationFlags; (void)environment; (void)startupInfo;
     if ((long)(intptr_t)token != (long)getuid()) { dr_set_error(ERROR_PRIVILEGE_NOT_HELD); return FALSE; }
-    char *line = dr_u16_to_utf8(commandLine ? commandLine : applicationName), *argv[64], *out;
+    const WCHAR *line = commandLine ? commandLine : applicationName;
     char *app = dr_u16_to_utf8(applicationName), *dir = dr_u16_to_utf8(currentDirectory);
-    int argc = 0, quoted = 0;
-    if (!line || !processInformation) { free(line); free(app); free(dir); dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
-    /* Windows' quoting: blanks part the arguments outside double quotes. */
-    out = line;
-    for (char *p = line; *p; ) {
-        while (*p && isspace((unsigned char)*p)) p++;
-        if (!*p || argc == 63) break;
-        argv[argc++] = out;
-        for (quoted = 0; *p && (quoted || !isspace((unsigned char)*p)); p++)
-            if (*p == '"') quoted = !quoted; else *out++ = *p;
-        if (*p) p++;
-        *out++ = '\0';
-    }
+    int32_t argc = 0;
+    if (!line || !processInformation) { free(app); free(dir); dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
+    /* Windows' quoting, by the shell32 stand-in. */
+    WCHAR **wargv = *line ? CommandLineToArgvW(line, &argc) : NULL;
+    char *argv[argc + 1];
+    for (int32_t i = 0; i < argc; i++) argv[i] = dr_u16_to_utf8(wargv[i]);
     argv[argc] = NULL;
+    free(wargv);
     pid_t pid = -1;
     posix_spawn_file_actions_t actions;
     posix_spawn_file_actions_init(&actions);
     if (dir && *dir) posix_spawn_file_actions_addchdir_np(&actions, dir);
     int rc = argc == 0 ? ENOENT : posix_spawnp(&pid, app && *app ? app : argv[0], &actions, NULL, argv, environ);
     posix_spawn_file_actions_destroy(&actions);
-    free(line); free(app); free(dir);
+    for (int32_t i = 0; i < argc; i++) free(argv[i]);
+    free(app); free(dir);
     if (rc != 0) { dr_set_error(rc == ENOENT ? ERROR_FILE_NOT_FOUND : ERROR_ACCESS_DENIED); return FALSE; }
     pthread_t reaper;
     if (pthread_create(&reaper, NULL, reap_child, (void *)(intptr_t)pid) == 0) pthread_detach(reaper);
