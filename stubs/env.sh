@@ -23,12 +23,12 @@ export DR_DEVICES_FILE="${DR_DEVICES_FILE:-$_dr_stubs_out/devices.txt}"
 export DR_SERVICES_FILE="${DR_SERVICES_FILE:-$_dr_stubs_out/services.txt}"
 export SystemRoot="$_dr_stubs_out/Windows"
 export windir="$SystemRoot"
-unset _dr_stubs_out
 #   MONO_EVENTLOG_TYPE the event logs (Application, System, ...) that EventLog.WriteEntry writes and WMI's
 #                    Win32_NTLogEvent reads: Mono's file store in eventlog/ beside the stand-ins
-export MONO_EVENTLOG_TYPE="${MONO_EVENTLOG_TYPE:-local:$(dirname "$MONO_CONFIG")/eventlog}"
+export MONO_EVENTLOG_TYPE="${MONO_EVENTLOG_TYPE:-local:$_dr_stubs_out/eventlog}"
 # appcmds: the machine's own power and session requests (ExitWindowsEx, LockWorkStation, SetSuspendState,
 # SetSystemPowerState) are recorded, a line each, in DR_POWER_REQUESTS_FILE, never carried out; the restore points
 # that SRSetRestorePointW makes (and WMI's SystemRestore lists) are the lines of DR_RESTORE_POINTS_FILE.
-export DR_POWER_REQUESTS_FILE="${DR_POWER_REQUESTS_FILE:-$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/out/power-requests.txt}"
-export DR_RESTORE_POINTS_FILE="${DR_RESTORE_POINTS_FILE:-$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/out/restore-points.txt}"
+export DR_POWER_REQUESTS_FILE="${DR_POWER_REQUESTS_FILE:-$_dr_stubs_out/power-requests.txt}"
+export DR_RESTORE_POINTS_FILE="${DR_RESTORE_POINTS_FILE:-$_dr_stubs_out/restore-points.txt}"
+unset _dr_stubs_out
