@@ -166,10 +166,11 @@ namespace System.Management
             o.className = c.Name;
             // keyName: the key property, or the keys separated by ',' (Win32_NTLogEvent: Logfile,RecordNumber).
             List<string> keys = new List<string>();
+            string[] keyNames = keyName.Split(',');
             for (int i = 0; i < c.Names.Length; i++)
             {
                 o.properties.Add(new PropertyData(c.Names[i], c.Types[i], c.Arrays[i], values[i]));
-                if (Array.IndexOf(keyName.Split(','), c.Names[i]) >= 0)
+                if (Array.IndexOf(keyNames, c.Names[i]) >= 0)
                     keys.Add(c.Names[i] + (values[i] is string || values[i] == null ? "=\"" + Convert.ToString(values[i], CultureInfo.InvariantCulture).Replace("\\", "\\\\") + "\""
                                                                                    : "=" + Convert.ToString(values[i], CultureInfo.InvariantCulture)));
             }
