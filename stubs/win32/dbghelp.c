@@ -355,8 +355,7 @@ DR_EXPORT BOOL MiniDumpWriteDump(void *hProcess, uint32_t processId, intptr_t hF
     info[28] = 0x00; info[29] = 0x01; /* VER_SUITE_SINGLEUSERTS */
     ok &= dump_put(hFile, &out, info, sizeof info);
     WCHAR text[4096 + 2];
-    uint32_t units = (uint32_t)dr_utf8_to_u16("Service Pack 1", text + 2, 4096);
-    strings += 4 + 2 * (uint64_t)units + 2;
+    strings += 4 + 2 * (uint64_t)dr_utf8_u16len("Service Pack 1") + 2;
     ok &= dump_put(hFile, &out, &threadCount, 4);
     for (uint32_t t = 0; t < threadCount; t++) {
         uint32_t thread[12] = { threads[t] };
@@ -380,7 +379,7 @@ DR_EXPORT BOOL MiniDumpWriteDump(void *hProcess, uint32_t processId, intptr_t hF
     }
     /* MINIDUMP_STRING: the length in bytes without the NUL, then the text. */
     for (uint32_t m = 0; m <= moduleCount; m++) {
-        units = (uint32_t)dr_utf8_to_u16(m == 0 ? "Service Pack 1" : modules[m - 1].path, text + 2, 4096);
+        uint32_t units = (uint32_t)dr_utf8_to_u16(m == 0 ? "Service Pack 1" : modules[m - 1].path, text + 2, 4096);
         uint32_t length = 2 * units;
         memcpy(text, &length, 4);
         ok &= dump_put(hFile, &out, text, 4 + 2 * (size_t)units + 2);
