@@ -13,7 +13,6 @@
 #include <string.h>
 
 #define NO_ERROR 0
-#define ERROR_INVALID_ADDRESS 487
 
 static __thread uint32_t last_error;
 static __thread char *last_text, *last_provider;
