@@ -266,8 +266,8 @@ void dr_devlog_new_devices(char **before);
 BOOL dr_power_request(const char *call, const char *format, ...);
 
 /* --- drvpkg: shadow copies (vssapi DoSnapshotSet makes them; kernel32 CopyFileW reads
-   "\\?\GLOBALROOT\Device\HarddiskVolumeShadowCopy<number>\<path>" as <volume>/<path>: a shadow copy is the live volume) --- */
+   "\\?\GLOBALROOT\Device\HarddiskVolumeShadowCopy<number>\<path>" as <volume>/<path>: a shadow copy is the live volume;
+   its number is the handle's value, the handle's object the volume's folder) --- */
 #define DR_H_SHADOW_COPY 0x72
-typedef struct { unsigned number; char *volume; } dr_shadow_copy;
 
 #endif

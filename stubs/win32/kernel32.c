@@ -1133,14 +1133,6 @@ DR_EXPORT void *GetProcAddress(void *hModule, const char *procName)
     return proc;
 }
 
-static int shadow_copy_cb_number;
-static char *shadow_copy_cb_volume;
-static void shadow_copy_cb(uintptr_t h, void *object, void *ctx)
-{
-    (void)h; (void)ctx;
-    if (((dr_shadow_copy *)object)->number == (unsigned)shadow_copy_cb_number) shadow_copy_cb_volume = strdup(((dr_shadow_copy *)object)->volume);
-}
-
 /* A file name with '\' as '/'; a file of a shadow copy's device object is that file of its volume's folder. */
 static char *host_file_name(const WCHAR *fileName)
 {
@@ -1148,12 +1140,9 @@ static char *host_file_name(const WCHAR *fileName)
     int number, end = 0;
     if (name && sscanf(name, "\\\\?\\GLOBALROOT\\Device\\HarddiskVolumeShadowCopy%d%n", &number, &end) == 1 && strchr("\\/", name[end])) {
         dr_lock();
-        shadow_copy_cb_number = number;
-        shadow_copy_cb_volume = NULL;
-        dr_handle_foreach(DR_H_SHADOW_COPY, shadow_copy_cb, NULL);
-        if (shadow_copy_cb_volume && asprintf(&mapped, "%s/%s", shadow_copy_cb_volume, name + end + (name[end] != 0)) < 0) mapped = NULL;
+        const char *volume = dr_handle_get((unsigned)number, DR_H_SHADOW_COPY);
+        if (volume && asprintf(&mapped, "%s/%s", volume, name + end + (name[end] != 0)) < 0) mapped = NULL;
         dr_unlock();
-        free(shadow_copy_cb_volume);
         free(name);
         name = mapped ? mapped : strdup("");
     }

@@ -62,8 +62,6 @@ typedef struct {
     snapshot snapshots[MAX_VOLUMES];
 } backup_components;
 
-static unsigned shadow_copy_number;
-
 static void new_guid(DR_GUID *g)
 {
     if (getrandom(g, sizeof *g, 0) != sizeof *g) memset(g, 0, sizeof *g);
@@ -121,9 +119,7 @@ static HRESULT finished(void **async)
 /* Deletes snapshot i of the set: its shadow copy handle goes. */
 static void delete_snapshot(backup_components *b, int i)
 {
-    dr_shadow_copy *copy = dr_handle_close(b->snapshots[i].copy, DR_H_SHADOW_COPY);
-    if (copy) free(copy->volume);
-    free(copy);
+    dr_handle_close(b->snapshots[i].copy, DR_H_SHADOW_COPY);
     free(b->snapshots[i].volume);
     b->snapshots[i] = b->snapshots[--b->count];
 }
@@ -201,10 +197,7 @@ static HRESULT DoSnapshotSet(backup_components *b, void **async)
     struct timespec now;
     clock_gettime(CLOCK_REALTIME, &now);
     for (int i = 0; i < b->count; i++) {
-        dr_shadow_copy *copy = malloc(sizeof *copy);
-        copy->number = __atomic_add_fetch(&shadow_copy_number, 1, __ATOMIC_SEQ_CST);
-        copy->volume = strdup(b->snapshots[i].volume);
-        b->snapshots[i].copy = dr_handle_new(DR_H_SHADOW_COPY, copy);
+        b->snapshots[i].copy = dr_handle_new(DR_H_SHADOW_COPY, b->snapshots[i].volume);
         b->snapshots[i].created = ((int64_t)now.tv_sec + 11644473600LL) * 10000000 + now.tv_nsec / 100;
     }
     b->set_started = 0;
@@ -239,10 +232,9 @@ static HRESULT GetSnapshotProperties(backup_components *b, DR_GUID id, VSS_SNAPS
     if (!prop) return E_INVALIDARG;
     for (int i = 0; i < b->count; i++) {
         snapshot *s = &b->snapshots[i];
-        dr_shadow_copy *copy = s->copy ? dr_handle_get(s->copy, DR_H_SHADOW_COPY) : NULL;
-        if (!copy || memcmp(&id, &s->id, sizeof id)) continue;
+        if (!s->copy || memcmp(&id, &s->id, sizeof id)) continue;
         char device[64], host[256] = "";
-        snprintf(device, sizeof device, "\\\\?\\GLOBALROOT\\Device\\HarddiskVolumeShadowCopy%u", copy->number);
+        snprintf(device, sizeof device, "\\\\?\\GLOBALROOT\\Device\\HarddiskVolumeShadowCopy%u", (unsigned)s->copy);
         gethostname(host, sizeof host - 1);
         memset(prop, 0, sizeof *prop);
         prop->snapshotId = s->id;
