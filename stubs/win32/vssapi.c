@@ -197,6 +197,7 @@ static HRESULT DoSnapshotSet(backup_components *b, void **async)
     struct timespec now;
     clock_gettime(CLOCK_REALTIME, &now);
     for (int i = 0; i < b->count; i++) {
+        if (b->snapshots[i].copy) continue;
         b->snapshots[i].copy = dr_handle_new(DR_H_SHADOW_COPY, b->snapshots[i].volume);
         b->snapshots[i].created = ((int64_t)now.tv_sec + 11644473600LL) * 10000000 + now.tv_nsec / 100;
     }
