@@ -1072,18 +1072,16 @@ DR_EXPORT BOOL DeviceIoControl(void *device, uint32_t code, void *in, uint32_t i
 
 /* DeleteFileW: deletes a file ('\' as '/') as Windows does: a missing file ERROR_FILE_NOT_FOUND, a missing folder on
    its path ERROR_PATH_NOT_FOUND, a folder or a read-only file ERROR_ACCESS_DENIED. */
+static char *host_file_name(const WCHAR *fileName);
+static int missing_file_error(char *file);
 DR_EXPORT BOOL DeleteFileW(const WCHAR *fileName)
 {
-    char *file = dr_u16_to_utf8(fileName), *slash;
+    char *file = host_file_name(fileName);
     struct stat st;
     int error = ERROR_SUCCESS;
-    for (char *p = file; p && *p; p++) if (*p == '\\') *p = '/';
     if (!file || !*file) error = ERROR_PATH_NOT_FOUND;
-    else if (stat(file, &st) != 0) {
-        int missing = errno == ENOENT;
-        if ((slash = strrchr(file, '/')) && slash != file) *slash = 0;
-        error = missing && (!slash || slash == file || stat(file, &st) == 0) ? ERROR_FILE_NOT_FOUND : ERROR_PATH_NOT_FOUND;
-    } else if (S_ISDIR(st.st_mode) || !(st.st_mode & S_IWUSR) || unlink(file) != 0) error = ERROR_ACCESS_DENIED;
+    else if (stat(file, &st) != 0) error = errno == ENOENT ? missing_file_error(file) : ERROR_PATH_NOT_FOUND;
+    else if (S_ISDIR(st.st_mode) || !(st.st_mode & S_IWUSR) || unlink(file) != 0) error = ERROR_ACCESS_DENIED;
     free(file);
     dr_set_error(error);
     return error == ERROR_SUCCESS;
