@@ -1025,21 +1025,17 @@ DR_EXPORT BOOL MoveFileExW(const WCHAR *existingFileName, const WCHAR *newFileNa
 #define FSCTL_MARK_VOLUME_DIRTY 0x00090030u
 #define FSCTL_IS_VOLUME_DIRTY 0x00090078u
 static int volume_dirty[26];
+DR_EXPORT uint32_t GetLogicalDrives(void);
 
 DR_EXPORT void *CreateFileW(const WCHAR *fileName, uint32_t access, uint32_t share, void *security, uint32_t disposition,
                             uint32_t flags, void *templateFile)
 {
     (void)access; (void)share; (void)security; (void)disposition; (void)flags; (void)templateFile;
-    char *name = dr_u16_to_utf8(fileName), value[32];
+    char *name = dr_u16_to_utf8(fileName);
     int letter = name && strlen(name) == 6 && strncmp(name, "\\\\.\\", 4) == 0 && isalpha((unsigned char)name[4]) && name[5] == ':'
                  ? toupper((unsigned char)name[4]) : 0;
-    dr_reg_value *values;
-    int n = letter ? dr_reg_values("HKLM\\SYSTEM\\MountedDevices", &values) : 0, found = 0;
-    snprintf(value, sizeof value, "\\DosDevices\\%c:", letter);
-    for (int i = 0; i < n; i++) found |= dr_strcaseeq(values[i].name, value);
-    if (n > 0) dr_reg_free_values(values, n);
     free(name);
-    if (!found) { dr_set_error(ERROR_FILE_NOT_FOUND); return (void *)(intptr_t)-1; }
+    if (!letter || !(GetLogicalDrives() & (1u << (letter - 'A')))) { dr_set_error(ERROR_FILE_NOT_FOUND); return (void *)(intptr_t)-1; }
     int *object = malloc(sizeof(int));
     *object = letter - 'A';
     dr_set_error(ERROR_SUCCESS);
