@@ -269,5 +269,7 @@ BOOL dr_power_request(const char *call, const char *format, ...);
    "\\?\GLOBALROOT\Device\HarddiskVolumeShadowCopy<number>\<path>" as <volume>/<path>: a shadow copy is the live volume;
    its number is the handle's value, the handle's object the volume's folder) --- */
 #define DR_H_SHADOW_COPY 0x72
+/* kernel32's volume handles (CreateFileW "\\.\X:"), closed by CloseHandle */
+#define DR_H_VOLUME 0x70
 
 #endif

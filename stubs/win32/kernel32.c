@@ -469,7 +469,7 @@ DR_EXPORT BOOL Module32NextW(void *hSnapshot, MODULEENTRY32W *me) { return snap_
 DR_EXPORT BOOL CloseHandle(void *handle)
 {
     int kind = dr_handle_kind((uintptr_t)handle);
-    if (kind != DR_H_PROCESS && kind != DR_H_SNAPSHOT && kind != DR_H_THREAD && kind != DR_H_OBJECT && kind != 0x70 /* DR_H_VOLUME */) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (kind != DR_H_PROCESS && kind != DR_H_SNAPSHOT && kind != DR_H_THREAD && kind != DR_H_OBJECT && kind != DR_H_VOLUME) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
     void *o = dr_handle_close((uintptr_t)handle, kind);
     if (kind == DR_H_SNAPSHOT) {
         snapshot *s = o;
@@ -1017,7 +1017,6 @@ DR_EXPORT BOOL MoveFileExW(const WCHAR *existingFileName, const WCHAR *newFileNa
 /* Volumes: "\\.\X:" opens the volume of a drive letter that HKLM\SYSTEM\MountedDevices names (\DosDevices\X:). Its
    dirty flag (FSCTL_MARK_VOLUME_DIRTY, FSCTL_IS_VOLUME_DIRTY) is a plain flag of the stand-in, set until the next
    system start; lock, dismount and unlock are accepted. */
-#define DR_H_VOLUME 0x70
 #define ERROR_INVALID_FUNCTION 1
 #define FSCTL_LOCK_VOLUME 0x00090018u
 #define FSCTL_UNLOCK_VOLUME 0x0009001Cu
