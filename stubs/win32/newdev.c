@@ -185,7 +185,7 @@ DR_EXPORT BOOL UpdateDriverForPlugAndPlayDevicesW(void *hwndParent, const WCHAR 
     memset(&inf, 0, sizeof inf);
     if (rebootRequired) *rebootRequired = FALSE;
     if (!id || !*id || !path || !root || (installFlags & ~0x7u)) { error = installFlags & ~0x7u ? ERROR_INVALID_FLAGS : ERROR_INVALID_PARAMETER; goto done; }
-    for (char *p = path; !strchr(path, '/') && *p; p++) if (*p == '\\') *p = '/';
+    if (!strchr(path, '/')) for (char *p = path; *p; p++) if (*p == '\\') *p = '/';
     if (inf_read(path, &inf) != 0) { error = ERROR_FILE_NOT_FOUND; goto done; }
 
     dr_lock();
