@@ -180,6 +180,7 @@ DR_EXPORT BOOL UpdateDriverForPlugAndPlayDevicesW(void *hwndParent, const WCHAR 
     const char *root = getenv("SystemRoot") ? getenv("SystemRoot") : getenv("windir");
     char *id = dr_u16_to_utf8(hardwareId), *path = dr_u16_to_utf8(fullInfPath);
     char *desc = NULL, *section = NULL, *mfg = NULL, *published = NULL, *service = NULL;
+    char *driver_ver = NULL, *comma = NULL, *guid = NULL, *cls = NULL, *provider = NULL, date[48] = "";
     int error = ERROR_SUCCESS, updated = 0, reboot = 0, boot = 0;
     inf_file inf;
     memset(&inf, 0, sizeof inf);
@@ -187,6 +188,11 @@ DR_EXPORT BOOL UpdateDriverForPlugAndPlayDevicesW(void *hwndParent, const WCHAR 
     if (!id || !*id || !path || !root || (installFlags & ~0x7u)) { error = installFlags & ~0x7u ? ERROR_INVALID_FLAGS : ERROR_INVALID_PARAMETER; goto done; }
     if (!strchr(path, '/')) for (char *p = path; *p; p++) if (*p == '\\') *p = '/';
     if (inf_read(path, &inf) != 0) { error = ERROR_FILE_NOT_FOUND; goto done; }
+    driver_ver = inf_value(&inf, "Version", "DriverVer");
+    guid = inf_value(&inf, "Version", "ClassGuid"); cls = inf_value(&inf, "Version", "Class"); provider = inf_value(&inf, "Version", "Provider");
+    if (driver_ver && (comma = strchr(driver_ver, ','))) *comma++ = 0;
+    unsigned long new_date = date_number(driver_ver);
+    if (new_date) snprintf(date, sizeof date, "%lu-%lu-%lu", new_date / 100 % 100, new_date % 100, new_date / 10000);
 
     dr_lock();
     dr_devices_ensure();
@@ -198,33 +204,28 @@ DR_EXPORT BOOL UpdateDriverForPlugAndPlayDevicesW(void *hwndParent, const WCHAR 
             continue;
         matching++;
         if (!section && !inf_find_model(&inf, id, &desc, &section, &mfg)) break;
-        char *driver_ver = inf_value(&inf, "Version", "DriverVer"), *comma = driver_ver ? strchr(driver_ver, ',') : NULL;
-        char *guid = inf_value(&inf, "Version", "ClassGuid"), *cls = inf_value(&inf, "Version", "Class"), *provider = inf_value(&inf, "Version", "Provider");
         const char *old = dr_rec_get(dev, "Driver");
-        char key[1024], date[48] = "";
-        if (comma) *comma++ = 0;
-        unsigned long new_date = date_number(driver_ver);
-        if (new_date) snprintf(date, sizeof date, "%lu-%lu-%lu", new_date / 100 % 100, new_date % 100, new_date / 10000);
+        char key[1024];
         if (old && *old && dr_device_problem(dev) != 0x1C && !(installFlags & INSTALLFLAG_FORCE)) {
             snprintf(key, sizeof key, "HKLM\\SYSTEM\\CurrentControlSet\\Control\\Class\\%s", old);
             char *old_date = dr_reg_get_string(key, "DriverDate"), *old_ver = dr_reg_get_string(key, "DriverVersion");
             unsigned long od = date_number(old_date);
             int newer = new_date > od || (new_date == od && version_compare(comma, old_ver) > 0);
             free(old_date); free(old_ver);
-            if (!newer) { free(driver_ver); free(guid); free(cls); free(provider); continue; }
+            if (!newer) continue;
         }
         /* The INF in the INF folder, its install section run and its service. */
         if (!published) {
             inf_section *install = inf_decorated(&inf, section);
             char cmd[4600];
-            if (!install) { error = ERROR_SECTION_NOT_FOUND; free(driver_ver); free(guid); free(cls); free(provider); break; }
+            if (!install) { error = ERROR_SECTION_NOT_FOUND; break; }
             snprintf(cmd, sizeof cmd, "%s 128 %s", install->name, path);
             WCHAR *wcmd = u16(cmd);
             InstallHinfSectionW(NULL, NULL, wcmd, 0);
             error = errno;
             free(wcmd);
             published = error == ERROR_SUCCESS ? inf_published(path, 1) : NULL;
-            if (!published) { if (!error) error = ERROR_ACCESS_DENIED; free(driver_ver); free(guid); free(cls); free(provider); break; }
+            if (!published) { if (!error) error = ERROR_ACCESS_DENIED; break; }
             boot = add_service(&inf, install->name, &service) == 0;
             free(section);
             section = strdup(install->name);
@@ -271,7 +272,6 @@ DR_EXPORT BOOL UpdateDriverForPlugAndPlayDevicesW(void *hwndParent, const WCHAR 
         if (dr_device_problem(dev) != 0x16) { reboot |= boot && dr_device_started(dev); dr_rec_set(dev, "Problem", NULL); dr_rec_set(dev, "Started", NULL); }
         dr_devlog_section("Device Install (UpdateDriverForPlugAndPlayDevices)", dr_rec_get(dev, "InstanceId"), published);
         updated++;
-        free(driver_ver); free(guid); free(cls); free(provider);
     }
     if (updated) dr_devices_save();
     dr_unlock();
@@ -280,6 +280,7 @@ DR_EXPORT BOOL UpdateDriverForPlugAndPlayDevicesW(void *hwndParent, const WCHAR 
 done:
     inf_free(&inf);
     free(id); free(path); free(desc); free(section); free(mfg); free(published); free(service);
+    free(driver_ver); free(guid); free(cls); free(provider);
     dr_set_error(error);
     return error == ERROR_SUCCESS;
 }
