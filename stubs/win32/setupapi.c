@@ -13,6 +13,7 @@
  */
 #define _GNU_SOURCE
 #include "drstate.h"
+#include "inf.h"
 
 #include <stdio.h>
 #include <stdlib.h>
@@ -513,7 +514,7 @@ DR_EXPORT BOOL SetupDiGetINFClassW(const WCHAR *infName, DR_GUID *classGuid, WCH
     for (char *p = path; *p; p++) if (*p == '\\') *p = '/';
     /* A bare file name is looked for in the INF folder of Windows (the DevicePath). */
     char *full = NULL;
-    if (!strchr(path, '/') && getenv("SystemRoot") && asprintf(&full, "%s/INF/%s", getenv("SystemRoot"), path) > 0) { free(path); path = full; }
+    if (!strchr(path, '/') && (full = inf_dirid_folder("17", path, NULL))) { free(path); path = full; }
     char *text = read_text_file(path);
     free(path);
     if (!text) { dr_set_error(ERROR_FILE_NOT_FOUND); return FALSE; }
@@ -687,7 +688,6 @@ out:
 
 #include <sys/stat.h>
 #include <unistd.h>
-#include "inf.h"
 
 DR_EXPORT void inf_free(inf_file *inf)
 {
@@ -1113,7 +1113,7 @@ DR_EXPORT BOOL SetupGetInfDriverStoreLocationW(const WCHAR *fileName, void *alte
     char *path = dr_u16_to_utf8(fileName), *full = NULL, *found = NULL, *text, store[4096];
     if (!path || !*path || !root) { free(path); dr_set_error(ERROR_INVALID_PARAMETER); return FALSE; }
     for (char *p = path; *p; p++) if (*p == '\\') *p = '/';
-    if (!strchr(path, '/') && asprintf(&full, "%s/INF/%s", root, path) > 0) { free(path); path = full; }
+    if (!strchr(path, '/') && (full = inf_dirid_folder("17", path, NULL))) { free(path); path = full; }
     if (!(text = read_text_file(path))) { free(path); dr_set_error(ERROR_FILE_NOT_FOUND); return FALSE; }
     snprintf(store, sizeof store, "%s/System32/DriverStore/FileRepository/", root);
     if (!strncasecmp(path, store, strlen(store))) found = strdup(path);
