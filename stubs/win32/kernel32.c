@@ -912,14 +912,12 @@ static uint32_t put_message(const char *text, uint32_t flags, WCHAR **buffer, in
 {
     char *line;
     if (asprintf(&line, "%s\r\n", text) < 0) { dr_set_error(ERROR_NOT_ENOUGH_MEMORY); return 0; }
-    size_t units = dr_utf8_u16len(line) + 1;
+    uint32_t units = (uint32_t)dr_utf8_u16len(line) + 1;
     WCHAR *out = (WCHAR *)buffer;
-    if (flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) out = *buffer = malloc(units * sizeof(WCHAR));
-    else if (!buffer || (size_t)size < units) { free(line); dr_set_error(ERROR_INSUFFICIENT_BUFFER); return 0; }
-    dr_utf8_to_u16(line, out, units);
+    if (flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) { out = buffer ? (*buffer = malloc(units * sizeof(WCHAR))) : NULL; size = (int32_t)units; }
+    BOOL fit = dr_copy_out_u16(line, out, (uint32_t)size, NULL);
     free(line);
-    dr_set_error(ERROR_SUCCESS);
-    return (uint32_t)(units - 1);
+    return fit ? units - 1 : 0;
 }
 
 DR_EXPORT void *LocalFree(void *memory)
