@@ -196,6 +196,7 @@ static const char *message_text(int ntdll, uint32_t id);
 DR_EXPORT uint32_t FormatMessageW(uint32_t flags, void *source, int32_t messageId, int32_t languageId, WCHAR **buffer, int32_t size, void **arguments)
 {
     (void)languageId; (void)arguments;
+    const char *text;
     if ((flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) && buffer) *buffer = NULL;
     if (flags & FORMAT_MESSAGE_FROM_HMODULE && source) {
         module *m;
@@ -205,13 +206,13 @@ DR_EXPORT uint32_t FormatMessageW(uint32_t flags, void *source, int32_t messageI
         dr_unlock();
         if (!m) { dr_set_error(ERROR_INVALID_HANDLE); return 0; }
         /* ntdll's message table holds the NTSTATUS texts; the other modules here are stand-in libraries without one. */
-        if (ntdll && message_text(1, (uint32_t)messageId)) return put_message(message_text(1, (uint32_t)messageId), flags, buffer, size);
+        if (ntdll && (text = message_text(1, (uint32_t)messageId))) return put_message(text, flags, buffer, size);
         dr_set_error(ntdll ? ERROR_MR_MID_NOT_FOUND : ERROR_RESOURCE_TYPE_NOT_FOUND);
         return 0;
     }
     if (flags & (FORMAT_MESSAGE_FROM_HMODULE | FORMAT_MESSAGE_FROM_SYSTEM)) {
         /* The system's message table: Windows' texts of the error codes the stand-ins set. */
-        if (message_text(0, (uint32_t)messageId)) return put_message(message_text(0, (uint32_t)messageId), flags, buffer, size);
+        if ((text = message_text(0, (uint32_t)messageId))) return put_message(text, flags, buffer, size);
         dr_set_error(ERROR_MR_MID_NOT_FOUND);
         return 0;
     }
