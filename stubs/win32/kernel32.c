@@ -856,13 +856,14 @@ DR_EXPORT BOOL SetSystemPowerState(BOOL suspend, BOOL force)
  * that the stand-ins set. A message handed out with FORMAT_MESSAGE_ALLOCATE_BUFFER is freed with LocalFree. */
 
 static const struct { uint32_t id; const char *text; } win32_messages[] = {
-    { 0, "The operation completed successfully." }, { 2, "The system cannot find the file specified." },
+    { 0, "The operation completed successfully." }, { 1, "Incorrect function." }, { 2, "The system cannot find the file specified." },
     { 3, "The system cannot find the path specified." },
     { 5, "Access is denied." }, { 6, "The handle is invalid." }, { 8, "Not enough storage is available to process this command." },
     { 11, "An attempt was made to load a program with an incorrect format." }, { 13, "The data is invalid." },
     { 18, "There are no more files." }, { 24, "The program issued a command but the command length is incorrect." },
-    { 50, "The request is not supported." }, { 87, "The parameter is incorrect." },
-    { 122, "The data area passed to a system call is too small." },
+    { 32, "The process cannot access the file because it is being used by another process." },
+    { 50, "The request is not supported." }, { 80, "The file exists." }, { 87, "The parameter is incorrect." },
+    { 112, "There is not enough space on the disk." }, { 122, "The data area passed to a system call is too small." },
     { 123, "The filename, directory name, or volume label syntax is incorrect." }, { 124, "The system call level is not correct." },
     { 126, "The specified module could not be found." }, { 127, "The specified procedure could not be found." },
     { 183, "Cannot create a file when that file already exists." }, { 193, "%1 is not a valid Win32 application." },
@@ -881,6 +882,7 @@ static const struct { uint32_t id; const char *text; } win32_messages[] = {
     { 1314, "A required privilege is not held by the client." }, { 1400, "Invalid window handle." }, { 1401, "Invalid menu handle." },
     { 1402, "Invalid cursor handle." }, { 1404, "Invalid hook handle." }, { 1426, "Invalid hook procedure type." },
     { 1427, "Invalid hook procedure." }, { 1428, "Cannot set nonlocal hook without a module handle." },
+    { 1722, "The RPC server is unavailable." },
     { 1784, "The supplied user buffer is not valid for the requested operation." },
     { 1813, "The specified resource type cannot be found in the image file." },
     { 1814, "The specified resource name cannot be found in the image file." },
