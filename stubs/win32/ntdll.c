@@ -252,69 +252,6 @@ static uint32_t put_counted(const char *text, void *info, uint32_t length, uint3
 static int32_t nice_priority(int nice) { return nice > 10 ? 4 : nice > 0 ? 6 : nice == 0 ? 8 : nice >= -10 ? 10 : 13; }
 
 typedef struct {
-    intptr_t ExitStatus;
-    void *PebBaseAddress;
-    uintptr_t AffinityMask;
-    intptr_t BasePriority;
-    uintptr_t UniqueProcessId, InheritedFromUniqueProcessId;
-} PROCESS_BASIC_INFORMATION;
-
-DR_EXPORT uint32_t NtQueryInformationProcess(void *hProcess, int32_t infoClass, void *info, uint32_t length, uint32_t *returnLength)
-{
-    int pid = process_handle_pid(hProcess);
-    char path[64], buf[1024];
-    if (pid < 0) return STATUS_INVALID_HANDLE;
-    if (status_number(pid, "Tgid:") < 0) return STATUS_INVALID_HANDLE;
-    switch (infoClass) {
-    case 0: { /* ProcessBasicInformation */
-        PROCESS_BASIC_INFORMATION pbi;
-        int ppid = 0, nice = 0;
-        if (returnLength) *returnLength = sizeof pbi;
-        if (!info || length != sizeof pbi) return STATUS_INFO_LENGTH_MISMATCH;
-        memset(&pbi, 0, sizeof pbi);
-        snprintf(path, sizeof path, "/proc/%d/stat", pid);
-        FILE *f = fopen(path, "r");
-        if (f && fgets(buf, sizeof buf, f)) {
-            char *rp = strrchr(buf, ')');
-            if (rp) sscanf(rp + 2, "%*c %d %*d %*d %*d %*d %*u %*u %*u %*u %*u %*u %*u %*d %*d %*d %d", &ppid, &nice);
-        }
-        if (f) fclose(f);
-        cpu_set_t cpus;
-        if (sched_getaffinity(pid, sizeof cpus, &cpus) == 0)
-            for (int c = 0; c < (int)(8 * sizeof pbi.AffinityMask) && c < CPU_SETSIZE; c++) if (CPU_ISSET(c, &cpus)) pbi.AffinityMask |= (uintptr_t)1 << c;
-        pbi.ExitStatus = STATUS_PENDING;
-        pbi.BasePriority = nice_priority(nice);
-        pbi.UniqueProcessId = (uintptr_t)pid;
-        pbi.InheritedFromUniqueProcessId = (uintptr_t)ppid;
-        memcpy(info, &pbi, sizeof pbi);
-        return STATUS_SUCCESS;
-    }
-    case 7: /* ProcessDebugPort: set while a tracer is attached */
-    case 26: { /* ProcessWow64Information: no 32-bit processes run under a 64-bit layer here */
-        if (returnLength) *returnLength = sizeof(uintptr_t);
-        if (!info || length != sizeof(uintptr_t)) return STATUS_INFO_LENGTH_MISMATCH;
-        *(uintptr_t *)info = infoClass == 7 ? (uintptr_t)status_number(pid, "TracerPid:") : 0;
-        return STATUS_SUCCESS;
-    }
-    case 27: { /* ProcessImageFileName: the executable; refused where it cannot be read (kernel threads, other users) */
-        char exe[PATH_MAX] = "";
-        snprintf(path, sizeof path, "/proc/%d/exe", pid);
-        ssize_t n = readlink(path, exe, sizeof exe - 1);
-        if (n <= 0) return STATUS_ACCESS_DENIED;
-        exe[n] = 0;
-        return put_counted(exe, info, length, returnLength, STATUS_INFO_LENGTH_MISMATCH);
-    }
-    case 29: /* ProcessBreakOnTermination */
-        if (returnLength) *returnLength = sizeof(uint32_t);
-        if (!info || length != sizeof(uint32_t)) return STATUS_INFO_LENGTH_MISMATCH;
-        *(uint32_t *)info = 0;
-        return STATUS_SUCCESS;
-    default:
-        return STATUS_INVALID_INFO_CLASS;
-    }
-}
-
-typedef struct {
     int32_t ProcessId;
     uint8_t ObjectTypeNumber, Flags;
     uint16_t Handle;
@@ -464,6 +401,65 @@ static int read_thread(const char *path, int *ppid, SYSTEM_THREAD_INFORMATION *t
     t->ThreadState = state == 'R' ? 2 : state == 'Z' || state == 'X' ? 4 : 5;
     t->WaitReason = state == 'T' || state == 't' ? 5 : state == 'D' ? 0 : 6;
     return 0;
+}
+
+typedef struct {
+    intptr_t ExitStatus;
+    void *PebBaseAddress;
+    uintptr_t AffinityMask;
+    intptr_t BasePriority;
+    uintptr_t UniqueProcessId, InheritedFromUniqueProcessId;
+} PROCESS_BASIC_INFORMATION;
+
+DR_EXPORT uint32_t NtQueryInformationProcess(void *hProcess, int32_t infoClass, void *info, uint32_t length, uint32_t *returnLength)
+{
+    int pid = process_handle_pid(hProcess);
+    char path[64];
+    if (pid < 0) return STATUS_INVALID_HANDLE;
+    if (status_number(pid, "Tgid:") < 0) return STATUS_INVALID_HANDLE;
+    switch (infoClass) {
+    case 0: { /* ProcessBasicInformation */
+        PROCESS_BASIC_INFORMATION pbi;
+        SYSTEM_THREAD_INFORMATION t = { .BasePriority = nice_priority(0) };
+        int ppid = 0;
+        if (returnLength) *returnLength = sizeof pbi;
+        if (!info || length != sizeof pbi) return STATUS_INFO_LENGTH_MISMATCH;
+        memset(&pbi, 0, sizeof pbi);
+        snprintf(path, sizeof path, "/proc/%d/stat", pid);
+        read_thread(path, &ppid, &t);
+        cpu_set_t cpus;
+        if (sched_getaffinity(pid, sizeof cpus, &cpus) == 0)
+            for (int c = 0; c < (int)(8 * sizeof pbi.AffinityMask) && c < CPU_SETSIZE; c++) if (CPU_ISSET(c, &cpus)) pbi.AffinityMask |= (uintptr_t)1 << c;
+        pbi.ExitStatus = STATUS_PENDING;
+        pbi.BasePriority = t.BasePriority;
+        pbi.UniqueProcessId = (uintptr_t)pid;
+        pbi.InheritedFromUniqueProcessId = (uintptr_t)ppid;
+        memcpy(info, &pbi, sizeof pbi);
+        return STATUS_SUCCESS;
+    }
+    case 7: /* ProcessDebugPort: set while a tracer is attached */
+    case 26: { /* ProcessWow64Information: no 32-bit processes run under a 64-bit layer here */
+        if (returnLength) *returnLength = sizeof(uintptr_t);
+        if (!info || length != sizeof(uintptr_t)) return STATUS_INFO_LENGTH_MISMATCH;
+        *(uintptr_t *)info = infoClass == 7 ? (uintptr_t)status_number(pid, "TracerPid:") : 0;
+        return STATUS_SUCCESS;
+    }
+    case 27: { /* ProcessImageFileName: the executable; refused where it cannot be read (kernel threads, other users) */
+        char exe[PATH_MAX] = "";
+        snprintf(path, sizeof path, "/proc/%d/exe", pid);
+        ssize_t n = readlink(path, exe, sizeof exe - 1);
+        if (n <= 0) return STATUS_ACCESS_DENIED;
+        exe[n] = 0;
+        return put_counted(exe, info, length, returnLength, STATUS_INFO_LENGTH_MISMATCH);
+    }
+    case 29: /* ProcessBreakOnTermination */
+        if (returnLength) *returnLength = sizeof(uint32_t);
+        if (!info || length != sizeof(uint32_t)) return STATUS_INFO_LENGTH_MISMATCH;
+        *(uint32_t *)info = 0;
+        return STATUS_SUCCESS;
+    default:
+        return STATUS_INVALID_INFO_CLASS;
+    }
 }
 
 /* The processes of /proc (named by their comm), each with the threads of /proc/<pid>/task behind it. */
