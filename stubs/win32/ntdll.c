@@ -380,8 +380,9 @@ typedef struct {
 /* A thread (or process) from its stat file: times in 100 ns, the start as a FILETIME (the boot time of
  * /proc/stat plus the start in ticks), the state (running 2; stopped: waiting, suspended; zombie:
  * terminated; else waiting, in the kernel or on a user request), priorities from the nice value. /proc
- * gives no start address. 0, or -1 if it is gone. */
-static int read_thread(const char *path, int *ppid, SYSTEM_THREAD_INFORMATION *t)
+ * gives no start address; the name between '(' and the last ')' into name (64 bytes) if it is given.
+ * 0, or -1 if it is gone. */
+static int read_thread(const char *path, int *ppid, SYSTEM_THREAD_INFORMATION *t, char *name)
 {
     static unsigned long long boot;
     char buf[1024], state = 0;
@@ -393,6 +394,7 @@ static int read_thread(const char *path, int *ppid, SYSTEM_THREAD_INFORMATION *t
     if (!rp || sscanf(rp + 2, "%c %d %*d %*d %*d %*d %*u %*u %*u %*u %*u %llu %llu %*d %*d %*d %d %*d %*d %llu",
                       &state, ppid, &utime, &stime, &nice, &start) != 6) return -1;
     if (!boot) boot = proc_value("/proc/stat", "btime");
+    if (name) { char *lp = strchr(buf, '('); snprintf(name, 64, "%.*s", (int)(rp - lp - 1), lp + 1); }
     memset(t, 0, sizeof *t);
     t->UserTime = (int64_t)(utime * 10000000ull / hz);
     t->KernelTime = (int64_t)(stime * 10000000ull / hz);
@@ -426,7 +428,7 @@ DR_EXPORT uint32_t NtQueryInformationProcess(void *hProcess, int32_t infoClass, 
         if (!info || length != sizeof pbi) return STATUS_INFO_LENGTH_MISMATCH;
         memset(&pbi, 0, sizeof pbi);
         snprintf(path, sizeof path, "/proc/%d/stat", pid);
-        read_thread(path, &ppid, &t);
+        read_thread(path, &ppid, &t, NULL);
         cpu_set_t cpus;
         if (sched_getaffinity(pid, sizeof cpus, &cpus) == 0)
             for (int c = 0; c < (int)(8 * sizeof pbi.AffinityMask) && c < CPU_SETSIZE; c++) if (CPU_ISSET(c, &cpus)) pbi.AffinityMask |= (uintptr_t)1 << c;
@@ -462,7 +464,7 @@ DR_EXPORT uint32_t NtQueryInformationProcess(void *hProcess, int32_t infoClass, 
     }
 }
 
-/* The processes of /proc (named by their comm), each with the threads of /proc/<pid>/task behind it. */
+/* The processes of /proc (named as in their stat file), each with the threads of /proc/<pid>/task behind it. */
 static uint32_t query_processes(void *info, uint32_t length, uint32_t *returnLength)
 {
     size_t size = 0, last = 0, cap = 64;
@@ -475,7 +477,7 @@ static uint32_t query_processes(void *info, uint32_t length, uint32_t *returnLen
         int ppid, tppid;
         uint32_t count = 0;
         snprintf(path, sizeof path, "/proc/%ld/stat", pid);
-        if (*end || pid <= 0 || read_thread(path, &ppid, &pt) != 0) continue;
+        if (*end || pid <= 0 || read_thread(path, &ppid, &pt, name) != 0) continue;
         snprintf(path, sizeof path, "/proc/%ld/task", pid);
         DIR *tasks = opendir(path);
         struct dirent *te;
@@ -483,15 +485,11 @@ static uint32_t query_processes(void *info, uint32_t length, uint32_t *returnLen
             long tid = strtol(te->d_name, &end, 10);
             snprintf(path, sizeof path, "/proc/%ld/task/%ld/stat", pid, tid);
             if (count == cap) threads = realloc(threads, (cap *= 2) * sizeof *threads);
-            if (*end || tid <= 0 || read_thread(path, &tppid, &threads[count]) != 0) continue;
+            if (*end || tid <= 0 || read_thread(path, &tppid, &threads[count], NULL) != 0) continue;
             threads[count].UniqueProcess = (uintptr_t)pid;
             threads[count++].UniqueThread = (uintptr_t)tid;
         }
         if (tasks) closedir(tasks);
-        snprintf(path, sizeof path, "/proc/%ld/comm", pid);
-        FILE *f = fopen(path, "r");
-        if (f && fgets(name, sizeof name, f)) name[strcspn(name, "\n")] = 0;
-        if (f) fclose(f);
         size_t units = dr_utf8_u16len(name), record = sizeof(SYSTEM_PROCESS_INFORMATION) + count * sizeof pt;
         size_t next = (record + (units + 1) * 2 + 7) & ~(size_t)7;
         if (info && size + next <= length) {
