@@ -447,13 +447,20 @@ static int post_error(Display *display, XErrorEvent *error)
     return 0;
 }
 
+/* The connection, opened at the first need with the atom that Mono takes posted messages by (under post_mutex);
+ * NULL without a display. */
+static Display *post_connection(void)
+{
+    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
+        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
+    return post_display;
+}
+
 DR_EXPORT BOOL PostMessageW(void *hWnd, uint32_t msg, uintptr_t wParam, intptr_t lParam)
 {
     BOOL ok = FALSE;
     pthread_mutex_lock(&post_mutex);
-    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
-        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
-    if (hWnd && post_display) {
+    if (post_connection() && hWnd) {
         XEvent event;
         memset(&event, 0, sizeof event);
         event.xclient.type = ClientMessage;
@@ -755,9 +762,7 @@ DR_EXPORT uint32_t GetGuiResources(void *hProcess, uint32_t flags)
         return 0;
     }
     pthread_mutex_lock(&post_mutex);
-    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
-        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
-    Display *dpy = post_display;
+    Display *dpy = post_connection();
     if (dpy && XQueryExtension(dpy, "X-Resource", &major, &event, &error)) {
         for (k = 0; k < 4 && names[flags][k]; k++) types[k] = XInternAtom(dpy, names[flags][k], True);
         post_error_code = 0;
@@ -886,11 +891,9 @@ DR_EXPORT int32_t MessageBoxExW(void *hWnd, const WCHAR *text, const WCHAR *capt
 
 /* --- events: the title and process of a window (the shell hook's messages) --- */
 
-#include <X11/Xatom.h>
-
-/* A property of a window, read over the connection of PostMessageW: malloc'd and NUL-terminated, NULL when the window
- * is gone or has none. */
-static unsigned char *window_property(void *hWnd, const char *name, Atom type, unsigned long *count)
+/* A property of a window (its type by name), read over the connection of PostMessageW: malloc'd and NUL-terminated,
+ * NULL when the window is gone or has none. */
+static unsigned char *window_property(void *hWnd, const char *name, const char *type, unsigned long *count)
 {
     unsigned char *data = NULL;
     Atom actual;
@@ -898,13 +901,11 @@ static unsigned char *window_property(void *hWnd, const char *name, Atom type, u
     unsigned long after;
     *count = 0;
     pthread_mutex_lock(&post_mutex);
-    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
-        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
-    if (hWnd && post_display) {
+    if (post_connection() && hWnd) {
         post_error_code = 0;
         post_previous_handler = XSetErrorHandler(post_error);
         if (XGetWindowProperty(post_display, (Window)(uintptr_t)hWnd, XInternAtom(post_display, name, False), 0, 65536, False,
-                               type == None ? XInternAtom(post_display, "UTF8_STRING", False) : type,
+                               XInternAtom(post_display, type, False),
                                &actual, &format, count, &after, &data) != Success || post_error_code || actual == None) {
             if (data) XFree(data);
             data = NULL;
@@ -925,8 +926,8 @@ static unsigned char *window_property(void *hWnd, const char *name, Atom type, u
 static char *window_title(void *hWnd)
 {
     unsigned long count;
-    char *title = (char *)window_property(hWnd, "_NET_WM_NAME", None, &count);
-    if (!title) title = (char *)window_property(hWnd, "WM_NAME", XA_STRING, &count);
+    char *title = (char *)window_property(hWnd, "_NET_WM_NAME", "UTF8_STRING", &count);
+    if (!title) title = (char *)window_property(hWnd, "WM_NAME", "STRING", &count);
     return title;
 }
 
@@ -956,9 +957,7 @@ DR_EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *processId)
     uint32_t id = 0;
     int major, event, error;
     pthread_mutex_lock(&post_mutex);
-    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
-        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
-    Display *dpy = post_display;
+    Display *dpy = post_connection();
     XWindowAttributes attributes;
     if (dpy) post_previous_handler = XSetErrorHandler(post_error);
     if (hWnd && dpy && XGetWindowAttributes(dpy, (Window)(uintptr_t)hWnd, &attributes) && XQueryExtension(dpy, "X-Resource", &major, &event, &error)) {
@@ -1000,13 +999,7 @@ DR_EXPORT const WCHAR *MB_GetString(uint32_t button)
 DR_EXPORT BOOL IsIconic(void *hWnd)
 {
     unsigned long count;
-    Atom wm_state = None;
-    pthread_mutex_lock(&post_mutex);
-    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
-        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
-    if (post_display) wm_state = XInternAtom(post_display, "WM_STATE", False);
-    pthread_mutex_unlock(&post_mutex);
-    long *state = wm_state != None ? (long *)window_property(hWnd, "WM_STATE", wm_state, &count) : NULL;
+    long *state = (long *)window_property(hWnd, "WM_STATE", "WM_STATE", &count);
     BOOL iconic = state && count && state[0] == 3;   /* IconicState */
     free(state);
     return iconic;
