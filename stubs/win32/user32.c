@@ -514,6 +514,14 @@ static void device_change_post(uintptr_t h, void *object, void *ctx)
     PostMessageW(n->recipient, WM_DEVICECHANGE, c->event, c->lParam);
 }
 
+/* The symbolic link name of a device interface: \\?\<instance id with # for \>#{interface class}. */
+static void interface_path(char *name, size_t size, const char *instance_id, const char *guid)
+{
+    snprintf(name, size, "\\\\?\\%s#%s", instance_id, guid);
+    for (char *p = name + 4; *p; p++)
+        if (*p == '\\') *p = '#';
+}
+
 /* Called under dr_lock by the stand-ins that change the device set (drstate.c dr_devices_notify). */
 static void device_change_sink(uint32_t event, const char *instance_id, const DR_GUID *interface_class)
 {
@@ -529,12 +537,9 @@ static void device_change_sink(uint32_t event, const char *instance_id, const DR
         }
         dev_broadcast_deviceinterface *b = &broadcasts[broadcast_next];
         broadcast_next = (broadcast_next + 1) % BROADCAST_SLOTS;
-        /* The interface's symbolic link name: \\?\<instance id with # for \>#{interface class}. */
         char guid[39], name[600];
         dr_guid_format(interface_class, guid);
-        snprintf(name, sizeof name, "\\\\?\\%s#%s", instance_id, guid);
-        for (char *p = name + 4; *p; p++)
-            if (*p == '\\') *p = '#';
+        interface_path(name, sizeof name, instance_id, guid);
         memset(b, 0, sizeof *b);
         size_t units = dr_utf8_to_u16(name, b->dbcc_name, 255);
         b->dbcc_size = (uint32_t)(offsetof(dev_broadcast_deviceinterface, dbcc_name) + (units + 1) * sizeof(WCHAR));
@@ -859,10 +864,7 @@ DR_EXPORT uint32_t GetRawInputDeviceInfoW(void *device, uint32_t command, WCHAR 
     dr_devices_ensure();
     dr_record *dev = dr_device_by_devinst((unsigned)(uintptr_t)device);
     int type = dev ? raw_input_type(dev) : -1;
-    if (type >= 0) {
-        int n = snprintf(name, sizeof name, "\\\\?\\%s#%s", dr_rec_get(dev, "InstanceId"), interfaces[type]);
-        for (int i = 4; i < n; i++) if (name[i] == '\\') name[i] = '#';
-    }
+    if (type >= 0) interface_path(name, sizeof name, dr_rec_get(dev, "InstanceId"), interfaces[type]);
     dr_unlock();
     if (type < 0) { dr_set_error(ERROR_INVALID_HANDLE); return UINT32_MAX; }
     if (command != RIDI_DEVICENAME || !size) { dr_set_error(ERROR_INVALID_PARAMETER); return UINT32_MAX; }
