@@ -111,6 +111,7 @@ typedef struct {
     int32_t iImage;
 } BROWSEINFOW;
 
+static void *pidl_of(const char *text);
 DR_EXPORT void *SHBrowseForFolderW(BROWSEINFOW *bi)
 {
     const char *folder = getenv("DR_BROWSE_FOLDER");
@@ -118,15 +119,11 @@ DR_EXPORT void *SHBrowseForFolderW(BROWSEINFOW *bi)
         dr_set_error(ERROR_SUCCESS);
         return NULL;
     }
-    size_t units = dr_utf8_u16len(folder) + 1;
-    uint16_t cb = (uint16_t)(sizeof(uint16_t) + units * sizeof(WCHAR));
-    uint8_t *pidl = calloc(1, cb + sizeof(uint16_t));
+    void *pidl = pidl_of(folder);
     if (pidl == NULL) {
         dr_set_error(ERROR_NOT_ENOUGH_MEMORY);
         return NULL;
     }
-    memcpy(pidl, &cb, sizeof cb);
-    dr_utf8_to_u16(folder, (WCHAR *)(pidl + sizeof cb), units);
     if (bi != NULL && bi->pszDisplayName != NULL) {
         const char *name = strrchr(folder, '/');
         name = (name != NULL && name[1] != '\0') ? name + 1 : folder;
