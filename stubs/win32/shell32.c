@@ -233,6 +233,18 @@ static uintptr_t exe_type(const char *file)
     return (uintptr_t)(((uint32_t)opt[48] << 8 | opt[50]) << 16 | 0x4550);
 }
 
+/* The end of SHGetFileInfoW for a file or a PIDL: its icon if asked for (a blank icon: host art). */
+static uintptr_t file_icon(SHFILEINFOW *psfi, uint32_t flags)
+{
+    if (flags & SHGFI_ICON) {
+        psfi->hIcon = dr_icon_blank(flags & SHGFI_SMALLICON ? 16 : 32);
+        psfi->iIcon = 0;
+        if (!psfi->hIcon) return 0;
+    }
+    dr_set_error(ERROR_SUCCESS);
+    return 1;
+}
+
 /* SHGetFileInfoW: the icon (SHGFI_ICON, a blank icon: host art) and the executable type (SHGFI_EXETYPE) of a
    file; with SHGFI_USEFILEATTRIBUTES the icon of the type, for which the file need not exist. */
 static uintptr_t pidl_file_info(const uint8_t *pidl, SHFILEINFOW *psfi, uint32_t cbFileInfo, uint32_t flags);
@@ -252,13 +264,7 @@ DR_EXPORT uintptr_t SHGetFileInfoW(const WCHAR *path, uint32_t fileAttributes, S
     }
     free(file);
     if (!psfi || cbFileInfo < sizeof(SHFILEINFOW)) { dr_set_error(ERROR_INVALID_PARAMETER); return 0; }
-    if (flags & SHGFI_ICON) {
-        psfi->hIcon = dr_icon_blank(flags & SHGFI_SMALLICON ? 16 : 32);
-        psfi->iIcon = 0;
-        if (!psfi->hIcon) return 0;
-    }
-    dr_set_error(ERROR_SUCCESS);
-    return 1;
+    return file_icon(psfi, flags);
 }
 
 /* The Run dialog (shell32 ordinal 61, RunFileDlg) is Windows' own UI: a plain stand-in that accepts the call.
@@ -496,11 +502,5 @@ static uintptr_t pidl_file_info(const uint8_t *pidl, SHFILEINFOW *psfi, uint32_t
         free(name);
     }
     free(text);
-    if (flags & SHGFI_ICON) {
-        psfi->hIcon = dr_icon_blank(flags & SHGFI_SMALLICON ? 16 : 32);
-        psfi->iIcon = 0;
-        if (!psfi->hIcon) return 0;
-    }
-    dr_set_error(ERROR_SUCCESS);
-    return 1;
+    return file_icon(psfi, flags);
 }
