@@ -12,7 +12,7 @@
  *   SetDifxLogCallbackW     the callback that gets the log of the calls (DIFXAPI_INFO/SUCCESS/ERROR lines).
  */
 #define _GNU_SOURCE
-#include "drstate.h"
+#include "inf.h"
 
 #include <stdio.h>
 #include <stdlib.h>
@@ -24,16 +24,6 @@
 #define ERROR_DRIVER_PACKAGE_NOT_IN_STORE 0xE0000302u
 enum { DIFXAPI_SUCCESS, DIFXAPI_INFO, DIFXAPI_WARNING, DIFXAPI_ERROR };
 
-/* The INF reader of the setupapi stand-in. */
-typedef struct { char *name; int count; char **lines; } inf_section;
-typedef struct { int count; inf_section *sections; } inf_file;
-int inf_read(const char *path, inf_file *inf);
-void inf_free(inf_file *inf);
-inf_section *inf_section_find(inf_file *inf, const char *name);
-const char *inf_line_value(const char *line, const char *key);
-int inf_fields(inf_file *inf, const char *line, char ***fields);
-void inf_free_fields(char **fields, int count);
-char *inf_dirid_folder(const char *dirid, const char *subdir, const char *inf_folder);
 
 typedef void (*difx_log_callback)(int event, uint32_t error, const WCHAR *description, void *context);
 static difx_log_callback log_callback;
@@ -55,45 +45,20 @@ static void difx_log(int event, uint32_t error, const char *format, const char *
     log_callback(event, error, wide, log_context);
 }
 
-static int same_file(const char *a, const char *b)
+static void log_deleted(const char *path)
 {
-    FILE *fa = fopen(a, "rb"), *fb = fopen(b, "rb");
-    int same = fa && fb, c;
-    while (same && (c = fgetc(fa)) != EOF) same = c == fgetc(fb);
-    if (same) same = fgetc(fb) == EOF;
-    if (fa) fclose(fa);
-    if (fb) fclose(fb);
-    return same;
+    difx_log(DIFXAPI_INFO, 0, "Deleted the file '%s'.", path);
 }
 
 /* Deletes the files that the CopyFiles lines of the INF's install sections copy. */
-static void delete_copied_files(inf_file *inf)
+static void delete_copied_files(inf_file *inf, const char *inf_folder)
 {
-    inf_section *dirs = inf_section_find(inf, "DestinationDirs");
     for (int s = 0; s < inf->count; s++)
         for (int l = 0; l < inf->sections[s].count; l++) {
             const char *list = inf_line_value(inf->sections[s].lines[l], "CopyFiles");
             char **names;
             int nn = list ? inf_fields(inf, list, &names) : 0;
-            for (int n = 0; n < nn; n++) {
-                const char *dirline = NULL;
-                for (int pass = 0; pass < 2 && !dirline; pass++)
-                    for (int d = 0; dirs && d < dirs->count && !dirline; d++)
-                        dirline = inf_line_value(dirs->lines[d], pass == 0 && names[n][0] != '@' ? names[n] : "DefaultDestDir");
-                char **dir, *folder;
-                int nd = inf_fields(inf, dirline ? dirline : "10", &dir);
-                folder = inf_dirid_folder(dir[0], nd > 1 ? dir[1] : NULL, ".");
-                inf_free_fields(dir, nd);
-                inf_section *files = names[n][0] == '@' ? NULL : inf_section_find(inf, names[n]);
-                for (int f = 0; folder && f < (names[n][0] == '@' ? 1 : files ? files->count : 0); f++) {
-                    char **fields, path[4096];
-                    int nf = inf_fields(inf, names[n][0] == '@' ? names[n] + 1 : files->lines[f], &fields);
-                    snprintf(path, sizeof path, "%s/%s", folder, fields[0]);
-                    if (unlink(path) == 0) difx_log(DIFXAPI_INFO, 0, "Deleted the file '%s'.", path);
-                    inf_free_fields(fields, nf);
-                }
-                free(folder);
-            }
+            for (int n = 0; n < nn; n++) inf_copy_files(inf, names[n], inf_folder, log_deleted);
             if (nn) inf_free_fields(names, nn);
         }
 }
@@ -109,20 +74,14 @@ DR_EXPORT uint32_t DriverPackageUninstallW(const WCHAR *driverPackageInfPath, ui
     difx_log(DIFXAPI_INFO, 0, "Uninstalling the driver package '%s' ...", path);
     if (access(path, R_OK) != 0) { difx_log(DIFXAPI_ERROR, ERROR_FILE_NOT_FOUND, "The INF file '%s' does not exist.", path); free(path); return ERROR_FILE_NOT_FOUND; }
     /* The INF's copy in the INF folder: itself, or an oem<N>.inf with the same text. */
-    char inf_dir[4096], *slash = strrchr(path, '/');
-    snprintf(inf_dir, sizeof inf_dir, "%s/INF", root);
-    if (slash && (size_t)(slash - path) == strlen(inf_dir) && strncmp(path, inf_dir, slash - path) == 0) snprintf(published, sizeof published, "%s", path);
-    for (int n = 0; !published[0] && n < 10000; n++) {
-        char candidate[4200];
-        snprintf(candidate, sizeof candidate, "%s/oem%d.inf", inf_dir, n);
-        if (access(candidate, F_OK) == 0 && same_file(path, candidate)) snprintf(published, sizeof published, "%s", candidate);
-    }
-    if (!published[0]) {
+    char *inf_dir = inf_dirid_folder("17", NULL, NULL);
+    if (!(name = inf_published(path, 0))) {
         difx_log(DIFXAPI_ERROR, ERROR_DRIVER_PACKAGE_NOT_IN_STORE, "The driver package '%s' is not in the driver store.", path);
         free(path);
+        free(inf_dir);
         return ERROR_DRIVER_PACKAGE_NOT_IN_STORE;
     }
-    name = strrchr(published, '/') + 1;
+    snprintf(published, sizeof published, "%s/%s", inf_dir, name);
     inf_file inf;
     inf_read(published, &inf);
 
@@ -155,7 +114,7 @@ DR_EXPORT uint32_t DriverPackageUninstallW(const WCHAR *driverPackageInfPath, ui
     if (changed) dr_devices_save();
     dr_unlock();
 
-    if (flags & DRIVER_PACKAGE_DELETE_FILES) delete_copied_files(&inf);
+    if (flags & DRIVER_PACKAGE_DELETE_FILES) delete_copied_files(&inf, inf_dir);
     inf_free(&inf);
     uint32_t result = unlink(published) == 0 ? ERROR_SUCCESS : ERROR_ACCESS_DENIED;
     if (result == ERROR_SUCCESS) {
@@ -164,5 +123,7 @@ DR_EXPORT uint32_t DriverPackageUninstallW(const WCHAR *driverPackageInfPath, ui
     }
     difx_log(result ? DIFXAPI_ERROR : DIFXAPI_SUCCESS, result, "Uninstalling the driver package '%s' ended.", path);
     free(path);
+    free(inf_dir);
+    free(name);
     return result;
 }

@@ -469,7 +469,7 @@ DR_EXPORT BOOL Module32NextW(void *hSnapshot, MODULEENTRY32W *me) { return snap_
 DR_EXPORT BOOL CloseHandle(void *handle)
 {
     int kind = dr_handle_kind((uintptr_t)handle);
-    if (kind != DR_H_PROCESS && kind != DR_H_SNAPSHOT && kind != DR_H_THREAD && kind != DR_H_OBJECT && kind != 0x70 /* DR_H_VOLUME */) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (kind != DR_H_PROCESS && kind != DR_H_SNAPSHOT && kind != DR_H_THREAD && kind != DR_H_OBJECT && kind != DR_H_VOLUME) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
     void *o = dr_handle_close((uintptr_t)handle, kind);
     if (kind == DR_H_SNAPSHOT) {
         snapshot *s = o;
@@ -1017,7 +1017,6 @@ DR_EXPORT BOOL MoveFileExW(const WCHAR *existingFileName, const WCHAR *newFileNa
 /* Volumes: "\\.\X:" opens the volume of a drive letter that HKLM\SYSTEM\MountedDevices names (\DosDevices\X:). Its
    dirty flag (FSCTL_MARK_VOLUME_DIRTY, FSCTL_IS_VOLUME_DIRTY) is a plain flag of the stand-in, set until the next
    system start; lock, dismount and unlock are accepted. */
-#define DR_H_VOLUME 0x70
 #define ERROR_INVALID_FUNCTION 1
 #define FSCTL_LOCK_VOLUME 0x00090018u
 #define FSCTL_UNLOCK_VOLUME 0x0009001Cu
@@ -1025,21 +1024,17 @@ DR_EXPORT BOOL MoveFileExW(const WCHAR *existingFileName, const WCHAR *newFileNa
 #define FSCTL_MARK_VOLUME_DIRTY 0x00090030u
 #define FSCTL_IS_VOLUME_DIRTY 0x00090078u
 static int volume_dirty[26];
+DR_EXPORT uint32_t GetLogicalDrives(void);
 
 DR_EXPORT void *CreateFileW(const WCHAR *fileName, uint32_t access, uint32_t share, void *security, uint32_t disposition,
                             uint32_t flags, void *templateFile)
 {
     (void)access; (void)share; (void)security; (void)disposition; (void)flags; (void)templateFile;
-    char *name = dr_u16_to_utf8(fileName), value[32];
+    char *name = dr_u16_to_utf8(fileName);
     int letter = name && strlen(name) == 6 && strncmp(name, "\\\\.\\", 4) == 0 && isalpha((unsigned char)name[4]) && name[5] == ':'
                  ? toupper((unsigned char)name[4]) : 0;
-    dr_reg_value *values;
-    int n = letter ? dr_reg_values("HKLM\\SYSTEM\\MountedDevices", &values) : 0, found = 0;
-    snprintf(value, sizeof value, "\\DosDevices\\%c:", letter);
-    for (int i = 0; i < n; i++) found |= dr_strcaseeq(values[i].name, value);
-    if (n > 0) dr_reg_free_values(values, n);
     free(name);
-    if (!found) { dr_set_error(ERROR_FILE_NOT_FOUND); return (void *)(intptr_t)-1; }
+    if (!letter || !(GetLogicalDrives() & (1u << (letter - 'A')))) { dr_set_error(ERROR_FILE_NOT_FOUND); return (void *)(intptr_t)-1; }
     int *object = malloc(sizeof(int));
     *object = letter - 'A';
     dr_set_error(ERROR_SUCCESS);
@@ -1072,18 +1067,16 @@ DR_EXPORT BOOL DeviceIoControl(void *device, uint32_t code, void *in, uint32_t i
 
 /* DeleteFileW: deletes a file ('\' as '/') as Windows does: a missing file ERROR_FILE_NOT_FOUND, a missing folder on
    its path ERROR_PATH_NOT_FOUND, a folder or a read-only file ERROR_ACCESS_DENIED. */
+static char *host_file_name(const WCHAR *fileName);
+static int missing_file_error(char *file);
 DR_EXPORT BOOL DeleteFileW(const WCHAR *fileName)
 {
-    char *file = dr_u16_to_utf8(fileName), *slash;
+    char *file = host_file_name(fileName);
     struct stat st;
     int error = ERROR_SUCCESS;
-    for (char *p = file; p && *p; p++) if (*p == '\\') *p = '/';
     if (!file || !*file) error = ERROR_PATH_NOT_FOUND;
-    else if (stat(file, &st) != 0) {
-        int missing = errno == ENOENT;
-        if ((slash = strrchr(file, '/')) && slash != file) *slash = 0;
-        error = missing && (!slash || slash == file || stat(file, &st) == 0) ? ERROR_FILE_NOT_FOUND : ERROR_PATH_NOT_FOUND;
-    } else if (S_ISDIR(st.st_mode) || !(st.st_mode & S_IWUSR) || unlink(file) != 0) error = ERROR_ACCESS_DENIED;
+    else if (stat(file, &st) != 0) error = errno == ENOENT ? missing_file_error(file) : ERROR_PATH_NOT_FOUND;
+    else if (S_ISDIR(st.st_mode) || !(st.st_mode & S_IWUSR) || unlink(file) != 0) error = ERROR_ACCESS_DENIED;
     free(file);
     dr_set_error(error);
     return error == ERROR_SUCCESS;
@@ -1133,14 +1126,6 @@ DR_EXPORT void *GetProcAddress(void *hModule, const char *procName)
     return proc;
 }
 
-static int shadow_copy_cb_number;
-static char *shadow_copy_cb_volume;
-static void shadow_copy_cb(uintptr_t h, void *object, void *ctx)
-{
-    (void)h; (void)ctx;
-    if (((dr_shadow_copy *)object)->number == (unsigned)shadow_copy_cb_number) shadow_copy_cb_volume = strdup(((dr_shadow_copy *)object)->volume);
-}
-
 /* A file name with '\' as '/'; a file of a shadow copy's device object is that file of its volume's folder. */
 static char *host_file_name(const WCHAR *fileName)
 {
@@ -1148,12 +1133,9 @@ static char *host_file_name(const WCHAR *fileName)
     int number, end = 0;
     if (name && sscanf(name, "\\\\?\\GLOBALROOT\\Device\\HarddiskVolumeShadowCopy%d%n", &number, &end) == 1 && strchr("\\/", name[end])) {
         dr_lock();
-        shadow_copy_cb_number = number;
-        shadow_copy_cb_volume = NULL;
-        dr_handle_foreach(DR_H_SHADOW_COPY, shadow_copy_cb, NULL);
-        if (shadow_copy_cb_volume && asprintf(&mapped, "%s/%s", shadow_copy_cb_volume, name + end + (name[end] != 0)) < 0) mapped = NULL;
+        const char *volume = dr_handle_get((unsigned)number, DR_H_SHADOW_COPY);
+        if (volume && asprintf(&mapped, "%s/%s", volume, name + end + (name[end] != 0)) < 0) mapped = NULL;
         dr_unlock();
-        free(shadow_copy_cb_volume);
         free(name);
         name = mapped ? mapped : strdup("");
     }

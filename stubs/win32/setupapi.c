@@ -686,9 +686,8 @@ out:
  * difxapi stand-ins. */
 
 #include <sys/stat.h>
-
-typedef struct { char *name; int count; char **lines; } inf_section;
-typedef struct { int count; inf_section *sections; } inf_file;
+#include <unistd.h>
+#include "inf.h"
 
 DR_EXPORT void inf_free(inf_file *inf)
 {
@@ -950,8 +949,9 @@ static int inf_copy_file(const char *from, const char *folder, const char *name)
     return r;
 }
 
-/* A CopyFiles entry: a file section (lines "destination[,source]") or "@file". */
-static int inf_copy_files(inf_file *inf, const char *entry, const char *inf_folder)
+/* A CopyFiles entry: a file section (lines "destination[,source]") or "@file". With removed, its copies are deleted
+   instead, and removed gets the path of each. */
+DR_EXPORT int inf_copy_files(inf_file *inf, const char *entry, const char *inf_folder, void (*removed)(const char *path))
 {
     inf_section *dirs = inf_section_find(inf, "DestinationDirs");
     const char *dirline = NULL;
@@ -971,7 +971,8 @@ static int inf_copy_files(inf_file *inf, const char *entry, const char *inf_fold
         int n = inf_fields(inf, entry[0] == '@' ? entry + 1 : files->lines[i], &f);
         const char *dest = f[0], *source = n > 1 && f[1][0] ? f[1] : f[0];
         char *from;
-        if (asprintf(&from, "%s/%s", inf_folder, source) >= 0) {
+        if (removed) { if (asprintf(&from, "%s/%s", folder, dest) >= 0) { if (unlink(from) == 0) removed(from); free(from); } }
+        else if (asprintf(&from, "%s/%s", inf_folder, source) >= 0) {
             if (inf_copy_file(from, folder, dest) != 0) error = ERROR_FILE_NOT_FOUND;
             free(from);
         }
@@ -1011,7 +1012,7 @@ DR_EXPORT void InstallHinfSectionW(void *hwnd, void *module, const WCHAR *comman
             int nn = inf_fields(&inf, list, &names);
             for (int j = 0; j < nn; j++) {
                 inf_section *lines = d < 2 ? inf_section_find(&inf, names[j]) : NULL;
-                if (d == 2 && inf_copy_files(&inf, names[j], inf_folder) != ERROR_SUCCESS) error = ERROR_FILE_NOT_FOUND;
+                if (d == 2 && inf_copy_files(&inf, names[j], inf_folder, NULL) != ERROR_SUCCESS) error = ERROR_FILE_NOT_FOUND;
                 for (int k = 0; lines && k < lines->count; k++) {
                     char **f;
                     int n = inf_fields(&inf, lines->lines[k], &f);
@@ -1130,4 +1131,35 @@ DR_EXPORT BOOL SetupGetInfDriverStoreLocationW(const WCHAR *fileName, void *alte
     BOOL ok = dr_copy_out_u16(found, returnBuffer, returnBufferSize, requiredSize);
     free(found);
     return ok;
+}
+
+/* --- drvpkg: INF helpers shared with newdev and difxapi --- */
+/* Whether two INFs hold the same text (UTF-16 with BOM or 8-bit). */
+DR_EXPORT int inf_same_text(const char *a, const char *b)
+{
+    char *ta = read_text_file(a), *tb = ta ? read_text_file(b) : NULL;
+    int same = tb && strcmp(ta, tb) == 0;
+    free(ta);
+    free(tb);
+    return same;
+}
+
+/* The name of an INF's copy in the INF folder (malloc'd): its own when it lies there, else an oem<N>.inf with the same
+   text; with copy, else a new copy as the lowest free oem<N>.inf. NULL when there is none. */
+DR_EXPORT char *inf_published(const char *path, int copy)
+{
+    char *inf_dir = inf_dirid_folder("17", NULL, NULL), *name = NULL, *target, file[32];
+    const char *slash = strrchr(path, '/');
+    if (!inf_dir) return NULL;
+    if (slash && (size_t)(slash - path) == strlen(inf_dir) && strncmp(path, inf_dir, slash - path) == 0) name = strdup(slash + 1);
+    for (int n = 0; !name && n < 10000; n++) {
+        snprintf(file, sizeof file, "oem%d.inf", n);
+        if (asprintf(&target, "%s/%s", inf_dir, file) < 0) break;
+        int exists = access(target, F_OK) == 0;
+        if (exists && inf_same_text(path, target)) name = strdup(file);
+        free(target);
+        if (!exists && copy) { if (inf_copy_file(path, inf_dir, file) == 0) name = strdup(file); break; }
+    }
+    free(inf_dir);
+    return name;
 }
