@@ -196,6 +196,7 @@ static const char *message_text(int ntdll, uint32_t id);
 DR_EXPORT uint32_t FormatMessageW(uint32_t flags, void *source, int32_t messageId, int32_t languageId, WCHAR **buffer, int32_t size, void **arguments)
 {
     (void)languageId; (void)arguments;
+    const char *text;
     if ((flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) && buffer) *buffer = NULL;
     if (flags & FORMAT_MESSAGE_FROM_HMODULE && source) {
         module *m;
@@ -205,13 +206,13 @@ DR_EXPORT uint32_t FormatMessageW(uint32_t flags, void *source, int32_t messageI
         dr_unlock();
         if (!m) { dr_set_error(ERROR_INVALID_HANDLE); return 0; }
         /* ntdll's message table holds the NTSTATUS texts; the other modules here are stand-in libraries without one. */
-        if (ntdll && message_text(1, (uint32_t)messageId)) return put_message(message_text(1, (uint32_t)messageId), flags, buffer, size);
+        if (ntdll && (text = message_text(1, (uint32_t)messageId))) return put_message(text, flags, buffer, size);
         dr_set_error(ntdll ? ERROR_MR_MID_NOT_FOUND : ERROR_RESOURCE_TYPE_NOT_FOUND);
         return 0;
     }
     if (flags & (FORMAT_MESSAGE_FROM_HMODULE | FORMAT_MESSAGE_FROM_SYSTEM)) {
         /* The system's message table: Windows' texts of the error codes the stand-ins set. */
-        if (message_text(0, (uint32_t)messageId)) return put_message(message_text(0, (uint32_t)messageId), flags, buffer, size);
+        if ((text = message_text(0, (uint32_t)messageId))) return put_message(text, flags, buffer, size);
         dr_set_error(ERROR_MR_MID_NOT_FOUND);
         return 0;
     }
@@ -855,13 +856,14 @@ DR_EXPORT BOOL SetSystemPowerState(BOOL suspend, BOOL force)
  * that the stand-ins set. A message handed out with FORMAT_MESSAGE_ALLOCATE_BUFFER is freed with LocalFree. */
 
 static const struct { uint32_t id; const char *text; } win32_messages[] = {
-    { 0, "The operation completed successfully." }, { 2, "The system cannot find the file specified." },
+    { 0, "The operation completed successfully." }, { 1, "Incorrect function." }, { 2, "The system cannot find the file specified." },
     { 3, "The system cannot find the path specified." },
     { 5, "Access is denied." }, { 6, "The handle is invalid." }, { 8, "Not enough storage is available to process this command." },
     { 11, "An attempt was made to load a program with an incorrect format." }, { 13, "The data is invalid." },
     { 18, "There are no more files." }, { 24, "The program issued a command but the command length is incorrect." },
-    { 50, "The request is not supported." }, { 87, "The parameter is incorrect." },
-    { 122, "The data area passed to a system call is too small." },
+    { 32, "The process cannot access the file because it is being used by another process." },
+    { 50, "The request is not supported." }, { 80, "The file exists." }, { 87, "The parameter is incorrect." },
+    { 112, "There is not enough space on the disk." }, { 122, "The data area passed to a system call is too small." },
     { 123, "The filename, directory name, or volume label syntax is incorrect." }, { 124, "The system call level is not correct." },
     { 126, "The specified module could not be found." }, { 127, "The specified procedure could not be found." },
     { 183, "Cannot create a file when that file already exists." }, { 193, "%1 is not a valid Win32 application." },
@@ -880,6 +882,7 @@ static const struct { uint32_t id; const char *text; } win32_messages[] = {
     { 1314, "A required privilege is not held by the client." }, { 1400, "Invalid window handle." }, { 1401, "Invalid menu handle." },
     { 1402, "Invalid cursor handle." }, { 1404, "Invalid hook handle." }, { 1426, "Invalid hook procedure type." },
     { 1427, "Invalid hook procedure." }, { 1428, "Cannot set nonlocal hook without a module handle." },
+    { 1722, "The RPC server is unavailable." },
     { 1784, "The supplied user buffer is not valid for the requested operation." },
     { 1813, "The specified resource type cannot be found in the image file." },
     { 1814, "The specified resource name cannot be found in the image file." },
@@ -912,14 +915,12 @@ static uint32_t put_message(const char *text, uint32_t flags, WCHAR **buffer, in
 {
     char *line;
     if (asprintf(&line, "%s\r\n", text) < 0) { dr_set_error(ERROR_NOT_ENOUGH_MEMORY); return 0; }
-    size_t units = dr_utf8_u16len(line) + 1;
+    uint32_t units = (uint32_t)dr_utf8_u16len(line) + 1;
     WCHAR *out = (WCHAR *)buffer;
-    if (flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) out = *buffer = malloc(units * sizeof(WCHAR));
-    else if (!buffer || (size_t)size < units) { free(line); dr_set_error(ERROR_INSUFFICIENT_BUFFER); return 0; }
-    dr_utf8_to_u16(line, out, units);
+    if (flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) { out = buffer ? (*buffer = malloc(units * sizeof(WCHAR))) : NULL; size = (int32_t)units; }
+    BOOL fit = dr_copy_out_u16(line, out, (uint32_t)size, NULL);
     free(line);
-    dr_set_error(ERROR_SUCCESS);
-    return (uint32_t)(units - 1);
+    return fit ? units - 1 : 0;
 }
 
 DR_EXPORT void *LocalFree(void *memory)

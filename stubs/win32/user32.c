@@ -447,13 +447,20 @@ static int post_error(Display *display, XErrorEvent *error)
     return 0;
 }
 
+/* The connection, opened at the first need with the atom that Mono takes posted messages by (under post_mutex);
+ * NULL without a display. */
+static Display *post_connection(void)
+{
+    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
+        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
+    return post_display;
+}
+
 DR_EXPORT BOOL PostMessageW(void *hWnd, uint32_t msg, uintptr_t wParam, intptr_t lParam)
 {
     BOOL ok = FALSE;
     pthread_mutex_lock(&post_mutex);
-    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
-        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
-    if (hWnd && post_display) {
+    if (post_connection() && hWnd) {
         XEvent event;
         memset(&event, 0, sizeof event);
         event.xclient.type = ClientMessage;
@@ -507,6 +514,14 @@ static void device_change_post(uintptr_t h, void *object, void *ctx)
     PostMessageW(n->recipient, WM_DEVICECHANGE, c->event, c->lParam);
 }
 
+/* The symbolic link name of a device interface: \\?\<instance id with # for \>#{interface class}. */
+static void interface_path(char *name, size_t size, const char *instance_id, const char *guid)
+{
+    snprintf(name, size, "\\\\?\\%s#%s", instance_id, guid);
+    for (char *p = name + 4; *p; p++)
+        if (*p == '\\') *p = '#';
+}
+
 /* Called under dr_lock by the stand-ins that change the device set (drstate.c dr_devices_notify). */
 static void device_change_sink(uint32_t event, const char *instance_id, const DR_GUID *interface_class)
 {
@@ -522,12 +537,9 @@ static void device_change_sink(uint32_t event, const char *instance_id, const DR
         }
         dev_broadcast_deviceinterface *b = &broadcasts[broadcast_next];
         broadcast_next = (broadcast_next + 1) % BROADCAST_SLOTS;
-        /* The interface's symbolic link name: \\?\<instance id with # for \>#{interface class}. */
         char guid[39], name[600];
         dr_guid_format(interface_class, guid);
-        snprintf(name, sizeof name, "\\\\?\\%s#%s", instance_id, guid);
-        for (char *p = name + 4; *p; p++)
-            if (*p == '\\') *p = '#';
+        interface_path(name, sizeof name, instance_id, guid);
         memset(b, 0, sizeof *b);
         size_t units = dr_utf8_to_u16(name, b->dbcc_name, 255);
         b->dbcc_size = (uint32_t)(offsetof(dev_broadcast_deviceinterface, dbcc_name) + (units + 1) * sizeof(WCHAR));
@@ -755,9 +767,7 @@ DR_EXPORT uint32_t GetGuiResources(void *hProcess, uint32_t flags)
         return 0;
     }
     pthread_mutex_lock(&post_mutex);
-    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
-        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
-    Display *dpy = post_display;
+    Display *dpy = post_connection();
     if (dpy && XQueryExtension(dpy, "X-Resource", &major, &event, &error)) {
         for (k = 0; k < 4 && names[flags][k]; k++) types[k] = XInternAtom(dpy, names[flags][k], True);
         post_error_code = 0;
@@ -854,10 +864,7 @@ DR_EXPORT uint32_t GetRawInputDeviceInfoW(void *device, uint32_t command, WCHAR 
     dr_devices_ensure();
     dr_record *dev = dr_device_by_devinst((unsigned)(uintptr_t)device);
     int type = dev ? raw_input_type(dev) : -1;
-    if (type >= 0) {
-        int n = snprintf(name, sizeof name, "\\\\?\\%s#%s", dr_rec_get(dev, "InstanceId"), interfaces[type]);
-        for (int i = 4; i < n; i++) if (name[i] == '\\') name[i] = '#';
-    }
+    if (type >= 0) interface_path(name, sizeof name, dr_rec_get(dev, "InstanceId"), interfaces[type]);
     dr_unlock();
     if (type < 0) { dr_set_error(ERROR_INVALID_HANDLE); return UINT32_MAX; }
     if (command != RIDI_DEVICENAME || !size) { dr_set_error(ERROR_INVALID_PARAMETER); return UINT32_MAX; }
@@ -886,11 +893,9 @@ DR_EXPORT int32_t MessageBoxExW(void *hWnd, const WCHAR *text, const WCHAR *capt
 
 /* --- events: the title and process of a window (the shell hook's messages) --- */
 
-#include <X11/Xatom.h>
-
-/* A property of a window, read over the connection of PostMessageW: malloc'd and NUL-terminated, NULL when the window
- * is gone or has none. */
-static unsigned char *window_property(void *hWnd, const char *name, Atom type, unsigned long *count)
+/* A property of a window (its type by name), read over the connection of PostMessageW: malloc'd and NUL-terminated,
+ * NULL when the window is gone or has none. */
+static unsigned char *window_property(void *hWnd, const char *name, const char *type, unsigned long *count)
 {
     unsigned char *data = NULL;
     Atom actual;
@@ -898,13 +903,11 @@ static unsigned char *window_property(void *hWnd, const char *name, Atom type, u
     unsigned long after;
     *count = 0;
     pthread_mutex_lock(&post_mutex);
-    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
-        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
-    if (hWnd && post_display) {
+    if (post_connection() && hWnd) {
         post_error_code = 0;
         post_previous_handler = XSetErrorHandler(post_error);
         if (XGetWindowProperty(post_display, (Window)(uintptr_t)hWnd, XInternAtom(post_display, name, False), 0, 65536, False,
-                               type == None ? XInternAtom(post_display, "UTF8_STRING", False) : type,
+                               XInternAtom(post_display, type, False),
                                &actual, &format, count, &after, &data) != Success || post_error_code || actual == None) {
             if (data) XFree(data);
             data = NULL;
@@ -925,8 +928,8 @@ static unsigned char *window_property(void *hWnd, const char *name, Atom type, u
 static char *window_title(void *hWnd)
 {
     unsigned long count;
-    char *title = (char *)window_property(hWnd, "_NET_WM_NAME", None, &count);
-    if (!title) title = (char *)window_property(hWnd, "WM_NAME", XA_STRING, &count);
+    char *title = (char *)window_property(hWnd, "_NET_WM_NAME", "UTF8_STRING", &count);
+    if (!title) title = (char *)window_property(hWnd, "WM_NAME", "STRING", &count);
     return title;
 }
 
@@ -956,9 +959,7 @@ DR_EXPORT uint32_t GetWindowThreadProcessId(void *hWnd, uint32_t *processId)
     uint32_t id = 0;
     int major, event, error;
     pthread_mutex_lock(&post_mutex);
-    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
-        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
-    Display *dpy = post_display;
+    Display *dpy = post_connection();
     XWindowAttributes attributes;
     if (dpy) post_previous_handler = XSetErrorHandler(post_error);
     if (hWnd && dpy && XGetWindowAttributes(dpy, (Window)(uintptr_t)hWnd, &attributes) && XQueryExtension(dpy, "X-Resource", &major, &event, &error)) {
@@ -1000,13 +1001,7 @@ DR_EXPORT const WCHAR *MB_GetString(uint32_t button)
 DR_EXPORT BOOL IsIconic(void *hWnd)
 {
     unsigned long count;
-    Atom wm_state = None;
-    pthread_mutex_lock(&post_mutex);
-    if (!post_display && (post_display = XOpenDisplay(NULL)) != NULL)
-        post_atom = XInternAtom(post_display, "_SWF_PostMessageAtom", False);
-    if (post_display) wm_state = XInternAtom(post_display, "WM_STATE", False);
-    pthread_mutex_unlock(&post_mutex);
-    long *state = wm_state != None ? (long *)window_property(hWnd, "WM_STATE", wm_state, &count) : NULL;
+    long *state = (long *)window_property(hWnd, "WM_STATE", "WM_STATE", &count);
     BOOL iconic = state && count && state[0] == 3;   /* IconicState */
     free(state);
     return iconic;
