@@ -196,6 +196,7 @@ static const char *message_text(int ntdll, uint32_t id);
 DR_EXPORT uint32_t FormatMessageW(uint32_t flags, void *source, int32_t messageId, int32_t languageId, WCHAR **buffer, int32_t size, void **arguments)
 {
     (void)languageId; (void)arguments;
+    const char *text;
     if ((flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) && buffer) *buffer = NULL;
     if (flags & FORMAT_MESSAGE_FROM_HMODULE && source) {
         module *m;
@@ -205,13 +206,13 @@ DR_EXPORT uint32_t FormatMessageW(uint32_t flags, void *source, int32_t messageI
         dr_unlock();
         if (!m) { dr_set_error(ERROR_INVALID_HANDLE); return 0; }
         /* ntdll's message table holds the NTSTATUS texts; the other modules here are stand-in libraries without one. */
-        if (ntdll && message_text(1, (uint32_t)messageId)) return put_message(message_text(1, (uint32_t)messageId), flags, buffer, size);
+        if (ntdll && (text = message_text(1, (uint32_t)messageId))) return put_message(text, flags, buffer, size);
         dr_set_error(ntdll ? ERROR_MR_MID_NOT_FOUND : ERROR_RESOURCE_TYPE_NOT_FOUND);
         return 0;
     }
     if (flags & (FORMAT_MESSAGE_FROM_HMODULE | FORMAT_MESSAGE_FROM_SYSTEM)) {
         /* The system's message table: Windows' texts of the error codes the stand-ins set. */
-        if (message_text(0, (uint32_t)messageId)) return put_message(message_text(0, (uint32_t)messageId), flags, buffer, size);
+        if ((text = message_text(0, (uint32_t)messageId))) return put_message(text, flags, buffer, size);
         dr_set_error(ERROR_MR_MID_NOT_FOUND);
         return 0;
     }
@@ -469,7 +470,7 @@ DR_EXPORT BOOL Module32NextW(void *hSnapshot, MODULEENTRY32W *me) { return snap_
 DR_EXPORT BOOL CloseHandle(void *handle)
 {
     int kind = dr_handle_kind((uintptr_t)handle);
-    if (kind != DR_H_PROCESS && kind != DR_H_SNAPSHOT && kind != DR_H_THREAD && kind != DR_H_OBJECT && kind != 0x70 /* DR_H_VOLUME */) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    if (kind != DR_H_PROCESS && kind != DR_H_SNAPSHOT && kind != DR_H_THREAD && kind != DR_H_OBJECT && kind != DR_H_VOLUME) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
     void *o = dr_handle_close((uintptr_t)handle, kind);
     if (kind == DR_H_SNAPSHOT) {
         snapshot *s = o;
@@ -855,13 +856,14 @@ DR_EXPORT BOOL SetSystemPowerState(BOOL suspend, BOOL force)
  * that the stand-ins set. A message handed out with FORMAT_MESSAGE_ALLOCATE_BUFFER is freed with LocalFree. */
 
 static const struct { uint32_t id; const char *text; } win32_messages[] = {
-    { 0, "The operation completed successfully." }, { 2, "The system cannot find the file specified." },
+    { 0, "The operation completed successfully." }, { 1, "Incorrect function." }, { 2, "The system cannot find the file specified." },
     { 3, "The system cannot find the path specified." },
     { 5, "Access is denied." }, { 6, "The handle is invalid." }, { 8, "Not enough storage is available to process this command." },
     { 11, "An attempt was made to load a program with an incorrect format." }, { 13, "The data is invalid." },
     { 18, "There are no more files." }, { 24, "The program issued a command but the command length is incorrect." },
-    { 50, "The request is not supported." }, { 87, "The parameter is incorrect." },
-    { 122, "The data area passed to a system call is too small." },
+    { 32, "The process cannot access the file because it is being used by another process." },
+    { 50, "The request is not supported." }, { 80, "The file exists." }, { 87, "The parameter is incorrect." },
+    { 112, "There is not enough space on the disk." }, { 122, "The data area passed to a system call is too small." },
     { 123, "The filename, directory name, or volume label syntax is incorrect." }, { 124, "The system call level is not correct." },
     { 126, "The specified module could not be found." }, { 127, "The specified procedure could not be found." },
     { 183, "Cannot create a file when that file already exists." }, { 193, "%1 is not a valid Win32 application." },
@@ -880,6 +882,7 @@ static const struct { uint32_t id; const char *text; } win32_messages[] = {
     { 1314, "A required privilege is not held by the client." }, { 1400, "Invalid window handle." }, { 1401, "Invalid menu handle." },
     { 1402, "Invalid cursor handle." }, { 1404, "Invalid hook handle." }, { 1426, "Invalid hook procedure type." },
     { 1427, "Invalid hook procedure." }, { 1428, "Cannot set nonlocal hook without a module handle." },
+    { 1722, "The RPC server is unavailable." },
     { 1784, "The supplied user buffer is not valid for the requested operation." },
     { 1813, "The specified resource type cannot be found in the image file." },
     { 1814, "The specified resource name cannot be found in the image file." },
@@ -912,14 +915,12 @@ static uint32_t put_message(const char *text, uint32_t flags, WCHAR **buffer, in
 {
     char *line;
     if (asprintf(&line, "%s\r\n", text) < 0) { dr_set_error(ERROR_NOT_ENOUGH_MEMORY); return 0; }
-    size_t units = dr_utf8_u16len(line) + 1;
+    uint32_t units = (uint32_t)dr_utf8_u16len(line) + 1;
     WCHAR *out = (WCHAR *)buffer;
-    if (flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) out = *buffer = malloc(units * sizeof(WCHAR));
-    else if (!buffer || (size_t)size < units) { free(line); dr_set_error(ERROR_INSUFFICIENT_BUFFER); return 0; }
-    dr_utf8_to_u16(line, out, units);
+    if (flags & FORMAT_MESSAGE_ALLOCATE_BUFFER) { out = buffer ? (*buffer = malloc(units * sizeof(WCHAR))) : NULL; size = (int32_t)units; }
+    BOOL fit = dr_copy_out_u16(line, out, (uint32_t)size, NULL);
     free(line);
-    dr_set_error(ERROR_SUCCESS);
-    return (uint32_t)(units - 1);
+    return fit ? units - 1 : 0;
 }
 
 DR_EXPORT void *LocalFree(void *memory)
@@ -1017,7 +1018,6 @@ DR_EXPORT BOOL MoveFileExW(const WCHAR *existingFileName, const WCHAR *newFileNa
 /* Volumes: "\\.\X:" opens the volume of a drive letter that HKLM\SYSTEM\MountedDevices names (\DosDevices\X:). Its
    dirty flag (FSCTL_MARK_VOLUME_DIRTY, FSCTL_IS_VOLUME_DIRTY) is a plain flag of the stand-in, set until the next
    system start; lock, dismount and unlock are accepted. */
-#define DR_H_VOLUME 0x70
 #define ERROR_INVALID_FUNCTION 1
 #define FSCTL_LOCK_VOLUME 0x00090018u
 #define FSCTL_UNLOCK_VOLUME 0x0009001Cu
@@ -1025,21 +1025,17 @@ DR_EXPORT BOOL MoveFileExW(const WCHAR *existingFileName, const WCHAR *newFileNa
 #define FSCTL_MARK_VOLUME_DIRTY 0x00090030u
 #define FSCTL_IS_VOLUME_DIRTY 0x00090078u
 static int volume_dirty[26];
+DR_EXPORT uint32_t GetLogicalDrives(void);
 
 DR_EXPORT void *CreateFileW(const WCHAR *fileName, uint32_t access, uint32_t share, void *security, uint32_t disposition,
                             uint32_t flags, void *templateFile)
 {
     (void)access; (void)share; (void)security; (void)disposition; (void)flags; (void)templateFile;
-    char *name = dr_u16_to_utf8(fileName), value[32];
+    char *name = dr_u16_to_utf8(fileName);
     int letter = name && strlen(name) == 6 && strncmp(name, "\\\\.\\", 4) == 0 && isalpha((unsigned char)name[4]) && name[5] == ':'
                  ? toupper((unsigned char)name[4]) : 0;
-    dr_reg_value *values;
-    int n = letter ? dr_reg_values("HKLM\\SYSTEM\\MountedDevices", &values) : 0, found = 0;
-    snprintf(value, sizeof value, "\\DosDevices\\%c:", letter);
-    for (int i = 0; i < n; i++) found |= dr_strcaseeq(values[i].name, value);
-    if (n > 0) dr_reg_free_values(values, n);
     free(name);
-    if (!found) { dr_set_error(ERROR_FILE_NOT_FOUND); return (void *)(intptr_t)-1; }
+    if (!letter || !(GetLogicalDrives() & (1u << (letter - 'A')))) { dr_set_error(ERROR_FILE_NOT_FOUND); return (void *)(intptr_t)-1; }
     int *object = malloc(sizeof(int));
     *object = letter - 'A';
     dr_set_error(ERROR_SUCCESS);
@@ -1072,18 +1068,16 @@ DR_EXPORT BOOL DeviceIoControl(void *device, uint32_t code, void *in, uint32_t i
 
 /* DeleteFileW: deletes a file ('\' as '/') as Windows does: a missing file ERROR_FILE_NOT_FOUND, a missing folder on
    its path ERROR_PATH_NOT_FOUND, a folder or a read-only file ERROR_ACCESS_DENIED. */
+static char *host_file_name(const WCHAR *fileName);
+static int missing_file_error(char *file);
 DR_EXPORT BOOL DeleteFileW(const WCHAR *fileName)
 {
-    char *file = dr_u16_to_utf8(fileName), *slash;
+    char *file = host_file_name(fileName);
     struct stat st;
     int error = ERROR_SUCCESS;
-    for (char *p = file; p && *p; p++) if (*p == '\\') *p = '/';
     if (!file || !*file) error = ERROR_PATH_NOT_FOUND;
-    else if (stat(file, &st) != 0) {
-        int missing = errno == ENOENT;
-        if ((slash = strrchr(file, '/')) && slash != file) *slash = 0;
-        error = missing && (!slash || slash == file || stat(file, &st) == 0) ? ERROR_FILE_NOT_FOUND : ERROR_PATH_NOT_FOUND;
-    } else if (S_ISDIR(st.st_mode) || !(st.st_mode & S_IWUSR) || unlink(file) != 0) error = ERROR_ACCESS_DENIED;
+    else if (stat(file, &st) != 0) error = errno == ENOENT ? missing_file_error(file) : ERROR_PATH_NOT_FOUND;
+    else if (S_ISDIR(st.st_mode) || !(st.st_mode & S_IWUSR) || unlink(file) != 0) error = ERROR_ACCESS_DENIED;
     free(file);
     dr_set_error(error);
     return error == ERROR_SUCCESS;
@@ -1133,14 +1127,6 @@ DR_EXPORT void *GetProcAddress(void *hModule, const char *procName)
     return proc;
 }
 
-static int shadow_copy_cb_number;
-static char *shadow_copy_cb_volume;
-static void shadow_copy_cb(uintptr_t h, void *object, void *ctx)
-{
-    (void)h; (void)ctx;
-    if (((dr_shadow_copy *)object)->number == (unsigned)shadow_copy_cb_number) shadow_copy_cb_volume = strdup(((dr_shadow_copy *)object)->volume);
-}
-
 /* A file name with '\' as '/'; a file of a shadow copy's device object is that file of its volume's folder. */
 static char *host_file_name(const WCHAR *fileName)
 {
@@ -1148,12 +1134,9 @@ static char *host_file_name(const WCHAR *fileName)
     int number, end = 0;
     if (name && sscanf(name, "\\\\?\\GLOBALROOT\\Device\\HarddiskVolumeShadowCopy%d%n", &number, &end) == 1 && strchr("\\/", name[end])) {
         dr_lock();
-        shadow_copy_cb_number = number;
-        shadow_copy_cb_volume = NULL;
-        dr_handle_foreach(DR_H_SHADOW_COPY, shadow_copy_cb, NULL);
-        if (shadow_copy_cb_volume && asprintf(&mapped, "%s/%s", shadow_copy_cb_volume, name + end + (name[end] != 0)) < 0) mapped = NULL;
+        const char *volume = dr_handle_get((unsigned)number, DR_H_SHADOW_COPY);
+        if (volume && asprintf(&mapped, "%s/%s", volume, name + end + (name[end] != 0)) < 0) mapped = NULL;
         dr_unlock();
-        free(shadow_copy_cb_volume);
         free(name);
         name = mapped ? mapped : strdup("");
     }
