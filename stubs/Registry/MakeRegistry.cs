@@ -18,6 +18,7 @@
 //   HKLM\SOFTWARE\Microsoft\Windows\CurrentVersion\Setup  LogLevel of the device installer log
 //   HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion     the Windows these stand for (Windows 7 SP1, NT 6.1.7601)
 //   HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion\SystemRestore  System Restore on (RPSessionInterval 1)
+//   HKLM\SAM, HKLM\SECURITY, HKU\.DEFAULT              the other hives that Windows keeps in System32\config (empty)
 // Mono's registry code writes the keys, so the files have its format.
 //
 //   MONO_REGISTRY_PATH=<store> mono MakeRegistry.exe <devices file> <services file>
@@ -210,6 +211,8 @@ static class MakeRegistry
 		}
 		using (RegistryKey systemRestore = Registry.LocalMachine.CreateSubKey(CurrentVersionKeyPath + @"\SystemRestore"))
 			systemRestore.SetValue("RPSessionInterval", 1, RegistryValueKind.DWord);
+		foreach (RegistryKey hive in new[] { Registry.LocalMachine.CreateSubKey("SAM"), Registry.LocalMachine.CreateSubKey("SECURITY"), Registry.Users.CreateSubKey(".DEFAULT") })
+			hive.Close();
 		return 0;
 	}
 

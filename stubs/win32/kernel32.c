@@ -1127,15 +1127,20 @@ DR_EXPORT void *GetProcAddress(void *hModule, const char *procName)
     return proc;
 }
 
-/* A file name with '\' as '/'; a file of a shadow copy's device object is that file of its volume's folder. */
+/* A file name with '\' as '/'; a file of a shadow copy's device object is that file of its volume's folder. The
+   volume that holds the stand-in Windows folder (SystemRoot) is the system volume: the folder that holds the Windows
+   folder is its root there, as C:\ holds C:\Windows ("\Windows\System32\config\SYSTEM"). */
 static char *host_file_name(const WCHAR *fileName)
 {
     char *name = dr_u16_to_utf8(fileName), *mapped = NULL;
     int number, end = 0;
     if (name && sscanf(name, "\\\\?\\GLOBALROOT\\Device\\HarddiskVolumeShadowCopy%d%n", &number, &end) == 1 && strchr("\\/", name[end])) {
         dr_lock();
-        const char *volume = dr_handle_get((unsigned)number, DR_H_SHADOW_COPY);
-        if (volume && asprintf(&mapped, "%s/%s", volume, name + end + (name[end] != 0)) < 0) mapped = NULL;
+        const char *volume = dr_handle_get((unsigned)number, DR_H_SHADOW_COPY), *file = name + end + (name[end] != 0);
+        const char *windows = getenv("SystemRoot"), *folder = windows ? strrchr(windows, '/') : NULL;
+        size_t n = folder ? strlen(folder + 1) : 0;
+        int system = volume && n && !strncmp(windows, volume, strlen(volume)) && !strncasecmp(file, folder + 1, n) && strchr("\\/", file[n]);
+        if (volume && asprintf(&mapped, "%.*s/%s", system ? (int)(folder - windows) : (int)strlen(volume), system ? windows : volume, file) < 0) mapped = NULL;
         dr_unlock();
         free(name);
         name = mapped ? mapped : strdup("");

@@ -30,6 +30,47 @@ namespace DeviceRemover.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.HiveExport." + Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
+            try
+            {
+                string text = File.ReadAllText(ExportHives(folder, "drRadioButtonClassRegistryStandard", "system.bin"), Encoding.Unicode);
+                Assert.StartsWith("Windows Registry Editor Version 5.00", text);
+                Assert.Contains(DisplayClassKey, text, StringComparison.OrdinalIgnoreCase);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void HiveExportInTextualModeHasRegeditExportTheHiveAndInRawModeCopiesTheWindowsFoldersHiveFiles()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.HiveExport." + Path.GetRandomFileName());
+            string ownKey = @"SOFTWARE\DeviceRemover Tests " + Path.GetFileName(folder);
+            Directory.CreateDirectory(folder);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ownKey))
+                key.SetValue("Owner", "hive export");
+            try
+            {
+                Assert.Contains(@"[HKEY_LOCAL_MACHINE\" + ownKey + "]\r\n\"Owner\"=\"hive export\"",
+                    File.ReadAllText(ExportHives(folder, "drRadioButtonClassWindowsRegistryEditorVersion5", "HKEY_LOCAL_MACHINE_*.reg"), Encoding.Unicode), StringComparison.OrdinalIgnoreCase);
+                Assert.Contains(DisplayClassKey, File.ReadAllText(ExportHives(folder, "drRadioButtonClassBackupRawSystemRegistryFiles", "SYSTEM_*"), Encoding.Unicode), StringComparison.OrdinalIgnoreCase);
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(ownKey, false);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private const string DisplayClassKey = @"[HKEY_LOCAL_MACHINE\system\currentcontrolset\control\class\{4d36e968-e325-11ce-bfc1-08002be10318}]" + "\r\n@=\"Display adapters\"\r\n\"Class\"=\"Display\"";
+
+        /// <summary>
+        /// Exports HKEY_LOCAL_MACHINE into the folder through the program's form in the mode of the radio button, and
+        /// returns the exported file that matches the pattern once the export thread has finished.
+        /// </summary>
+        private string ExportHives(string folder, string modeRadioButton, string exportedFile)
+        {
             Form export = null;
             UiThread.Answer = form =>
             {
@@ -39,28 +80,23 @@ namespace DeviceRemover.Tests
                 {
                     export = form;
                     UiThread.Field<TextBox>(form, "drTextBoxClassExportFolderLocation").Text = folder;
-                    UiThread.Field<RadioButton>(form, "drRadioButtonClassRegistryStandard").Checked = true;
+                    UiThread.Field<RadioButton>(form, modeRadioButton).Checked = true;
                     UiThread.Field<ListView>(form, "drListViewClassAvailableRegistryHives").Items.Cast<ListViewItem>().Single(item => item.Text == "HKEY_LOCAL_MACHINE").Checked = true;
                     UiThread.Click(UiThread.Field<Button>(form, "buttonStartStopExport"));
                     return null;
                 }
                 // Closed once the export thread has finished.
-                return UiThread.Field<bool>(form, "ExportIsRunning") || Directory.GetFiles(folder, "*.bin", SearchOption.AllDirectories).Length == 0 ? (DialogResult?)null : DialogResult.Cancel;
+                return UiThread.Field<bool>(form, "ExportIsRunning") || Directory.GetFiles(folder, exportedFile, SearchOption.AllDirectories).Length == 0 ? (DialogResult?)null : DialogResult.Cancel;
             };
             try
             {
                 mainForm.Click("exportSystemRegistryHivesdrToolStripMenuItemClass");
-
-                string saved = Directory.GetFiles(folder, "system.bin", SearchOption.AllDirectories).Single();
-                string text = File.ReadAllText(saved, Encoding.Unicode);
-                Assert.StartsWith("Windows Registry Editor Version 5.00", text);
-                Assert.Contains(@"[HKEY_LOCAL_MACHINE\system\currentcontrolset\control\class\{4d36e968-e325-11ce-bfc1-08002be10318}]" + "\r\n@=\"Display adapters\"\r\n\"Class\"=\"Display\"", text, StringComparison.OrdinalIgnoreCase);
             }
             finally
             {
                 UiThread.Answer = UiThread.DefaultAnswer;
-                Directory.Delete(folder, true);
             }
+            return Directory.GetFiles(folder, exportedFile, SearchOption.AllDirectories).Single();
         }
 
         [Fact]
