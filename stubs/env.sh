@@ -10,6 +10,8 @@
 #   DR_DEVICES_FILE  the device set (default: the working copy of the sample, stubs/out/devices.txt)
 #   DR_SERVICES_FILE the service set (default: stubs/out/services.txt)
 #   SystemRoot, windir the stand-in Windows folder (Windows/: System32, System32/drivers, INF, the installer log)
+#   PATH             System32 and the stand-in Windows folder first, as Windows' own PATH has them, so that the
+#                    programs started by bare name (cmd.exe, mmc.exe, compmgmt.msc, explorer.exe) are found
 # Not set here: DR_DEBUG_OUTPUT=1 shows OutputDebugString text on standard error.
 # Not set here: DR_BROWSE_FOLDER the folder that the user picks in the Browse For Folder dialog (unset: Cancel).
 _dr_stubs_out="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/out"
@@ -23,6 +25,7 @@ export DR_DEVICES_FILE="${DR_DEVICES_FILE:-$_dr_stubs_out/devices.txt}"
 export DR_SERVICES_FILE="${DR_SERVICES_FILE:-$_dr_stubs_out/services.txt}"
 export SystemRoot="$_dr_stubs_out/Windows"
 export windir="$SystemRoot"
+export PATH="$SystemRoot/System32:$SystemRoot:$PATH"
 #   MONO_EVENTLOG_TYPE the event logs (Application, System, ...) that EventLog.WriteEntry writes and WMI's
 #                    Win32_NTLogEvent reads: Mono's file store in eventlog/ beside the stand-ins
 export MONO_EVENTLOG_TYPE="${MONO_EVENTLOG_TYPE:-local:$_dr_stubs_out/eventlog}"
