@@ -18,9 +18,12 @@
 //   HKLM\SOFTWARE\Microsoft\Windows\CurrentVersion\Setup  LogLevel of the device installer log
 //   HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion     the Windows these stand for (Windows 7 SP1, NT 6.1.7601)
 //   HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion\SystemRestore  System Restore on (RPSessionInterval 1)
+//   HKCR\.inf, HKCR\inffile\shell\open\command          the shell opens an INF file in Notepad (System32\notepad.exe)
+//   HKCR\http\shell\open\command                        and a web link in the default browser, Internet Explorer
+//                                                        (Internet Explorer\iexplore.exe in the ProgramFiles folder)
 // Mono's registry code writes the keys, so the files have its format.
 //
-//   MONO_REGISTRY_PATH=<store> mono MakeRegistry.exe <devices file> <services file>
+//   MONO_REGISTRY_PATH=<store> ProgramFiles=<folder> mono MakeRegistry.exe <devices file> <services file>
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -210,6 +213,12 @@ static class MakeRegistry
 		}
 		using (RegistryKey systemRestore = Registry.LocalMachine.CreateSubKey(CurrentVersionKeyPath + @"\SystemRestore"))
 			systemRestore.SetValue("RPSessionInterval", 1, RegistryValueKind.DWord);
+		using (RegistryKey infExtension = Registry.ClassesRoot.CreateSubKey(".inf"))
+			infExtension.SetValue("", "inffile");
+		using (RegistryKey infOpen = Registry.ClassesRoot.CreateSubKey(@"inffile\shell\open\command"))
+			infOpen.SetValue("", @"%SystemRoot%\System32\notepad.exe %1", RegistryValueKind.ExpandString);
+		using (RegistryKey httpOpen = Registry.ClassesRoot.CreateSubKey(@"http\shell\open\command"))
+			httpOpen.SetValue("", "\"" + Path.Combine(Environment.GetEnvironmentVariable("ProgramFiles"), "Internet Explorer", "iexplore.exe") + "\" -nohome");
 		return 0;
 	}
 
