@@ -1,12 +1,16 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DeviceRemover.Forms;
+using DeviceRemover.Globals;
 using Xunit;
 
 namespace DeviceRemover.Tests
 {
     /// <summary>
     /// Device-change messages: a change of the device set reaches the main form as WM_DEVICECHANGE, whose
-    /// handling lists it in the Device Events window.
+    /// handling lists it in the Device Events window, whose list can then be saved and cleared.
     /// </summary>
     [Collection(MainFormCollection.Name)]
     public class DeviceEventsTests
@@ -41,6 +45,35 @@ namespace DeviceRemover.Tests
                 mainForm.Devices.RemoveBehindTheProgramsBack(ArrivingPort);
                 Assert.True(UiThread.WaitFor(() => EventRows().Skip(rowsBefore).Count(row => row.Contains("|DBT_DEVICEREMOVECOMPLETE|") || row.Contains("|DBT_DEVNODES_CHANGED|")) == 2, 60));
             }
+        }
+
+        [Fact]
+        public void ClearAndSaveOfTheDeviceEventsWorkOnceAnEventIsListed()
+        {
+            DRDeviceEventsLogForm events = mainForm.Form.DRDeviceEventsLogForm;
+            Button clear = UiThread.Field<Button>(events, "buttonClearList"), save = UiThread.Field<Button>(events, "buttonSaveListView");
+            // Windows sends DBT_DEVNODES_CHANGED to every top-level window when a device node changes.
+            UiThread.Run(() => DRWin32API.User32API.SendMessage(mainForm.Form.Handle, 0x0219, (IntPtr)0x0007, IntPtr.Zero));
+            Assert.True(UiThread.Run(() => clear.Enabled && save.Enabled));
+
+            string file = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.Events." + Path.GetRandomFileName() + ".txt");
+            UiThread.AnswerFileDialogsWith(file);
+            try
+            {
+                UiThread.Run(() => UiThread.Click(save));
+                Assert.Contains("\"DBT_DEVNODES_CHANGED\"", File.ReadAllText(file));
+            }
+            finally
+            {
+                UiThread.Answer = UiThread.DefaultAnswer;
+                File.Delete(file);
+            }
+
+            Assert.Equal((0, false, false), UiThread.Run(() =>
+            {
+                UiThread.Click(clear);
+                return (EventRows().Length, clear.Enabled, save.Enabled);
+            }));
         }
 
         private string[] EventRows()

@@ -10,8 +10,9 @@ namespace DeviceRemover.Tests
 {
     /// <summary>
     /// The rules the device views rest on: a list that no column sorts keeps the order in which its rows were
-    /// added (the WMI results object by object, the devices list in enumeration order); the hits of a device
-    /// search are drawn with their class image in their own row and lead to their device in the devices list.
+    /// added (the WMI results object by object, the devices list in enumeration order); a double-click on a device
+    /// in the devices list opens its details; the hits of a device search are drawn with their class image in their
+    /// own row and lead to their device in the devices list.
     /// </summary>
     [Collection(MainFormCollection.Name)]
     public class DeviceViewsTests
@@ -43,6 +44,30 @@ namespace DeviceRemover.Tests
             });
 
             Assert.Equal(added, listed);
+        }
+
+        [Fact]
+        public void ADoubleClickOnADeviceInTheListOpensItsDetailsOnce()
+        {
+            string name = UiThread.Run(() =>
+            {
+                mainForm.Form.drTabControlDRDevicesListAndTree.SelectedTab = mainForm.Form.tabPageDevicesList;
+                DRListViewExClass list = mainForm.Form.drListViewDRAvailableDevicesList;
+                ListViewItem row = list.Items.Cast<ListViewItem>().Single(item => item.SubItems["DEVICE_INSTANCE_ID"].Text == VgaAdapter);
+                // The double-click as Mono's list reports it (its own mouse control sees the clicks, not the list's WndProc).
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+                typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 2, row.Bounds.X + 5, row.Bounds.Y + 5, 0) });
+                return row.Text;
+            });
+            DRDeviceDetailsForm[] details = UiThread.Run(() => Application.OpenForms.OfType<DRDeviceDetailsForm>().Where(form => form.Visible).ToArray());
+            try
+            {
+                Assert.StartsWith(name, Assert.Single(details).Text);
+            }
+            finally
+            {
+                UiThread.Run(() => Array.ForEach(details, form => form.Close()));
+            }
         }
 
         [Fact]

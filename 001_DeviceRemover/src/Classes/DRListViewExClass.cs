@@ -295,6 +295,17 @@ namespace DeviceRemover.Classes
 			// Dispose removes it.
 			DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent +=
 				new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+
+			// Mono's ListView adds items without LVM_INSERTITEMW and tells of each on an item collection event of its own
+			// (UI Automation's), which Windows' ListView lacks: where it exists, ItemAdded is raised from it.
+			System.Reflection.MethodInfo addItemsChanged = typeof(ListViewItemCollection).GetMethod("add_UIACollectionChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			if (addItemsChanged != null) addItemsChanged.Invoke(this.Items, new object[] { new CollectionChangeEventHandler(Items_UIACollectionChanged) });
+		}
+
+		private void Items_UIACollectionChanged(object sender, CollectionChangeEventArgs e)
+		{
+			if (e.Action == CollectionChangeAction.Add && ItemAdded != null)
+				ItemAdded.Invoke(new LVITEM { iItem = ((ListViewItem)e.Element).Index, iImage = ((ListViewItem)e.Element).ImageIndex });
 		}
 
 		private object DeviceRemoverOperations_DeviceRemoverInternalEvent(object deviceRemoverEvent, object wParam, object lParam)
@@ -327,11 +338,33 @@ namespace DeviceRemover.Classes
 			}
 		}
 
+		// Set by the first WM_LBUTTONDBLCLK (Windows); until then, the double-click that Mono reports is raised.
+		private bool doubleClickMessageSeen;
+
+		/// <summary>
+		/// Mono's ListView takes the mouse in a child control of its own, so WM_LBUTTONDBLCLK never reaches WndProc and
+		/// the double-click is reported here (after OnDoubleClick) instead; Windows' ListView, from which WndProc keeps
+		/// the message, reports none. ListViewDoubleClicked is raised from it with the MK_ flags that Windows passes: the
+		/// left button, Shift (Keys.Shift >> 14 is MK_SHIFT) and Ctrl (Keys.Control >> 14 is MK_CONTROL).
+		/// </summary>
+		protected override void OnMouseDoubleClick(MouseEventArgs e)
+		{
+			if (!OverrideDoubleClick || doubleClickMessageSeen) base.OnMouseDoubleClick(e);
+			else if (e.Button == MouseButtons.Left && ListViewDoubleClicked != null)
+				ListViewDoubleClicked.Invoke(new IntPtr(0x0001 | (int)(ModifierKeys & (Keys.Shift | Keys.Control)) >> 14), e.Location);
+		}
+
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			if (!OverrideDoubleClick || doubleClickMessageSeen) base.OnDoubleClick(e);
+		}
+
 		protected override void WndProc(ref Message m)
 		{
 			switch (m.Msg) {
 				case 0x0203: // WM_LBUTTONDBLCLK
 					if (OverrideDoubleClick) {
+						doubleClickMessageSeen = true;
 						try {
 							// LParam packs the client coordinates: the low word is x and the high
 							// word is y. For example, 0x00320064 gives x = 100 and y = 50. Both

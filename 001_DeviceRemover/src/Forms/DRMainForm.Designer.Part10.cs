@@ -178,10 +178,10 @@ namespace DeviceRemover.Forms
             this.drToolStripTextBoxApplicationCommand.Size = new System.Drawing.Size(250, 21);
             this.drToolStripTextBoxApplicationCommand.TagEx = null; 
             this.drToolStripTextBoxApplicationCommand.KeyDown += new System.Windows.Forms.KeyEventHandler(this.drToolStripTextBoxApplicationCommand_KeyDown);
-            // Under Mono the drop-down and the box take Return as a click on the box that closes the menu before
-            // KeyDown; as an input key of both it reaches the KeyDown handler.
+            // Under Mono the box's drop-down (which takes the keys while it is open) and the box take Return as a click
+            // on the box that closes the menu before KeyDown; as an input key of both it reaches the KeyDown handler.
             System.Windows.Forms.PreviewKeyDownEventHandler commandReturnIsInput = (sender, e) => e.IsInputKey |= e.KeyCode == System.Windows.Forms.Keys.Return && this.drToolStripTextBoxApplicationCommand.Focused;
-            this.contextMenuStripDTTrayContextMenu.PreviewKeyDown += commandReturnIsInput;
+            this.tray_EnterApplicationCommanddrToolStripMenuItemClass.DropDown.PreviewKeyDown += commandReturnIsInput;
             this.drToolStripTextBoxApplicationCommand.TextBox.PreviewKeyDown += commandReturnIsInput;
 
             this.drToolStripSeparatorClass36.Name = "drToolStripSeparatorClass36";
