@@ -201,6 +201,14 @@ namespace DeviceRemover.Tests
         [Fact]
         public void EjectTakesTheRemovableDeviceOutOfThePresentDevices()
         {
+            // A device that is not removable vetoes the eject: that is reported as a failure.
+            mainForm.SelectInList(Keyboard);
+            int dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
+            mainForm.Click("tryEjectDeviceToolStripMenuItem");
+            string vetoed = string.Join("\n", UiThread.Snapshot(UiThread.ShownDialogs).Skip(dialogsBefore));
+            Assert.Contains("CR_REMOVE_VETOED", vetoed);
+            Assert.DoesNotContain("ejected successfully", vetoed);
+
             mainForm.SelectInList(FlashDisk);
 
             mainForm.Click("tryEjectDeviceToolStripMenuItem");
@@ -208,6 +216,19 @@ namespace DeviceRemover.Tests
             Assert.Contains("has been ejected successfully", mainForm.Log());
             Assert.DoesNotContain(FlashDisk, mainForm.ListInstanceIds());
             Assert.Contains("Present=no", mainForm.Devices.Record(FlashDisk));
+        }
+
+        [Fact]
+        public void CopyPutsTheDevicePropertyOnTheClipboardAsText()
+        {
+            mainForm.SelectInList(Keyboard);
+            string copied = UiThread.Run(() =>
+            {
+                UiThread.OpenMenu(UiThread.Field<ContextMenuStrip>(mainForm.Form, "contextMenuStripDRDevicesMenu"));
+                UiThread.Click(UiThread.Field<ToolStripMenuItem>(mainForm.Form, "copyToolStripMenuItem").DropDownItems["Device Manufacturer"]);
+                return Clipboard.GetText();
+            });
+            Assert.Equal("(Standard keyboards)", copied);
         }
 
         [Fact]

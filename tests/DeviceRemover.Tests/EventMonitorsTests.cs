@@ -1,16 +1,18 @@
 using System;
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.Linq;
 using System.ServiceProcess;
 using System.Threading;
 using DeviceRemover.Classes;
+using DeviceRemover.Globals;
 using Xunit;
 
 namespace DeviceRemover.Tests
 {
     /// <summary>
-    /// The event monitors of the command line (/MONITORSERVICESANDDRIVERS): the watcher that the main form
-    /// joins reports a service that the program starts while it runs.
+    /// The event monitors of the command line (/MONITORSERVICESANDDRIVERS, /MONITORSYSTEMEVENTLOGS): the watchers that
+    /// the main form joins report a service that the program starts while it runs and an entry that it logs, with its type.
     /// </summary>
     [Collection(MainFormCollection.Name)]
     public class EventMonitorsTests
@@ -37,6 +39,25 @@ namespace DeviceRemover.Tests
                     watcher.Dispose();
                     service.Stop();
                 }
+            }
+        }
+
+        [Fact]
+        public void EventLogEntryWrittenWhileWatchingIsReportedWithItsType()
+        {
+            ConcurrentQueue<string> entries = new ConcurrentQueue<string>();
+            DREventLogWatcherClass watcher = new DREventLogWatcherClass("Application", null, null);
+            watcher.EntryWritten += (sender, entry) => entries.Enqueue(entry.EventType + " " + entry.Message);
+            Assert.True(watcher.StartWatching());
+            try
+            {
+                DRStaticMethods.OperatingSystemOperations.LogEventToSystemApplicationLogs("Event monitor test entry", EventLogEntryType.Warning);
+                Assert.True(SpinWait.SpinUntil(() => entries.Contains("Warning Event monitor test entry"), 10000));
+            }
+            finally
+            {
+                watcher.StopWatching();
+                watcher.Dispose();
             }
         }
     }

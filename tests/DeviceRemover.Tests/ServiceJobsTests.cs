@@ -42,6 +42,22 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void RegistryDetailsOfAServiceShowItsImagePath()
+        {
+            RunMenuItem("Beep", "showRegistryDetailsSerOrDrvdrToolStripMenuItemClass");
+            DRDeviceHardwareObjectRegistryInformationForm details = UiThread.Run(() => Application.OpenForms.OfType<DRDeviceHardwareObjectRegistryInformationForm>().Single());
+            try
+            {
+                Assert.Equal(@"\SystemRoot\System32\drivers\beep.sys", UiThread.Run(() => UiThread.Field<TabControl>(details, "drTabControlClassDeviceOrDriverRegistryData").TabPages[0]
+                    .Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(item => item.Text == "ImagePath").SubItems[2].Text));
+            }
+            finally
+            {
+                UiThread.Run(() => details.Close());
+            }
+        }
+
+        [Fact]
         public void StartStopAndDeleteOwnServiceFromServiceMenu()
         {
             // Installed as a setup program installs it.

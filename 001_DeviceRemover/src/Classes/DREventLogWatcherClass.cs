@@ -214,10 +214,9 @@ namespace DeviceRemover.Classes
 
                         try
                         {
-                            // The direct cast only works if WMI hands back a boxed value whose
-                            // type matches the enum. Any other type throws, is swallowed, and
-                            // leaves EventType at its default.
-                            eventArgs.EventType = (EventLogEntryType)baseObject["EventType"];
+                            // WMI's EventType counts 1 to 5 (error, warning, information, audit
+                            // success, audit failure); EventLogEntryType has the flags 1, 2, 4, 8, 16.
+                            eventArgs.EventType = (EventLogEntryType)(1 << (Convert.ToInt32(baseObject["EventType"]) - 1));
                         }
                         catch
                         {

@@ -355,10 +355,8 @@ namespace DeviceRemover.Forms
                                     try
                                     {
                                         // Expanded strings come back from GetValue as a single
-                                        // string, not an array, so the cast gives null. If the
-                                        // helper throws on null, the catch falls back to the
-                                        // value's ToString.
-                                        lviItemValue.SubItems.Add(BinaryDataOperations.ReturnStringFromStringArray(rkKey.GetValue(valuename) as string[], ","));
+                                        // (expanded) string, not an array.
+                                        lviItemValue.SubItems.Add(rkKey.GetValue(valuename).ToString());
                                     }
                                     catch
                                     {

@@ -544,9 +544,9 @@ namespace DeviceRemover.Forms
                    // three go into the failure message.
                    TriStateResult ejectionResult = DeviceOperations.EjectDevice(dioSelectedDevice, out ejectIssueReason, out ejectVetoReasons, out ejectIssueReasonString, ref exAdditionalEx);
 
-                   // An Unknown result is reported as a failure, so a success message is never
-                   // shown unless the eject was confirmed.
-                   if ((ejectionResult == TriStateResult.Failure) || (ejectionResult == TriStateResult.Unknown))
+                   // A veto (False), Unknown and Failure are reported as a failure, so a success
+                   // message is never shown unless the eject was confirmed.
+                   if (ejectionResult != TriStateResult.True)
                    {
                       sErrorString = "The Operation failed with Reason:" + "\n\n"    +
                                      "\""      + ejectIssueReason.ToString()    + "\"" + "\n\n" +

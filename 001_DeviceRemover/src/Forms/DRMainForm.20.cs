@@ -80,9 +80,9 @@ namespace DeviceRemover.Forms
                 }
                 catch { }
 
-                // The dialog text uses positional subitems 1 and 2 while the checks above use
-                // named subitems, so the column order must stay id at index 1 and path at index 2.
-                if (drmessageBoxFormEx1.ShowMessageBox("Do you really want to debug the following Process:\n\nName: " + li1.Text + "\nModule Path: " + li1.SubItems[2].Text + "\nId: " + li1.SubItems[1].Text + "\n\nAre you really sure", Text, MessageBoxButtons.YesNo, SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Question, this) == DialogResult.Yes)
+                // The dialog text uses positional subitems 1 and 3 while the checks above use
+                // named subitems, so the column order must stay id at index 1 and path at index 3.
+                if (drmessageBoxFormEx1.ShowMessageBox("Do you really want to debug the following Process:\n\nName: " + li1.Text + "\nModule Path: " + li1.SubItems[3].Text + "\nId: " + li1.SubItems[1].Text + "\n\nAre you really sure", Text, MessageBoxButtons.YesNo, SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Question, this) == DialogResult.Yes)
                 {
                     string s2 = DeviceRemover.Globals.DRStaticMethods.ListViewOperations.GenerateListViewItemTextRepresentationByFirstItemText(li1.ListView as DRListViewExClass, li1);
 

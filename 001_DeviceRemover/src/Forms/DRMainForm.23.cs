@@ -329,7 +329,7 @@ namespace DeviceRemover.Forms
                 /////////////////////////////////////////
                 // Show Message Box
                 /////////////////////////////////////////
-                if (msgContainer.ShowMessageBox("Do you really want to Debug Break the following Process:\n\nName: " + selSingleProcessItem.Text + "\nModule Path: " + selSingleProcessItem.SubItems[2].Text + "\nId: " + selSingleProcessItem.SubItems[1].Text + "\n\nAre you really sure", this.Text, MessageBoxButtons.YesNo, SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Question, this) == DialogResult.Yes)
+                if (msgContainer.ShowMessageBox("Do you really want to Debug Break the following Process:\n\nName: " + selSingleProcessItem.Text + "\nModule Path: " + selSingleProcessItem.SubItems[3].Text + "\nId: " + selSingleProcessItem.SubItems[1].Text + "\n\nAre you really sure", this.Text, MessageBoxButtons.YesNo, SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Question, this) == DialogResult.Yes)
                 {
                     string itemDesc = DRStaticMethods.ListViewOperations.GenerateListViewItemTextRepresentationByFirstItemText(selSingleProcessItem.ListView as DRListViewExClass, selSingleProcessItem);
                     DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("Starting Debugging Session on Process:\n-----------------\n" + itemDesc);

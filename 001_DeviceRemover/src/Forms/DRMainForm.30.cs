@@ -474,8 +474,9 @@ namespace DeviceRemover.Forms
             }
             finally
             {
-                // These steps run after success and failure alike: the progress form is closed, the UI is unlocked,
-                // the reentrancy flag is reset and the BeginUpdate calls are balanced.
+                // These steps run after success and failure alike: the progress form is closed, the reentrancy flag is
+                // reset, the BeginUpdate calls are balanced and then the UI is unlocked (the unlock repaints the list,
+                // which must have laid out its new rows by then).
                 if (drDRWorkingForm != null)
                 {
                     drDRWorkingForm.Close(true);
@@ -483,7 +484,6 @@ namespace DeviceRemover.Forms
                     drDRWorkingForm = null;
                 }
 
-                LockMainFormUserInterface(false);
                 DevicesListBuildingInProgress = false;
 
                 drTreeViewDRAvailableDevicesTree.BackColor = SystemColors.Window;
@@ -492,6 +492,7 @@ namespace DeviceRemover.Forms
                     drListViewDRAvailableDevicesList.EndUpdate();
                     drTreeViewDRAvailableDevicesTree.EndUpdate();
                 }
+                LockMainFormUserInterface(false);
             }
         }
 

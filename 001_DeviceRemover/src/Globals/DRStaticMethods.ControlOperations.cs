@@ -275,7 +275,7 @@ namespace DeviceRemover.Globals
             public static void SetClipboardText(string clipboardText, TextDataFormat textDataFormat)
             {
                 DataObject clipboardData = new DataObject();
-                clipboardData.SetData(GetClipboardFormatName(textDataFormat), false, clipboardText ?? string.Empty);
+                clipboardData.SetData(GetClipboardFormatName(textDataFormat), clipboardText ?? string.Empty);
 
                 if (Thread.CurrentThread.GetApartmentState() == ApartmentState.STA)
                 {
