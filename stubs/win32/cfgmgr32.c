@@ -26,7 +26,7 @@
 #define CM_LOCATE_DEVNODE_PHANTOM 0x1
 #define CM_LOCATE_DEVNODE_BITS 0x7
 #define PNP_VetoTypeUnknown 0
-#define PNP_VetoIllegalDeviceRequest 9
+#define PNP_VetoIllegalDeviceRequest 8
 
 #define DN_ROOT_ENUMERATED 0x00000001
 #define DN_DRIVER_LOADED 0x00000002
