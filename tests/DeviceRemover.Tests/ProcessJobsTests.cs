@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
@@ -9,7 +10,7 @@ namespace DeviceRemover.Tests
 {
     /// <summary>
     /// The jobs of the System Running Processes tab on processes of the test's own (sleep), as the user runs
-    /// them: the list built from the running processes with their parents, the handles of the selected process, Kill from the process menu and from the Delete key.
+    /// them: the list built from the running processes with their parents, the modules and handles of the selected process, Kill from the process menu and from the Delete key.
     /// </summary>
     [Collection(MainFormCollection.Name)]
     public class ProcessJobsTests
@@ -48,7 +49,7 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
-        public void ProcessesListShowsOwnProcessWithItsParentAndHandles()
+        public void ProcessesListShowsOwnProcessWithItsParentModulesAndHandles()
         {
             using (Process sleep = Process.Start("sleep", "600"))
             {
@@ -60,6 +61,9 @@ namespace DeviceRemover.Tests
 
                     UiThread.Run(() => mainForm.Form.BuildProcessLoadedModulesServicesHandlesThreadsList(sleep, false));
                     Assert.NotEqual(0, UiThread.Run(() => UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassProcessOpenHandlesList").Items.Count));
+                    // Each module shows its own file, e.g. the C library's.
+                    Assert.Contains(UiThread.Run(() => UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassProcessLoadedModulesList").Items
+                        .Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray()), file => Path.GetFileName(file).StartsWith("libc.so"));
                 }
                 finally
                 {

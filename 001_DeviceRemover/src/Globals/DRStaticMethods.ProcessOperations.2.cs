@@ -178,45 +178,15 @@ namespace DeviceRemover.Globals
             }
 
             /// <summary>
-            /// Lists the modules loaded in a process. The module list of the process is read
-            /// first; when that is refused (for example a 64-bit process seen from a 32-bit one),
-            /// a tool help module snapshot is taken instead, which has no entry point addresses.
-            /// Returns false and the error when neither works.
+            /// Lists the modules loaded in a process from a tool help module snapshot (32-bit and
+            /// 64-bit modules), which has no entry point addresses. Returns false and the error
+            /// when the snapshot cannot be taken.
             /// </summary>
             public static bool GetAllProcessModules(int processId, ref List<DeviceRemoverProcessModule> processModules, ref Exception error)
             {
                 try
                 {
-                    List<DeviceRemoverProcessModule> moduleList = new List<DeviceRemoverProcessModule>();
-
-                    try
-                    {
-                        using (Process processObject = Process.GetProcessById(processId))
-                        {
-                            ProcessModuleCollection loadedModules = processObject.Modules;
-                            try
-                            {
-                                foreach (ProcessModule loadedModule in loadedModules)
-                                {
-                                    moduleList.Add(new DeviceRemoverProcessModule(loadedModule.ModuleName,
-                                                                                  loadedModule.FileName,
-                                                                                  loadedModule.BaseAddress,
-                                                                                  loadedModule.EntryPointAddress,
-                                                                                  loadedModule.ModuleMemorySize));
-                                }
-                            }
-                            finally
-                            {
-                                DisposeProcessModulesCollection(loadedModules);
-                            }
-                        }
-                    }
-                    catch (Win32Exception)
-                    {
-                        moduleList = GetProcessModulesFromToolhelpSnapshot(processId);
-                    }
-
-                    processModules = moduleList;
+                    processModules = GetProcessModulesFromToolhelpSnapshot(processId);
                     error = null;
                     return true;
                 }
