@@ -574,7 +574,8 @@ DR_EXPORT BOOL GetProductInfo(uint32_t osMajor, uint32_t osMinor, uint32_t spMaj
 /* OpenThread, SuspendThread/ResumeThread (a suspend count per thread handle's thread; the first suspend
  * stops the thread with SIGSTOP, the last resume continues it with SIGCONT: Linux stops and continues
  * the whole process), TerminateThread (the only thread of a process ends with its process; one thread
- * alone cannot be ended from outside on Linux), DuplicateHandle (a descriptor of another process as a
+ * alone cannot be ended from outside on Linux), GetThreadPriorityBoost (Linux's scheduler has no switch that turns
+ * a thread's dynamic priority boosts off: never disabled), DuplicateHandle (a descriptor of another process as a
  * handle of this one, for NtQueryObject; closing the source closes a descriptor of the own process only),
  * ReadProcessMemory, TerminateProcess (SIGKILL), DebugBreakProcess (SIGTRAP: the breakpoint ends a
  * process that has no debugger, as Windows reports it as unhandled). */
@@ -676,6 +677,18 @@ DR_EXPORT BOOL TerminateThread(void *hThread, uint32_t exitCode)
     if (thread_process(copy.tid) != copy.pid) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
     if (thread_count(copy.pid) != 1) { dr_set_error(ERROR_NOT_SUPPORTED); return FALSE; }
     if (kill(copy.pid, SIGKILL) != 0) { dr_set_error(ERROR_ACCESS_DENIED); return FALSE; }
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+DR_EXPORT BOOL GetThreadPriorityBoost(void *hThread, BOOL *disablePriorityBoost)
+{
+    dr_lock();
+    dr_thread *t = dr_handle_get((uintptr_t)hThread, DR_H_THREAD);
+    int running = t && thread_process(t->tid) == t->pid;
+    dr_unlock();
+    if (!running || !disablePriorityBoost) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    *disablePriorityBoost = FALSE;
     dr_set_error(ERROR_SUCCESS);
     return TRUE;
 }

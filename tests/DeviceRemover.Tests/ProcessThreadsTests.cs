@@ -46,6 +46,8 @@ namespace DeviceRemover.Tests
                             .Cast<ListViewItem>().Single(item => item.SubItems["Id"].Text == threadId);
                     });
                     Assert.Equal("Wait", UiThread.Run(() => row.SubItems["ThreadState"].Text));
+                    Assert.Equal("Normal", UiThread.Run(() => row.SubItems["PriorityLevel"].Text));
+                    Assert.Equal("True", UiThread.Run(() => row.SubItems["PriorityBoostEnabled"].Text));
                 }
                 finally
                 {

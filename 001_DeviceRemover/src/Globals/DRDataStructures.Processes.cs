@@ -182,10 +182,10 @@ namespace DeviceRemover.Globals
 		public class DRProcessThread
 		{
 			/// <summary>
-			/// Takes the values of a thread of the system's process list; the priority boost and
-			/// the priority level are not in it.
+			/// Takes the values of a thread of the system's process list, with the base priority of
+			/// its process; the priority boost is read from the thread itself.
 			/// </summary>
-			public DRProcessThread(DRWin32API.SYSTEM_THREAD_INFORMATION threadInformation)
+			public DRProcessThread(DRWin32API.SYSTEM_THREAD_INFORMATION threadInformation, int processBasePriority)
 			{
 				uint waitReason = threadInformation.WaitReason;
 
@@ -199,6 +199,16 @@ namespace DeviceRemover.Globals
 				WaitReason = ThreadState == ThreadState.Wait ? (ThreadWaitReason)(waitReason < 14 ? waitReason % 7 : waitReason < 20 ? waitReason - 7 : 13) : (ThreadWaitReason?)null;
 				BasePriority = threadInformation.BasePriority;
 				CurrentPriority = threadInformation.Priority;
+				// The level is the thread's base priority relative to that of its process.
+				PriorityLevel = (ThreadPriorityLevel)(threadInformation.BasePriority - processBasePriority);
+				IntPtr threadHandle = DRWin32API.Kernel32API.OpenThread(DRWin32API.ThreadAccess.QUERY_INFORMATION, false, (UInt32)Id);
+				if (threadHandle != IntPtr.Zero)
+				{
+					bool priorityBoostDisabled;
+					if (DRWin32API.Kernel32API.GetThreadPriorityBoost(threadHandle, out priorityBoostDisabled))
+						PriorityBoostEnabled = !priorityBoostDisabled;
+					DRWin32API.Kernel32API.CloseHandle(threadHandle);
+				}
 				PrivilegedProcessorTime = new TimeSpan(threadInformation.KernelTime);
 				UserProcessorTime = new TimeSpan(threadInformation.UserTime);
 				TotalProcessorTime = PrivilegedProcessorTime + UserProcessorTime;

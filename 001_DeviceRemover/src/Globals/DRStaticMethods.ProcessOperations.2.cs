@@ -269,7 +269,7 @@ namespace DeviceRemover.Globals
 
                             for (int index = 0; index < processInformation.NumberOfThreads; index++)
                             {
-                                threadList.Add(new DRProcessThread(DRStaticMethods.RuntimeOperations.GenericMarshal<SYSTEM_THREAD_INFORMATION>.PtrToStructure(IntPtr.Add(threadEntry, index * threadSize))));
+                                threadList.Add(new DRProcessThread(DRStaticMethods.RuntimeOperations.GenericMarshal<SYSTEM_THREAD_INFORMATION>.PtrToStructure(IntPtr.Add(threadEntry, index * threadSize)), processInformation.BasePriority));
                             }
                         }
 

@@ -148,6 +148,11 @@ namespace DeviceRemover.Globals
             [return: MarshalAs(UnmanagedType.Bool)]
             public static extern bool TerminateThread(IntPtr hThread, UInt32 exitCode);
 
+            /// <summary>Tells whether the dynamic priority boosts of a thread are disabled.</summary>
+            [DllImport("kernel32.dll", EntryPoint = "GetThreadPriorityBoost", SetLastError = true)]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool GetThreadPriorityBoost(IntPtr hThread, [MarshalAs(UnmanagedType.Bool)] out bool disablePriorityBoost);
+
             /// <summary>Returns the full image name of a process.</summary>
             [DllImport("kernel32.dll", EntryPoint = "QueryFullProcessImageNameW", CharSet = CharSet.Unicode, SetLastError = true)]
             [return: MarshalAs(UnmanagedType.Bool)]
