@@ -78,11 +78,11 @@ DR_EXPORT BOOL EnumDeviceDrivers(void **imageBases, uint32_t cb, uint32_t *cbNee
 }
 
 /* The kernel's name for a driver binary: \SystemRoot\ for a path relative to the Windows folder,
-   \??\ before a drive path. */
+   \??\ before a drive path or a path of this host. */
 static void kernel_path(const char *binary, char *out, size_t size)
 {
     if (binary[0] == '\\') snprintf(out, size, "%s", binary);
-    else if (isalpha((unsigned char)binary[0]) && binary[1] == ':') snprintf(out, size, "\\??\\%s", binary);
+    else if ((isalpha((unsigned char)binary[0]) && binary[1] == ':') || binary[0] == '/') snprintf(out, size, "\\??\\%s", binary);
     else snprintf(out, size, "\\SystemRoot\\%s", binary);
 }
 

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
@@ -5,7 +6,7 @@ using Xunit;
 
 namespace DeviceRemover.Tests
 {
-    /// <summary>The Memory Loaded Drivers tab: the running kernel drivers of the service set, and Unload Driver on one of them.</summary>
+    /// <summary>The Memory Loaded Drivers tab: the running kernel drivers of the service set with their files, and Unload Driver on one of them.</summary>
     [Collection(MainFormCollection.Name)]
     public class LoadedDriversTests
     {
@@ -32,6 +33,9 @@ namespace DeviceRemover.Tests
             string[] loaded = LoadedDrivers();
             Assert.Contains("mouhid.sys", loaded);
             Assert.DoesNotContain("serial.sys", loaded);
+            // The program's own driver, registered with its path on this host, is listed with its file.
+            Assert.True(File.Exists(UiThread.Run(() => UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassInMemoryLoadedDrivers").Items
+                .Cast<ListViewItem>().Single(item => item.Text == "devremdrv.sys").SubItems[1].Text)));
 
             UiThread.Run(() =>
             {
