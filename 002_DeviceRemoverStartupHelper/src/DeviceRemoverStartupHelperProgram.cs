@@ -84,7 +84,7 @@ namespace DeviceRemoverStartupHelper
 			};
 			startDeviceRemoverButton.Click += delegate {
 				try {
-					Process.Start(new ProcessStartInfo(deviceRemoverBinaryPath) {
+					Process.Start(new ProcessStartInfo(Path.GetFullPath(deviceRemoverBinaryPath)) {
 						WorkingDirectory = Path.GetDirectoryName(Path.GetFullPath(deviceRemoverBinaryPath))
 					});
 					startupHelperForm.Close();
