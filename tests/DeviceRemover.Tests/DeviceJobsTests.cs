@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DeviceRemover.Classes;
 using DeviceRemover.Forms;
+using DeviceRemover.Globals;
 using Xunit;
 
 namespace DeviceRemover.Tests
@@ -94,6 +95,33 @@ namespace DeviceRemover.Tests
                 string[] found = UiThread.Run(() => UiThread.Field<DRDeviceSearchTabPageClass>(searchForm, "CurrentSelectedTab").FoundDevicesListView.Items
                     .Cast<ListViewItem>().Select(item => item.Text).ToArray());
                 Assert.Equal(new[] { "Communications Port" }, found);
+            }
+            finally
+            {
+                UiThread.Run(() => searchForm?.Hide());
+            }
+        }
+
+        [Fact]
+        public void OpenSearchWithDevicePropertyFindsTheDeviceByEveryValueItOffers()
+        {
+            DRSearchForDeviceForm searchForm = mainForm.Form.DRSearchForDeviceForm;
+            try
+            {
+                mainForm.SelectInList(PciBus);
+                ToolStripItem[] offered = UiThread.Run(() =>
+                {
+                    UiThread.OpenMenu(UiThread.Field<ContextMenuStrip>(mainForm.Form, "contextMenuStripDRDevicesMenu"));
+                    return UiThread.Field<ToolStripMenuItem>(mainForm.Form, "drToolStripMenuItemClassOpenSearchWithDeviceProperty").DropDownItems.Cast<ToolStripItem>().Where(item => item.Enabled).ToArray();
+                });
+                string[] missed = offered.Select(item => UiThread.Run(() =>
+                {
+                    UiThread.Click(item);
+                    searchForm = mainForm.Form.DRSearchForDeviceForm;
+                    return UiThread.Field<DRDeviceSearchTabPageClass>(searchForm, "CurrentSelectedTab").FoundDevicesListView.Items.Cast<ListViewItem>()
+                        .Any(found => ((DRDataStructures.DeviceInstanceObject)found.Tag).DeviceInstanceId == PciBus) ? null : item.Text;
+                })).Where(text => text != null).ToArray();
+                Assert.Empty(missed);
             }
             finally
             {

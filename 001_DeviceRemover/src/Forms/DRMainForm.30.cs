@@ -856,6 +856,18 @@ namespace DeviceRemover.Forms
             deviceObject.DeviceHardwareIDs = hardwareIds;
             deviceObject.DeviceCompatibleIDs = compatibleIds;
             deviceObject.DeviceHardwareLocation = hardwareLocation;
+            deviceObject.DeviceManufacturerName = manufacturerName;
+            deviceObject.DeviceAddress = knownAddress;
+            deviceObject.DeviceBusTypeGuid = busTypeGuid;
+            deviceObject.DeviceConfigurationFlags = configurationFlags;
+            deviceObject.DeviceCapabilityFlags = capabilities;
+            deviceObject.DeviceCharacteristicsFlags = characteristics;
+            deviceObject.DeviceRemovalPolicy = removalPolicy;
+            deviceObject.DeviceRemovalPolicyHWDefault = removalPolicyHWDefault;
+            deviceObject.DeviceRemovalPolicyOverride = removalPolicyOverride;
+            deviceObject.CurrentDeviceHardwareProfile = hardwareProfile;
+            deviceObject.DeviceUpperFilters = upperFilters;
+            deviceObject.DeviceLowerFilters = lowerFilters;
             deviceObject.DeviceNodeStatus = deviceNodeStatus;
             deviceObject.DeviceProblemStatus = deviceNodeStatusFlags;
             deviceObject.DeviceProblemNumber = deviceProblem;
@@ -866,6 +878,8 @@ namespace DeviceRemover.Forms
             deviceObject.DeviceHardwareRegistryKey = hardwareRegistryKey;
             deviceObject.DeviceServiceName = serviceName;
             deviceObject.DeviceDriverInfFile = infFileName;
+            deviceObject.DeviceDriverInfFileClassName = infClassNameAndGuid.ClassName;
+            deviceObject.DeviceDriverInfFileClassGuid = infClassNameAndGuid.ClassGuid;
             deviceObject.DevicePreinstalledDriverPackageDriverStoreInfFile = driverStoreInfFile;
             deviceObject.DeviceDriverBinary = driverBinary;
             deviceObject.DeviceDriverBinaryFileVersion = driverBinaryFileVersion;

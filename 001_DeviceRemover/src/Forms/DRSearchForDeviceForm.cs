@@ -161,12 +161,12 @@ namespace DeviceRemover.Forms
                                     {
                                         string tmpObjectString = string.Empty;
 
-                                        // Array values are joined with "," before matching, so a
-                                        // pattern can match across neighbouring entries. For
-                                        // example, {"A","B"} becomes "A,B".
+                                        // Array values are joined with ";" before matching, as the
+                                        // devices list shows them, so a pattern can match across
+                                        // neighbouring entries. For example, {"A","B"} becomes "A;B".
                                         if(tmpObject is string[])
                                         {
-                                            tmpObjectString = BinaryDataOperations.ReturnStringFromStringArray(tmpObject as string[], ",");
+                                            tmpObjectString = BinaryDataOperations.ReturnStringFromStringArray(tmpObject as string[], ";");
                                         }
                                         else
                                         {

@@ -94,6 +94,46 @@ namespace DeviceRemover.Globals
 			[Category("Device"), Browsable(true), Description("The enumerator that reported the device.")]
 			public string DevicePnPEnumeratorName { get; set; }
 
+			/// <summary>The manufacturer of the device.</summary>
+			[Category("Device"), Browsable(true), Description("The manufacturer of the device.")]
+			public string DeviceManufacturerName { get; set; }
+
+			/// <summary>The address of the device on its bus.</summary>
+			[Category("Device"), Browsable(true), Description("The address of the device on its bus.")]
+			public int DeviceAddress { get; set; }
+
+			/// <summary>The GUID of the bus type of the device.</summary>
+			[Category("Device"), Browsable(true), Description("The GUID of the bus type of the device.")]
+			public Guid DeviceBusTypeGuid { get; set; }
+
+			/// <summary>The configuration flags of the device.</summary>
+			[Category("Device"), Browsable(true), Description("The configuration flags of the device.")]
+			public DRWin32API.DeviceConfigFlags DeviceConfigurationFlags { get; set; }
+
+			/// <summary>The capabilities of the device.</summary>
+			[Category("Device"), Browsable(true), Description("The capabilities of the device.")]
+			public DRWin32API.DeviceCapabilites DeviceCapabilityFlags { get; set; }
+
+			/// <summary>The characteristics of the device.</summary>
+			[Category("Device"), Browsable(true), Description("The characteristics of the device.")]
+			public DRWin32API.DeviceCharacteristics DeviceCharacteristicsFlags { get; set; }
+
+			/// <summary>The removal policy of the device.</summary>
+			[Category("Device"), Browsable(true), Description("The removal policy of the device.")]
+			public DRWin32API.DeviceRemovalPolicy DeviceRemovalPolicy { get; set; }
+
+			/// <summary>The removal policy that the hardware gives by default.</summary>
+			[Category("Device"), Browsable(true), Description("The removal policy that the hardware gives by default.")]
+			public DRWin32API.DeviceRemovalPolicy DeviceRemovalPolicyHWDefault { get; set; }
+
+			/// <summary>The removal policy set over the default one.</summary>
+			[Category("Device"), Browsable(true), Description("The removal policy set over the default one.")]
+			public DRWin32API.DeviceRemovalPolicy DeviceRemovalPolicyOverride { get; set; }
+
+			/// <summary>The hardware profile the device was read in.</summary>
+			[Category("Device"), Browsable(true), Description("The hardware profile the device was read in.")]
+			public string CurrentDeviceHardwareProfile { get; set; }
+
 			/// <summary>The status text of the device as the system formats it.</summary>
 			[Category("Status"), Browsable(true), Description("The status text of the system.")]
 			public string DeviceStatusSystemMessage { get; set; }
@@ -146,9 +186,25 @@ namespace DeviceRemover.Globals
 			[Category("Driver"), Browsable(true), Description("The name of the driver service.")]
 			public string DeviceServiceName { get; set; }
 
+			/// <summary>The upper filter drivers of the device.</summary>
+			[Category("Driver"), Browsable(true), Description("The upper filter drivers of the device.")]
+			public string[] DeviceUpperFilters { get; set; }
+
+			/// <summary>The lower filter drivers of the device.</summary>
+			[Category("Driver"), Browsable(true), Description("The lower filter drivers of the device.")]
+			public string[] DeviceLowerFilters { get; set; }
+
 			/// <summary>The INF file the device's driver was installed from.</summary>
 			[Category("Driver"), Browsable(true), Description("The INF file of the driver.")]
 			public string DeviceDriverInfFile { get; set; }
+
+			/// <summary>The setup class name that the driver's INF file names.</summary>
+			[Category("Driver"), Browsable(true), Description("The setup class name of the INF file of the driver.")]
+			public string DeviceDriverInfFileClassName { get; set; }
+
+			/// <summary>The setup class GUID that the driver's INF file names.</summary>
+			[Category("Driver"), Browsable(true), Description("The setup class GUID of the INF file of the driver.")]
+			public Guid DeviceDriverInfFileClassGuid { get; set; }
 
 			/// <summary>The driver store INF file of a preinstalled driver package.</summary>
 			[Category("Driver"), Browsable(true), Description("The driver store INF file of the preinstalled driver package.")]
