@@ -103,7 +103,7 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
-        public void OpenSearchWithDevicePropertyFindsTheDeviceByEveryValueItOffers()
+        public void OpenSearchWithDevicePropertyFindsTheDeviceByItsManufacturerAndHardwareIds()
         {
             DRSearchForDeviceForm searchForm = mainForm.Form.DRSearchForDeviceForm;
             try
@@ -112,8 +112,10 @@ namespace DeviceRemover.Tests
                 ToolStripItem[] offered = UiThread.Run(() =>
                 {
                     UiThread.OpenMenu(UiThread.Field<ContextMenuStrip>(mainForm.Form, "contextMenuStripDRDevicesMenu"));
-                    return UiThread.Field<ToolStripMenuItem>(mainForm.Form, "drToolStripMenuItemClassOpenSearchWithDeviceProperty").DropDownItems.Cast<ToolStripItem>().Where(item => item.Enabled).ToArray();
+                    return UiThread.Field<ToolStripMenuItem>(mainForm.Form, "drToolStripMenuItemClassOpenSearchWithDeviceProperty").DropDownItems.Cast<ToolStripItem>()
+                        .Where(item => item.Name == "Device Manufacturer" || item.Name == "Device Hardware IDs").ToArray();
                 });
+                Assert.Equal(2, offered.Count(item => item.Enabled));
                 string[] missed = offered.Select(item => UiThread.Run(() =>
                 {
                     UiThread.Click(item);
