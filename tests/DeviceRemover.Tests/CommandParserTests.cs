@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 using DeviceRemoverCommands = DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverCommands;
 
@@ -22,7 +23,7 @@ namespace DeviceRemover.Tests
         public void KeywordsIgnoreCaseAndBlanksAndArgumentsKeepTheirCase()
         {
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("  cLs  ")));
-            Assert.Equal(string.Empty, mainForm.Log());
+            Assert.Equal(string.Empty, LogWithoutDeviceChanges());
 
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("wHeReIs    \"No Such File.DRTest\"")));
             Assert.Contains("Location of \"No Such File.DRTest\": ", mainForm.Log());
@@ -31,12 +32,18 @@ namespace DeviceRemover.Tests
         [Fact]
         public void UnknownCommandsAndMissingArgumentsAreRefused()
         {
-            string logBefore = mainForm.Log();
+            string logBefore = LogWithoutDeviceChanges();
 
             foreach (string command in new[] { null, "", "   ", "NOSUCHCOMMAND", "print all", "WHEREIS", "EXEC ", "DEVICE", "LOAD LIBRARY", "SYSMON MAYBE", "PRIVDLG SOMETIMES" })
                 Assert.False(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString(command)), "\"" + command + "\"");
 
-            Assert.Equal(logBefore, mainForm.Log());
+            Assert.Equal(logBefore, LogWithoutDeviceChanges());
+        }
+
+        /// <summary>The message log without the lines of device changes, which arrive whenever an earlier test's change is broadcast.</summary>
+        private string LogWithoutDeviceChanges()
+        {
+            return string.Join("\n", mainForm.Log().Split('\n').Where(line => !line.Contains("::WM_DEVICECHANGE arrived")));
         }
     }
 }
