@@ -181,8 +181,11 @@ namespace DeviceRemover.Classes
                         break;
                     }
                     // Pumps pending messages once for each control checked before a menu strip is
-                    // found.
-                    Application.DoEvents();
+                    // found. Not under Mono: there Load runs while the window is still being made,
+                    // when InvokeRequired is false on every thread, so a click taken here would let
+                    // its worker threads use the window directly.
+                    if (Environment.OSVersion.Platform != PlatformID.Unix)
+                        Application.DoEvents();
                 }
             }
             // Without a menu strip no items are created, and EnableWindowBluring stays null.

@@ -90,6 +90,14 @@ namespace DeviceRemover.Forms
 
         public void LockMainFormUserInterface(bool lockUI)
         {
+            // Worker threads (driver update, bulk removal) lock the window too. The controls are
+            // changed on the window's thread: Mono repaints a control on the thread that changes it.
+            if (InvokeRequired)
+            {
+                Invoke(new Action<bool>(LockMainFormUserInterface), lockUI);
+                return;
+            }
+
             drTreeViewDRAvailableDevicesTree.Enabled = !lockUI;
             drListViewDRAvailableDevicesList.Enabled = !lockUI;
             buttonReloadDevicesList.Enabled = !lockUI;
