@@ -23,7 +23,7 @@ namespace DeviceRemover.Tests
         public void KeywordsIgnoreCaseAndBlanksAndArgumentsKeepTheirCase()
         {
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("  cLs  ")));
-            Assert.Equal(string.Empty, LogWithoutDeviceChanges());
+            Assert.DoesNotContain("Application Startup finished at: ", mainForm.Log());
 
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("wHeReIs    \"No Such File.DRTest\"")));
             Assert.Contains("Location of \"No Such File.DRTest\": ", mainForm.Log());

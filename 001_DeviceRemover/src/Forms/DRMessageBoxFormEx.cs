@@ -337,9 +337,10 @@ namespace DeviceRemover.Forms
 
   public DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons buttons, Bitmap icon, BeepType beepType, IWin32Window owner)
   {
-   // A box asked for on a worker thread is shown on its owner's thread: under Mono the windows of
-   // a second thread share the X connection with the user interface thread and can dead-lock it.
-   Control ownerControl = owner as Control;
+   // A box asked for on a worker thread is shown on its owner's thread (the main window's when it has
+   // none): under Mono the windows of a second thread share the X connection with the user interface
+   // thread and can dead-lock it.
+   Control ownerControl = (owner ?? DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm) as Control;
    if (ownerControl != null && ownerControl.InvokeRequired)
     return (DialogResult)ownerControl.Invoke(new Func<string, string, MessageBoxButtons, Bitmap, BeepType, IWin32Window, DialogResult>(ShowMessageBox), text, caption, buttons, icon, beepType, owner);
 
