@@ -40,10 +40,13 @@ namespace DeviceRemover.Tests
             Assert.Equal(logBefore, LogWithoutDeviceChanges());
         }
 
-        /// <summary>The message log without the lines of device changes, which arrive whenever an earlier test's change is broadcast.</summary>
+        /// <summary>
+        /// The message log without the two lines of each device change (its event record and "WM_DEVICECHANGE arrived ... detail:",
+        /// both naming its DBT_ event), which arrive whenever an earlier test's change is broadcast.
+        /// </summary>
         private string LogWithoutDeviceChanges()
         {
-            return string.Join("\n", mainForm.Log().Split('\n').Where(line => !line.Contains("::WM_DEVICECHANGE arrived")));
+            return string.Join("\n", mainForm.Log().Split('\n').Where(line => !line.Contains("DBT_")));
         }
     }
 }
