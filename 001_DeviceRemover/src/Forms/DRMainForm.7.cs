@@ -172,6 +172,14 @@ namespace DeviceRemover.Forms
 
         public void BuildCurrentViewInformation()
         {
+            // A worker thread (driver update) rebuilds the view on the window's thread too: Mono lays
+            // out and repaints the window on the thread that resumes its layout.
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(BuildCurrentViewInformation));
+                return;
+            }
+
             // Layout stays suspended for the whole rebuild, so the controls are laid out once at
             // the end instead of once per added item.
             SuspendLayout();
