@@ -61,22 +61,22 @@ namespace DeviceRemover.Globals
 			/// <summary>
 			/// True when the main window starts hidden in the notification area.
 			/// </summary>
-			public static bool StartApplicationInTrayMode;
+			public static bool StartApplicationInTrayMode = DeviceRemoverProcess.CommandLineUpper.Contains("/STARTINTRAY");
 
 			/// <summary>
 			/// True when no application log file is written.
 			/// </summary>
-			public static bool DoNotCreateLogFiles;
+			public static bool DoNotCreateLogFiles = DeviceRemoverProcess.CommandLineUpper.Contains("/DONOTCREATELOGFILES");
 
 			/// <summary>
 			/// True when the files of the StartupExec folder are run once booting has finished.
 			/// </summary>
-			public static bool ExecuteApplicationStartupFoldersContent = true;
+			public static bool ExecuteApplicationStartupFoldersContent = !DeviceRemoverProcess.CommandLineUpper.Contains("/SKIPSTARTUPEXECFOLDER");
 
 			/// <summary>
 			/// True when the files of the ShutdownExec folder are run when the application closes.
 			/// </summary>
-			public static bool ExecuteApplicationShutdownFoldersContent = true;
+			public static bool ExecuteApplicationShutdownFoldersContent = !DeviceRemoverProcess.CommandLineUpper.Contains("/SKIPSHUTDOWNEXECFOLDER");
 
 			/// <summary>
 			/// Flags that the application collects while it runs (restart needed, UI options).
