@@ -40,6 +40,14 @@ namespace DeviceRemover.Tests
             Assert.Equal(logBefore, LogWithoutDeviceChanges());
         }
 
+        [Fact]
+        public void CommandLineParametersAreListedFromTheBundledList()
+        {
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("LCMDP")));
+            Assert.Contains("Parameter: /STARTINTRAY", mainForm.Log());
+            Assert.DoesNotContain("Failed to get Device Remover Command Line Parameters", mainForm.Log());
+        }
+
         /// <summary>
         /// The message log without the two lines of each device change (its event record and "WM_DEVICECHANGE arrived ... detail:",
         /// both naming its DBT_ event), which arrive whenever an earlier test's change is broadcast.
