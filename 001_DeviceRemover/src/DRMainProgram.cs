@@ -2,9 +2,11 @@
 
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 
+using DeviceRemover.Classes;
 using DeviceRemover.Globals;
 using static DeviceRemover.Globals.DRDataStructures;
 
@@ -32,9 +34,19 @@ namespace DeviceRemover
 
             InstallGlobalExceptionHandlers();
 
-            // A missing or broken configuration file is not fatal: the defaults in memory are used, and the options
-            // form writes a new file on its first save.
+            // A missing configuration file is written from the template in the resources. A broken one, or one that
+            // can't be written, is not fatal: the defaults in memory are used.
             Exception configurationException = null;
+            try
+            {
+                if (!File.Exists(DRStaticData.DeviceRemoverConfiguration.DeviceRemoverConfigurationFile))
+                    DRStaticMethods.DeviceRemoverOperations.ExtractCompressedApplicationByteResource_ThrowsException(DRStaticData.DeviceRemoverConfiguration.DeviceRemoverConfigurationFile,
+                        Properties.Resources.DeviceRemoverConfigurationTemplate_xml_gz, DRCompressionClass.CompressionAlgorithm.GZIP_COMPRESSION, false, string.Empty);
+            }
+            catch (Exception ex)
+            {
+                DRStaticMethods.DebuggingOperations.OutputDebugStringWarning("Application configuration file not written from its template: " + ex.Message);
+            }
             if (!LoadApplicationConfiguration(DRStaticData.DeviceRemoverConfiguration.DeviceRemoverConfigurationFile, ref configurationException))
                 DRStaticMethods.DebuggingOperations.OutputDebugStringWarning("Application configuration not loaded, defaults are used: " + configurationException.Message);
 

@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Xml;
 using DeviceRemover.Globals;
 using Xunit;
@@ -56,6 +59,38 @@ namespace DeviceRemover.Tests
             Assert.False(DRMainProgram.LoadApplicationConfiguration(configurationFile, ref error));
             Assert.IsAssignableFrom<XmlException>(error);
             Assert.Same(loaded, DRStaticData.DeviceRemoverConfiguration.ApplicationConfigurationSettings);
+        }
+
+        [Fact]
+        public void StartOfAFreshCopyWritesTheConfigurationFileFromItsTemplateAndLoadsIt()
+        {
+            // A fresh copy of the program, no Configuration folder beside it, started as the user starts it; its device
+            // and service sets are its own (none), in its folder.
+            Directory.CreateDirectory(folder);
+            string program = Path.Combine(folder, "DeviceRemover.exe");
+            File.Copy(typeof(DRMainProgram).Assembly.Location, program);
+            File.Copy(typeof(DRMainProgram).Assembly.Location + ".config", program + ".config");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + program + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["DR_DEVICES_FILE"] = Path.Combine(folder, "devices.txt");
+            start.EnvironmentVariables["DR_SERVICES_FILE"] = Path.Combine(folder, "services.txt");
+            string logFolder = Path.Combine(folder, "Logfiles", "Application");
+            string output;
+            using (Process deviceRemover = Process.Start(start))
+            {
+                Task<string> outputRead = deviceRemover.StandardOutput.ReadToEndAsync();
+                // The main form opens its log file after Main has loaded the configuration.
+                for (int wait = 0; wait < 600 && !(Directory.Exists(logFolder) && Directory.GetFiles(logFolder, "*.drl").Length > 0); wait++)
+                    Thread.Sleep(100);
+                deviceRemover.Kill();
+                deviceRemover.WaitForExit();
+                output = outputRead.Result;
+            }
+            Assert.NotEmpty(Directory.GetFiles(logFolder, "*.drl"));
+
+            string configurationFile = Path.Combine(folder, "Configuration", DeviceRemover.Properties.Resources.deviceremover_xml);
+            Assert.True(File.Exists(configurationFile));
+            Assert.Equal(DRStaticMethods.DeviceRemoverOperations.GetDeCompressedResourceBytes(DeviceRemover.Properties.Resources.DeviceRemoverConfigurationTemplate_xml_gz), File.ReadAllBytes(configurationFile));
+            Assert.DoesNotContain("configuration", output, StringComparison.OrdinalIgnoreCase);
         }
 
         public void Dispose()
