@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -11,8 +12,8 @@ namespace DeviceRemover.Tests
     /// <summary>
     /// The rules the device views rest on: a list that no column sorts keeps the order in which its rows were
     /// added (the WMI results object by object, the devices list in enumeration order); a double-click on a device
-    /// in the devices list opens its details; the hits of a device search are drawn with their class image in their
-    /// own row and lead to their device in the devices list.
+    /// in the devices list opens its details and leaves its check box as it was; the hits of a device search are
+    /// drawn with their class image in their own row and lead to their device in the devices list.
     /// </summary>
     [Collection(MainFormCollection.Name)]
     public class DeviceViewsTests
@@ -47,22 +48,33 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
-        public void ADoubleClickOnADeviceInTheListOpensItsDetailsOnce()
+        public void ADoubleClickOnADeviceInTheListOpensItsDetailsOnceAndLeavesItsCheckBox()
         {
+            UiThread.Run(() => mainForm.Form.drTabControlDRDevicesListAndTree.SelectedTab = mainForm.Form.tabPageDevicesList);
+            mainForm.Click("unCheckAllDevicesToolStripMenuItem");
+            string[] checkedAfter = null;
             string name = UiThread.Run(() =>
             {
-                mainForm.Form.drTabControlDRDevicesListAndTree.SelectedTab = mainForm.Form.tabPageDevicesList;
                 DRListViewExClass list = mainForm.Form.drListViewDRAvailableDevicesList;
                 ListViewItem row = list.Items.Cast<ListViewItem>().Single(item => item.SubItems["DEVICE_INSTANCE_ID"].Text == VgaAdapter);
-                // The double-click as Mono's list reports it (its own mouse control sees the clicks, not the list's WndProc).
+                // The second click as Mono's list takes it: the mouse-down of its own item control (which sees the clicks, not
+                // the list's WndProc) on the row's name, then the mouse-up, which reports the double-click at the pointer:
+                // here it is reported at the row, and the item control's count of clicks is cleared before its mouse-up.
+                Control items = (Control)typeof(ListView).GetField("item_control", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+                Rectangle label = row.GetBounds(ItemBoundsPortion.Label);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(items, new object[] { new MouseEventArgs(MouseButtons.Left, 2, label.X + 5, label.Y + 5, 0) });
                 typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
-                typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 2, row.Bounds.X + 5, row.Bounds.Y + 5, 0) });
+                typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 2, label.X + 5, label.Y + 5, 0) });
+                items.GetType().GetField("clicks", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(items, 0);
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(items, new object[] { new MouseEventArgs(MouseButtons.Left, 1, label.X + 5, label.Y + 5, 0) });
+                checkedAfter = list.CheckedItems.Cast<ListViewItem>().Select(item => item.Text).ToArray();
                 return row.Text;
             });
             DRDeviceDetailsForm[] details = UiThread.Run(() => Application.OpenForms.OfType<DRDeviceDetailsForm>().Where(form => form.Visible).ToArray());
             try
             {
                 Assert.StartsWith(name, Assert.Single(details).Text);
+                Assert.Empty(checkedAfter);
             }
             finally
             {

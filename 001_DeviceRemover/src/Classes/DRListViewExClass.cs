@@ -359,6 +359,43 @@ namespace DeviceRemover.Classes
 			if (!OverrideDoubleClick || doubleClickMessageSeen) base.OnDoubleClick(e);
 		}
 
+		// Set from a left mouse-down with Clicks > 1 (Mono's; Windows' comes as the WM_LBUTTONDBLCLK that WndProc keeps)
+		// until the mouse-up; doubleClickCheckUndoing while OnItemChecked sets a check box back.
+		private bool doubleClickMouseDown, doubleClickCheckUndoing;
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			doubleClickMouseDown = OverrideDoubleClick && e.Button == MouseButtons.Left && e.Clicks > 1;
+			base.OnMouseDown(e);
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			doubleClickMouseDown = false;
+			base.OnMouseUp(e);
+		}
+
+		protected override void OnItemCheck(ItemCheckEventArgs ice)
+		{
+			if (!doubleClickMouseDown) base.OnItemCheck(ice);
+		}
+
+		/// <summary>
+		/// Mono's ListView toggles the check box of the row under the second click of a double-click (after OnMouseDown,
+		/// before it reports the double-click), where Windows' ListView, which never sees that click, toggles nothing;
+		/// Mono takes no NewValue from ItemCheck. So with OverrideDoubleClick the toggle is set back here, and neither
+		/// raises ItemCheck or ItemChecked.
+		/// </summary>
+		protected override void OnItemChecked(ItemCheckedEventArgs e)
+		{
+			if (!doubleClickMouseDown) base.OnItemChecked(e);
+			else if (!doubleClickCheckUndoing) {
+				doubleClickCheckUndoing = true;
+				e.Item.Checked = !e.Item.Checked;
+				doubleClickCheckUndoing = false;
+			}
+		}
+
 		protected override void WndProc(ref Message m)
 		{
 			switch (m.Msg) {
