@@ -20,6 +20,7 @@
 //   HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion\SystemRestore  System Restore on (RPSessionInterval 1)
 //   HKLM\SAM, HKLM\SECURITY, HKU\.DEFAULT              the other hives that Windows keeps in System32\config (empty)
 //   HKCR\.inf, HKCR\inffile\shell\open\command          the shell opens an INF file in Notepad (System32\notepad.exe)
+//   HKCR\.ini, HKCR\inifile\shell\open\command          and an INI file too
 //   HKCR\http\shell\open\command                        and a web link in the default browser, Internet Explorer
 //                                                        (Internet Explorer\iexplore.exe in the ProgramFiles folder)
 // Mono's registry code writes the keys, so the files have its format.
@@ -220,6 +221,10 @@ static class MakeRegistry
 			infExtension.SetValue("", "inffile");
 		using (RegistryKey infOpen = Registry.ClassesRoot.CreateSubKey(@"inffile\shell\open\command"))
 			infOpen.SetValue("", @"%SystemRoot%\System32\notepad.exe %1", RegistryValueKind.ExpandString);
+		using (RegistryKey iniExtension = Registry.ClassesRoot.CreateSubKey(".ini"))
+			iniExtension.SetValue("", "inifile");
+		using (RegistryKey iniOpen = Registry.ClassesRoot.CreateSubKey(@"inifile\shell\open\command"))
+			iniOpen.SetValue("", @"%SystemRoot%\System32\notepad.exe %1", RegistryValueKind.ExpandString);
 		using (RegistryKey httpOpen = Registry.ClassesRoot.CreateSubKey(@"http\shell\open\command"))
 			httpOpen.SetValue("", "\"" + Path.Combine(Environment.GetEnvironmentVariable("ProgramFiles"), "Internet Explorer", "iexplore.exe") + "\" -nohome");
 		return 0;
