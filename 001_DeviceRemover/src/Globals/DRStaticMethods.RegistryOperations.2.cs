@@ -326,7 +326,12 @@ namespace DeviceRemover.Globals
                             if (deviceKey != null)
                             {
                                 openedKeys.Add(deviceKey);
-                                keysToExport.Add(deviceKey);
+                                // A device without a driver key has its Enum key as software key too
+                                // (the legacy driver lookup's last fallback): it is exported once.
+                                if (!keysToExport.Exists(exportKey => string.Equals(exportKey.Name, deviceKey.Name, StringComparison.OrdinalIgnoreCase)))
+                                {
+                                    keysToExport.Add(deviceKey);
+                                }
                             }
                         }
                         exportName = deviceObject.DeviceName;
