@@ -756,6 +756,22 @@ namespace DeviceRemover.Forms
             }
 
             base.Dispose(disposing);
+
+            // Destroy all get/pens/fonts and other kind of object after this window and its controls,
+            // some of which hold them (the status bar's device status).
+            if (disposing)
+            {
+                try
+                {
+                    // These objects are shared by the whole program, so nothing may draw with them
+                    // after this point.
+                    DRStaticData.GraphicsObjects.FontGenericBoldFont.Dispose();
+                    DRStaticData.GraphicsObjects.FontGenericRegularFont.Dispose();
+                    DRStaticData.GraphicsObjects.RegistryObjectIcon.Dispose();
+                }
+                catch
+                { }
+            }
         }
     }
 }

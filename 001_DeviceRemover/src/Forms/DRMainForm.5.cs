@@ -388,19 +388,6 @@ namespace DeviceRemover.Forms
                     DRStaticData.DeviceRemoverConfiguration.ApplicationTempDataFolder, true);
              }
 
-            // Destroy all get/pens/fonts and other kind of object, after the last DoEvents above:
-            // a window that repaints with them then would fail.
-            try
-            {
-                // These objects are shared by the whole program, so nothing may draw with them
-                // after this point.
-                DRStaticData.GraphicsObjects.FontGenericBoldFont.Dispose();
-                DRStaticData.GraphicsObjects.FontGenericRegularFont.Dispose();
-                DRStaticData.GraphicsObjects.RegistryObjectIcon.Dispose();
-            }
-            catch
-            { }
-
             // Let all parties that are available that this application is exting for good
             DRStaticMethods.DeviceRemoverOperations.BroadcastDeviceRemoverSystemMessage(
                 this.Handle, DRStaticData.DeviceRemoverEnvironment.WM_DR_APPLICATION_MESSAGES.WM_DEVICE_REMOVER_TERMINATED);
