@@ -50,7 +50,20 @@ namespace DeviceRemover
             if (!LoadApplicationConfiguration(DRStaticData.DeviceRemoverConfiguration.DeviceRemoverConfigurationFile, ref configurationException))
                 DRStaticMethods.DebuggingOperations.OutputDebugStringWarning("Application configuration not loaded, defaults are used: " + configurationException.Message);
 
-            Application.Run(new DeviceRemover.Forms.DRMainForm());
+            // Mono's DoEvents dispatches and drops the quit message that the closing main window posts (Windows' puts it
+            // back), so a close taken inside one of the program's DoEvents loops (the SHUTDOWN command) left the loop
+            // running with no window. Once the main window is disposed, the context lets go of it, and ExitThread posts
+            // its quit message to Mono's own window instead of the destroyed one.
+            ApplicationContext applicationContext = new ApplicationContext(new DeviceRemover.Forms.DRMainForm());
+            Application.Idle += (sender, e) =>
+            {
+                if (applicationContext.MainForm != null && applicationContext.MainForm.IsDisposed)
+                {
+                    applicationContext.MainForm = null;
+                    Application.ExitThread();
+                }
+            };
+            Application.Run(applicationContext);
         }
 
         /// <summary>
