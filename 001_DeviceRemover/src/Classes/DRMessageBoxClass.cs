@@ -53,6 +53,13 @@ namespace DeviceRemover.Classes
         /// </summary>
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, MessageBoxOptions options)
         {
+            // Asked for on a worker thread, the box is made, shown and disposed on its owner's thread (the main
+            // window's when it has none): under Mono, disposing it on the worker changes the user interface
+            // thread's timers and windows from there while that thread runs its message loop.
+            Control ownerControl = (owner ?? DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm) as Control;
+            if (ownerControl != null && ownerControl.InvokeRequired)
+                return (DialogResult)ownerControl.Invoke(new Func<IWin32Window, string, string, MessageBoxButtons, MessageBoxIcon, MessageBoxDefaultButton, MessageBoxOptions, DialogResult>(Show), owner, text, caption, buttons, icon, defaultButton, options);
+
             if ((buttons == MessageBoxButtons.YesNoCancel) || (buttons == MessageBoxButtons.AbortRetryIgnore))
             {
                 return ShowSystemMessageBox(owner, text, caption, buttons, icon, defaultButton, options);
