@@ -174,7 +174,11 @@ namespace DeviceRemover
                                     {
                                         ConstructDeviceObjectStatusString(ref sbOutputDevicesInPendingQueue, deviceInstance.Value, devIdx);
                                         ++devIdx;
-                                        System.Windows.Forms.Application.DoEvents();
+                                        // Only a thread that runs a message loop pumps messages (as the program does elsewhere):
+                                        // this worker runs none. Under Mono a worker's DoEvents reads the X connection that the user
+                                        // interface thread shares, and can take the event that that thread waits for while it scrolls
+                                        // a window (the log), which then waits for ever.
+                                        if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                                     }
                                     DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog(sbOutputDevicesInPendingQueue.ToString());
                                     return;
@@ -277,7 +281,7 @@ namespace DeviceRemover
                                                 foreach (string driver in deviceFilterDriver)
                                                 {
                                                     sbDriverOutputText.AppendLine(driver);
-                                                    System.Windows.Forms.Application.DoEvents();
+                                                    if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                                                 }
                                                 DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("\r\n\r\n" + sbDriverOutputText.ToString());
                                                 DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("Collecting registered device filters information finished.");
@@ -296,7 +300,7 @@ namespace DeviceRemover
                                                     foreach (string miniFilter in miniFilters)
                                                     {
                                                         sbMiniFiltersOutputText.AppendLine(miniFilter);
-                                                        System.Windows.Forms.Application.DoEvents();
+                                                        if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                                                     }
                                                     DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("\r\n\r\n" + sbMiniFiltersOutputText.ToString());
                                                     DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("Collecting registered Minifilters information finished.");
@@ -318,7 +322,7 @@ namespace DeviceRemover
                                                     foreach (string rawinputDevice in rawinputDevices)
                                                     {
                                                         sbRawInputDeviceOutputText.AppendLine(rawinputDevice);
-                                                        System.Windows.Forms.Application.DoEvents();
+                                                        if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                                                     }
                                                     DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("\r\n\r\n" + sbRawInputDeviceOutputText.ToString());
                                                     DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("Collecting RAW input devices information finished.");
@@ -353,7 +357,7 @@ namespace DeviceRemover
                                 {
                                     sbTargetDevicesOutputText.AppendLine(string.Format("Device [{0}]: {1}", deviceCounter, devId));
                                     ++deviceCounter;
-                                    System.Windows.Forms.Application.DoEvents();
+                                    if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                                 }
                                 DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLogNoDateNoWrapFull(sbTargetDevicesOutputText.ToString() + "\r\n\r\n");
 
@@ -461,7 +465,7 @@ namespace DeviceRemover
                                     {
                                         ConstructDeviceObjectStatusString(ref sbFoundDevicesOutputText, deviceInstance.Value, deviceCounter);
                                         ++deviceCounter;
-                                        System.Windows.Forms.Application.DoEvents();
+                                        if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                                     }
                                     DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("\r\n" + sbFoundDevicesOutputText.ToString());
 
@@ -573,7 +577,7 @@ namespace DeviceRemover
                                         {
                                             throw new Exception(DRStaticData.WindowsEnvironment.Win32ErrorMessages.USER_ABORTED_1223);
                                         }
-                                        System.Windows.Forms.Application.DoEvents();
+                                        if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                                     }
 
                                     #endregion
@@ -743,7 +747,7 @@ namespace DeviceRemover
                                     sbOutputValues.AppendLine(string.Format("System Restore Description: {0}\r\nSystem Restore Created: {1}\r\nSystem Restore Type: {2}\r\n",
                                         sr["Description"].ToString(), DRStaticMethods.GlobalizationOperations.GetDateTimefromUTCString(sr["CreationTime"].ToString()),
                                         ((RestorePointRestorePtType)Convert.ToInt32(sr["RestorePointType"])).ToString()));
-                                    System.Windows.Forms.Application.DoEvents();
+                                    if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                                 }
                                 DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog(string.Format("Available System Restore Points on System \"{0}\":\r\n\r\n{1}", DRStaticData.WindowsEnvironment.MachineName, sbOutputValues.ToString()));
                             }

@@ -191,7 +191,9 @@ namespace DeviceRemover.Classes
 						// Each source path is quoted so paths with spaces stay one entry; paths
 						// that already contain a quote are written as they stand.
 						oletCABFileSources.Append("\"" + operationPackageSettings.PackageFiles[iEntries] + "\"" + "\r\n");
-						Application.DoEvents();
+						// Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+						// that the user interface thread waits for while it scrolls a window, which then waits for ever.
+						if (Application.MessageLoop) Application.DoEvents();
 					}
 
 					// Finalize it first.
@@ -642,7 +644,7 @@ namespace DeviceRemover.Classes
 						// folder entry and one name entry at the same index, e.g. file 0
 						// "C:\A\b.txt" gives SourceFiles0=C:\A and FILE0="b.txt".
 						oletExpressSeedContents.Append("SourceFiles" + iFilePackageStatus.ToString() + "=" + (Path.GetDirectoryName(operationPackageSettings.PackageFiles[iFilePackageStatus])) + "\r\n");
-						Application.DoEvents();
+						if (Application.MessageLoop) Application.DoEvents();
 					}
 					oletExpressSeedContents.Append("\r\n" + "\r\n");
 
@@ -650,7 +652,7 @@ namespace DeviceRemover.Classes
 					for (Int32 iFilePackageCounter = 0; (iFilePackageCounter <= (operationPackageSettings.PackageFiles.Count - 1)); iFilePackageCounter++)
 					{
 						oletExpressSeedContents.Append("[SourceFiles" + iFilePackageCounter.ToString() + "]" + "\r\n" + "%FILE" + iFilePackageCounter.ToString() + "%=" + "\r\n");
-						Application.DoEvents();
+						if (Application.MessageLoop) Application.DoEvents();
 					}
 					oletExpressSeedContents.Append("\r\n" + "\r\n");
 
@@ -663,7 +665,7 @@ namespace DeviceRemover.Classes
 					for (Int32 iFileCounter = 0; (iFileCounter <= (operationPackageSettings.PackageFiles.Count - 1)); iFileCounter++)
 					{
 						oletExpressSeedContents.Append("FILE" + iFileCounter.ToString() + "=\"" + (Path.GetFileName(operationPackageSettings.PackageFiles[iFileCounter])) + "\"" + "\r\n");
-						Application.DoEvents();
+						if (Application.MessageLoop) Application.DoEvents();
 					}
 					// This builder is never filled, so only the trailing line break is added here.
 					oletExpressSeedContents.Append(oletExpressFileContents.ToString() + "\r\n");
@@ -1110,7 +1112,7 @@ namespace DeviceRemover.Classes
 										memoryWriteStream.Write(uncompressionBuffer, 0, bytesRead);
 
 										// Keep our app responsive at all times.
-										Application.DoEvents();
+										if (Application.MessageLoop) Application.DoEvents();
 									}
 								}
 								break;
@@ -1213,7 +1215,7 @@ namespace DeviceRemover.Classes
 												compressionStream.Write(compressionBuffer, 0, bytesRead);
 
 												// Keep our app responsive at all times.
-												Application.DoEvents();
+												if (Application.MessageLoop) Application.DoEvents();
 											}
 										}
 										break;
@@ -1298,7 +1300,7 @@ namespace DeviceRemover.Classes
 												destinationFileStream.Write(uncompressionBuffer, 0, bytesRead);
 
 												// Keep our app responsive at all times.
-												Application.DoEvents();
+												if (Application.MessageLoop) Application.DoEvents();
 											}
 										}
 										break;

@@ -336,7 +336,9 @@ namespace DeviceRemover.Classes {
                         deviceInstanceObjs.Add(deviceInstanceObject.DeviceInstanceId, deviceInstanceObject);
 
                         // allow more time to the OS
-                        System.Windows.Forms.Application.DoEvents();
+                        // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                        // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                        if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
 
                         // reset the structure
                         deviceInfoData = new SP_DEVINFO_DATA();
@@ -477,21 +479,21 @@ namespace DeviceRemover.Classes {
                                 }
 
                                 // allow more time to the OS
-                                System.Windows.Forms.Application.DoEvents();
+                                if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                             }
                             catch {
                             }
 
                             // allow more time to the OS
-                            System.Windows.Forms.Application.DoEvents();
+                            if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                         }
                         
                         // allow more time to the OS
-                        System.Windows.Forms.Application.DoEvents();
+                        if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                     }
 
                     // allow more time to the OS
-                    System.Windows.Forms.Application.DoEvents();
+                    if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                 }
                 return (deviceObjects);
             }
@@ -546,22 +548,22 @@ namespace DeviceRemover.Classes {
                                     }
 
                                     // allow more time to the OS
-                                    System.Windows.Forms.Application.DoEvents();
+                                    if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                                 }
                             }
                             catch {
                             }
 
                             // allow more time to the OS
-                            System.Windows.Forms.Application.DoEvents();
+                            if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                         }
 
                         // allow more time to the OS
-                        System.Windows.Forms.Application.DoEvents();
+                        if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                     }
 
                     // allow more time to the OS
-                    System.Windows.Forms.Application.DoEvents();
+                    if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                 }
                 return (deviceInstanceObjectsReturn);
             }

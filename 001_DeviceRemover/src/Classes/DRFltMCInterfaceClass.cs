@@ -143,7 +143,9 @@ namespace DeviceRemover.Classes
                                 }
 
                                 // Refresh the UI
-                                System.Windows.Forms.Application.DoEvents();
+                                // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                                // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                                if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                             }
 
                             // Copy the command's result

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DeviceRemover.Globals;
 
 namespace DeviceRemover.Classes
 {
@@ -26,6 +27,25 @@ namespace DeviceRemover.Classes
         {
             StringToPrint = stringToPrint;
             Start();
+        }
+
+        /// <summary>
+        /// Started or stopped on a worker thread (the device command thread), the timer is started or
+        /// stopped on the main window's thread, whose message loop raises its ticks: a worker runs none.
+        /// Setting the state it already has (Dispose stops the timer, also on the finalizer's thread) does
+        /// nothing and waits for no thread.
+        /// </summary>
+        public override bool Enabled
+        {
+            get { return base.Enabled; }
+            set
+            {
+                Form mainForm = DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm;
+                if (value != base.Enabled && mainForm != null && !mainForm.IsDisposed && mainForm.InvokeRequired)
+                    mainForm.Invoke((MethodInvoker)delegate { base.Enabled = value; });
+                else
+                    base.Enabled = value;
+            }
         }
     }
 }

@@ -99,7 +99,9 @@ namespace DeviceRemover.Classes
                             catch { }
                             // Pumps the message loop between releases to keep the UI responsive,
                             // which also allows re-entry into this object.
-                            System.Windows.Forms.Application.DoEvents();
+                            // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                            // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                            if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                         } // end of foreach
 
                     // The XP interface is released through its own Release method; on later

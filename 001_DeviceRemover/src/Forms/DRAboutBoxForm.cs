@@ -1503,7 +1503,9 @@ namespace DeviceRemover.Forms
                                     moduleItem.SubItems.Add(loadedModule.FileVersionInfo.FileVersion);
                                     moduleItem.SubItems.Add(loadedModule.FileName);
                                 }
-                                Application.DoEvents();
+                                // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                                // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                                if (Application.MessageLoop) Application.DoEvents();
                             }
                         }
                         catch

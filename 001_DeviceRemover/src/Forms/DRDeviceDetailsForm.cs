@@ -509,7 +509,9 @@ namespace DeviceRemover.Forms
                                 }
                                 catch { DRStaticMethods.ListViewOperations.AddObjectPropertiesToLVSubItems(null, typeof(FileInfo).GetProperties(), driverFileLVI, true, WindowsEnvironment.Win32ErrorMessages.NOT_AVAILABLE_NA_STRING); }
 
-                                Application.DoEvents();
+                                // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                                // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                                if (Application.MessageLoop) Application.DoEvents();
                         }
 
                         drListViewClassDeviceDriverFiles.Enabled = true;

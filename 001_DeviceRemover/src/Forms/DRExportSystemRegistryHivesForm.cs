@@ -1065,7 +1065,9 @@ namespace DeviceRemover.Forms
                                     UpdateStatusMessage("Backing-Up \"" + specialFiles + "\" ... failed. Reason: " + fe.Message);
                                 }
                                 // Lets pending UI messages run between file copies.
-                                Application.DoEvents();
+                                // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                                // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                                if (Application.MessageLoop) Application.DoEvents();
                             }
                         }
                         else
@@ -1309,7 +1311,7 @@ namespace DeviceRemover.Forms
                             break;
                         // The abort is checked after the whole hive is done, so a hive that has
                         // started is always finished.
-                        Application.DoEvents();
+                        if (Application.MessageLoop) Application.DoEvents();
                     }
                     // Inform the user
                     UpdateStatusMessage("Finishing System Key Hives Export ...");
@@ -1466,7 +1468,7 @@ namespace DeviceRemover.Forms
                                 if (removeUncompressed == true)
                                     RemoveUnNeededExportFiles(new string[] { htsSkKeyExportFileName, htsSkKeyExportFileName + ".md5" },
                                         targetKey.Name);
-                                Application.DoEvents();
+                                if (Application.MessageLoop) Application.DoEvents();
                             }
                         }
                         else
@@ -1506,7 +1508,7 @@ namespace DeviceRemover.Forms
                                 if (removeUncompressed == true)
                                     RemoveUnNeededExportFiles(new string[] { htsSkKeyExportFileName, htsSkKeyExportFileName + ".md5" }, 
                                         targetKey.Name);
-                                Application.DoEvents();
+                                if (Application.MessageLoop) Application.DoEvents();
                             }
                         }
                     }
@@ -1652,7 +1654,7 @@ namespace DeviceRemover.Forms
                             "\" file named " + currentFileToRemove + " ... success.");
                     }
                 }
-                Application.DoEvents();
+                if (Application.MessageLoop) Application.DoEvents();
             }
         }
 

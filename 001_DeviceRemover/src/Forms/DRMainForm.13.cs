@@ -659,7 +659,9 @@ namespace DeviceRemover.Forms
                                     DRStaticMethods.DebuggingOperations.OutputDebugStringWarning("User defined Tool Menu Item Problem: " + ex.Message);
                                 }
                             }
-                            Application.DoEvents();
+                            // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                            // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                            if (Application.MessageLoop) Application.DoEvents();
                         }
                         // The submenu is hidden when no tool was added, including when the section
                         // exists but is empty.

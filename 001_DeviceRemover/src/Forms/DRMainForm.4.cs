@@ -73,11 +73,13 @@ namespace DeviceRemover.Forms
                 foreach (UnicastIPAddressInformation unicast in networkInterfaceProperties.UnicastAddresses)
                 {
                     networkPhysicalAddresses.AppendLine(DRStaticMethods.RuntimeOperations.GetObjectProperties(unicast, true, null));
-                    Application.DoEvents();
+                    // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                    // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                    if (Application.MessageLoop) Application.DoEvents();
                 }
                 networkPhysicalAddresses.AppendLine("");
 
-                Application.DoEvents();
+                if (Application.MessageLoop) Application.DoEvents();
             }
 
             DRStaticMethods.DeviceRemoverOperations.ConsoleWriteLine("[System Notification]::Network Event: " + Environment.NewLine

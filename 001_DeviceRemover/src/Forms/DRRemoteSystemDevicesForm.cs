@@ -756,7 +756,9 @@ namespace DeviceRemover.Forms
                         childNodeWithName.ToolTipText = DRStaticMethods.RuntimeOperations.GetObjectProperties(win32_DeviceClass, false);
                         // DoEvents pumps messages for this form while the tree is built, even
                         // though the worker thread is the one running here.
-                        Application.DoEvents();
+                        // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                        // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                        if (Application.MessageLoop) Application.DoEvents();
                     }
 
 
@@ -779,7 +781,7 @@ namespace DeviceRemover.Forms
                     // List items are added through the thread-safe helper because this code runs
                     // off the UI thread.
                     this.AddListViewItemToListViewThreadSafe(this.drListViewExClassRemoteSystemDevicesList, lviDevice);
-                    Application.DoEvents();
+                    if (Application.MessageLoop) Application.DoEvents();
                 }
 
                 //Add all items on second loop in order to have really all possible device classes in tree view
@@ -836,7 +838,7 @@ namespace DeviceRemover.Forms
                             // when it is selected.
                             childNodeWithData.SelectedImageKey = childNodeWithData.ImageKey;
                         }
-                        Application.DoEvents();
+                        if (Application.MessageLoop) Application.DoEvents();
                     }
                 }
 

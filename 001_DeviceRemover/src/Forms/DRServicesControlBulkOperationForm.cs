@@ -628,7 +628,9 @@ namespace DeviceRemover.Forms
                     }
 
                     drMessageBoxForm = new DRMessageBoxFormEx();
-                    Application.DoEvents();
+                    // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                    // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                    if (Application.MessageLoop) Application.DoEvents();
                     // Checked after each item, whether it succeeded or failed. Items already
                     // processed keep their results. The button is left enabled in "Start Progress"
                     // mode with the text "Process aborted!", and FormCanBeClosed is restored.

@@ -188,7 +188,9 @@ namespace DeviceRemover.Forms
 
           // DoEvents is called after each namespace so the message queue keeps being processed
           // during the build.
-          Application.DoEvents();
+          // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+          // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+          if (Application.MessageLoop) Application.DoEvents();
         }
       }
       finally
@@ -341,7 +343,7 @@ namespace DeviceRemover.Forms
           if (DeviceRemoverEnvironment.ApplicationIsShuttingDown)
             break;
 
-          Application.DoEvents();
+          if (Application.MessageLoop) Application.DoEvents();
         }
         this.drGroupBoxClassSelectedWMINamespaceClasses.Text = "Selected Namespace Classes (" + this.classesCount.ToString() + "):";
 

@@ -171,7 +171,9 @@ namespace DeviceRemover.Globals
                             // size apart.
                             IntPtr pArg = Marshal.ReadIntPtr(pArgs, i * IntPtr.Size);
                             args[i] = Marshal.PtrToStringUni(pArg);
-                            Application.DoEvents();
+                            // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                            // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                            if (Application.MessageLoop) Application.DoEvents();
                         }
                         return args;
                     }

@@ -200,7 +200,9 @@ namespace DeviceRemover.Globals
                                 {
                                     DRStaticMethods.DebuggingOperations.OutputDebugStringDebug("Skipping the setup class key " + classKeyName + ". Reason: " + classKeyError.Message);
                                 }
-                                Application.DoEvents();
+                                // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                                // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                                if (Application.MessageLoop) Application.DoEvents();
                             }
                         }
                     }
@@ -213,7 +215,7 @@ namespace DeviceRemover.Globals
                             foreach (string enumeratorName in enumerationKey.GetSubKeyNames())
                             {
                                 AddDeviceFilterLines(deviceFilters, enumerationKey, enumeratorName);
-                                Application.DoEvents();
+                                if (Application.MessageLoop) Application.DoEvents();
                             }
                         }
                     }

@@ -289,7 +289,9 @@ namespace DeviceRemover.Globals
                                 return finalPath + service.ServiceName;
                             }
 
-                            Application.DoEvents();
+                            // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                            // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                            if (Application.MessageLoop) Application.DoEvents();
                         }
                     }
                     finally
@@ -315,7 +317,7 @@ namespace DeviceRemover.Globals
                                 return finalPath + device.ServiceName;
                             }
 
-                            Application.DoEvents();
+                            if (Application.MessageLoop) Application.DoEvents();
                         }
                     }
                     finally
@@ -538,7 +540,7 @@ namespace DeviceRemover.Globals
                             tempImageList.Images.Add(driverFile, SystemIcons.Application);
                         }
 
-                        Application.DoEvents();
+                        if (Application.MessageLoop) Application.DoEvents();
                     }
 
                     // The outputs are set only after all icons are built, so callers never see a

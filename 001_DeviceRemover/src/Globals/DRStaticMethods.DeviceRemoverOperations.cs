@@ -182,7 +182,9 @@ namespace DeviceRemover.Globals
                             // no longer points at the static handler.
                             dropDownItem.Click -= new System.EventHandler(ExecuteApplicationExtraTool_Click);
                             dropDownItem.Dispose();
-                            System.Windows.Forms.Application.DoEvents();
+                            // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                            // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                            if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                         }
                     }
                 }
@@ -237,12 +239,12 @@ namespace DeviceRemover.Globals
                                     break;
                                 }
 
-                                System.Windows.Forms.Application.DoEvents();
+                                if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                             }
 
                             // The message pump runs between passes so the menu and form keep
                             // repainting during a long clear.
-                            System.Windows.Forms.Application.DoEvents();
+                            if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
 
                             // if only three items remain, all items are cleared, quit the loop and move on...
                         } while (DRStaticMethods.ToolStripMenuItemOperations.GetMenuItemDropDownItemsCountThreadSafe(appMainForm.menuStripDRMainMenuStrip, appMainForm.drToolStripMenuItemClassApplicationExtraTools) != 3);
@@ -564,7 +566,7 @@ namespace DeviceRemover.Globals
 
                             DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("Trying to compile PlugIn-File: " + plugInFileName + " ... " + NIResult);
 
-                            System.Windows.Forms.Application.DoEvents();
+                            if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                         }
 
                         // Now check through all downloaded Plug-Ins ...
@@ -580,7 +582,7 @@ namespace DeviceRemover.Globals
                                 DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("Trying to compile PlugIn-File: " + currentPlugInFile + " ... " + NIResult);
                             }
 
-                            System.Windows.Forms.Application.DoEvents();
+                            if (System.Windows.Forms.Application.MessageLoop) System.Windows.Forms.Application.DoEvents();
                         }
                     }
                     catch (Exception DRException)

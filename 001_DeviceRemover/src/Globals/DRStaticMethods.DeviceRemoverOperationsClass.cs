@@ -510,7 +510,9 @@ namespace DeviceRemover.Globals
                                                                 // during long builds. It also lets other queued UI
                                                                 // events, including menu clicks, run in the middle
                                                                 // of the loop.
-                                                                Application.DoEvents();
+                                                                // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                                                                // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                                                                if (Application.MessageLoop) Application.DoEvents();
                                                             }
                                                         catch 
                                                             {
@@ -655,7 +657,7 @@ namespace DeviceRemover.Globals
                                                                     {
                                                                     }
 
-                                                                Application.DoEvents();
+                                                                if (Application.MessageLoop) Application.DoEvents();
                                                             }
 
                                                         // Both branches do the same thing. An empty list is

@@ -913,7 +913,9 @@ namespace DeviceRemover.Globals
                             catch
                             {
                             }
-                            Application.DoEvents();
+                            // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                            // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                            if (Application.MessageLoop) Application.DoEvents();
                         }
 
                         // The final ", " is removed. For example, "a.inf, b.inf, " becomes "a.inf,

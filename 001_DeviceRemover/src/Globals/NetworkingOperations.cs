@@ -432,13 +432,15 @@ namespace DeviceRemover.Globals
                                 if (addresses.Address.Equals(hostIp))
                                     return TriStateResult.True;
 
-                                Application.DoEvents();
+                                // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
+                                // that the user interface thread waits for while it scrolls a window, which then waits for ever.
+                                if (Application.MessageLoop) Application.DoEvents();
                             }
 
-                            Application.DoEvents();
+                            if (Application.MessageLoop) Application.DoEvents();
                         }
 
-                        Application.DoEvents();
+                        if (Application.MessageLoop) Application.DoEvents();
                     }
 
                     return TriStateResult.False;
