@@ -6,7 +6,7 @@
 // that holds the version resource and nothing to run; the library's two functions are met under Mono by
 // libdevremlib.so (stubs/win32/devremlib.c). The link time stamp is the time the image is made.
 // The stand-in Windows folder's placeholder files with a version resource (stubs/Windows/MakeWindows.cs) are
-// made by VersionedImage too.
+// made by VersionedImage too, the packages of the iexpress.exe stand-in (stubs/Windows/iexpress.cs) by Image.
 //
 //   mono MakeDevRemLibImage.exe <x86|x64> <version a.b.c.d> <output file>
 using System;
@@ -44,12 +44,14 @@ static class MakeDevRemLibImage
 	/// <summary>A DLL image whose only content is a version resource with these version numbers and strings (name, value).</summary>
 	internal static byte[] VersionedImage(bool is64, Version version, string[][] strings)
 	{
-		return Image(is64, ResourceSection(VersionResource(version, strings)));
+		return Image(is64, true, new List<object[]> { new object[] { 16, 1, VersionResource(version, strings) } });
 	}
 
-	/// <summary>DOS header, NT headers (PE32 or PE32+), one section header, then the .rsrc section.</summary>
-	static byte[] Image(bool is64, byte[] resources)
+	/// <summary>DOS header, NT headers (PE32 or PE32+), one section header, then the .rsrc section with these resources
+	/// (type id, name: id or string, data).</summary>
+	internal static byte[] Image(bool is64, bool dll, List<object[]> resourceList)
 	{
+		byte[] resources = ResourceSection(resourceList);
 		int rawSize = Align(resources.Length, FileAlignment);
 		var stream = new MemoryStream();
 		var w = new BinaryWriter(stream);
@@ -68,7 +70,7 @@ static class MakeDevRemLibImage
 		w.Write(0); // PointerToSymbolTable
 		w.Write(0); // NumberOfSymbols
 		w.Write((ushort)(is64 ? 240 : 224)); // SizeOfOptionalHeader
-		w.Write((ushort)(is64 ? 0x2022 : 0x2102)); // EXECUTABLE_IMAGE | DLL | (LARGE_ADDRESS_AWARE or 32BIT_MACHINE)
+		w.Write((ushort)((is64 ? 0x0022 : 0x0102) | (dll ? 0x2000 : 0))); // EXECUTABLE_IMAGE | (LARGE_ADDRESS_AWARE or 32BIT_MACHINE) | DLL
 
 		// Optional header.
 		w.Write((ushort)(is64 ? 0x20B : 0x10B)); // Magic
@@ -125,28 +127,74 @@ static class MakeDevRemLibImage
 		return stream.ToArray();
 	}
 
-	/// <summary>The .rsrc section: type RT_VERSION (16), name 1, language 0x0409, then the data.</summary>
-	static byte[] ResourceSection(byte[] data)
+	/// <summary>The .rsrc section: the directory of types, a directory of names under each type (string names first,
+	/// in ordinal order, then ids), one language (0x0409) under each name, then the data entries, the name strings and the data.</summary>
+	static byte[] ResourceSection(List<object[]> resources)
 	{
+		resources.Sort((a, b) => (int)a[0] != (int)b[0] ? ((int)a[0]).CompareTo((int)b[0]) : a[1] is string != b[1] is string ? (a[1] is string ? -1 : 1)
+			: a[1] is string ? string.CompareOrdinal((string)a[1], (string)b[1]) : ((int)a[1]).CompareTo((int)b[1]));
+		var types = new List<int>();
+		foreach (object[] resource in resources)
+			if (!types.Contains((int)resource[0]))
+				types.Add((int)resource[0]);
+		int count = resources.Count, nameDirectories = 16 + 8 * types.Count, languageDirectories = nameDirectories + 16 * types.Count + 8 * count;
+		int dataEntries = languageDirectories + 24 * count, end = dataEntries + 16 * count;
+		var offsets = new int[count, 2]; // of the name string and of the data
+		for (int i = 0; i < count; i++)
+			if (resources[i][1] is string) { offsets[i, 0] = end; end += 2 + 2 * ((string)resources[i][1]).Length; }
+		for (int i = 0; i < count; i++) { end = Align(end, 8); offsets[i, 1] = end; end += ((byte[])resources[i][2]).Length; }
+
 		var stream = new MemoryStream();
 		var w = new BinaryWriter(stream);
-		// Three directories of one id entry each (16 bytes header + 8 bytes entry), then the data entry.
-		int[] ids = { 16, 1, 0x0409 };
-		for (int level = 0; level < 3; level++)
+		DirectoryHeader(w, 0, types.Count);
+		for (int t = 0, before = 0; t < types.Count; before += resources.FindAll(r => (int)r[0] == types[t]).Count, t++)
 		{
-			w.Write(0); w.Write(0); // Characteristics, TimeDateStamp
-			w.Write((ushort)0); w.Write((ushort)0); // version
-			w.Write((ushort)0); w.Write((ushort)1); // named entries, id entries
-			w.Write(ids[level]);
-			int next = (level + 1) * 24;
-			w.Write(level < 2 ? (int)(0x80000000 | (uint)next) : next); // subdirectory, or the data entry
+			w.Write(types[t]);
+			w.Write(0x80000000 | (uint)(nameDirectories + 16 * t + 8 * before));
 		}
-		int dataOffset = 3 * 24 + 16;
-		w.Write(ResourceRva + dataOffset); // data RVA
-		w.Write(data.Length);
-		w.Write(0); w.Write(0); // code page, reserved
-		w.Write(data);
+		for (int i = 0; i < count; i++)
+		{
+			List<object[]> names = resources.FindAll(r => (int)r[0] == (int)resources[i][0]);
+			if (names[0] == resources[i])
+				DirectoryHeader(w, names.FindAll(r => r[1] is string).Count, names.FindAll(r => !(r[1] is string)).Count);
+			w.Write(resources[i][1] is string ? 0x80000000 | (uint)offsets[i, 0] : (uint)(int)resources[i][1]);
+			w.Write(0x80000000 | (uint)(languageDirectories + 24 * i));
+		}
+		for (int i = 0; i < count; i++)
+		{
+			DirectoryHeader(w, 0, 1);
+			w.Write(0x0409);
+			w.Write(dataEntries + 16 * i);
+		}
+		for (int i = 0; i < count; i++)
+		{
+			w.Write(ResourceRva + offsets[i, 1]); // data RVA
+			w.Write(((byte[])resources[i][2]).Length);
+			w.Write(0); w.Write(0); // code page, reserved
+		}
+		for (int i = 0; i < count; i++)
+		{
+			if (resources[i][1] is string)
+			{
+				w.Write((ushort)((string)resources[i][1]).Length);
+				w.Write(Encoding.Unicode.GetBytes((string)resources[i][1]));
+			}
+		}
+		for (int i = 0; i < count; i++)
+		{
+			stream.SetLength(offsets[i, 1]);
+			stream.Position = offsets[i, 1];
+			w.Write((byte[])resources[i][2]);
+		}
 		return stream.ToArray();
+	}
+
+	/// <summary>A resource directory's header: characteristics, time stamp, version, the numbers of named and of id entries.</summary>
+	static void DirectoryHeader(BinaryWriter w, int named, int ids)
+	{
+		w.Write(0); w.Write(0);
+		w.Write((ushort)0); w.Write((ushort)0);
+		w.Write((ushort)named); w.Write((ushort)ids);
 	}
 
 	/// <summary>VS_VERSIONINFO with VS_FIXEDFILEINFO, a StringFileInfo (040904b0) and the VarFileInfo.</summary>

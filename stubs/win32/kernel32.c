@@ -1207,3 +1207,291 @@ DR_EXPORT BOOL CopyFileW(const WCHAR *existingFileName, const WCHAR *newFileName
     dr_set_error(error);
     return error == ERROR_SUCCESS;
 }
+
+/* --- packer: the resources of an image file (FindResourceW; BeginUpdateResourceW, UpdateResourceW and
+   EndUpdateResourceW write the manifest of a package that the Archive File Packer made) --- */
+/* The resources of a PE image are read from its file (the one that the module or the update handle names) into a
+   list: each with its type, name and language (an id, or a name of UTF-16 units) and its data. EndUpdateResourceW
+   writes the list as a new resource tree (directories, data entries, name strings, data) in place of the old one; its
+   section must be the image's last, as in the images that the stand-ins write. The image is never mapped: the HRSRC
+   that FindResourceW gives is the file offset of the resource's data entry (Windows: its address in the mapped image). */
+#define DR_H_RESOURCE_UPDATE 0x73
+#define ERROR_RESOURCE_DATA_NOT_FOUND 1812
+
+typedef struct { uint32_t id; uint16_t len; WCHAR *name; } res_key; /* name NULL: the id */
+typedef struct { res_key key[3]; uint32_t size, codepage, entry; uint8_t *data; } resource;
+typedef struct { char *path; int count; resource *items; } resource_list;
+/* An image file read whole: the offsets of its optional header, section table (count sections), resource data
+   directory entry and resource section header, and the file offset of the resource directory. */
+typedef struct { uint8_t *file; size_t size; uint32_t opt, sections, count, dir, section, base; } pe_image;
+
+static uint32_t get16(const uint8_t *p) { return (uint32_t)(p[0] | p[1] << 8); }
+static uint32_t get32(const uint8_t *p) { return get16(p) | get16(p + 2) << 16; }
+static void put16(uint8_t *p, uint32_t v) { p[0] = (uint8_t)v; p[1] = (uint8_t)(v >> 8); }
+static void put32(uint8_t *p, uint32_t v) { put16(p, v); put16(p + 2, v >> 16); }
+
+static int image_read(const char *path, pe_image *im)
+{
+    FILE *f = fopen(path, "rb");
+    memset(im, 0, sizeof *im);
+    if (!f) { dr_set_error(errno == ENOENT ? ERROR_FILE_NOT_FOUND : ERROR_ACCESS_DENIED); return -1; }
+    fseek(f, 0, SEEK_END);
+    im->size = (size_t)ftell(f);
+    rewind(f);
+    im->file = malloc(im->size + 1);
+    im->size = fread(im->file, 1, im->size, f);
+    fclose(f);
+    uint32_t pe = im->size >= 64 ? get32(im->file + 60) : 0;
+    if (!pe || memcmp(im->file, "MZ", 2) || (size_t)pe + 24 + 136 > im->size || memcmp(im->file + pe, "PE\0\0", 4)) {
+        free(im->file);
+        dr_set_error(ERROR_BAD_EXE_FORMAT);
+        return -1;
+    }
+    im->opt = pe + 24;
+    im->sections = im->opt + get16(im->file + pe + 20);
+    im->count = get16(im->file + pe + 6);
+    im->dir = im->opt + (get16(im->file + im->opt) == 0x20B ? 112 : 96) + 2 * 8;
+    uint32_t rva = get32(im->file + im->dir);
+    for (uint32_t i = 0, at = im->sections; i < im->count && at + 40 <= im->size; i++, at += 40)
+        if (rva && rva >= get32(im->file + at + 12) && rva < get32(im->file + at + 12) + get32(im->file + at + 16)) {
+            im->section = at;
+            im->base = get32(im->file + at + 20) + rva - get32(im->file + at + 12);
+        }
+    return 0;
+}
+
+static void resource_free(resource *r) { free(r->key[0].name); free(r->key[1].name); free(r->key[2].name); free(r->data); }
+
+static void resources_free(resource_list *list)
+{
+    for (int i = 0; i < list->count; i++) resource_free(&list->items[i]);
+    free(list->items);
+    free(list->path);
+    free(list);
+}
+
+/* Adds the resources under the directory at offset `at` of the tree (level 0 types, 1 names, 2 languages). */
+static int resources_read(const pe_image *im, uint32_t at, int level, res_key *keys, resource_list *list)
+{
+    const uint8_t *d = im->file + im->base + at, *s;
+    if ((size_t)im->base + at + 16 > im->size) return -1;
+    for (uint32_t i = 0, n = get16(d + 12) + get16(d + 14); i < n; i++) {
+        if ((size_t)im->base + at + 24 + 8 * i > im->size) return -1;
+        uint32_t name = get32(d + 16 + 8 * i), target = get32(d + 20 + 8 * i), section = get32(im->file + im->section + 12);
+        res_key *k = &keys[level];
+        *k = (res_key){ name, 0, NULL };
+        if (name & 0x80000000) {
+            s = im->file + im->base + (name & 0x7FFFFFFF);
+            if ((size_t)(s - im->file) + 2 > im->size || (size_t)(s - im->file) + 2 + 2 * get16(s) > im->size) return -1;
+            k->len = (uint16_t)get16(s);
+            k->name = malloc(2 * k->len + 2u);
+            memcpy(k->name, s + 2, 2 * k->len);
+        }
+        int failed = 0;
+        if (level < 2) failed = resources_read(im, target & 0x7FFFFFFF, level + 1, keys, list);
+        else if ((size_t)im->base + target + 16 > im->size) failed = -1;
+        else {
+            const uint8_t *e = im->file + im->base + target;
+            resource r = { { keys[0], keys[1], keys[2] }, get32(e + 4), get32(e + 8), im->base + target, NULL };
+            uint32_t offset = get32(im->file + im->section + 20) + get32(e) - section;
+            if ((size_t)offset + r.size > im->size) failed = -1;
+            else {
+                for (int j = 0; j < 3; j++)
+                    if (r.key[j].name) r.key[j].name = memcpy(malloc(2 * r.key[j].len + 2u), r.key[j].name, 2 * r.key[j].len);
+                r.data = memcpy(malloc(r.size + 1), im->file + offset, r.size);
+                list->items = realloc(list->items, (size_t)(list->count + 1) * sizeof *list->items);
+                list->items[list->count++] = r;
+            }
+        }
+        free(k->name);
+        k->name = NULL;
+        if (failed) return -1;
+    }
+    return 0;
+}
+
+/* The resources of an image file: a list, or NULL with the error set. */
+static resource_list *resources_load(char *path)
+{
+    pe_image im;
+    res_key keys[3];
+    resource_list *list = calloc(1, sizeof *list);
+    list->path = path;
+    if (image_read(path, &im) != 0) { int error = errno; resources_free(list); dr_set_error(error); return NULL; }
+    int error = !im.section ? ERROR_RESOURCE_DATA_NOT_FOUND : resources_read(&im, 0, 0, keys, list) ? ERROR_BAD_EXE_FORMAT : ERROR_SUCCESS;
+    free(im.file);
+    if (error != ERROR_SUCCESS) { resources_free(list); list = NULL; }
+    dr_set_error(error);
+    return list;
+}
+
+/* Windows' order in a directory: names (by their UTF-16 units) before ids (ascending). */
+static int key_cmp(const res_key *a, const res_key *b)
+{
+    if (!a->name || !b->name) return a->name ? -1 : b->name ? 1 : (a->id > b->id) - (a->id < b->id);
+    for (int i = 0; i < a->len && i < b->len; i++)
+        if (a->name[i] != b->name[i]) return a->name[i] < b->name[i] ? -1 : 1;
+    return a->len - b->len;
+}
+
+static int resource_cmp(const void *a, const void *b)
+{
+    int c = 0;
+    for (int level = 0; level < 3 && !c; level++) c = key_cmp(&((const resource *)a)->key[level], &((const resource *)b)->key[level]);
+    return c;
+}
+
+/* A type or name as the caller gives it: MAKEINTRESOURCE(id), "#id" or a name (Windows looks names up in upper case). */
+static res_key key_from(const WCHAR *p)
+{
+    res_key k = { (uint32_t)(uintptr_t)p, 0, NULL };
+    if ((uintptr_t)p >> 16 == 0) return k;
+    if (p[0] == '#') {
+        for (k.id = 0, p++; *p >= '0' && *p <= '9'; p++) k.id = k.id * 10 + (*p - '0');
+        return k;
+    }
+    k.len = (uint16_t)dr_u16len(p);
+    k.name = malloc(2 * k.len + 2u);
+    for (int i = 0; i < k.len; i++) k.name[i] = p[i] >= 'a' && p[i] <= 'z' ? p[i] - 32 : p[i];
+    return k;
+}
+
+DR_EXPORT void *FindResourceW(void *hModule, const WCHAR *name, const WCHAR *type)
+{
+    char *path = NULL;
+    dr_lock();
+    module *m = dr_handle_get((uintptr_t)hModule, DR_H_MODULE);
+    if (m) path = strdup(m->path);
+    dr_unlock();
+    if (!path) { dr_set_error(ERROR_MOD_NOT_FOUND); return NULL; }
+    resource_list *list = resources_load(path);
+    if (!list) return NULL;
+    res_key t = key_from(type), n = key_from(name);
+    uintptr_t found = 0;
+    int error = ERROR_RESOURCE_TYPE_NOT_FOUND;
+    for (int i = 0; i < list->count && !found; i++)
+        if (!key_cmp(&list->items[i].key[0], &t)) {
+            error = ERROR_RESOURCE_NAME_NOT_FOUND;
+            if (!key_cmp(&list->items[i].key[1], &n)) found = list->items[i].entry;
+        }
+    free(t.name);
+    free(n.name);
+    resources_free(list);
+    dr_set_error(found ? ERROR_SUCCESS : error);
+    return (void *)found;
+}
+
+DR_EXPORT void *BeginUpdateResourceW(const WCHAR *fileName, BOOL deleteExistingResources)
+{
+    resource_list *list = resources_load(host_file_name(fileName));
+    if (!list) return NULL;
+    for (; deleteExistingResources && list->count; list->count--) resource_free(&list->items[list->count - 1]);
+    dr_set_error(ERROR_SUCCESS);
+    return (void *)dr_handle_new(DR_H_RESOURCE_UPDATE, list);
+}
+
+/* Adds or replaces the resource; no data (NULL, 0) deletes it. */
+DR_EXPORT BOOL UpdateResourceW(void *hUpdate, const WCHAR *type, const WCHAR *name, uint16_t language, const void *data, uint32_t size)
+{
+    dr_lock();
+    resource_list *list = dr_handle_get((uintptr_t)hUpdate, DR_H_RESOURCE_UPDATE);
+    if (!list) { dr_unlock(); dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    resource r = { { key_from(type), key_from(name), { language, 0, NULL } }, size, 0, 0, NULL };
+    int i;
+    for (i = 0; i < list->count && resource_cmp(&list->items[i], &r); i++) {}
+    if (i < list->count) {
+        resource_free(&list->items[i]);
+        list->items[i] = list->items[--list->count];
+    }
+    if (data || size) {
+        r.data = memcpy(malloc(size + 1), data, size);
+        list->items = realloc(list->items, (size_t)(list->count + 1) * sizeof *list->items);
+        list->items[list->count++] = r;
+    } else resource_free(&r);
+    dr_unlock();
+    dr_set_error(ERROR_SUCCESS);
+    return TRUE;
+}
+
+/* Places the directory of one level (0 types, 1 names, 2 languages) of n sorted resources that share the keys above,
+   at l->dirs, and under it their directories, data entries, name strings and data; returns its offset. Without a
+   buffer it only counts the room that each part takes. */
+typedef struct { uint8_t *buf; uint32_t rva, dirs, entries, strings, data; } rsrc_layout;
+
+static uint32_t rsrc_directory(rsrc_layout *l, resource *r, int n, int level)
+{
+    uint32_t at = l->dirs, slot = at + 16, named = 0, ids = 0;
+    int i, j;
+    for (i = 0; i < n; i = j) {
+        for (j = i + 1; j < n && !key_cmp(&r[j].key[level], &r[i].key[level]); j++) {}
+        if (r[i].key[level].name) named++; else ids++;
+    }
+    l->dirs += 16 + 8 * (named + ids);
+    if (l->buf) { put16(l->buf + at + 12, named); put16(l->buf + at + 14, ids); }
+    for (i = 0; i < n; i = j, slot += 8) {
+        for (j = i + 1; j < n && !key_cmp(&r[j].key[level], &r[i].key[level]); j++) {}
+        res_key *k = &r[i].key[level];
+        uint32_t name = k->name ? 0x80000000 | l->strings : k->id, target;
+        if (k->name && l->buf) { put16(l->buf + l->strings, k->len); memcpy(l->buf + l->strings + 2, k->name, 2 * k->len); }
+        if (k->name) l->strings += 2 + 2 * k->len;
+        if (level < 2) target = 0x80000000 | rsrc_directory(l, r + i, j - i, level + 1);
+        else {
+            target = l->entries;
+            if (l->buf) {
+                put32(l->buf + l->entries, l->rva + l->data);
+                put32(l->buf + l->entries + 4, r[i].size);
+                put32(l->buf + l->entries + 8, r[i].codepage);
+                memcpy(l->buf + l->data, r[i].data, r[i].size);
+            }
+            l->entries += 16;
+            l->data = (l->data + r[i].size + 7) & ~7u;
+        }
+        if (l->buf) { put32(l->buf + slot, name); put32(l->buf + slot + 4, target); }
+    }
+    return at;
+}
+
+/* Writes the list as the image's resource tree, in place of the old one at the end of the file; the sizes of the
+   section, the resource directory and the image follow it. */
+static int resources_write(resource_list *list)
+{
+    pe_image im;
+    if (image_read(list->path, &im) != 0) return errno;
+    uint8_t *section = im.file + im.section, *opt = im.file + im.opt;
+    int error = im.section ? ERROR_SUCCESS : ERROR_RESOURCE_DATA_NOT_FOUND;
+    for (uint32_t i = 0; i < im.count && !error; i++)
+        if (get32(im.file + im.sections + 40 * i + 12) > get32(section + 12)) error = ERROR_INVALID_DATA;
+    if (!error) {
+        qsort(list->items, (size_t)list->count, sizeof *list->items, resource_cmp);
+        rsrc_layout l = { NULL, 0, 0, 0, 0, 0 };
+        rsrc_directory(&l, list->items, list->count, 0);
+        uint32_t start = (l.dirs + l.entries + l.strings + 7) & ~7u, size = start + l.data, old = get32(section + 16);
+        uint32_t prefix = im.base - get32(section + 20), file_alignment = get32(opt + 36), section_alignment = get32(opt + 32);
+        uint32_t raw = (prefix + size + file_alignment - 1) / file_alignment * file_alignment;
+        uint8_t *out = calloc(1, (size_t)im.base + raw - prefix);
+        l = (rsrc_layout){ out + im.base, get32(im.file + im.dir), 0, l.dirs, l.dirs + l.entries, start };
+        rsrc_directory(&l, list->items, list->count, 0);
+        put32(im.file + im.dir + 4, size);
+        put32(section + 8, prefix + size);
+        put32(section + 16, raw);
+        put32(opt + 8, get32(opt + 8) - old + raw);
+        put32(opt + 56, (get32(section + 12) + prefix + size + section_alignment - 1) / section_alignment * section_alignment);
+        memcpy(out, im.file, im.base);
+        FILE *f = fopen(list->path, "wb");
+        if (!f || fwrite(out, 1, (size_t)im.base + raw - prefix, f) != (size_t)im.base + raw - prefix) error = ERROR_ACCESS_DENIED;
+        if (f && fclose(f) != 0) error = ERROR_ACCESS_DENIED;
+        free(out);
+    }
+    free(im.file);
+    return error;
+}
+
+DR_EXPORT BOOL EndUpdateResourceW(void *hUpdate, BOOL discard)
+{
+    resource_list *list = dr_handle_close((uintptr_t)hUpdate, DR_H_RESOURCE_UPDATE);
+    if (!list) { dr_set_error(ERROR_INVALID_HANDLE); return FALSE; }
+    int error = discard ? ERROR_SUCCESS : resources_write(list);
+    resources_free(list);
+    dr_set_error(error);
+    return error == ERROR_SUCCESS;
+}

@@ -1,8 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Threading;
 using DeviceRemover.Classes;
+using DeviceRemover.Globals;
 using Xunit;
 
 namespace DeviceRemover.Tests
@@ -37,6 +40,56 @@ namespace DeviceRemover.Tests
                 Assert.Null(error);
                 Assert.Contains("Total files:      2", report);
                 using (Process list = Process.Start(new ProcessStartInfo("gcab", "-t \"" + package.PackageTargetCABFilePath + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+                {
+                    string contents = list.StandardOutput.ReadToEnd();
+                    list.WaitForExit();
+                    Assert.Equal(new[] { "first notes.txt", "second.log" }, contents.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void SelfExtractingPackageHoldsTheCabinetAndTheManifest()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DeviceRemover.Tests.packer." + Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(folder, "Own files"));
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "Own files", "first notes.txt"), "first");
+                File.WriteAllText(Path.Combine(folder, "second.log"), "second");
+                DRCompressionClass.DRSelfExtractingExecutable.SelfExecutableFilePackage package = new DRCompressionClass.DRSelfExtractingExecutable.SelfExecutableFilePackage();
+                package.AddFileToPackage(Path.Combine(folder, "Own files", "first notes.txt"));
+                package.AddFileToPackage(Path.Combine(folder, "second.log"));
+                package.SourcesFilesFolderPath = folder;
+                package.PackageTargetExeFilePath = Path.Combine(folder, "Package.exe");
+                package.MakePackageUACAware = true;
+
+                Exception error = new TimeoutException("The packer did not finish.");
+                Thread packerThread = null;
+                using (ManualResetEventSlim finished = new ManualResetEventSlim())
+                {
+                    DRCompressionClass.DRSelfExtractingExecutable packer = new DRCompressionClass.DRSelfExtractingExecutable();
+                    packer.SEFCreationFinished += (information, creationError) => { error = creationError; packerThread = Thread.CurrentThread; finished.Set(); };
+                    packer.CreateSelfExecutableFilePackage(package);
+                    Assert.True(finished.Wait(TimeSpan.FromSeconds(60)));
+                    // The manifest is written after the event on the packer's thread, which raises it again if that fails.
+                    packerThread.Join(TimeSpan.FromSeconds(60));
+                }
+
+                Assert.Null(error);
+                IntPtr module = DRWin32API.Kernel32API.LoadLibrarySafe(package.PackageTargetExeFilePath);
+                Assert.NotEqual(IntPtr.Zero, DRWin32API.Kernel32API.FindResource(module, "#1", DRWin32API.BinaryResourceTypes.RT_MANIFEST));
+                Assert.NotEqual(IntPtr.Zero, DRWin32API.Kernel32API.FindResource(module, "CABINET", DRWin32API.BinaryResourceTypes.RT_RCDATA));
+                DRWin32API.Kernel32API.FreeLibrary(module);
+                // The cabinet resource: from its signature, as many bytes as its header's cabinet size.
+                byte[] image = File.ReadAllBytes(package.PackageTargetExeFilePath);
+                int cabinet = Encoding.ASCII.GetString(image).IndexOf("MSCF", StringComparison.Ordinal);
+                File.WriteAllBytes(Path.Combine(folder, "Package.cab"), image.Skip(cabinet).Take(BitConverter.ToInt32(image, cabinet + 8)).ToArray());
+                using (Process list = Process.Start(new ProcessStartInfo("gcab", "-t \"" + Path.Combine(folder, "Package.cab") + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
                 {
                     string contents = list.StandardOutput.ReadToEnd();
                     list.WaitForExit();
