@@ -123,6 +123,10 @@ namespace DeviceRemover.Forms
                 threadPnPKeyChangeWatcherThread.Name = "threadPnPKeyChangeWatcherThread";
                 // The watcher runs on its own thread because it blocks in WaitOne until the
                 // hardware key changes.
+                // A background thread, as the closing handler calls it: nothing sets its event when the
+                // program ends (Mono raises no FormOwnerClosing on this owned form, so the shutdown's
+                // Close only hides it; File > Restart disposes it), and a foreground one kept the process.
+                threadPnPKeyChangeWatcherThread.IsBackground = true;
                 threadPnPKeyChangeWatcherThread.Start();
 
                 //need to pin this Registry Key Tree form topmost...
