@@ -164,12 +164,13 @@ namespace DeviceRemover.Globals
             public delegate void ScrollRTFToEndDelegate(RichTextBox targetRichTextBox);
 
             /// <summary>
-            /// True when the caller runs on another thread than the one that created the control's
-            /// handle. A control without a handle (or a missing one) is used directly.
+            /// True when the caller runs on another thread than the one that created the handle of
+            /// the control, or of its nearest parent that has one while the control has none yet
+            /// (as .NET asks). A control without such a handle (or a missing one) is used directly.
             /// </summary>
-            private static bool IsInvokeRequired(Control targetControl)
+            internal static bool IsInvokeRequired(Control targetControl)
             {
-                return (targetControl != null) && !targetControl.IsDisposed && targetControl.InvokeRequired;
+                return (targetControl != null) && !targetControl.IsDisposed && GetHandleOwner(targetControl).InvokeRequired;
             }
 
             /// <summary>
@@ -177,17 +178,31 @@ namespace DeviceRemover.Globals
             /// is closed meanwhile (disposed, handle destroyed) cannot run it: that is logged and
             /// gives null.
             /// </summary>
-            private static object InvokeOnOwnerThread(Control targetControl, Delegate methodToInvoke, object[] methodArguments)
+            internal static object InvokeOnOwnerThread(Control targetControl, Delegate methodToInvoke, object[] methodArguments)
             {
                 try
                 {
-                    return targetControl.Invoke(methodToInvoke, methodArguments);
+                    return GetHandleOwner(targetControl).Invoke(methodToInvoke, methodArguments);
                 }
                 catch (Exception exceptionInfo)
                 {
                     DRStaticMethods.DebuggingOperations.OutputDebugStringError("\r\n" + exceptionInfo.ToString() + "\r\n");
                     return null;
                 }
+            }
+
+            /// <summary>
+            /// The control itself, or while its own handle is not created yet (a list view not yet
+            /// shown, a hidden menu strip) its nearest parent that has one. Mono's InvokeRequired
+            /// looks only at the control's own handle and is false without it, and Mono's Invoke then
+            /// runs the delegate on the calling thread: the worker laid out text, and text layout
+            /// under Mono's libgdiplus is not thread safe (the heap broke).
+            /// </summary>
+            private static Control GetHandleOwner(Control targetControl)
+            {
+                while (!targetControl.IsHandleCreated && targetControl.Parent != null)
+                    targetControl = targetControl.Parent;
+                return targetControl;
             }
 
             /// <summary>

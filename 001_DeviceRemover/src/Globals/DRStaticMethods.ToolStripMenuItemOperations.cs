@@ -31,10 +31,14 @@ namespace DeviceRemover.Globals
 			/// </summary>
 			public static void SetMenuItemTextThreadSafe(ToolStrip ownerToolStrip, ToolStripItem menuItem, string menuItemText)
 			{
-				if (ownerToolStrip.InvokeRequired)
+				// The extra tools loader starts while the main window loads, before its menu strip has
+				// a handle: Mono's InvokeRequired is then false and its Invoke runs on the worker, which
+				// laid out the text (not thread safe under Mono's libgdiplus). ControlOperations asks
+				// the nearest parent with a handle.
+				if (ControlOperations.IsInvokeRequired(ownerToolStrip))
 				{
 					SetMenuItemTextThreadSafeDelegate methodSetMenuItemTextThreadSafe = new SetMenuItemTextThreadSafeDelegate(SetMenuItemTextThreadSafe);
-					ownerToolStrip.Invoke(methodSetMenuItemTextThreadSafe, new object[] { ownerToolStrip, menuItem, menuItemText });
+					ControlOperations.InvokeOnOwnerThread(ownerToolStrip, methodSetMenuItemTextThreadSafe, new object[] { ownerToolStrip, menuItem, menuItemText });
 				}
 				else
 					menuItem.Text = menuItemText;
