@@ -11,6 +11,10 @@ using Xunit;
 namespace DeviceRemover.Tests
 {
     /// <summary>The Archive File Packer's cabinet maker: the files go into a CAB made by the system folder's makecab.exe.</summary>
+    // With the main window, from which the program opens the packer: the packer's thread writes its report to the command
+    // shell window through the main window's thread. Without one it made that window on its own thread, and text layout
+    // under Mono's libgdiplus is not thread safe.
+    [Collection(MainFormCollection.Name)]
     public class FilePackerTests
     {
         [Fact]

@@ -1295,9 +1295,9 @@ namespace DeviceRemover.Forms
 
             try
             {
-                // The module list is filled on a separate thread so the constructor does not wait
-                // for it. If the thread cannot be started, the failure is ignored and the list
-                // stays empty until Refresh List is pressed.
+                // The module list is filled from a separate thread (through the main window's thread)
+                // so the constructor does not wait for it. If the thread cannot be started, the
+                // failure is ignored and the list stays empty until Refresh List is pressed.
                 Thread deviceRemoverLoadedModulesThread = new Thread(new ThreadStart(BuildDeviceRemoverLoadedModulesListThreadProc));
                 deviceRemoverLoadedModulesThread.Name = "threadModulesListRefresherThread";
                 deviceRemoverLoadedModulesThread.Start();
@@ -1448,6 +1448,14 @@ namespace DeviceRemover.Forms
 
         private void BuildDeviceRemoverLoadedModulesListThreadProc()
         {
+            // From the thread started in the constructor the list is filled on the main window's thread, which made
+            // this window (it has no handle of its own yet): text layout under Mono's libgdiplus is not thread safe.
+            if ((this.drMainForm != null) && this.drMainForm.InvokeRequired)
+            {
+                this.drMainForm.Invoke(new MethodInvoker(BuildDeviceRemoverLoadedModulesListThreadProc));
+                return;
+            }
+
             try
             {
                 #region Load modules list...

@@ -49,7 +49,8 @@ namespace DeviceRemover.Forms
 
                 Thread threadSystemRestorePointCreaterThread = new Thread(CreateSystemRestorePointThread);
                 threadSystemRestorePointCreaterThread.Name = "threadSystemRestorePointCreaterThread";
-                // STA so that the worker can show message boxes and other COM-based UI itself.
+                // STA for COM-based UI; the worker's message boxes are made on this window's thread (Mono's text
+                // layout is not thread safe).
                 threadSystemRestorePointCreaterThread.SetApartmentState(ApartmentState.STA);
                 threadSystemRestorePointCreaterThread.Start(parameter);
             }
@@ -100,11 +101,16 @@ namespace DeviceRemover.Forms
                 // sets the handle, so a caller blocking on it is not released when creation fails.
                 if (parameterArray[1] == null)
                 {
-                    DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
-                    // The menu item's image is used as the icon of the success box; it may be a
-                    // non-Bitmap Image, in which case the cast yields null.
-                    Bitmap bitmapImage = createSystemRestorePointdrToolStripMenuItemClass.Image as Bitmap;
-                    drMessageBoxForm.ShowMessageBox(message, this.Text, MessageBoxButtons.OK, bitmapImage, DRWin32API.BeepType.OK, this);
+                    // The box is made on this window's thread: a form lays out its text when it is made, and text
+                    // layout under Mono's libgdiplus is not thread safe (two threads at once corrupt its heap).
+                    Invoke((MethodInvoker)delegate
+                    {
+                        DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
+                        // The menu item's image is used as the icon of the success box; it may be a
+                        // non-Bitmap Image, in which case the cast yields null.
+                        Bitmap bitmapImage = createSystemRestorePointdrToolStripMenuItemClass.Image as Bitmap;
+                        drMessageBoxForm.ShowMessageBox(message, this.Text, MessageBoxButtons.OK, bitmapImage, DRWin32API.BeepType.OK, this);
+                    });
                 }
                 else
                 {
@@ -119,9 +125,13 @@ namespace DeviceRemover.Forms
 
                 DRStaticMethods.DebuggingOperations.OutputDebugStringError("\r\n" + ex.ToString() + "\r\n");
                 WriteMessageLog("Could not create System Restore Point. Reason: " + ex.ToString());
-                DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
-                drMessageBoxForm.ShowMessageBox("Could not create System Restore Point. Reason:\r\n" + ex.Message, this.Text, MessageBoxButtons.OK,
-                    SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Exclamation, this);
+                // Made on this window's thread, as the success box above (Mono's text layout is not thread safe).
+                Invoke((MethodInvoker)delegate
+                {
+                    DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
+                    drMessageBoxForm.ShowMessageBox("Could not create System Restore Point. Reason:\r\n" + ex.Message, this.Text, MessageBoxButtons.OK,
+                        SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Exclamation, this);
+                });
             }
         }
 
