@@ -446,6 +446,14 @@ namespace DeviceRemover.Forms
             /// </summary>
             private void DriverFilesEnumeratorThreadProc(object parameter)
             {
+                // The list is filled on the main window's thread, which made this form: text layout under Mono's
+                // libgdiplus is not thread safe, and the form's own InvokeRequired is false until its handle exists.
+                if (drMainForm.InvokeRequired)
+                {
+                    drMainForm.Invoke(new ParameterizedThreadStart(DriverFilesEnumeratorThreadProc), parameter);
+                    return;
+                }
+
                 try
                 {
                     drListViewClassDeviceDriverFiles.BeginUpdate();
