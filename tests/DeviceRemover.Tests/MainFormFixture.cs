@@ -129,7 +129,9 @@ namespace DeviceRemover.Tests
 
         public void Dispose()
         {
-            UiThread.Run(() => Form.Hide());
+            // The program disposes its main window, and the tool windows it owns with it, on its thread when it closes;
+            // left to the finalizer at the host's exit, their Dispose lays out windows there, beside the user interface thread.
+            UiThread.Run(() => Form.Dispose());
             Devices.Dispose();
         }
     }

@@ -755,6 +755,15 @@ namespace DeviceRemover.Forms
                 components.Dispose();
             }
 
+            // The tool windows it owns are disposed with it, on its thread: for a form nothing disposes, Mono's
+            // Form.Dispose on the finalizer's thread unhooks it from its owner and lays the owner out there, and
+            // text layout under Mono's libgdiplus is not thread safe.
+            if (disposing)
+            {
+                foreach (Form ownedForm in OwnedForms)
+                    ownedForm.Dispose();
+            }
+
             base.Dispose(disposing);
 
             // Destroy all get/pens/fonts and other kind of object after this window and its controls,
