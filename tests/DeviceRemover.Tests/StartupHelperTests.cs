@@ -13,13 +13,18 @@ namespace DeviceRemover.Tests
         public void HelperShowsTheAssemblyInformationOfTheBinaryItWasGiven()
         {
             string deviceRemoverBinary = typeof(DeviceRemover.Properties.Resources).Assembly.Location;
-            using (Form form = DeviceRemoverStartupHelperProgram.CreateStartupHelperForm(new[] { "/DEVICEREMOVERBIN=\"" + deviceRemoverBinary + "\"" }, out string error))
+            // The form is made, read and disposed on the tests' user interface thread: text layout under Mono's
+            // libgdiplus is not thread safe, so no other thread may lay out controls meanwhile.
+            UiThread.Run(() =>
             {
-                Assert.Null(error);
-                PropertyGrid grid = Assert.Single(form.Controls.OfType<PropertyGrid>());
-                var info = Assert.IsType<AssemblyNameReadOnlyInfo>(grid.SelectedObject);
-                Assert.Equal("DeviceRemover", info.DeviceRemoverName);
-            }
+                using (Form form = DeviceRemoverStartupHelperProgram.CreateStartupHelperForm(new[] { "/DEVICEREMOVERBIN=\"" + deviceRemoverBinary + "\"" }, out string error))
+                {
+                    Assert.Null(error);
+                    PropertyGrid grid = Assert.Single(form.Controls.OfType<PropertyGrid>());
+                    var info = Assert.IsType<AssemblyNameReadOnlyInfo>(grid.SelectedObject);
+                    Assert.Equal("DeviceRemover", info.DeviceRemoverName);
+                }
+            });
         }
 
         [Fact]
