@@ -282,7 +282,9 @@ namespace DeviceRemover.Forms
                     Int64 result = DRWin32API.Advapi32API.RegOpenKeyEx(HIVE, PnPManagerRegistryKey, 0, DRWin32API.RegSamDesired.Notify, out ptrPnpKey);
                     if (result != 0)
                         {
-                        drToolStripStatusLabelRegisteredKeyChangesInfo.Text = "Error opening Key: " + new Win32Exception((Int32)result).Message;
+                        // The label is set on the window's thread: text laid out on two threads at once corrupts
+                        // the heap of Mono's libgdiplus (its pango font map is not thread safe).
+                        DRStaticMethods.ControlOperations.SetControlValueThreadSafe(drToolStripStatusLabelRegisteredKeyChangesInfo, "Text", "Error opening Key: " + new Win32Exception((Int32)result).Message);
                         break;
                         }
 
@@ -298,7 +300,7 @@ namespace DeviceRemover.Forms
                         true); //is asynchronous operation...
                     if (result != 0)
                         {
-                        drToolStripStatusLabelRegisteredKeyChangesInfo.Text = "Error monitoring Key: " + new Win32Exception((Int32)result).Message;
+                        DRStaticMethods.ControlOperations.SetControlValueThreadSafe(drToolStripStatusLabelRegisteredKeyChangesInfo, "Text", "Error monitoring Key: " + new Win32Exception((Int32)result).Message);
                         break;
                         }
 
@@ -328,7 +330,7 @@ namespace DeviceRemover.Forms
                     PnPRegistryKeysChangesCount += 1;
 
                     //update window...
-                    drToolStripStatusLabelRegisteredKeyChangesInfo.Text = PnPRegistryKeysChangesCount.ToString();
+                    DRStaticMethods.ControlOperations.SetControlValueThreadSafe(drToolStripStatusLabelRegisteredKeyChangesInfo, "Text", PnPRegistryKeysChangesCount.ToString());
 
                     //close handle to allow to monitor again...
                     DRWin32API.Advapi32API.RegCloseKey(ptrPnpKey);
