@@ -556,6 +556,14 @@ namespace DeviceRemover.Forms
 
         public void BuildUserDefinedToolsMenuItems()
         {
+            // From the loader thread the items are made on this window's thread: a menu item measures its text when
+            // it is set, and text layout under Mono's libgdiplus is not thread safe (two threads at once corrupt its heap).
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(BuildUserDefinedToolsMenuItems));
+                return;
+            }
+
             try
             {
                 bool UserDefinedToolsExist = false;
