@@ -45,6 +45,37 @@ namespace DeviceRemover.Tests
             }
         }
 
+        [Fact]
+        public void GetSelectedClassPropertiesListsTheSelectedClassProperties()
+        {
+            DRWMIWQLQueryInterfaceForm window = UiThread.Run(() => mainForm.Form.DRWMIWQLQueryInterfaceForm);
+            try
+            {
+                mainForm.Click("showWMIWQLIterfacedrToolStripMenuItemClass");
+                ListView classes = UiThread.Run(() => UiThread.Field<ListView>(window, "drListViewExClassAvailableWMIClasses"));
+                Assert.True(UiThread.WaitFor(() => classes.Items.Cast<ListViewItem>().Any(item => item.Text == "Win32_Service"), 60));
+                Button button = UiThread.Run(() => UiThread.Field<Button>(window, "drButtonClassGetSelectedClassProperties"));
+                int errorsBefore = UiThread.Snapshot(UiThread.ErrorReports).Length;
+
+                string[] properties = UiThread.Run(() =>
+                {
+                    UiThread.Field<TabControl>(window, "drTabControlClassWMIOperations").SelectedTab = UiThread.Field<TabPage>(window, "tabPageWMINamespaceAndInformation");
+                    classes.SelectedItems.Clear();
+                    Assert.False(button.Enabled);
+                    classes.Items.Cast<ListViewItem>().First(item => item.Text == "Win32_Service").Selected = true;
+                    UiThread.Click(button);
+                    return UiThread.Field<ListView>(window, "listViewAvailableClassProperties").Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
+                });
+
+                Assert.Empty(new[] { "Name", "State", "StartMode", "PathName" }.Except(properties));
+                Assert.Empty(UiThread.Snapshot(UiThread.ErrorReports).Skip(errorsBefore));
+            }
+            finally
+            {
+                UiThread.Run(() => window.Hide());
+            }
+        }
+
         /// <summary>Runs the query as the Execute button does and waits for its closing log entry.</summary>
         private static string[][] Query(DRWMIWQLQueryInterfaceForm window, string query)
         {

@@ -983,11 +983,13 @@ namespace DeviceRemover.Forms
       {
         this.drComboBoxClassAvailableWMINamespacesOnSystem.Enabled = true;
         this.drListViewExClassAvailableWMIClasses.Enabled = true;
+        // The list's update ends before it is enabled: Mono repaints a control at once when it is enabled, and it
+        // paints a list in an update with the layout of its old rows (Index was outside the bounds of the array).
+        this.listViewAvailableClassProperties.EndUpdate();
         this.listViewAvailableClassProperties.Enabled = true;
 
         this.drComboBoxClassAvailableWMINamespacesOnSystem.EndUpdate();
         this.drListViewExClassAvailableWMIClasses.EndUpdate();
-        this.listViewAvailableClassProperties.EndUpdate();
       }
     }
 
