@@ -106,6 +106,37 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void SearchForServiceOrDriverListsEveryServiceAndDriverThePatternMatches()
+        {
+            DRSearchForServiceOrDriverForm searchForm = mainForm.Form.DRSearchForServiceOrDriver;
+            int errorsBefore = UiThread.Snapshot(UiThread.ErrorReports).Length;
+            try
+            {
+                mainForm.Click("drToolStripMenuItemClassFindServiceOrDriver");
+                string[][] names = UiThread.Run(() =>
+                {
+                    UiThread.Field<CheckBox>(searchForm, "drCheckBoxClassUseRegularExpressions").Checked = true;
+                    UiThread.Field<TextBox>(searchForm, "textBoxSearchString").Text = ".";
+                    UiThread.Click(UiThread.Field<Button>(searchForm, "buttonFind"));
+                    return new ListView[] { UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassDriversAndServices"),
+                        UiThread.Field<DRServiceOrDriverSearchTabPageClass>(searchForm, "CurrentSelectedTab").FoundServicesOrDriversListView }
+                        .Select(list => list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray()).ToArray();
+                });
+                Assert.True(names[1].Length > 16);
+                Assert.Equal(names[0], names[1]);
+                Assert.Empty(UiThread.Snapshot(UiThread.ErrorReports).Skip(errorsBefore));
+            }
+            finally
+            {
+                UiThread.Run(() =>
+                {
+                    UiThread.Field<CheckBox>(searchForm, "drCheckBoxClassUseRegularExpressions").Checked = false;
+                    searchForm.Hide();
+                });
+            }
+        }
+
+        [Fact]
         public void ListSearchHitsKeepTheNamedColumnsOfTheirRow()
         {
             DRGenericLVTVSearchForm searchForm = null;

@@ -283,6 +283,10 @@ namespace DeviceRemover.Forms
 
                 drCheckBoxClassUseRegularExpressions.Enabled = true;
                 textBoxSearchString.Enabled = true;
+                // The found list's update ends before its tab control is enabled: Mono repaints the
+                // controls in it at once, and it paints a list in an update with the layout of its
+                // old rows (Index was outside the bounds of the array).
+                CurrentSelectedTab.FoundDevicesListView.EndUpdate();
                 drTabControlClassDeviceSearches.Enabled = true;
 
                 if(drTabControlClassDeviceSearches.TabCount > 1)
@@ -296,7 +300,6 @@ namespace DeviceRemover.Forms
                 // Convert.ToBoolean turns the item count into a flag, so saving is enabled exactly
                 // when the tab has at least one result.
                 drButtonClassSaveSearchResults.Enabled = Convert.ToBoolean(CurrentSelectedTab.FoundDevicesListView.Items.Count);
-                CurrentSelectedTab.FoundDevicesListView.EndUpdate();
             }
         }
 

@@ -605,6 +605,11 @@ namespace DeviceRemover.Forms
                 buttonFind.Enabled = true;
                 drCheckBoxClassUseRegularExpressions.Enabled = true;
                 textBoxSearchString.Enabled = true;
+                // Pairs with BeginUpdate on the same list so the list repaints once with all
+                // results. The update ends before the tab control is enabled: Mono repaints the
+                // controls in it at once, and it paints a list in an update with the layout of its
+                // old rows (Index was outside the bounds of the array).
+                CurrentSelectedTab.FoundServicesOrDriversListView.EndUpdate();
                 drTabControlClassServiceOrDriverSearches.Enabled = true;
                 // A single tab may not be closed, so the close button is enabled only when more
                 // than one tab exists.
@@ -622,9 +627,6 @@ namespace DeviceRemover.Forms
                 // enabled only when the tab holds at least one result.
                 drButtonClassSaveSearchResults.Enabled =
                     Convert.ToBoolean(CurrentSelectedTab.FoundServicesOrDriversListView.Items.Count);
-                // Pairs with BeginUpdate on the same list so the list repaints once with all
-                // results.
-                CurrentSelectedTab.FoundServicesOrDriversListView.EndUpdate();
             }
         }
 
