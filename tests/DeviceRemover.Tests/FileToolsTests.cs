@@ -127,8 +127,10 @@ namespace DeviceRemover.Tests
         public void ShowWindowsProtectedResourcesMarksTheProtectedFilesOfAFolder()
         {
             string drivers = Path.Combine(windows, "System32", "drivers");
-            string own = Path.Combine(drivers, "own-test.sys");
-            File.WriteAllText(own, "MZ");
+            // More files than the 16 rows that Mono's list lays out before its update ends.
+            string[] own = Enumerable.Range(0, 16).Select(index => Path.Combine(drivers, "own-test-" + index + ".sys")).ToArray();
+            Array.ForEach(own, file => File.WriteAllText(file, "MZ"));
+            int errorsBefore = UiThread.Snapshot(UiThread.ErrorReports).Length;
             try
             {
                 mainForm.Click("drToolStripMenuItemClassShowWindowsProtectedResources");
@@ -144,12 +146,13 @@ namespace DeviceRemover.Tests
                 var states = UiThread.Run(() => UiThread.Field<ListView>(resources, "drListViewExClassProtectedFiles").Items.Cast<ListViewItem>()
                     .ToDictionary(item => Path.GetFileName(item.SubItems["FileFullPath"].Text), item => item.SubItems["FileProtectionStatus"].Text));
                 Assert.Equal("Protected", states["netkvm.sys"]);
-                Assert.Equal("Unprotected", states["own-test.sys"]);
+                Assert.Equal("Unprotected", states["own-test-0.sys"]);
+                Assert.Empty(UiThread.Snapshot(UiThread.ErrorReports).Skip(errorsBefore));
             }
             finally
             {
                 UiThread.Run(() => UiThread.Field<Form>(mainForm.Form, "DRWindowsResourceProtectionForm").Hide());
-                File.Delete(own);
+                Array.ForEach(own, File.Delete);
             }
         }
 

@@ -757,7 +757,6 @@ namespace DeviceRemover.Forms
                     Application.DoEvents();
                 }
                 drToolStripStatusLabelClassCurrentFileProcessedInfo.Text = "None";
-                LockFullInterface(false);
             }
             catch(Exception Error)
             {
@@ -769,6 +768,10 @@ namespace DeviceRemover.Forms
             finally
             {
                 drListViewExClassProtectedFiles.EndUpdate();
+                // The list is enabled after its update ends: Mono repaints a control at once when it is enabled, and
+                // it paints a list in an update with the layout of its old rows (Index was outside the bounds of the
+                // array).
+                LockFullInterface(false);
             }  
         }
 
