@@ -202,6 +202,13 @@ namespace DeviceRemover.Forms
 
     private void BuildAvailableWMINamespacesListThread()
     {
+      // The lists are filled on the main window's thread, which made this form: text layout under Mono's libgdiplus is
+      // not thread safe (two threads at once corrupt its heap), and the form has no handle of its own to invoke on yet.
+      if (this.drMainForm.InvokeRequired)
+      {
+        this.drMainForm.Invoke(new MethodInvoker(BuildAvailableWMINamespacesListThread));
+        return;
+      }
       string succString = "Building WMI Namespaces and Classes List ...done!";
 
       // The shutdown lock is held for the whole build, so shutdown is held up while namespaces are
@@ -288,6 +295,12 @@ namespace DeviceRemover.Forms
     /// </summary>
     private void AddClassesToBrowserListThread()
     {
+      // Filled on the main window's thread, as the namespaces list (Mono's text layout is not thread safe).
+      if (this.drMainForm.InvokeRequired)
+      {
+        this.drMainForm.Invoke(new MethodInvoker(AddClassesToBrowserListThread));
+        return;
+      }
       ManagementObjectSearcher searcher = null;
       WqlObjectQuery query = null;
 
@@ -361,11 +374,13 @@ namespace DeviceRemover.Forms
         if(this.drdrwfClassListBuilder!=null)
           this.drdrwfClassListBuilder.Close(true);
 
-        this.listViewAvailableClassProperties.Enabled = true;
-        this.drListViewExClassAvailableWMIClasses.Enabled = true;
-
+        // The lists' updates end before they are enabled: Mono repaints a control at once when it is enabled, and it
+        // paints a list in an update with the layout of its old rows (Index was outside the bounds of the array).
         this.drListViewExClassAvailableWMIClasses.EndUpdate();
         this.listViewAvailableClassProperties.EndUpdate();
+
+        this.listViewAvailableClassProperties.Enabled = true;
+        this.drListViewExClassAvailableWMIClasses.Enabled = true;
       }
     }
 
