@@ -1125,15 +1125,23 @@ DR_EXPORT uint32_t GetLogicalDrives(void)
 #define ERROR_PROC_NOT_FOUND 127
 #define ERROR_SHARING_VIOLATION 32
 
-/* GetProcAddress: the address of an export of a library that LoadLibrary(Ex)W gave (it stays mapped). */
-DR_EXPORT void *GetProcAddress(void *hModule, const char *procName)
+/* The file of a library that LoadLibrary(Ex)W gave (to free), or NULL with ERROR_MOD_NOT_FOUND. */
+static char *module_path(void *hModule)
 {
     char *path = NULL;
     dr_lock();
     module *m = dr_handle_get((uintptr_t)hModule, DR_H_MODULE);
     if (m) path = strdup(m->path);
     dr_unlock();
-    if (!path) { dr_set_error(ERROR_MOD_NOT_FOUND); return NULL; }
+    if (!path) dr_set_error(ERROR_MOD_NOT_FOUND);
+    return path;
+}
+
+/* GetProcAddress: the address of an export of a library that LoadLibrary(Ex)W gave (it stays mapped). */
+DR_EXPORT void *GetProcAddress(void *hModule, const char *procName)
+{
+    char *path = module_path(hModule);
+    if (!path) return NULL;
     void *library = dlopen(path, RTLD_NOW | RTLD_LOCAL), *proc = library && procName ? dlsym(library, procName) : NULL;
     free(path);
     dr_set_error(proc ? ERROR_SUCCESS : ERROR_PROC_NOT_FOUND);
@@ -1358,12 +1366,8 @@ static res_key key_from(const WCHAR *p)
 
 DR_EXPORT void *FindResourceW(void *hModule, const WCHAR *name, const WCHAR *type)
 {
-    char *path = NULL;
-    dr_lock();
-    module *m = dr_handle_get((uintptr_t)hModule, DR_H_MODULE);
-    if (m) path = strdup(m->path);
-    dr_unlock();
-    if (!path) { dr_set_error(ERROR_MOD_NOT_FOUND); return NULL; }
+    char *path = module_path(hModule);
+    if (!path) return NULL;
     resource_list *list = resources_load(path);
     if (!list) return NULL;
     res_key t = key_from(type), n = key_from(name);
