@@ -10,20 +10,16 @@ namespace DeviceRemover.Globals
 			// A ToolStripItem is no Control and has no Invoke of its own. Every helper here goes
 			// through the ToolStrip (or form) that owns the item: off the UI thread it re-enters
 			// itself there through a synchronous Invoke, on the UI thread it works directly.
-			// The check and the Invoke are ControlOperations': the extra tools loader starts while the
-			// main window loads, before its menu strip has a handle, and Mono's InvokeRequired is then
-			// false and its Invoke runs on the worker, which laid out the menu (text layout is not
-			// thread safe under Mono's libgdiplus). ControlOperations asks the nearest parent with a handle.
 
 			/// <summary>
 			/// Returns the Text of the menu item, read on the thread that owns the menu strip.
 			/// </summary>
 			public static string GetMenuItemTextThreadSafe(ToolStrip ownerToolStrip, ToolStripItem menuItem)
 			{
-				if (ControlOperations.IsInvokeRequired(ownerToolStrip))
+				if (ownerToolStrip.InvokeRequired)
 				{
 					GetMenuItemTextThreadSafeDelegate methodGetMenuItemTextThreadSafe = new GetMenuItemTextThreadSafeDelegate(GetMenuItemTextThreadSafe);
-					return (string)ControlOperations.InvokeOnOwnerThread(ownerToolStrip, methodGetMenuItemTextThreadSafe, new object[] { ownerToolStrip, menuItem });
+					return (string)ownerToolStrip.Invoke(methodGetMenuItemTextThreadSafe, new object[] { ownerToolStrip, menuItem });
 				}
 				else
 					return menuItem.Text;
@@ -35,6 +31,10 @@ namespace DeviceRemover.Globals
 			/// </summary>
 			public static void SetMenuItemTextThreadSafe(ToolStrip ownerToolStrip, ToolStripItem menuItem, string menuItemText)
 			{
+				// The extra tools loader starts while the main window loads, before its menu strip has
+				// a handle: Mono's InvokeRequired is then false and its Invoke runs on the worker, which
+				// laid out the text (not thread safe under Mono's libgdiplus). ControlOperations asks
+				// the nearest parent with a handle.
 				if (ControlOperations.IsInvokeRequired(ownerToolStrip))
 				{
 					SetMenuItemTextThreadSafeDelegate methodSetMenuItemTextThreadSafe = new SetMenuItemTextThreadSafeDelegate(SetMenuItemTextThreadSafe);
@@ -51,10 +51,10 @@ namespace DeviceRemover.Globals
 			/// </summary>
 			public static void EnableMenuItemThreadSafe(ToolStrip ownerToolStrip, ToolStripItem menuItem, bool enableMenuItem)
 			{
-				if (ControlOperations.IsInvokeRequired(ownerToolStrip))
+				if (ownerToolStrip.InvokeRequired)
 				{
 					EnableMenuItemThreadSafeDelegate methodEnableMenuItemThreadSafe = new EnableMenuItemThreadSafeDelegate(EnableMenuItemThreadSafe);
-					ControlOperations.InvokeOnOwnerThread(ownerToolStrip, methodEnableMenuItemThreadSafe, new object[] { ownerToolStrip, menuItem, enableMenuItem });
+					ownerToolStrip.Invoke(methodEnableMenuItemThreadSafe, new object[] { ownerToolStrip, menuItem, enableMenuItem });
 				}
 				else
 					menuItem.Enabled = enableMenuItem;
@@ -68,10 +68,10 @@ namespace DeviceRemover.Globals
 			/// </summary>
 			public static void SetMenuItemVisibleStateThreadSafe(ToolStrip ownerToolStrip, ToolStripItem menuItem, bool visibleState)
 			{
-				if (ControlOperations.IsInvokeRequired(ownerToolStrip))
+				if (ownerToolStrip.InvokeRequired)
 				{
 					SetMenuItemVisibleStateThreadSafeDelegate methodSetMenuItemVisibleStateThreadSafe = new SetMenuItemVisibleStateThreadSafeDelegate(SetMenuItemVisibleStateThreadSafe);
-					ControlOperations.InvokeOnOwnerThread(ownerToolStrip, methodSetMenuItemVisibleStateThreadSafe, new object[] { ownerToolStrip, menuItem, visibleState });
+					ownerToolStrip.Invoke(methodSetMenuItemVisibleStateThreadSafe, new object[] { ownerToolStrip, menuItem, visibleState });
 				}
 				else
 					menuItem.Visible = visibleState;
@@ -84,10 +84,10 @@ namespace DeviceRemover.Globals
 			/// </summary>
 			public static int GetMenuItemDropDownItemsCountThreadSafe(ToolStrip ownerToolStrip, ToolStripMenuItem parentMenuItem)
 			{
-				if (ControlOperations.IsInvokeRequired(ownerToolStrip))
+				if (ownerToolStrip.InvokeRequired)
 				{
 					GetMenuItemDropDownItemsCountThreadSafeDelegate methodGetMenuItemDropDownItemsCountThreadSafe = new GetMenuItemDropDownItemsCountThreadSafeDelegate(GetMenuItemDropDownItemsCountThreadSafe);
-					return (int)ControlOperations.InvokeOnOwnerThread(ownerToolStrip, methodGetMenuItemDropDownItemsCountThreadSafe, new object[] { ownerToolStrip, parentMenuItem });
+					return (int)ownerToolStrip.Invoke(methodGetMenuItemDropDownItemsCountThreadSafe, new object[] { ownerToolStrip, parentMenuItem });
 				}
 				else
 					return parentMenuItem.DropDownItems.Count;
@@ -100,10 +100,10 @@ namespace DeviceRemover.Globals
 			/// </summary>
 			public static ToolStripItem GetMenuItemDropDownMenuItemByIndexThreadSafe(ToolStrip ownerToolStrip, ToolStripMenuItem parentMenuItem, int itemIndex)
 			{
-				if (ControlOperations.IsInvokeRequired(ownerToolStrip))
+				if (ownerToolStrip.InvokeRequired)
 				{
 					GetMenuItemDropDownMenuItemByIndexThreadSafeDelegate methodGetMenuItemDropDownMenuItemByIndexThreadSafe = new GetMenuItemDropDownMenuItemByIndexThreadSafeDelegate(GetMenuItemDropDownMenuItemByIndexThreadSafe);
-					return (ToolStripItem)ControlOperations.InvokeOnOwnerThread(ownerToolStrip, methodGetMenuItemDropDownMenuItemByIndexThreadSafe, new object[] { ownerToolStrip, parentMenuItem, itemIndex });
+					return (ToolStripItem)ownerToolStrip.Invoke(methodGetMenuItemDropDownMenuItemByIndexThreadSafe, new object[] { ownerToolStrip, parentMenuItem, itemIndex });
 				}
 				else
 					return parentMenuItem.DropDownItems[itemIndex];
@@ -117,10 +117,10 @@ namespace DeviceRemover.Globals
 			/// </summary>
 			public static void RemoveMenuItemDropDownMenuAtThreadSafe(ToolStrip ownerToolStrip, ToolStripMenuItem parentMenuItem, int itemIndex)
 			{
-				if (ControlOperations.IsInvokeRequired(ownerToolStrip))
+				if (ownerToolStrip.InvokeRequired)
 				{
 					RemoveMenuItemDropDownMenuAtThreadSafeDelegate methodRemoveMenuItemDropDownMenuAtThreadSafe = new RemoveMenuItemDropDownMenuAtThreadSafeDelegate(RemoveMenuItemDropDownMenuAtThreadSafe);
-					ControlOperations.InvokeOnOwnerThread(ownerToolStrip, methodRemoveMenuItemDropDownMenuAtThreadSafe, new object[] { ownerToolStrip, parentMenuItem, itemIndex });
+					ownerToolStrip.Invoke(methodRemoveMenuItemDropDownMenuAtThreadSafe, new object[] { ownerToolStrip, parentMenuItem, itemIndex });
 				}
 				else
 					parentMenuItem.DropDownItems.RemoveAt(itemIndex);
@@ -133,10 +133,10 @@ namespace DeviceRemover.Globals
 			/// </summary>
 			public static void AddMenuItemToParentMenuThreadSafe(Control ownerControl, ToolStripMenuItem parentMenuItem, ToolStripItem menuItem)
 			{
-				if (ControlOperations.IsInvokeRequired(ownerControl))
+				if (ownerControl.InvokeRequired)
 				{
 					AddMenuItemToParentMenuThreadSafeDelegate methodAddMenuItemToParentMenuThreadSafe = new AddMenuItemToParentMenuThreadSafeDelegate(AddMenuItemToParentMenuThreadSafe);
-					ControlOperations.InvokeOnOwnerThread(ownerControl, methodAddMenuItemToParentMenuThreadSafe, new object[] { ownerControl, parentMenuItem, menuItem });
+					ownerControl.Invoke(methodAddMenuItemToParentMenuThreadSafe, new object[] { ownerControl, parentMenuItem, menuItem });
 				}
 				else
 					parentMenuItem.DropDownItems.Add(menuItem);
