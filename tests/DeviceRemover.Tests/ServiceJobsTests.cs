@@ -74,7 +74,8 @@ namespace DeviceRemover.Tests
             Assert.Equal("Stopped", RunMenuItem("drtestctl", "stopToolStripMenuItem"));
             Assert.Contains("\nState=Stopped\n", mainForm.Devices.ServiceRecord("drtestctl"));
             string stat = "/proc/" + processId + "/stat";
-            Assert.True(UiThread.WaitFor(() => !File.Exists(stat) || File.ReadAllText(stat).Contains(") Z ")));
+            // Ended (a zombie) or gone; it can go between a look and the read.
+            Assert.True(UiThread.WaitFor(() => { try { return File.ReadAllText(stat).Contains(") Z "); } catch (IOException) { return true; } }));
 
             Assert.Null(RunMenuItem("drtestctl", "deleteToolStripMenuItem"));
             Assert.Null(mainForm.Devices.ServiceRecord("drtestctl"));
