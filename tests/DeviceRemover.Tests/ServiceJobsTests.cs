@@ -82,6 +82,26 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void StartOfAServiceWhoseProgramIsMissingIsReportedAndItsCommandWindowCloses()
+        {
+            IntPtr manager = DRWin32API.Advapi32API.OpenSCManager(null, null, (uint)DRWin32API.OpenSCManagerDesiredAccess.SC_MANAGER_ALL_ACCESS);
+            DRWin32API.Advapi32API.CloseServiceHandle(DRWin32API.Advapi32API.CreateService(manager, "drtestbad", "DR test service without program",
+                DRWin32API.CreateServiceDesiredAccess.SC_MANAGER_CREATE_SERVICE, DRWin32API.CreateServiceServiceType.SERVICE_WIN32_OWN_PROCESS,
+                DRWin32API.CreateServiceStartType.SERVICE_DEMAND_START, DRWin32API.CreateServiceErrorControl.SERVICE_ERROR_NORMAL, "/nonexistent/drtestbad", null, 0, null, null, null));
+            DRWin32API.Advapi32API.CloseServiceHandle(manager);
+            int dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
+
+            // The start fails at once: the failure is reported and the command's window closes (the user interface
+            // thread comes back).
+            RunMenuItem("drtestbad", "startToolStripMenuItem");
+            Assert.Contains(UiThread.Snapshot(UiThread.ShownDialogs).Skip(dialogsBefore), text => text.Contains("Could not drop Command on Service \"drtestbad\""));
+            Assert.Contains("\nState=Stopped\n", mainForm.Devices.ServiceRecord("drtestbad"));
+
+            RunMenuItem("drtestbad", "deleteToolStripMenuItem");
+            Assert.Null(mainForm.Devices.ServiceRecord("drtestbad"));
+        }
+
+        [Fact]
         public void CreateServiceWindowCreatesServiceAndRefusesEmptyName()
         {
             string binary = typeof(ServiceJobsTests).Assembly.Location;

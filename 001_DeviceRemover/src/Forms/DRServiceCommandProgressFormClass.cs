@@ -177,6 +177,10 @@ namespace DeviceRemover.Forms {
                 drLabelClassServiceAndControllerStatus.Text = string.Format("Waiting for Service \"{0}\" to enter the Service Status \"{1}\" ...", serviceName, serviceStatusCommand.ToString());
                 drProgressBarExServiceTimeout.ProgressBarMessage = "60 Seconds ...";
                 drMainForm.WriteMessageLog(drLabelClassServiceAndControllerStatus.Text);
+                // The window is made here, on the UI thread, before the command thread starts: a command that failed
+                // at once read Handle in DisableTimer on that thread first, which made the window there, and the
+                // dialog never closed.
+                CreateHandle();
                 // The blocking WaitForStatus runs off the UI thread so that the modal dialog and
                 // its timer keep running.
                 threadServiceControllerControllerThread = new Thread(new ParameterizedThreadStart(ServiceCommandThread));
