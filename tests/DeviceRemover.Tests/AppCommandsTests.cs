@@ -1,3 +1,4 @@
+using DeviceRemover.Globals;
 using Xunit;
 using DeviceRemoverCommands = DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverCommands;
 
@@ -23,10 +24,11 @@ namespace DeviceRemover.Tests
         public void DeviceDisableAndEnableActOnTheQuotedDevice()
         {
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("DEVICE DISABLE \"" + UsbRootHub + "\"")));
-            Assert.True(UiThread.WaitFor(() => mainForm.Devices.Record(UsbRootHub).Contains("Problem=0x16")), mainForm.Log());
+            // The next DEVICE command is refused while this one's thread still runs (it logs the device after the change).
+            Assert.True(UiThread.WaitFor(() => mainForm.Devices.Record(UsbRootHub).Contains("Problem=0x16") && !DRStaticData.DeviceRemoverEnvironment.DeviceRemoverCommandShell.ShellDeviceOperationIsRunning), mainForm.Log());
 
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("device enable \"" + UsbRootHub + "\"")));
-            Assert.True(UiThread.WaitFor(() => !mainForm.Devices.Record(UsbRootHub).Contains("Problem=")), mainForm.Log());
+            Assert.True(UiThread.WaitFor(() => !mainForm.Devices.Record(UsbRootHub).Contains("Problem=") && !DRStaticData.DeviceRemoverEnvironment.DeviceRemoverCommandShell.ShellDeviceOperationIsRunning), mainForm.Log());
         }
 
         [Fact]
