@@ -41,6 +41,16 @@ namespace DeviceRemover.Tests
                 .Where(item => item.Text == name).Select(item => item.SubItems["ServiceStatus"].Text).SingleOrDefault());
         }
 
+        /// <summary>Installs a demand-start service of its own process, as a setup program installs it.</summary>
+        private static void InstallOwnProcessService(string name, string displayName, string binaryPath)
+        {
+            IntPtr manager = DRWin32API.Advapi32API.OpenSCManager(null, null, (uint)DRWin32API.OpenSCManagerDesiredAccess.SC_MANAGER_ALL_ACCESS);
+            DRWin32API.Advapi32API.CloseServiceHandle(DRWin32API.Advapi32API.CreateService(manager, name, displayName,
+                DRWin32API.CreateServiceDesiredAccess.SC_MANAGER_CREATE_SERVICE, DRWin32API.CreateServiceServiceType.SERVICE_WIN32_OWN_PROCESS,
+                DRWin32API.CreateServiceStartType.SERVICE_DEMAND_START, DRWin32API.CreateServiceErrorControl.SERVICE_ERROR_NORMAL, binaryPath, null, 0, null, null, null));
+            DRWin32API.Advapi32API.CloseServiceHandle(manager);
+        }
+
         [Fact]
         public void RegistryDetailsOfAServiceShowItsImagePath()
         {
@@ -60,12 +70,7 @@ namespace DeviceRemover.Tests
         [Fact]
         public void StartStopAndDeleteOwnServiceFromServiceMenu()
         {
-            // Installed as a setup program installs it.
-            IntPtr manager = DRWin32API.Advapi32API.OpenSCManager(null, null, (uint)DRWin32API.OpenSCManagerDesiredAccess.SC_MANAGER_ALL_ACCESS);
-            DRWin32API.Advapi32API.CloseServiceHandle(DRWin32API.Advapi32API.CreateService(manager, "drtestctl", "DR test service",
-                DRWin32API.CreateServiceDesiredAccess.SC_MANAGER_CREATE_SERVICE, DRWin32API.CreateServiceServiceType.SERVICE_WIN32_OWN_PROCESS,
-                DRWin32API.CreateServiceStartType.SERVICE_DEMAND_START, DRWin32API.CreateServiceErrorControl.SERVICE_ERROR_NORMAL, "/bin/sleep 600", null, 0, null, null, null));
-            DRWin32API.Advapi32API.CloseServiceHandle(manager);
+            InstallOwnProcessService("drtestctl", "DR test service", "/bin/sleep 600");
 
             Assert.Equal("Running", RunMenuItem("drtestctl", "startToolStripMenuItem"));
             int processId = int.Parse(mainForm.Devices.ServiceRecord("drtestctl").Split('\n').Single(line => line.StartsWith("ProcessId=")).Substring(10));
@@ -84,11 +89,7 @@ namespace DeviceRemover.Tests
         [Fact]
         public void StartOfAServiceWhoseProgramIsMissingIsReportedAndItsCommandWindowCloses()
         {
-            IntPtr manager = DRWin32API.Advapi32API.OpenSCManager(null, null, (uint)DRWin32API.OpenSCManagerDesiredAccess.SC_MANAGER_ALL_ACCESS);
-            DRWin32API.Advapi32API.CloseServiceHandle(DRWin32API.Advapi32API.CreateService(manager, "drtestbad", "DR test service without program",
-                DRWin32API.CreateServiceDesiredAccess.SC_MANAGER_CREATE_SERVICE, DRWin32API.CreateServiceServiceType.SERVICE_WIN32_OWN_PROCESS,
-                DRWin32API.CreateServiceStartType.SERVICE_DEMAND_START, DRWin32API.CreateServiceErrorControl.SERVICE_ERROR_NORMAL, "/nonexistent/drtestbad", null, 0, null, null, null));
-            DRWin32API.Advapi32API.CloseServiceHandle(manager);
+            InstallOwnProcessService("drtestbad", "DR test service without program", "/nonexistent/drtestbad");
             int dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
 
             // The start fails at once: the failure is reported and the command's window closes (the user interface
