@@ -616,6 +616,12 @@ namespace DeviceRemover.Classes
                   }
                }
             }
+            // .NET's Find selects the match; Mono's only returns its index, so the match is selected and shown here.
+            if (result != -1)
+            {
+               this.Select(result, textToFind.Length);
+               this.ScrollToCaret();
+            }
          }
       }
 
