@@ -195,8 +195,8 @@ namespace DeviceRemover.Classes
             drListViewExClassApplicationStatistics.Items.Add(lviWorkingSetSize);
             }
         /// <summary>
-        /// This hides the inherited Dispose instead of overriding it. The timer is released only
-        /// when this method is called through this class's own type.
+        /// This hides the inherited Dispose instead of overriding it. When disposed through the
+        /// base type, the Dispose(bool) override below releases the timer.
         /// </summary>
         public void Dispose()
             {
@@ -204,6 +204,12 @@ namespace DeviceRemover.Classes
                 timerQueryTimer.Dispose();
 
             base.Dispose(true);
+            }
+        protected override void Dispose(bool disposing)
+            {
+            if (disposing && timerQueryTimer != null)
+                timerQueryTimer.Dispose();
+            base.Dispose(disposing);
             }
         #endregion
 
