@@ -123,9 +123,8 @@ namespace DeviceRemover.Classes
             // Remove form Globals.
             try
             {
-                // This method hides Form.Dispose instead of overriding it, so the unsubscribe and
-                // removal here run only when Dispose is called through a DRBaseForm-typed
-                // reference; a call through Form or IDisposable goes to the base directly.
+                // This method hides Form.Dispose instead of overriding it; Dispose(bool) repeats
+                // the unsubscribe and removal, so a call through Form or IDisposable cleans up too.
                 DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.LoadedApplicationForms.Remove(this);
                 DRStaticMethods.DebuggingOperations.CleanupGlobalFormsCollection();
             }
@@ -586,6 +585,16 @@ namespace DeviceRemover.Classes
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
+                try
+                {
+                    DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.LoadedApplicationForms.Remove(this);
+                    DRStaticMethods.DebuggingOperations.CleanupGlobalFormsCollection();
+                }
+                catch { }
             }
             base.Dispose(disposing);
         }

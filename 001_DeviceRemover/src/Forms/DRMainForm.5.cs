@@ -267,7 +267,7 @@ namespace DeviceRemover.Forms
             {
                 // The search forms map is read first; each form is closed and disposed on its own
                 // so one failure does not stop the others.
-                foreach (KeyValuePair<Control, Form> KVPair in DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.LoadedApplicationSearchForms)
+                foreach (KeyValuePair<Control, Form> KVPair in new List<KeyValuePair<Control, Form>>(DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.LoadedApplicationSearchForms))
                 {
                     // Destroy at all cost, we cannot let the application close crash
                     try
@@ -288,7 +288,7 @@ namespace DeviceRemover.Forms
             {
                 if (DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.LoadedApplicationForms != null)
                 {
-                    foreach (KeyValuePair<Form, Form> KVPair in DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.LoadedApplicationForms)
+                    foreach (KeyValuePair<Form, Form> KVPair in new List<KeyValuePair<Form, Form>>(DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.LoadedApplicationForms))
                     {
                         // dont dispose this form here
                         try

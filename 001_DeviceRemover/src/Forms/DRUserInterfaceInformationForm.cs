@@ -431,7 +431,7 @@ namespace DeviceRemover.Forms
                     TreeNode _drNodeTemp = null;
                     // The dictionary value is used only to test IsDisposed, while the key is what
                     // gets named, tagged and walked for controls.
-                    foreach (var _drFormInstance in DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.LoadedApplicationForms)
+                    foreach (var _drFormInstance in new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Form, Form>>(DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.LoadedApplicationForms))
                     {
                         _drNodeTemp = null;
 
