@@ -38,6 +38,13 @@ namespace DeviceRemover.Classes
 			DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+			base.Dispose(disposing);
+		}
+
 		#region Customization Properties
 
 		object tagEx;
