@@ -180,7 +180,7 @@ namespace DeviceRemover.Classes
 					// The output folder comes from the target path's directory, so makecab writes
 					// the cabinet where PackageTargetCABFilePath points, under the name given by
 					// CabinetNameTemplate.
-					oletCABSeedContents.Append(".Set DiskDirectoryTemplate=" + parentFolder + "\r\n");
+					oletCABSeedContents.Append(".Set DiskDirectoryTemplate=\"" + parentFolder + "\"" + "\r\n");
 					oletCABSeedContents.Append(".Set CabinetNameTemplate=\"" + cabFileName + "\"" + "\r\n");
 					oletCABSeedContents.Append(".Set InfFileName=\"" + cabFileNameWithoutExtension + ".inf\"" + "\r\n");
 					oletCABSeedContents.Append(".Set RptFileName=\"" + cabFileNameWithoutExtension + ".rpt\"" + "\r\n");
@@ -1383,9 +1383,9 @@ namespace DeviceRemover.Classes
 				catch (Exception ex)
 				{
 					// The destination is removed only on request; this also deletes a file that
-					// existed before the call when the failure came after it was opened, or when
-					// error 183 was raised for it.
-					if (deleteDestinationFileOnFail == true && DeviceRemover.Globals.DRStaticMethods.FileSystemOperations.FileSystemObjectExists(destinationFileName) == true)
+					// existed before the call when the failure came after it was opened, but not
+					// a file refused with error 183.
+					if (deleteDestinationFileOnFail == true && !(ex is Win32Exception && ((Win32Exception)ex).NativeErrorCode == 183) && DeviceRemover.Globals.DRStaticMethods.FileSystemOperations.FileSystemObjectExists(destinationFileName) == true)
 					{
 						try { DeviceRemover.Globals.DRStaticMethods.FileSystemOperations.DeleteFileSystemObject(destinationFileName); }
 						catch
