@@ -56,8 +56,8 @@ namespace DeviceRemover.Classes
 		}
 
 		/// <summary>
-		/// Hides Component.Dispose, so the static event is only unhooked when Dispose is called
-		/// through this type.
+		/// Hides Component.Dispose; the static event is also unhooked by Dispose(bool), whatever
+		/// reference Dispose is called through.
 		/// </summary>
 		public new void Dispose()
 		{
@@ -65,6 +65,14 @@ namespace DeviceRemover.Classes
 			DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
 
 			base.Dispose();
+		}
+		protected override void Dispose(bool disposing)
+		{
+			/* UnHook to the Internal Event Handler */
+			if (disposing)
+				DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
+
+			base.Dispose(disposing);
 		}
 		public ToolStripSeparator AddToolStripSeparatorMenuItem()
 		{
