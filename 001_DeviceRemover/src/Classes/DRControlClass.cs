@@ -56,10 +56,18 @@ namespace DeviceRemover.Classes
 
         public void Dispose()
         {
-            // The static event would otherwise keep this control reachable. Removing a new
-            // delegate instance works because delegates compare equal by target and method.
-            DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
             base.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // The static event would otherwise keep this control reachable. Removing a new
+                // delegate instance works because delegates compare equal by target and method.
+                DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            }
+            base.Dispose(disposing);
         }
                 
         [Category("Extra Properties"),
