@@ -124,7 +124,7 @@ namespace DeviceRemover.Classes
 
 				return true;
 			}
-			catch (Win32Exception ex1) { this.SetLastWin32Exception(ex1.ErrorCode); return false; }
+			catch (Win32Exception ex1) { this.SetLastWin32Exception(ex1.NativeErrorCode); return false; }
 		}
 		public Boolean SymbolRegisterCallback()
 		{
@@ -221,9 +221,8 @@ namespace DeviceRemover.Classes
 							{
 								if (dllBaseAddress != (Int64)0)
 								{
-									// Dictionary.Add throws on a duplicate base address, and that
-									// exception is not caught here.
-									this.LoadedModuleAddresses.Add(dllBaseAddress, processModule.FileName);
+									// A repeated base address replaces the earlier entry.
+									this.LoadedModuleAddresses[dllBaseAddress] = processModule.FileName;
 
 									this.SymbolLoaded(processModule.FileName, dllBaseAddress, null);
 								}
