@@ -83,11 +83,12 @@ namespace DeviceRemover.Classes {
             // null and CloseDeviceInformationSet reports true.
             try {
                 SetLastErrorData(null);
-                // The machine handle is disconnected but not reset to zero, so a second dispose
-                // passes the same handle to CM_Disconnect_Machine again.
+                // The machine handle is disconnected and reset to zero, so a second dispose
+                // does not pass the same handle to CM_Disconnect_Machine again.
                 if (devicesMachineHandle != IntPtr.Zero) {
                     // close the machine handle
                     SetupAPI.CM_Disconnect_Machine(devicesMachineHandle);
+                    devicesMachineHandle = IntPtr.Zero;
                 }
                 if (deviceInformationSet != IntPtr.Zero) {
                     // On success the set handle is zeroed and the method returns early, so the
@@ -174,7 +175,7 @@ namespace DeviceRemover.Classes {
                 deviceInformationSet = SetupAPI.SetupDiGetClassDevsEx(ref classGuid, 0, IntPtr.Zero, devInfoSetType, IntPtr.Zero, machineName, IntPtr.Zero);
 
                 // check for sanity
-                if ((deviceInformationSet == IntPtr.Zero) || (deviceInformationSet.ToInt32() == DRStaticData.RuntimeEnvironmentInformation.INVALID_HANDLE_VALUE_INT)) {
+                if ((deviceInformationSet == IntPtr.Zero) || (deviceInformationSet.ToInt64() == DRStaticData.RuntimeEnvironmentInformation.INVALID_HANDLE_VALUE_INT)) {
                     throw (new Win32Exception());
                 }
 
@@ -541,7 +542,7 @@ namespace DeviceRemover.Classes {
                                     object propValue = device.GetValue(keyValuePair.Value, null);
 
                                     // check if the property matches
-                                    if ((propValue != null) && (string.Compare(propValue.ToString(), attributeValue, true) == 0) && (!deviceInstanceObjectsReturn.ContainsValue(keyValuePair.Value))) {
+                                    if ((propValue != null) && (string.Compare(device.Name, attributeName, true) == 0) && (string.Compare(propValue.ToString(), attributeValue, true) == 0) && (!deviceInstanceObjectsReturn.ContainsValue(keyValuePair.Value))) {
                                         deviceInstanceObjectsReturn.Add(keyValuePair.Value.DeviceInstanceId, keyValuePair.Value);
                                         // add the instance object and break the loop once a match is found to not burden the app
                                         break;
