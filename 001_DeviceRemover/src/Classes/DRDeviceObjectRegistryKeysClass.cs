@@ -319,6 +319,13 @@ namespace DeviceRemover.Classes
                 //Devnode
                 else if (deviceInstanceObject.IsDeviceNode == true)
                 {
+                    //Restore the hardware key page and the software key define
+                    if (!this.drTabControlClassDeviceSoftwareAndHardwareKeys.TabPages.Contains(tabPageDeviceHardwareKey))
+                    {
+                        this.drTabControlClassDeviceSoftwareAndHardwareKeys.TabPages.Add(tabPageDeviceHardwareKey);
+                    }
+                    tabPageDeviceSoftwareKey.Text = "Device Software Key";
+
                     // Software and hardware keys are opened in separate try blocks, so a failure
                     // on one does not clear the other tab.
                     try
