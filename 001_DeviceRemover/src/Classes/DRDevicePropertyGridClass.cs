@@ -177,7 +177,7 @@ namespace DeviceRemover.Classes
                 DRStaticMethods.DebuggingOperations.OutputDebugStringDebug(ex.ToString());
                 String propertyDescription = @"{\rtf1 " +
                                              @"{\colortbl ;\red0\green128\blue0;\red0\green0\blue255;}" +
-                                             @"{\b " + e.NewSelection.PropertyDescriptor.Name + "} " +
+                                             @"{\b " + (e.NewSelection.PropertyDescriptor != null ? e.NewSelection.PropertyDescriptor.Name : e.NewSelection.Label) + "} " +
                                              @"\par \b0 " +
                                              @"{" + "No Info available" + "}" +
                                              @"\par " +
