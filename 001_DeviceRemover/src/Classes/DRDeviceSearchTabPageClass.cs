@@ -303,8 +303,8 @@ namespace DeviceRemover.Classes
             // Open the Properties page if user presses the Enter key
             if (e.KeyChar == (char)13)
             {
-                // Only an empty list is guarded against here, not the absence of a selection.
-                if (this.drListViewExClassFoundDevices.Items.Count != 0)
+                // Enter only acts when a row is selected.
+                if (this.drListViewExClassFoundDevices.SelectedItems.Count != 0)
                 {
                     this.drListViewExClassFoundDevices_DoubleClick(null, null);
                 }
