@@ -405,7 +405,8 @@ namespace DeviceRemover.Classes
                     if (sourceStream != null)
                     {
                         using (destStream = File.Open(destinationFile, fileCopyMode,
-                                                      FileAccess.ReadWrite, FileShare.None))
+                                                      fileCopyMode == FileMode.Append ? FileAccess.Write : FileAccess.ReadWrite,
+                                                      FileShare.None))
                         {
                             if (destStream != null)
                             {
@@ -786,16 +787,16 @@ namespace DeviceRemover.Classes
 
 
             /// <summary>
-            /// Reads from the current position into a buffer the size of the whole file. If the
-            /// position is not 0, the end of the result is zero bytes decoded as text.
+            /// Reads from the current position to the end of the file and decodes only the bytes
+            /// actually read.
             /// </summary>
             public String ReadToEnd()
             {
-                Byte[] buffer = new Byte[fileStream.Length];
+                Byte[] buffer = new Byte[Math.Max(0L, fileStream.Length - fileStream.Position)];
 
-                fileStream.Read(buffer, 0, buffer.Length);
+                Int32 bytesRead = fileStream.Read(buffer, 0, buffer.Length);
 
-                return Encoding.Default.GetString(buffer);
+                return Encoding.Default.GetString(buffer, 0, bytesRead);
             }
 
             public void Flush()
