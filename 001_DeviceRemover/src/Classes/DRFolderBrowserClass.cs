@@ -200,6 +200,14 @@ namespace DeviceRemover.Classes
                 {
                     // If nothing is selected, or the Tag is not a valid path, this throws and the
                     // empty catch leaves the previous path and menu state as they were.
+                    // The machine root node has no folder path, so both items are disabled for it.
+                    bool IsPathNode = this.DrivesAndFoldersTreeView.SelectedNode.Parent != null;
+                    this.CopySelectedFolderPathMenuItem.Enabled = IsPathNode;
+                    this.OpenSelectedFolderMenuItem.Enabled = IsPathNode;
+                    if (!IsPathNode)
+                    {
+                        return;
+                    }
                     DirectoryInfo dInfoSelectedObject = new DirectoryInfo(this.DrivesAndFoldersTreeView.SelectedNode.Tag as String);
                     this.SelectedObjectPath = dInfoSelectedObject.FullName;
                     String ObjectName = dInfoSelectedObject.Name;
