@@ -34,8 +34,22 @@ namespace DeviceRemover.Classes
 		}
 		
 		/// <summary>
-		/// This hides rather than overrides Component.Dispose, so the event is detached only when
-		/// the call is made through this type.
+		/// Detaches the internal event handler whenever the control is disposed, including
+		/// disposal through the base type or by a parent form.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if ( disposing )
+			{
+				DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate( DeviceRemoverOperations_DeviceRemoverInternalEvent );
+			}
+			
+			base.Dispose( disposing );
+		}
+		
+		/// <summary>
+		/// This hides rather than overrides Component.Dispose; the event is also detached by the
+		/// Dispose( bool ) override, so disposal through any type releases it.
 		/// </summary>
 		public void Dispose()
 		{			
