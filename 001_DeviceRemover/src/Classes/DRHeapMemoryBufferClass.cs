@@ -160,7 +160,7 @@ namespace DeviceRemover.Classes
 		}
 
 		/// <summary>
-		/// Returns false without touching LastError when nothing is allocated. The pointer is not
+		/// Returns false without touching LastError when nothing is allocated. The pointer is
 		/// reset after it is freed.
 		/// </summary>
 		internal bool FreeMemory()
@@ -174,6 +174,7 @@ namespace DeviceRemover.Classes
 
 				if(Kernel32API.HeapFree(this.heapHandle, HeapFreeFlags.HEAP_NO_FLAGS_ZERO, this.memoryBuffer))
 				{
+					this.memoryBuffer = IntPtr.Zero;
 					this.lastError = this.exceptionSuccess;
 					
 					if(DRStaticData.DeviceRemoverDiagnostics.TrackMemoryUsage)
