@@ -97,6 +97,20 @@ namespace DeviceRemover.Classes
             base.Dispose();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+
+                if (drToolTipButton != null)
+                {
+                    drToolTipButton.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
         [Browsable(true), DesignOnly(false), DefaultValue(""), ReadOnly(false), Bindable(false), Category("Extra Properties"), Description("Property to hold extended Object Information.")]
         public object TagEx
         {
