@@ -92,6 +92,7 @@ namespace DeviceRemover.Classes
                 {
                     if (DRWin32API.Kernel32API.FreeLibrary(drli.hLibraryModuleHandle))
                     {
+                        drli.hLibraryModuleHandle = IntPtr.Zero;
                         lastLoaderException = null;
                         return true;
                     }
