@@ -99,6 +99,24 @@ namespace DeviceRemover.Classes
         }
 
         /// <summary>
+        /// Clean up any resources being used, also when disposed through a base reference.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                //Detach the DeviceRemoverInternalEvent event handler from the global DeviceRemoverInternalEvent event handler.
+                DeviceRemoverOperations.DeviceRemoverInternalEvent 
+                    -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+
+                //Release the tooltip.
+                drToolTipButton.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
         /// Exetended Information Property.
         /// </summary>
         [Category("Extra Properties"),
