@@ -34,6 +34,13 @@ namespace DeviceRemover.Classes
             base.Dispose();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // Runs on every disposal path, including disposal through a base Control reference.
+            DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            base.Dispose(disposing);
+        }
+
         [Description("Property to hold extended Object Information."),
          Category("Extra Properties"),
          Browsable(true),
