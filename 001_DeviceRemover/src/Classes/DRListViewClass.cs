@@ -100,8 +100,8 @@ namespace DeviceRemover.Classes
         }
 
         /// <summary>
-        /// Hides rather than overrides Dispose, so the handler is only removed when this is called
-        /// through a DRListViewClass reference. Removing with a new delegate works because
+        /// Hides Dispose; the handler is also removed by the Dispose(bool) override on the normal
+        /// dispose path. Removing with a new delegate works because
         /// delegates compare equal by target and method.
         /// </summary>
         public new void Dispose()
@@ -112,6 +112,23 @@ namespace DeviceRemover.Classes
 
             //Clean-Up
             base.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+
+                // Mono's ContextMenuStrip(IContainer) does not add the menu to the container.
+                drContextMenuStripClassStandardLVMenu.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private bool mouseFromMenuClicked;
