@@ -323,6 +323,20 @@ namespace DeviceRemover.Classes
 			base.Dispose();
 		}
 
+		// Disposal through IDisposable or a container reaches this override, so the handler is removed there too.
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) {
+				DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -=
+					new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+				if (components != null)
+					components.Dispose();
+				// Mono's ContextMenuStrip(IContainer) does not add the menu to the container.
+				drContextMenuStripClassStandardLVMenu.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		private void AutoResizeLastColumn()
 		{
 			if (this.View == View.Details && this.Columns.Count > 0) {
