@@ -78,7 +78,7 @@ namespace DeviceRemover.Classes
                         "{\\b " + e.Item.ListView.Columns[0].Text + "} \\par " +
                         "\\b0 {" + e.Item.Text + "}\\par " +
                         "{\\b Value: }" +
-                        "\\cf1\\b0 " + e.Item.SubItems[1].Text.Replace("\\", "\\\\") + " \\b0 \\par}";
+                        "\\cf1\\b0 " + e.Item.SubItems[1].Text.Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}") + " \\b0 \\par}";
                                         
                     drRichTextBoxExClassItemProperty.Rtf = rtf;
                 }
