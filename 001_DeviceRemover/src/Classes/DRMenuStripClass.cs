@@ -27,15 +27,23 @@ namespace DeviceRemover.Classes
         }
 
         /// <summary>
-        /// This hides Control.Dispose rather than overriding it, so the handler is removed only
-        /// when Dispose is called through a DRMenuStripClass reference.
+        /// This hides Control.Dispose rather than overriding it; the handler is removed in
+        /// Dispose(bool), which runs however the control is disposed.
         /// </summary>
         public new void Dispose()
         {                
-            // A new delegate over the same target and method compares equal, so this removes the
-            // handler added in the constructor.
-            DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
             base.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // A new delegate over the same target and method compares equal, so this removes the
+                // handler added in the constructor.
+                DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            }
+            base.Dispose(disposing);
         }
 
         [Browsable(true), DesignOnly(false), ReadOnly(false), Bindable(false), DefaultValue(""), Category("Extra Properties"), Description("Property to hold extended Object Information.")]
