@@ -153,6 +153,7 @@ namespace DeviceRemover.Classes
                 NativeInterfaceAPI.NtFlushKey(keyHandle);
                 // The close comes after the flush because the flush needs the handle still open.
                 NativeInterfaceAPI.NtClose(keyHandle);
+                keyHandle = IntPtr.Zero;
             }
         }
 
