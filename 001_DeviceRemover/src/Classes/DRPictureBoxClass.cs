@@ -40,14 +40,21 @@ namespace DeviceRemover.Classes {
         }
 
         /// <summary>
-        /// Hides rather than overrides Dispose, so the unsubscribe runs only when called through a
-        /// DRPictureBoxClass reference; disposal through Control or IDisposable skips it and leaves
-        /// the static event holding this control.
+        /// Hides the base Dispose; the unsubscribe also runs in Dispose(bool), so disposal through
+        /// Control or IDisposable removes the handler from the static event as well.
         /// </summary>
         new public void Dispose() {
             Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -=
                 new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
             base.Dispose();
+        }
+
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
+                Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -=
+                    new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            }
+            base.Dispose(disposing);
         }
 
     }
