@@ -129,7 +129,7 @@ namespace DeviceRemover.Classes
             {
                 SetLastWin32Exception(null);
                 // The instruction cache is flushed before the handle is closed. The handle field
-                // keeps its value after closing.
+                // is reset to zero after closing.
                 FlushProcess();
                 return CloseProcess();
             }
@@ -147,7 +147,9 @@ namespace DeviceRemover.Classes
 
         private bool CloseProcess()
         {
-            return Kernel32API.CloseHandle(processHandle);
+            bool closed = Kernel32API.CloseHandle(processHandle);
+            processHandle = IntPtr.Zero;
+            return closed;
         }
 
         public DRProcessMemoryOperationClass()
@@ -157,8 +159,7 @@ namespace DeviceRemover.Classes
 
         public void Dispose()
         {
-            // Dispose flushes and closes again, even if CloseProcessMemory has already closed the
-            // handle.
+            // Dispose flushes and closes the handle only if it is still open.
             if (processHandle != IntPtr.Zero)
             {
                 FlushProcess();
