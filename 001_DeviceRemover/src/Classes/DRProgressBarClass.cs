@@ -18,7 +18,7 @@ namespace DeviceRemover.Classes
             // Width stays consistent.
             if (Globals.DRStaticData.DeviceRemoverConfiguration.DoubleBufferControls)
                 this.SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
-            // The static subscription keeps this bar reachable until the hiding Dispose below
+            // The static subscription keeps this bar reachable until Dispose below
             // unsubscribes it.
             Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent += new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
         }
@@ -43,11 +43,20 @@ namespace DeviceRemover.Classes
         {
             try
             {
+                if (disposing)
+                    Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
             }
             finally
             {
                 base.Dispose(disposing);
             }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            // A marquee bar keeps the native animation; a value bar paints its own fill and text.
+            this.SetStyle(ControlStyles.UserPaint, this.Style != ProgressBarStyle.Marquee);
+            base.OnHandleCreated(e);
         }
 
         private object DeviceRemoverOperations_DeviceRemoverInternalEvent(object deviceRemoverEvent, object wParam, object lParam)
@@ -94,8 +103,6 @@ namespace DeviceRemover.Classes
             {
                 if (sb != null)
                     sb.Dispose();
-                if (g != null)
-                    g.Dispose();
             }
         }
         #endregion
