@@ -389,7 +389,7 @@ namespace DeviceRemover.Classes
 
                 if (g != null)
                 {
-                    g.Dispose();
+                    g.ResetClip();
                 }
             }
         }
