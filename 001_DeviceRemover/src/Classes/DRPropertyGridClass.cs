@@ -29,10 +29,11 @@ namespace DeviceRemover.Classes {
 				this.SelectedObject is System.Diagnostics.Process ||
 				this.SelectedObject is System.Diagnostics.ProcessThread) {
 				// Two confirmations are required for critical objects: the privilege prompt first,
-				// then the warning dialog; cancelling the first leaves the new value in place and
+				// then the warning dialog; cancelling the first restores the old value and
 				// skips the base handler.
 				if (Globals.DRStaticMethods.SecurityOperations.PromptForPrivilegedExecutionAffirmation(Globals.DRDataStructures.PrivilegedCommandType.FileSystemObjectAccessRequest,
 																										new string[] { "CriticalObjectPropertiesChangeRequest" }) == DialogResult.Cancel) {
+					e.ChangedItem.PropertyDescriptor.SetValue(this.SelectedObject, e.OldValue);
 					return;
 				}
 				// Each lookup has its own try so a failing property (such as an exited process)
@@ -99,13 +100,20 @@ namespace DeviceRemover.Classes {
 																	lParam);
 		}
 		/// <summary>
-		/// This is a new method that hides Component.Dispose rather than overriding it, so callers
-		/// must reach it through a DRPropertyGridClass reference to get the unsubscribe.
+		/// This is a new method that hides Component.Dispose rather than overriding it; the
+		/// Dispose(bool) override also unsubscribes when disposed through the base path.
 		/// </summary>
 		public void Dispose() {
 			Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -=
 				new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
 			base.Dispose();
+		}
+		protected override void Dispose(bool disposing) {
+			if (disposing) {
+				Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -=
+					new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+			}
+			base.Dispose(disposing);
 		}
 		[ReadOnly(false),
 		Browsable(true),
