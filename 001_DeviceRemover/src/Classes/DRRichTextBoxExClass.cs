@@ -402,6 +402,18 @@ namespace DeviceRemover.Classes
       }
 
       /// <summary>
+      /// Removes the static event handler when the control is disposed through the base class.
+      /// </summary>
+      protected override void Dispose(bool disposing)
+      {
+         if (disposing)
+         {
+            DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+         }
+         base.Dispose(disposing);
+      }
+
+      /// <summary>
       /// TagEx property to hold a reference to an extended Object.
       /// </summary>
       [System.ComponentModel.Bindable(false)]
