@@ -57,8 +57,8 @@ namespace DeviceRemover.Classes
             drListViewExClassFoundServicesOrDriversList.SmallImageList = drMainForm.imageListServiceStatusImages;
 
             // Columns are copied by text and name from the main drivers and services list, so both
-            // lists keep the same column layout. Column 0 holds the name that FindItemWithText
-            // matches on.
+            // lists keep the same column layout. Column 0 holds the name that the check commands
+            // match on.
             foreach (ColumnHeader item in drMainForm.drListViewExClassDriversAndServices.Columns)
             {
                 drListViewExClassFoundServicesOrDriversList.Columns.Add(
@@ -235,14 +235,11 @@ namespace DeviceRemover.Classes
             // an error dialog.
             foundServiceOrDriversListViewItem = drListViewExClassFoundServicesOrDriversList.SelectedItems[0];
 
-            // The match in the main list is found by the item text, starting at index 0 and taking
-            // the first hit. FindItemWithText matches by prefix, so a found name that is also the
-            // start of another name may tick the wrong row.
+            // The match in the main list is found by the whole item text, starting at index 0 and
+            // taking the first hit.
             targetListViewItem =
 
-                drMainForm.drListViewExClassDriversAndServices.FindItemWithText(
-
-                foundServiceOrDriversListViewItem.Text, false, 0);
+                FindMainListItemByExactText(foundServiceOrDriversListViewItem.Text);
 
             // A found item that is no longer in the main list is skipped without any message.
             if (targetListViewItem != null)
@@ -251,6 +248,19 @@ namespace DeviceRemover.Classes
 
                 targetListViewItem.EnsureVisible();
             }
+        }
+
+        private ListViewItem FindMainListItemByExactText(string text)
+        {
+            foreach (ListViewItem item in drMainForm.drListViewExClassDriversAndServices.Items)
+            {
+                if (string.Equals(item.Text, text, StringComparison.OrdinalIgnoreCase))
+                {
+                    return item;
+                }
+            }
+
+            return null;
         }
 
         /// <summary>
@@ -265,9 +275,7 @@ namespace DeviceRemover.Classes
             {
                 targetListViewItem =
 
-                    drMainForm.drListViewExClassDriversAndServices.FindItemWithText(
-
-                    foundServiceOrDriversListViewItem.Text, false, 0);
+                    FindMainListItemByExactText(foundServiceOrDriversListViewItem.Text);
 
                 if (targetListViewItem != null)
                 {
