@@ -331,6 +331,8 @@ namespace DeviceRemover.Classes
                 this.mewServiceCreationWatcher.Stop();
                 this.mewServiceRemovalWatcher.Stop();
 
+                this.isWatchingEvents = TriStateResult.False;
+
                 return true;
             }
             catch (Exception error)
