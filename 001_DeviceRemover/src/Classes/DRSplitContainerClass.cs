@@ -66,6 +66,19 @@ namespace DeviceRemover.Classes
             base.Dispose();
         }
 
+        /// <summary>
+        /// Removes the static event handler when the control is disposed through any reference.
+        /// </summary>
+        /// <param name="disposing">True when managed resources are released.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            }
+            base.Dispose(disposing);
+        }
+
         #endregion
 
         /// <summary>
