@@ -107,6 +107,21 @@ namespace DeviceRemover.Classes
         }
 
         /// <summary>
+        /// Clean up any resources being used when disposed through the base class.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                //Detach the DeviceRemoverInternalEvent event handler from the global DeviceRemoverInternalEvent event handler.
+                DeviceRemoverOperations.DeviceRemoverInternalEvent
+                    -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            }
+
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
         /// Exetended Information Property.
         /// </summary>
         [Category("Extra Properties"),
