@@ -161,8 +161,8 @@ namespace DeviceRemover.Classes
         #endregion
 
         /// <summary>
-        /// This hides Control.Dispose rather than overriding it, so the unsubscription runs only
-        /// when Dispose is called through a DRTextBoxClass reference.
+        /// This hides Control.Dispose rather than overriding it; the override of Dispose(bool)
+        /// below also removes the subscription when disposed through a base reference.
         /// </summary>
         public new void Dispose()
         {
@@ -173,6 +173,19 @@ namespace DeviceRemover.Classes
 
             base.Dispose();
 
+        }
+
+        /// <summary>
+        /// Removes the static event subscription on every dispose path.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            }
+
+            base.Dispose(disposing);
         }
 
         /// <summary>
