@@ -30,13 +30,20 @@ namespace DeviceRemover.Classes
         }
 
         /// <summary>
-        /// This hides Dispose rather than overriding it. Only a call through this type removes the
-        /// handler before the base disposal runs.
+        /// This hides Dispose rather than overriding it. The handler is also removed in Dispose(bool),
+        /// so disposal through a base reference unsubscribes as well.
         /// </summary>
         public new void Dispose()
         {
             Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
             base.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            base.Dispose(disposing);
         }
         #endregion
 
