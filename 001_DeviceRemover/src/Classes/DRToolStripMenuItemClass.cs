@@ -78,12 +78,19 @@ namespace DeviceRemover.Classes
         }
 
         /// <summary>
-        /// Only a call through this type removes the handler before the base disposal runs.
+        /// Removes the handler before the base disposal runs.
         /// </summary>
         public new void Dispose()
         {
             Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
             base.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            base.Dispose(disposing);
         }
 
         /// <summary>
@@ -132,7 +139,7 @@ namespace DeviceRemover.Classes
         /// </summary>
         public DRToolStripMenuItemClass Clone(bool RemoveEventHandlers)
         {
-             DRToolStripMenuItemClass clonedInstance = new DRToolStripMenuItemClass();
+             DRToolStripMenuItemClass clonedInstance;
              clonedInstance = base.MemberwiseClone() as DRToolStripMenuItemClass;
              if (RemoveEventHandlers)
                  clonedInstance.Events.Dispose();
