@@ -37,13 +37,20 @@ namespace DeviceRemover.Classes
         #endregion
 
         /// <summary>
-        /// This hides rather than overrides Dispose, so the unsubscribe only runs when called
-        /// through this class type; a call through a base reference or a container skips it.
+        /// This hides rather than overrides Dispose; the unsubscribe also runs in the Dispose(bool)
+        /// override, so a call through a base reference or a container reaches it too.
         /// </summary>
         public new void Dispose()
         {
             DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
             base.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
+            base.Dispose(disposing);
         }
         #endregion
 
