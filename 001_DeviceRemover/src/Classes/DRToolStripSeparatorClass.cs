@@ -48,6 +48,19 @@ namespace DeviceRemover.Classes
         }
 
         /// <summary>
+        /// Clean up any resources being used when disposed through the base disposal path.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            //Detach the DeviceRemoverInternalEvent event handler from the global DeviceRemoverInternalEvent event handler.
+            DeviceRemoverOperations.DeviceRemoverInternalEvent 
+                -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+
+            //Call the dispose method of the base class.
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
         /// Clone new ToolStripSeparator BY REFERENCE created with the same attributes of the calling one. 
         /// </summary>
         public DRToolStripSeparatorClass Clone(bool RemoveEventHandlers)
