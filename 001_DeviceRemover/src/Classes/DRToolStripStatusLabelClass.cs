@@ -62,13 +62,22 @@ namespace DeviceRemover.Classes
         }
 
         /// <summary>
-        /// This hides Dispose rather than overriding it, so the handler is removed only when
-        /// Dispose is called through this type.
+        /// This hides Dispose; the handler is also removed by Dispose(bool), so it is released
+        /// however Dispose is called.
         /// </summary>
         public new void Dispose()
         {
             Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
             base.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            }
+            base.Dispose(disposing);
         }
         #endregion
     }
