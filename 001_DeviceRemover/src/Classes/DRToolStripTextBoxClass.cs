@@ -29,8 +29,8 @@ namespace DeviceRemover.Classes
 		}
 
 		/// <summary>
-		/// This hides Component.Dispose rather than overriding it, so the event is only unhooked
-		/// when called through this type; otherwise the static event keeps this instance alive.
+		/// This hides Component.Dispose; the event is also unhooked in Dispose(bool), so every
+		/// disposal path releases this instance from the static event.
 		/// </summary>
 		public new void Dispose()
 		{
@@ -38,6 +38,17 @@ namespace DeviceRemover.Classes
 			DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
 
 			base.Dispose();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				/* UnHook to the Internal Event Handler */
+				DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
+			}
+
+			base.Dispose(disposing);
 		}
 
 		/// <summary>
