@@ -39,11 +39,21 @@ namespace DeviceRemover.Classes
 		}
 
 		/// <summary>
-		/// The subscription is removed only by this finalizer, using an equal delegate.
+		/// The subscription is removed on dispose and by this finalizer, using an equal delegate.
 		/// </summary>
 		~DRTrackBarClass()
 		{
 			DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if(disposing)
+			{
+				DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+			}
+
+			base.Dispose(disposing);
 		}
 		
 		#region Customization Properties
