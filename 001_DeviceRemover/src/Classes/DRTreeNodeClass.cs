@@ -14,13 +14,39 @@ namespace DeviceRemover.Classes
 
 	/// <summary>
 	/// Tree node that forwards internal program events to the shared handler. The static event
-	/// holds a reference to every node that is subscribed.
+	/// holds only a weak reference to each node that is subscribed.
 	/// </summary>
 	internal class DRTreeNodeClass : TreeNode
 	{
+		readonly DeviceRemoverOperations.DeviceRemoverInternalEventDelegate internalEventHandler;
+
 		public DRTreeNodeClass()
 		{
-			DeviceRemoverOperations.DeviceRemoverInternalEvent += new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+			internalEventHandler = new WeakHandler(this).Handler;
+			DeviceRemoverOperations.DeviceRemoverInternalEvent += internalEventHandler;
+		}
+
+		private sealed class WeakHandler
+		{
+			readonly WeakReference target;
+			public readonly DeviceRemoverOperations.DeviceRemoverInternalEventDelegate Handler;
+
+			public WeakHandler(DRTreeNodeClass node)
+			{
+				target = new WeakReference(node);
+				Handler = new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(Invoke);
+			}
+
+			object Invoke(object deviceRemoverEvent, object wParam, object lParam)
+			{
+				DRTreeNodeClass node = target.Target as DRTreeNodeClass;
+				if (node == null)
+				{
+					DeviceRemoverOperations.DeviceRemoverInternalEvent -= Handler;
+					return null;
+				}
+				return node.DeviceRemoverOperations_DeviceRemoverInternalEvent(deviceRemoverEvent, wParam, lParam);
+			}
 		}
 
 		object DeviceRemoverOperations_DeviceRemoverInternalEvent(object deviceRemoverEvent, object wParam, object lParam)
@@ -34,7 +60,7 @@ namespace DeviceRemover.Classes
 		/// </summary>
 		~DRTreeNodeClass()
 		{
-			DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+			DeviceRemoverOperations.DeviceRemoverInternalEvent -= internalEventHandler;
 		}
 		
 		#region Customization Properties
