@@ -174,9 +174,23 @@ namespace DeviceRemover.Classes
         {
             // The handler must be removed before the base dispose so a disposed control gets no
             // further internal events. Because this method hides Dispose with new, a call through
-            // a Control or IDisposable reference reaches the base Dispose and skips this line.
+            // a Control or IDisposable reference reaches the base Dispose and skips this line;
+            // the Dispose(bool) override then removes the handler.
             DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
             base.Dispose();
+        }
+
+        /// <summary>
+        /// Removes the internal event handler and disposes the base control.
+        /// </summary>
+        /// <param name="disposing">True when called from Dispose.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            }
+            base.Dispose(disposing);
         }
 
         #endregion
