@@ -62,10 +62,23 @@ namespace DeviceRemover.Classes
         /// </summary>
         public new void Dispose()
         {
-            // Dispose is hidden with new, so the handler is removed only when Dispose is called
-            // through this type or a subclass. A call through Control or IDisposable skips it.
+            // Dispose is hidden with new; the handler is also removed in Dispose(bool), so a call
+            // through Control or IDisposable removes it too.
             DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
             base.Dispose();
+        }
+
+        /// <summary>
+        /// Removes the internal event handler and disposes the base control.
+        /// </summary>
+        /// <param name="disposing">True when called from Dispose.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+            }
+            base.Dispose(disposing);
         }
 
         #endregion
