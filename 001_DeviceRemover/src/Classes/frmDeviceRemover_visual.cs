@@ -39,6 +39,16 @@ namespace DeviceRemover.Classes
 		/// Unsubscribing uses a new delegate over the same target and method, which compares equal
 		/// to the one added, so removal matches.
 		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if(disposing)
+			{
+				DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+			}
+
+			base.Dispose(disposing);
+		}
+
 		~DRMenuItemClass()
 		{
 			DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
@@ -99,6 +109,16 @@ namespace DeviceRemover.Classes
 			return DeviceRemoverOperations.HandleDeviceRemoverInternalEvent(this, deviceRemoverEvent, wParam, lParam);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if(disposing)
+			{
+				DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+			}
+
+			base.Dispose(disposing);
+		}
+
 		~DRDataGridView()
 		{
 			DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
@@ -155,6 +175,16 @@ namespace DeviceRemover.Classes
 		object DeviceRemoverOperations_DeviceRemoverInternalEvent(object deviceRemoverEvent, object wParam, object lParam)
 		{
 			return DeviceRemoverOperations.HandleDeviceRemoverInternalEvent(this, deviceRemoverEvent, wParam, lParam);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if(disposing)
+			{
+				DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+			}
+
+			base.Dispose(disposing);
 		}
 
 		~DRNumericUpDownClass()
