@@ -489,6 +489,7 @@ namespace DeviceRemover
 			System.Drawing.Graphics MyGraphics = e.Graphics;
 			System.Drawing.Font MyFont = e.Item.ListView.Font;
 			System.Drawing.Image MyImage = this.imageListDRDeviceClassImages.Images[e.Item.ImageKey];
+			System.Drawing.Image MyClassImage = MyImage;
 			System.Drawing.Image MyCheckImage = null;
 						
 			MyStringFormat.Trimming = StringTrimming.EllipsisCharacter; 
@@ -507,22 +508,25 @@ namespace DeviceRemover
 					   (dioInstance.DeviceNodeStatus 	== DeviceRemover.Globals.DRWin32API.ConfigurationManagerStatusCodes.CR_DEVICE_NOT_THERE) ||  
 					   (dioInstance.DeviceNodeStatus 	== DeviceRemover.Globals.DRWin32API.ConfigurationManagerStatusCodes.CR_NO_SUCH_DEVNODE))
 					{
+						brush.Dispose();
 						brush = new SolidBrush(Color.Gray);
 						
-						MyImage	 = DeviceRemover.Globals.DRStaticMethods.GraphicsOperations.CreateOverlayIcon((Bitmap)MyImage,SystemIcons.Exclamation.ToBitmap(),10,10).ToBitmap();
+						MyImage	 = CreateOverlayImage((Bitmap)MyImage,SystemIcons.Exclamation);
 					}
 					else if(dioInstance.DeviceProblemNumber == DeviceRemover.Globals.DRWin32API.DeviceInstanceProblems.CM_PROB_DISABLED)
 					{
+						brush.Dispose();
 						brush = new SolidBrush(Color.DarkGray);
 						
-						MyImage	 = DeviceRemover.Globals.DRStaticMethods.GraphicsOperations.CreateOverlayIcon((Bitmap)MyImage,SystemIcons.Exclamation.ToBitmap(),10,10).ToBitmap();
+						MyImage	 = CreateOverlayImage((Bitmap)MyImage,SystemIcons.Exclamation);
 					}
 					else
 					{
+						brush.Dispose();
 						brush = new SolidBrush(Color.Red);
 						MyFont = new System.Drawing.Font(e.Item.ListView.Font,FontStyle.Bold);
 						
-						MyImage	 = DeviceRemover.Globals.DRStaticMethods.GraphicsOperations.CreateOverlayIcon((Bitmap)MyImage,SystemIcons.Error.ToBitmap(),10,10).ToBitmap();
+						MyImage	 = CreateOverlayImage((Bitmap)MyImage,SystemIcons.Error);
 					}
 				}
 			
@@ -532,6 +536,7 @@ namespace DeviceRemover
 	            {
 	                MyGraphics.FillRectangle(SystemBrushes.Highlight,e.Bounds);
 	                MyGraphics.DrawRectangle(Pens.Gainsboro,new Rectangle(e.Bounds.X,e.Bounds.Y,e.Bounds.Width,e.Bounds.Height-1));
+	                brush.Dispose();
 	                brush = new SolidBrush(Color.White);
 	            }
 	            else
@@ -574,6 +579,34 @@ namespace DeviceRemover
                 	MyGraphics.DrawString(e.SubItem.Text,MyFont,brush,e.Bounds,MyStringFormat);
                 }
                 e.DrawFocusRectangle(e.Bounds);
+                
+                brush.Dispose();
+                MyStringFormat.Dispose();
+                if(MyFont != e.Item.ListView.Font)
+                {
+                	MyFont.Dispose();
+                }
+                if(MyClassImage != null && MyClassImage != MyImage)
+                {
+                	MyClassImage.Dispose();
+                }
+                if(MyImage != null)
+                {
+                	MyImage.Dispose();
+                }
+                if(MyCheckImage != null)
+                {
+                	MyCheckImage.Dispose();
+                }
+		}
+		
+		private static System.Drawing.Image CreateOverlayImage(System.Drawing.Bitmap BaseImage,System.Drawing.Icon OverlaySource)
+		{
+			using(System.Drawing.Bitmap OverlayBitmap = OverlaySource.ToBitmap())
+			using(System.Drawing.Icon OverlayedIcon = DeviceRemover.Globals.DRStaticMethods.GraphicsOperations.CreateOverlayIcon(BaseImage,OverlayBitmap,10,10))
+			{
+				return OverlayedIcon.ToBitmap();
+			}
 		}
 		
 		private void drRichTextBoxDRMessages_TextChanged(object sender, System.EventArgs e)
