@@ -141,8 +141,8 @@ namespace DeviceRemover
                 windowsOperation = Convert.ToInt32(((ToolStripMenuItem)sender).Tag);
 
                 // The accepted numbers are cast directly to DRWin32API.ExitWindows further down.
-                // Each case value here must therefore match a member of that enum, and the menu
-                // item Tags must use the same values.
+                // Each value left after the switch must therefore match a member of that enum, and
+                // the menu item Tags must use the case values.
                 switch (windowsOperation)
                 {
                     case 0: operationName = " Logoff ";
@@ -154,6 +154,7 @@ namespace DeviceRemover
                     case 2: operationName = " Reboot ";
                         break;
                     case 40: operationName = " Reboot (Restarting Apps) ";
+                        windowsOperation = 0x40;
                         break;
                     // Any Tag outside the listed cases stops the handler with a warning before any
                     // confirmation or system call happens.
@@ -251,14 +252,13 @@ namespace DeviceRemover
         /// <param name="e">Event Information</param>
         private void listViewDRAvailableDevices_KeyDown(object sender, KeyEventArgs e)
         {
-            // Ctrl+Shift+Delete also satisfies the plain Delete test below. Both checks run
-            // independently, so each removal button fires whenever it is enabled.
+            // Ctrl+Shift+Delete also satisfies the plain Delete test below, so the plain Delete
+            // check only runs when the first one did not fire.
             if (e.KeyCode == Keys.Delete && e.Shift && e.Control && buttonRemoveAllChecked.Enabled)
             {
                 buttonRemoveAllChecked.PerformClick();
             }
-
-            if (e.KeyCode == Keys.Delete && buttonRemoveSelected.Enabled)
+            else if (e.KeyCode == Keys.Delete && buttonRemoveSelected.Enabled)
             {
                 buttonRemoveSelected.PerformClick();
             }
@@ -284,8 +284,7 @@ namespace DeviceRemover
             {
                 buttonRemoveAllChecked.PerformClick();
             }
-
-            if (e.KeyCode == Keys.Delete && buttonRemoveSelected.Enabled)
+            else if (e.KeyCode == Keys.Delete && buttonRemoveSelected.Enabled)
             {
                 buttonRemoveSelected.PerformClick();
             }
@@ -571,6 +570,7 @@ namespace DeviceRemover
                     // that case only.
                     if (isWinVistaOrUpper) /* if running on Vista ngen requires privileged rights to operate which must be requested */
                     {
+                        generatorProcess.StartInfo.UseShellExecute = true;
                         generatorProcess.StartInfo.Verb = "runas";
                     }
 
