@@ -36,7 +36,7 @@ namespace DeviceRemover
                 if (NodeBoundsRect.IsEmpty) { return; }
 
                 //  If the node is selected or focused, draw it a bit differently
-                if (e.State == TreeNodeStates.Selected || e.State == TreeNodeStates.Focused)
+                if ((e.State & TreeNodeStates.Selected) != 0 || e.State == TreeNodeStates.Focused)
                 {
                     g.FillRectangle(SystemBrushes.Highlight, e.Bounds);
                     g.DrawRectangle(Pens.Gainsboro, new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height - 1));
