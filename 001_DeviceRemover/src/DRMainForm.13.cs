@@ -218,7 +218,7 @@ namespace DeviceRemover
                                 // Print the System Running Processes List ...
                                 //
 
-                                if (tabControlDRDevicesListAndTree.SelectedTab == this.tabPageMemoryLoadedDrivers)
+                                if ((tabControlDRDevicesListAndTree.SelectedTab != null) && tabControlDRDevicesListAndTree.SelectedTab.Contains(drListViewExClassSystemRunningProcesses))
                                 {
                                     printPreviewDialogDeviceRemover.Document = printDocumentDeviceRemover;
 
