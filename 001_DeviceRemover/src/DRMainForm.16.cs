@@ -301,8 +301,7 @@ namespace DeviceRemover
 
         /// <summary>
         /// This is shared by the menu item and the Delete key. Both paths depend on the process
-        /// menu's Tag, so pressing Delete before that menu has been opened for the current row acts
-        /// on the last tagged row or on null.
+        /// menu's Tag, which the Delete key sets from the current selection before calling this.
         /// </summary>
         private void KillSelectedProcessFromProcessesList()
         {
@@ -734,12 +733,13 @@ namespace DeviceRemover
 
         private void drListViewExClassSystemRunningProcesses_KeyDown(object sender, KeyEventArgs e)
         {
-            // Delete kills only when at least one row is selected. The kill still targets the row
-            // stored in the process menu's Tag.
+            // Delete kills only when at least one row is selected. The current selection is
+            // stored in the process menu's Tag first, and the kill targets that row.
             if (e.KeyCode == Keys.Delete)
             {
                 if (!(drListViewExClassSystemRunningProcesses.SelectedItems.Count == 0))
                 {
+                    drContextMenuStripClassProcessesMenu.Tag = drListViewExClassSystemRunningProcesses.SelectedItems[0];
                     KillSelectedProcessFromProcessesList();
                 }
             }
