@@ -534,7 +534,15 @@ namespace DeviceRemover
                 {
                     // This does an exact-text match from index 0 that ignores sub-items, so only
                     // the first item whose text matches is checked again.
-                    ListViewItem lvi = this.drListViewExClassDriversAndServices.FindItemWithText(kvp.Key, false, 0);
+                    ListViewItem lvi = null;
+                    foreach (ListViewItem lviCandidate in this.drListViewExClassDriversAndServices.Items)
+                    {
+                        if (lviCandidate.Text == kvp.Key)
+                        {
+                            lvi = lviCandidate;
+                            break;
+                        }
+                    }
                     
                     if(lvi != null)
                     {
