@@ -37,6 +37,7 @@ namespace DeviceRemover
             Boolean ShowProgressDialog
             )
         {
+            Boolean buildingOwned = false;
             try
             {
                 if (DevicesListBuildingStarted != null)
@@ -53,6 +54,7 @@ namespace DeviceRemover
                 else
                 {
                     DevicesListBuildingInProgress = true;
+                    buildingOwned = true;
                 }
 
                 //prepare the UI :
@@ -1223,16 +1225,19 @@ namespace DeviceRemover
             }
             finally
             {
-                // These steps run after success, failure and the early return alike: the progress
-                // form is closed, the UI is unlocked, the reentrancy flag is reset and the
-                // BeginUpdate calls are balanced.
-                drdrwf.Close(true);
-                LockUI(false);
-                DevicesListBuildingInProgress = false;
+                // These steps run after success and failure alike, but only for the call that
+                // started the build: the progress form is closed, the UI is unlocked, the
+                // reentrancy flag is reset and the BeginUpdate calls are balanced.
+                if (buildingOwned == true)
+                {
+                    drdrwf.Close(true);
+                    LockUI(false);
+                    DevicesListBuildingInProgress = false;
 
-                drTreeViewDRAvailableDevicesTree.BackColor = System.Drawing.SystemColors.Window;
-                drListViewDRAvailableDevicesList.EndUpdate();
-                drTreeViewDRAvailableDevicesTree.EndUpdate();
+                    drTreeViewDRAvailableDevicesTree.BackColor = System.Drawing.SystemColors.Window;
+                    drListViewDRAvailableDevicesList.EndUpdate();
+                    drTreeViewDRAvailableDevicesTree.EndUpdate();
+                }
             }
         }
     }
