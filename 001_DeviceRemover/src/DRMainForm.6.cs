@@ -516,8 +516,8 @@ namespace DeviceRemover
                 }
 
                 // The first row is selected before the previous selection is restored. When the
-                // previous item is found, both rows end up selected, since the first row's
-                // selection is not cleared.
+                // previous item is found, the first row's selection is cleared so only that item
+                // stays selected.
                 if (drListViewExClassInMemoryLoadedDrivers.Items.Count != 0)
                 {
                     drListViewExClassInMemoryLoadedDrivers.Items[0].Selected = true;
@@ -531,6 +531,7 @@ namespace DeviceRemover
 
                     if (lvi != null)
                     {
+                        drListViewExClassInMemoryLoadedDrivers.Items[0].Selected = false;
                         lvi.Selected = true;
                         lvi.EnsureVisible();
                     }
