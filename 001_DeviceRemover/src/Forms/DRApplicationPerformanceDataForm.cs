@@ -487,7 +487,7 @@ namespace DeviceRemover.Forms
 
                     foreach (IntPtr thisheap in Heaps)
                     {
-                        this.AppendText("Starting Compact on Heap \"0x" + thisheap.ToInt32().ToString("X") + "\"");
+                        this.AppendText("Starting Compact on Heap \"0x" + thisheap.ToInt64().ToString("X") + "\"");
 
                         RetVal = DeviceRemover.Globals.DRWin32API.Kernel32API.HeapCompact(thisheap, DeviceRemover.Globals.DRWin32API.HeapCompactFlags.HEAP_NO_FLAGS_ZERO);
                         this.AppendText("Freed: 0x" + RetVal.ToString("X") + " Bytes ...");
@@ -646,6 +646,7 @@ namespace DeviceRemover.Forms
             {
                 // Re-subscribing here undoes the unhook at the top of the handler. Both must stay
                 // paired, or the form either stops reacting to keys or handles each key twice.
+                this.KeyDown -= this.DRApplicationPerformanceDataForm_KeyDown;
                 this.KeyDown += this.DRApplicationPerformanceDataForm_KeyDown;
             }
         }
