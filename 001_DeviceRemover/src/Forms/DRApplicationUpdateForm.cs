@@ -231,13 +231,26 @@ namespace DeviceRemover.Forms
 
         private void HttpWebRequestFinish(IAsyncResult result)
         {
+            if (this.InvokeRequired)
+            {
+                try
+                {
+                    this.BeginInvoke(new AsyncCallback(HttpWebRequestFinish), result);
+                }
+                catch (InvalidOperationException)
+                {
+                }
+
+                return;
+            }
+
             try
             {
                 if (result.IsCompleted)
                 {
                     String xmlData = String.Empty;
 
-                    httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
+                    httpWebResponse = httpWebRequest.EndGetResponse(result) as HttpWebResponse;
 
                     using (StreamReader reader = new StreamReader(httpWebResponse.GetResponseStream()))
                     {
