@@ -513,6 +513,9 @@ namespace DeviceRemover.Forms
           // load starts fresh.
           if (abortFileLoading)
             return;
+          // Folders carry no file or version information and cannot be packed as a file.
+          if (Directory.Exists(file))
+            continue;
           // The path is the image key, so a path already in the image list is treated as a
           // duplicate and skipped. The message is shown once per file until the user answers Yes;
           // after that, duplicates are skipped without asking until this call ends.
