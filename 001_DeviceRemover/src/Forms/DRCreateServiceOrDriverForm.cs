@@ -416,9 +416,9 @@ namespace DeviceRemover.Forms
 
                         else if (string.Compare(listViewItem.SubItems[1].Text, "SC_GROUP_IDENTIFIER", StringComparison.InvariantCultureIgnoreCase) == 0)
                         {
-                            // Group entries are joined the same way as service entries, so both
-                            // kinds share one null-separated list.
-                            serviceDependenciesNames = serviceDependenciesNames + listViewItem.Text + "\0";
+                            // Group entries carry the SC_GROUP_IDENTIFIER prefix '+' and share the
+                            // one null-separated list with service entries.
+                            serviceDependenciesNames = serviceDependenciesNames + "+" + listViewItem.Text + "\0";
                         }
 
                         // Raise Application message queue!
@@ -435,13 +435,14 @@ namespace DeviceRemover.Forms
 
                 if (runAsLocalServicedrRadioButtonClass.Checked)
                 {
-                    // Clear username and password to run the service with.
+                    // Set LocalService username and clear password to run the service with.
 
                     serviceStartNamePassword = null;
 
-                    // Both account fields are cleared, so CreateService receives null for the
-                    // account name and the password.
-                    serviceStartNameUsername = null;
+                    // CreateService receives the LocalService account name and a null password;
+                    // a driver keeps null, as there the name is its driver object name.
+                    serviceStartNameUsername = (DesiredAccess_dwDesiredAccess & (DRWin32API.CreateServiceServiceType.SERVICE_WIN32_OWN_PROCESS | DRWin32API.CreateServiceServiceType.SERVICE_WIN32_SHARE_PROCESS)) != 0
+                        ? @"NT AUTHORITY\" + "LocalService" : null;
                 }
 
                     // Is network service.
@@ -565,8 +566,8 @@ namespace DeviceRemover.Forms
 
                 if (runAsLocalServicedrRadioButtonClass.Checked)
                 {
-                    // This describes the LocalService choice, for which null account values are
-                    // passed to CreateService.
+                    // This describes the LocalService choice, which is passed by account name
+                    // and with a null password.
                     optionText = optionText + "Service/Driver User Account/Context: " + @"NT AUTHORITY\LocalService" + "\n";
                 }
                 else if (runAsNetworkServicedrRadioButtonClass.Checked)
