@@ -521,9 +521,13 @@ namespace DeviceRemover.Forms
                 string strSelectedWorkingSetData = String.Empty;
                 string strTargetDeviceName       = String.Empty;
 
-                // Printing reads dioDevice directly, so it needs a device. Forms opened for a
-                // service or computer without a device end in the error dialog.
-                if (!String.IsNullOrEmpty(dioDevice.DeviceFriendlyName))
+                // Without a device, the printed name comes from the extra data passed to the
+                // constructor, as in the form title.
+                if (dioDevice == null)
+                {
+                    strTargetDeviceName      = this.ExtraObjectData.ToString();
+                }
+                else if (!String.IsNullOrEmpty(dioDevice.DeviceFriendlyName))
                 {
                     strTargetDeviceName      = dioDevice.DeviceName + " " + "[" + dioDevice.DeviceFriendlyName + "]";
                 }
