@@ -922,7 +922,7 @@ namespace DeviceRemover.Forms
                                 // package.
                                 if (this.drRadioButtonClassSkipTheFileObject.Checked)
                                 {
-                                    if (DRStaticMethods.FileSystemOperations.FileSystemObjectExists(DestinationFullFilePath))
+                                    if (DRStaticMethods.FileSystemOperations.FileSystemObjectExists(DestinationFullFilePath + (this.drCheckBoxClassCompressDestinationFileGZIP.Checked ? ".gz" : string.Empty)))
                                     {
                                         lvsiFileOperationStatus.Text = "Backing Up the selected file skipped. Reason: " + new Win32Exception(183).Message;
                                         lviFileItem.BackColor = SystemColors.Window;
@@ -934,9 +934,9 @@ namespace DeviceRemover.Forms
                                     // to not overwrite existing Backup files and store wrong stuff into the SFX package we are going to create from it
                                 }
 
-                                // The ".gz" suffix is appended after the Skip check. Skip
-                                // therefore compares against the plain file name, while the Rename
-                                // check and the compressed write both use the suffixed name. For
+                                // The ".gz" suffix is appended after the Skip check, which adds it
+                                // itself, so Skip, the Rename check and the compressed write all
+                                // use the suffixed name. For
                                 // example, "D:\Backup\x.sys" becomes "D:\Backup\x.sys.gz".
                                 if (this.drCheckBoxClassCompressDestinationFileGZIP.Checked)
                                     DestinationFullFilePath += ".gz"; // The backup file will be compressed with GZIP, append .gz to the file!
