@@ -146,9 +146,10 @@ namespace DeviceRemover.Forms
 
         private void DRFindTextForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (this.HideFormOnClose)
+            if (this.HideFormOnClose &&
+                (e.CloseReason == CloseReason.UserClosing || e.CloseReason == CloseReason.None))
             {
-                // Cancels every close request, whatever its reason, so the instance and its
+                // Cancels user close requests, so the instance and its
                 // settings survive for the next ShowFindTextForm.
                 e.Cancel = true;
                 this.Hide();
