@@ -712,7 +712,8 @@ namespace DeviceRemover.Forms
                     }
 
                     // Search occoured through TreeNodes:
-                    this.FindTreeNodesByText(targetTreeView.Nodes[0]);
+                    // A null node makes the search start at all root nodes of the target tree view.
+                    this.FindTreeNodesByText(null);
                 }
                 else
                 {
@@ -844,7 +845,7 @@ namespace DeviceRemover.Forms
 
         private void FindTreeNodesByText(TreeNode targetNode)
         {
-            foreach (TreeNode tempNode in targetNode.Nodes)
+            foreach (TreeNode tempNode in (targetNode != null ? targetNode.Nodes : this.TargetTreeView.Nodes))
             {
                 if (this.cancelSearch == true)
                 {
