@@ -19,6 +19,7 @@ namespace DeviceRemover.Forms
         // Variables local to this form
         private DRMainForm drMainForm;
         private bool AbortFileDeletion;
+        private int LogfilesListBuildGeneration;
 
         // Constructor
         public DRLogfilesArchiveFormForm(DRMainForm drmainForm)
@@ -110,6 +111,9 @@ namespace DeviceRemover.Forms
                 if (DRStaticData.DeviceRemoverEnvironment.ApplicationIsShuttingDown == true)
                     return;
 
+                // Identifies this rebuild, so a nested rebuild can be detected
+                var buildGeneration = ++this.LogfilesListBuildGeneration;
+
                 // Clear the file list box
                 if (drListViewExClassAvailableLogfiles != null)
                 {
@@ -167,6 +171,10 @@ namespace DeviceRemover.Forms
                         // method, because the monitor is reentrant. That nested call clears the
                         // list and rebuilds it in the middle of the outer loop.
                         Application.DoEvents();
+
+                        // A nested rebuild already filled the whole list, so stop adding here
+                        if (buildGeneration != this.LogfilesListBuildGeneration)
+                            break;
                     }
                 }
 
