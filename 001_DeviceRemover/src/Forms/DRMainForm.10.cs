@@ -185,7 +185,7 @@ namespace DeviceRemover.Forms
                                     // value, then with its own ToString. Whichever succeeds,
                                     // exactly one address cell is added, so the column count stays
                                     // the same.
-                                    try { lvi.SubItems.Add("0x" + Convert.ToUInt64(kernelModule.Key).ToString("X")); }
+                                    try { lvi.SubItems.Add("0x" + kernelModule.Key.ToUInt64().ToString("X")); }
                                     catch
                                     { try { lvi.SubItems.Add("0x" + Convert.ToUInt32(kernelModule.Key).ToString("X")); } catch { lvi.SubItems.Add("0x" + kernelModule.Key.ToString()); } }
 
