@@ -1017,23 +1017,18 @@ namespace DeviceRemover.Forms
                     {
                         b = new SolidBrush(Color.Gray);
                         // The overlay is placed on the class icon as a 10 by 10 badge.
-                        TempImage = GraphicsOperations.CreateOverlayIcon(TempImage as Bitmap,
-                                                                         SystemIcons.Exclamation.ToBitmap(), 10, 10).
-                            ToBitmap();
+                        TempImage = CreateOverlayBitmap(TempImage, SystemIcons.Exclamation);
                     }
                     else if (_TempDeviceInstObject.DeviceProblemNumber == DeviceInstanceProblems.CM_PROB_DISABLED)
                     {
                         b = new SolidBrush(Color.DarkGray);
-                        TempImage = GraphicsOperations.CreateOverlayIcon(TempImage as Bitmap,
-                                                                         SystemIcons.Exclamation.ToBitmap(), 10, 10).
-                            ToBitmap();
+                        TempImage = CreateOverlayBitmap(TempImage, SystemIcons.Exclamation);
                     }
                     else
                     {
                         b = new SolidBrush(Color.Red);
                         DrawingFont = GraphicsObjects.FontGenericBoldFont;
-                        TempImage = GraphicsOperations.CreateOverlayIcon(TempImage as Bitmap, SystemIcons.Error.ToBitmap(),
-                                                                         10, 10).ToBitmap();
+                        TempImage = CreateOverlayBitmap(TempImage, SystemIcons.Error);
                     }
                 }
                 #endregion
@@ -1115,6 +1110,30 @@ namespace DeviceRemover.Forms
                 {
                     DefaultStringFormat.Dispose();
                 }
+
+                if (TempImage != null)
+                {
+                    TempImage.Dispose();
+                }
+
+                if (TempImage2 != null)
+                {
+                    TempImage2.Dispose();
+                }
+            }
+        }
+
+        private static Image CreateOverlayBitmap(Image baseImage, Icon overlaySource)
+        {
+            using (Bitmap overlay = overlaySource.ToBitmap())
+            using (var overlayIcon = GraphicsOperations.CreateOverlayIcon(baseImage as Bitmap, overlay, 10, 10))
+            {
+                Image result = overlayIcon.ToBitmap();
+                if (baseImage != null)
+                {
+                    baseImage.Dispose();
+                }
+                return result;
             }
         }
 
