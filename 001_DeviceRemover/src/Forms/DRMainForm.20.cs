@@ -624,6 +624,10 @@ namespace DeviceRemover.Forms
                     BuildCurrentViewInformation();
                 }
             }
+            catch (Exception ex)
+            {
+                DRMessageBoxClass.Show("Error: " + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
             finally
             {
                 LockMainFormUserInterface(false);
