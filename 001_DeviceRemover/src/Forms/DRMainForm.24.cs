@@ -134,9 +134,8 @@ namespace DeviceRemover.Forms
                             BuildCurrentViewInformation();
 
                             // The reboot prompt is shown only when bRebootRequired comes back
-                            // false. The flag is passed to SetupPromptReboot as-is, and no prompt
-                            // appears when it is true.
-                            if (!bRebootRequired)
+                            // true. No prompt appears when it is false.
+                            if (bRebootRequired)
                             {
                                 DRWin32API.SetupAPI.SetupPromptReboot(IntPtr.Zero, this.Handle, false);
                             }
