@@ -190,10 +190,8 @@ namespace DeviceRemover.Forms
             {
                 if (drTabControlDRDevicesListAndTree.SelectedTab == tabPageDevicesTree)
                 {
-                    // When called off the UI thread, the build is marshalled to the control's
-                    // thread with a flag for tree (true) or list (false). Invoke blocks while this
-                    // thread still holds the lock, so the marshalled call runs under that lock
-                    // too.
+                    // When the control needs it, the build is marshalled to the control's
+                    // thread with a flag for tree (true) or list (false).
                     if (drTreeViewDRAvailableDevicesTree.InvokeRequired)
                     {
                         BuildCurrentDeviceInformationDelegate treeBuilder = new BuildCurrentDeviceInformationDelegate(BuildCurrentDeviceInformation);
@@ -305,10 +303,9 @@ namespace DeviceRemover.Forms
 
                 foreach (KeyValuePair<string, ListViewItem> kvp in prevDriversServicesItemsChecked)
                 {
-                    // A prefix match (isPrefixSearch false is an exact-start match only in the
-                    // sense of FindItemWithText's rules) from index 0. An item that is no longer
-                    // present stays unchecked with no error.
-                    ListViewItem min = drListViewExClassDriversAndServices.FindItemWithText(kvp.Key, false, 0);
+                    // A whole-text match (isPrefixSearch false) from index 0. An item that is no
+                    // longer present stays unchecked with no error.
+                    ListViewItem min = drListViewExClassDriversAndServices.FindItemWithText(kvp.Key, false, 0, false);
 
                     if (min != null)
                         min.Checked = true;
