@@ -412,9 +412,17 @@ namespace DeviceRemover.Forms
 
                 foreach (KeyValuePair<String, ListViewItem> kvpCurrent in dictWithCheckedItems)
                 {
-                    // FindItemWithText matches case-insensitively on the start of an item's text.
-                    // A key can therefore land on the first item whose name begins with it.
-                    ListViewItem lviCurrent = this.drListViewExClassDriversAndServices.FindItemWithText(kvpCurrent.Key, false, 0);
+                    // The item whose whole name equals the key is looked up, so a name that only
+                    // begins with the key is not taken.
+                    ListViewItem lviCurrent = null;
+                    foreach (ListViewItem lviCandidate in this.drListViewExClassDriversAndServices.Items)
+                    {
+                        if (String.Equals(lviCandidate.Text, kvpCurrent.Key, StringComparison.Ordinal))
+                        {
+                            lviCurrent = lviCandidate;
+                            break;
+                        }
+                    }
                     if (null != lviCurrent)
                     {
                         lviCurrent.Checked = true;
