@@ -319,8 +319,8 @@ namespace DeviceRemover.Forms {
 								this.drToolStripMenuItemClassMarkServiceExecutableForDeletion.Tag = null;
 							} else {
 								// GetProcessById throws if the process has already exited; the
-								// empty catch below then leaves the menu texts as they were and
-								// carries on with the rest of the setup.
+								// catch below then marks the process entries as N/A, disables them
+								// and carries on with the rest of the setup.
 								Process proc = Process.GetProcessById(serviceItemSubItemProcessId);
 								string processId = "[" + proc.ProcessName + "(" + serviceItemSubItemProcessId.ToString() + ")]";
 								this.terminateServiceOrDriverProcessdrToolStripMenuItemClass.Text = "Terminate Process " + processId;
@@ -330,6 +330,12 @@ namespace DeviceRemover.Forms {
 							}
 
 						} catch {
+							this.terminateServiceOrDriverProcessdrToolStripMenuItemClass.Text = "Terminate Process [N/A] for " + serviceItemSubItemName;
+							this.drToolStripMenuItemClassGoToServiceProcess.Text = "Go to Process [N/A] " + serviceItemSubItemName;
+							this.terminateServiceOrDriverProcessdrToolStripMenuItemClass.Enabled = false;
+							this.terminateServiceOrDriverProcessdrToolStripMenuItemClass.Tag = null;
+							this.drToolStripMenuItemClassGoToServiceProcess.Enabled = false;
+							this.drToolStripMenuItemClassGoToServiceProcess.Tag = null;
 						}
 
 						// Marking the executable for deletion is offered only when the binary path
