@@ -58,9 +58,8 @@ namespace DeviceRemover.Forms
                     foreach (RegistryAccessRule rule in authData)
                     {
                         // Rules were read as SecurityIdentifier, so the value is a SID string;
-                        // Translate throws for a SID with no account mapping, which aborts the
-                        // rest of the list through the catch below.
-                        string userNameFromSID = new SecurityIdentifier(rule.IdentityReference.Value).Translate(typeof(NTAccount)).Value;
+                        // a SID with no account mapping is shown as the SID string itself.
+                        string userNameFromSID = TranslateSidToAccountName(rule.IdentityReference.Value);
                         ListViewItem item = this.drListViewExClassSelectedObjectSecurity.Items.Add(userNameFromSID);
 
                         item.SubItems.Add(rule.IdentityReference.Value);
@@ -80,7 +79,7 @@ namespace DeviceRemover.Forms
 
                     foreach (FileSystemAccessRule currentAuthRule in authData)
                     {
-                        string userNameFromSID = new SecurityIdentifier(currentAuthRule.IdentityReference.Value).Translate(typeof(NTAccount)).Value;
+                        string userNameFromSID = TranslateSidToAccountName(currentAuthRule.IdentityReference.Value);
                         ListViewItem item = this.drListViewExClassSelectedObjectSecurity.Items.Add(userNameFromSID);
 
                         item.SubItems.Add(currentAuthRule.IdentityReference.Value);
@@ -97,9 +96,21 @@ namespace DeviceRemover.Forms
                         "\n\nObject Name: " + this.ObjectName +
                         "\nObject Path: " + this.ObjectPath +
                         "\n\nError Details: " + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                // Closes the form from inside the constructor chain when any rule fails, after the
+                // Closes the form once it is shown when any rule fails, after the
                 // rows already added.
-                this.Close();
+                this.Shown += (sender, e) => this.Close();
+            }
+        }
+
+        private static string TranslateSidToAccountName(string sid)
+        {
+            try
+            {
+                return new SecurityIdentifier(sid).Translate(typeof(NTAccount)).Value;
+            }
+            catch (IdentityNotMappedException)
+            {
+                return sid;
             }
         }
 
