@@ -163,10 +163,9 @@ namespace DeviceRemover.Forms
 
                 foreach (string serviceName in ServiceNames)
                 {
-                    // Matches on the first column's text, case-insensitively and as a prefix
-                    // (FindItemWithText), starting at index 0. A name that is a prefix of another
-                    // service's name can therefore pick up that other row.
-                    ListViewItem listViewItem = drMainForm.drListViewExClassDriversAndServices.FindItemWithText(serviceName, false, 0);
+                    // Matches on the first column's whole text, case-insensitively
+                    // (FindItemWithText without prefix search), starting at index 0.
+                    ListViewItem listViewItem = drMainForm.drListViewExClassDriversAndServices.FindItemWithText(serviceName, false, 0, false);
                     drDRWorkingForm.ProgressBarMessage = "Preparing Service: " + serviceName;
                     if (listViewItem != null)
                     {
@@ -176,11 +175,12 @@ namespace DeviceRemover.Forms
                         foreach (ListViewItem.ListViewSubItem listViewSubItem in listViewItem.SubItems)
                         {
                             // When the new row holds its text plus one copied sub item, the
-                            // enabling mode is written in place of the next source sub item. This
+                            // enabling mode is inserted before the next source sub item. This
                             // puts the mode at index 2, under the inserted column.
                             if (this.RequestedServiceStatus == ServiceControllerStatusEx.Enable && listViewItemX.SubItems.Count == 2)
                             {
                                 listViewItemX.SubItems.Add(this.EnablingModeString);
+                                listViewItemX.SubItems.Add(listViewSubItem.Text);
                             }
                             else
                             {
@@ -620,7 +620,13 @@ namespace DeviceRemover.Forms
                         drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.Red;
                         if (serviceController != null)
                         {
-                            listViewItem.SubItems[8].Text = serviceController.Status.ToString();
+                            try
+                            {
+                                listViewItem.SubItems[8].Text = serviceController.Status.ToString();
+                            }
+                            catch
+                            {
+                            }
                         }
                         listViewItem.BackColor = SystemColors.Window;
                         listViewItem.ForeColor = Color.Red;
@@ -714,8 +720,9 @@ namespace DeviceRemover.Forms
             }
             catch (Exception ex)
             {
-                // Reached only for failures outside the per-item catch. The UI is re-enabled, but
-                // FormCanBeClosed is not reset here.
+                // Reached only for failures outside the per-item catch. The UI is re-enabled and
+                // FormCanBeClosed is reset here.
+                FormCanBeClosed = true;
                 DRStaticMethods.ControlOperations.InvokeControlMethodThreadSafeInstance(this, "EnableUI", new object[] { true });
                 DRStaticMethods.DeviceRemoverOperations.ShowStandardErrorDialog(ex, this.drMainForm);
             }
