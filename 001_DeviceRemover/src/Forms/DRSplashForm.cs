@@ -307,14 +307,9 @@ namespace DeviceRemover.Forms
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
         private void FadeInSplashScreen()
         {
-            // The thread is created as a foreground thread, so it keeps the process alive until
-            // the loop exits.
-            var splashFormFadeThread = new System.Threading.Thread(FadeInSplashThreadProc) { Name = @"threadSplashFormFaderThread" };
-            splashFormFadeThread.Start();
-
-            // Blocks the thread that raised Load until the fader thread sets the event at full
-            // opacity, so the Load handler does not return before the fade finishes.
-            MainThreadBlockingEvent.WaitOne();
+            // The fade runs on the thread that owns the form, so the Load handler does not return
+            // before the fade finishes and no other thread touches the form.
+            FadeInSplashThreadProc();
         }
 
         /// <summary>
@@ -330,8 +325,7 @@ namespace DeviceRemover.Forms
 
             while (true)
             {
-                // This runs on the fader thread, and the Opacity, Update and Visible calls below
-                // touch the form from that thread, not from the thread that owns the form.
+                // This runs on the thread that owns the form.
                 stepWaiter.WaitOne(50, false);
                 Opacity = Opacity + 0.1;
                 Update();
@@ -340,8 +334,7 @@ namespace DeviceRemover.Forms
                 Visible = true;
                 // Exact equality with 1.0 is the only exit from this loop. It depends on the
                 // Opacity setter clamping or rounding the accumulated value so that it lands on
-                // 1.0 exactly; if it never does, the loop never ends and the waiting thread stays
-                // blocked.
+                // 1.0 exactly; if it never does, the loop never ends.
                 if (Opacity.Equals(1.0))
                 {
                     MainThreadBlockingEvent.Set();
