@@ -1396,16 +1396,16 @@ namespace DeviceRemover.Globals
             {
                 try
                 {
-                    // The 3-digit minute offset at position 22 loses its sign and is reformatted
-                    // with at least two digits before being parsed with the "zz" specifier.
+                    // The 3-digit minute offset at position 22 is reformatted as hh:mm after the
+                    // sign at position 21 before being parsed with the "zzz" specifier.
                     Int32 _tmp =
                         Math.Abs(Int32.Parse(utcString.Substring(22, 3)));
-                    string _tzOffset = _tmp.ToString
-                        ("D2");
+                    string _tzOffset = (_tmp / 60).ToString
+                        ("D2") + ":" + (_tmp % 60).ToString("D2");
                     utcString = utcString.Substring(0, 22) + _tzOffset;
 
                     return DateTime.ParseExact(utcString,
-                        "yyyyMMddHHmmss.ffffffzz",
+                        "yyyyMMddHHmmss.ffffffzzz",
                         CultureInfo.InvariantCulture);
 
                 }
