@@ -87,6 +87,7 @@ namespace DeviceRemover.Globals
                     // as different and "1.2" < "1.2.0". Both sides therefore need the same number
                     // of components, or an up-to-date build can be offered an "update".
                     if (webVersion != currentApplicationVersion)
+                    DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.Invoke((MethodInvoker)delegate
                     {
                         DialogResult startUpdateOrIgnore;
                         // Any remote version that differs and is lower is presented as a
@@ -117,7 +118,7 @@ namespace DeviceRemover.Globals
                                 DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.checkForUpdatesToolStripMenuItem.PerformClick();
                                 break;
                         }
-                    }
+                    });
                 }
                 catch (Exception exceptionInfo)
                 {
