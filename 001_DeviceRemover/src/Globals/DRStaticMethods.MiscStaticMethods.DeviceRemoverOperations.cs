@@ -66,6 +66,8 @@ namespace DeviceRemover.Globals
 							
 							DRStaticMethods.DeviceRemoverOperations.ConsoleWriteLine(DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion + " Starting Device Remover Optimization ...");
 							deviceRemoverNativeImageProcess.Start();
+							deviceRemoverNativeImageProcess.BeginOutputReadLine();
+							deviceRemoverNativeImageProcess.BeginErrorReadLine();
 							// This blocks the calling thread until the tool exits. The hash is
 							// written only afterwards, so an exception thrown while starting or
 							// waiting skips the registry write and logs the failure instead.
