@@ -223,7 +223,7 @@ namespace DeviceRemover.Globals
                     DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.CommandShellForm.WriteToConsole("Starting Native Image generation for: " + targetAssemblyName + " ...");
                     using (Process process = new Process())
                     {
-                        process.StartInfo.Arguments = targetAssemblyName;
+                        process.StartInfo.Arguments = "install " + targetAssemblyName;
                         process.StartInfo.CreateNoWindow = true;
                         process.StartInfo.ErrorDialog = false;
                         process.StartInfo.FileName = DRStaticData.RuntimeEnvironmentInformation.NETRuntimeNGenPathPlatformDependend;
@@ -237,13 +237,14 @@ namespace DeviceRemover.Globals
                             process.StartInfo.Verb = "runas";
                         }
                         process.Start();
+                        process.BeginErrorReadLine();
                         // ReadToEnd blocks until ngen closes its output stream. Standard error is
-                        // redirected but never read.
+                        // read asynchronously and discarded.
                         DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.CommandShellForm.WriteToConsole(process.StandardOutput.ReadToEnd());
+                        process.WaitForExit();
                         DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.CommandShellForm.WriteToConsole("Starting Native Image generation for: " + targetAssemblyName + " ... finished.");
-                        // True only means the process started and its output ended. ngen's exit
-                        // code is not checked.
-                        return true;
+                        // True only when ngen exits with code 0.
+                        return process.ExitCode == 0;
                     }
                 }
                 catch (Exception exceptionStack)
@@ -312,7 +313,7 @@ namespace DeviceRemover.Globals
                         // <dir>\<culture>\<name>.mui. For example, C:\W\S\x.dll with en-US gives
                         // C:\W\S\en-US\x.dll.mui. There is no fallback to the main binary if that
                         // file is missing.
-                        string muiFileToLoadFrom = Path.Combine(Path.Combine(Path.GetDirectoryName(foundLocation), CultureInfo.CurrentCulture.Name), Path.GetFileName(foundLocation) + ".mui");
+                        string muiFileToLoadFrom = Path.Combine(Path.Combine(Path.GetDirectoryName(foundLocation), CultureInfo.CurrentUICulture.Name), Path.GetFileName(foundLocation) + ".mui");
                         return GetStringEntryFromPEBinary(muiFileToLoadFrom, stringID, ref stringString, ref error);
                     }
                     else
@@ -562,9 +563,12 @@ namespace DeviceRemover.Globals
                     // file header, then offset 68 in the optional header. That offset is the same
                     // for PE32 and PE32+, so no magic check is needed here.
                     fileSubsystem = (DRWin32API.PE_FILE_SUBSYSTEMS)(BitConverter.ToUInt16(new byte[] { peFileData[(PE_Header_offset + 92)], peFileData[(PE_Header_offset + 93)] }, 0));
-                    // Every subsystem listed below returns True. Any other value, including
-                    // unknown ones, returns Unknown and never False. The fileSubSystems argument
-                    // is not consulted.
+                    // A subsystem other than fileSubSystems returns False. A match on a subsystem
+                    // listed below returns True, and a match on any other value returns Unknown.
+                    if (fileSubsystem != fileSubSystems)
+                    {
+                        return DRDataStructures.TriStateResult.False;
+                    }
                     if (fileSubsystem == DRWin32API.PE_FILE_SUBSYSTEMS.IMAGE_SUBSYSTEM_NATIVE)
                     {
                         return DRDataStructures.TriStateResult.True;
@@ -861,10 +865,10 @@ namespace DeviceRemover.Globals
                 try
                 {
                     UInt32 rawTimeStamp = 0;
-                    // The PE header offset is read from the byte at 60 only. The timestamp is the
+                    // The PE header offset is read from the DWORD at 60. The timestamp is the
                     // DWORD at signature + 8: 4 for the signature, 2 for Machine, 2 for
                     // NumberOfSections.
-                    int peHeaderOffset = Convert.ToInt32(peBytes[60]);
+                    int peHeaderOffset = BitConverter.ToInt32(peBytes, 60);
                     rawTimeStamp = BitConverter.ToUInt32(new byte[] { peBytes[peHeaderOffset + 8], peBytes[peHeaderOffset + 9], peBytes[peHeaderOffset + 10], peBytes[peHeaderOffset + 11] }, 0);
                     // The raw value is seconds since 1970-01-01. For example, 86400 gives
                     // 1970-01-02. On any failure the epoch itself is returned with 0.
@@ -892,7 +896,7 @@ namespace DeviceRemover.Globals
                         int readedBytes = fs.Read(exeBinary, 0, Convert.ToInt32(fs.Length));
                         // This uses the same header arithmetic as
                         // GetPEFileDateTimeStampFromPEByteArray. Keep the two in step.
-                        int peHeaderOffset = Convert.ToInt32(exeBinary[60]);
+                        int peHeaderOffset = BitConverter.ToInt32(exeBinary, 60);
                         rawTimeStamp = BitConverter.ToUInt32(new byte[] { exeBinary[peHeaderOffset + 8], exeBinary[peHeaderOffset + 9], exeBinary[peHeaderOffset + 10], exeBinary[peHeaderOffset + 11] }, 0);
                         fs.Close();
                         fs.Dispose();
