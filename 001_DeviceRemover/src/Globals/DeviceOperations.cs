@@ -48,13 +48,12 @@ namespace DeviceRemover.Globals
                     // status and problem arrive through the ref arguments. Their starting values
                     // are only placeholders and are overwritten when the call succeeds.
                     deviceNodeStatus = DRWin32API.SetupAPI.CM_Get_DevNode_Status_Ex(ref deviceInstanceStatus, ref problemInstance, devInfoData.devInst, 0, devicesMachineHandle);
-                    // The status reported to the caller is always the local hr, which stays
-                    // CR_SUCCESS. Whatever CM_Get_DevNode_Status_Ex returned is replaced here, so
-                    // true plus CR_SUCCESS is returned whenever no exception occurs.
-                    deviceNodeStatus = hr;
+                    // The status reported to the caller is what CM_Get_DevNode_Status_Ex returned,
+                    // and true is returned only when that status is CR_SUCCESS.
+                    hr = deviceNodeStatus;
                     statusCode = deviceInstanceStatus;
                     problemNumber = problemInstance;
-                    return true;
+                    return hr == DRWin32API.ConfigurationManagerStatusCodes.CR_SUCCESS;
                 }
                 catch
                 {
@@ -313,7 +312,7 @@ namespace DeviceRemover.Globals
 
                     //Get a reference to the device in the UI to show the message
                     DRDataStructures.DeviceInstanceObject dioReference = (DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.drListViewDRAvailableDevicesList
-                            .FindItemWithText(deviceToRemove.DeviceInstanceId, true, 0).Tag as DRDataStructures.DeviceInstanceObject);
+                            .FindItemWithText(deviceToRemove.DeviceInstanceId, true, 0, false).Tag as DRDataStructures.DeviceInstanceObject);
 
                     // The description is built from the argument, while the removal runs on the
                     // list view's object. The log text therefore shows what the caller passed in.
