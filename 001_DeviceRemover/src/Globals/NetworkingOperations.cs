@@ -63,6 +63,7 @@ namespace DeviceRemover.Globals
 
                     HttpWebResponse webTargetResponse = (webTargetRequest.GetResponse()) as HttpWebResponse;
                     int serverAnswer = Convert.ToInt32(webTargetResponse.StatusCode);
+                    webTargetResponse.Close();
 
                     if (serverAnswer >= 100 && serverAnswer < 400)
                         return TriStateResult.True;
@@ -183,6 +184,7 @@ namespace DeviceRemover.Globals
                 DRWebClientClass wc = new DRWebClientClass();
                 DownloadProgressChangedEventHandler opc = null;
                 AsyncCompletedEventHandler oc = null;
+                Boolean downloadFailed = false;
 
                 #region Setup WebClient Parameters
 
@@ -215,6 +217,9 @@ namespace DeviceRemover.Globals
                 {
                     try
                     {
+                        if (e.Error != null)
+                            downloadFailed = true;
+
                         DRWebClientClass currentWebClient = sender as DRWebClientClass;
                         DRProgressStatusMessagesForm pmf = currentWebClient.ProgressMessagesForm;
 
@@ -232,11 +237,13 @@ namespace DeviceRemover.Globals
                         }
 
                         pmf.ReportOperationStatus(DRDataStructures.OperationProgressStatus.OperationInProgress);
-
-                        (currentWebClient.SynchronizationObject as EventWaitHandle).Set();
                     }
                     catch
                     {
+                    }
+                    finally
+                    {
+                        ((sender as DRWebClientClass).SynchronizationObject as EventWaitHandle).Set();
                     }
                 };
 
@@ -287,14 +294,17 @@ namespace DeviceRemover.Globals
                             }
                             
                             // Start download
+                            threadSignal.Reset();
                             wc.DownloadFileAsync(new Uri(downloadQueue[n].FromAddress), downloadQueue[n].ToDestination);
 
                             // Wait for download to be ready and hear to the eventwaitconnectionhandle
-                            threadSignal.Reset();
                             threadSignal.WaitOne();
 
                             Application.DoEvents();
                         }
+
+                        if (downloadFailed)
+                            throw new Exception("One or more file downloads have failed.");
 
                         // Write the completion message (if no exception has been thrown)
                         progressStatusMessages.WriteMessageLine("All downloads have been finished successfully.");
