@@ -621,7 +621,7 @@ namespace DeviceRemover.Classes
 						{
 							NETRESOURCE pNetworkResource =
 								(NETRESOURCE)DRStaticMethods.RuntimeOperations.GenericMarshal<NETRESOURCE>.PtrToStructure(
-								new IntPtr(buffer.ToInt32() + offset));
+								new IntPtr(buffer.ToInt64() + offset));
 
 							lNetworkResources.Add(pNetworkResource);
 

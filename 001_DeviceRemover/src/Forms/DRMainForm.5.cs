@@ -250,7 +250,7 @@ namespace DeviceRemover.Forms
 
             //  Destroys handle DeviceInformationSet
             if (this.DeviceInformationSet != IntPtr.Zero &&
-                this.DeviceInformationSet.ToInt32() != DRStaticData.RuntimeEnvironmentInformation.INVALID_HANDLE_VALUE_INT)
+                this.DeviceInformationSet.ToInt64() != DRStaticData.RuntimeEnvironmentInformation.INVALID_HANDLE_VALUE_INT)
             {
                 // Both zero and INVALID_HANDLE_VALUE mean no device information set was created,
                 // so there is nothing to destroy.

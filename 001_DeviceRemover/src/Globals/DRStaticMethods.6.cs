@@ -759,10 +759,9 @@ namespace DeviceRemover.Globals
                         DRWin32API.ACCESS_MASK.GENERIC_ALL, DRWin32API.ACCESS_MASK.GENERIC_ALL,
                         ref win32Error))
                     {
-                        // ToInt32 truncates the handle value on a 64-bit process; the result is
-                        // for display only.
+                        // The handle value is for display only.
                         return scObject.ServiceHandle.DangerousGetHandle().
-                            ToInt32().ToString();
+                            ToInt64().ToString();
                     }
                     else
                     {
