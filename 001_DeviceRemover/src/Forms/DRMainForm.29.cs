@@ -265,14 +265,13 @@ namespace DeviceRemover.Forms
         /// <param name="e">Event Information</param>
         private void drListViewDRAvailableDevices_KeyDown(object sender, KeyEventArgs e)
         {
-            // Ctrl+Shift+Delete also satisfies the plain Delete test below. Both checks run
-            // independently, so each removal button fires whenever it is enabled.
+            // Ctrl+Shift+Delete also satisfies the plain Delete test below, so the plain Delete
+            // check only runs when the first one did not fire.
             if (e.KeyCode == Keys.Delete && e.Shift && e.Control && buttonRemoveAllChecked.Enabled)
             {
                 buttonRemoveAllChecked.PerformClick();
             }
-
-            if (e.KeyCode == Keys.Delete && buttonRemoveSelected.Enabled)
+            else if (e.KeyCode == Keys.Delete && buttonRemoveSelected.Enabled)
             {
                 buttonRemoveSelected.PerformClick();
             }
@@ -298,8 +297,7 @@ namespace DeviceRemover.Forms
             {
                 buttonRemoveAllChecked.PerformClick();
             }
-
-            if (e.KeyCode == Keys.Delete && buttonRemoveSelected.Enabled)
+            else if (e.KeyCode == Keys.Delete && buttonRemoveSelected.Enabled)
             {
                 buttonRemoveSelected.PerformClick();
             }
@@ -526,6 +524,7 @@ namespace DeviceRemover.Forms
                     // that case only.
                     if (isWinVistaOrUpper) /* if running on Vista ngen requires privileged rights to operate which must be requested */
                     {
+                        generatorProcess.StartInfo.UseShellExecute = true;
                         generatorProcess.StartInfo.Verb = "runas";
                     }
 
