@@ -507,7 +507,7 @@ namespace DeviceRemover.Forms
                 {
                     // The executable path is quoted when it contains spaces, so ngen receives it
                     // as a single argument.
-                    generatorProcess.StartInfo.Arguments = DRStaticMethods.FileSystemOperations.QuoteSpacedPathIfNeeded(appFilename);
+                    generatorProcess.StartInfo.Arguments = "install " + DRStaticMethods.FileSystemOperations.QuoteSpacedPathIfNeeded(appFilename);
                     generatorProcess.StartInfo.CreateNoWindow = true;
                     generatorProcess.StartInfo.ErrorDialog = false;
                     // The ngen path is built from the Windows directory and the fixed framework

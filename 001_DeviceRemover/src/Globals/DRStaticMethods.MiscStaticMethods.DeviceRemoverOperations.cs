@@ -49,7 +49,7 @@ namespace DeviceRemover.Globals
 					{
 						using (Process deviceRemoverNativeImageProcess = new Process())
 						{
-							deviceRemoverNativeImageProcess.StartInfo.Arguments = DRStaticMethods.FileSystemOperations.QuoteSpacedPathIfNeeded(DRStaticData.DeviceRemoverProcess.ExecutableFullPath);
+							deviceRemoverNativeImageProcess.StartInfo.Arguments = "install " + DRStaticMethods.FileSystemOperations.QuoteSpacedPathIfNeeded(DRStaticData.DeviceRemoverProcess.ExecutableFullPath);
 							deviceRemoverNativeImageProcess.StartInfo.CreateNoWindow = true;
 							deviceRemoverNativeImageProcess.StartInfo.ErrorDialog = false;
 							deviceRemoverNativeImageProcess.StartInfo.FileName = DRStaticData.RuntimeEnvironmentInformation.NETRuntimeNGenPathPlatformDependend;
