@@ -525,9 +525,8 @@ namespace DeviceRemover
 
 				var TargetServiceController = new ServiceController(ServiceCommandTargetDriverOrServiceMenuItem.Tag.ToString(), DRStaticData.WindowsEnvironment.MachineName);
 
-				// FindItemWithText also matches items whose text only begins with the name. When
-				// several names share a prefix, the first match is used.
-				ListViewItem TargetServiceListViewItem = drListViewExClassDriversAndServices.FindItemWithText(TargetServiceController.ServiceName);
+				// FindItemWithText matches the item whose text is the whole name.
+				ListViewItem TargetServiceListViewItem = drListViewExClassDriversAndServices.FindItemWithText(TargetServiceController.ServiceName, false, 0, false);
 				if (TargetServiceListViewItem == null)
 				{
 					// Thrown when no row matches, so nothing is saved for a service that is not in

@@ -554,9 +554,9 @@ namespace DeviceRemover
 
                 if (SelectedItem != null)
                 {
-                    // Here sub-items are included in the search, unlike the checked restore above,
-                    // so a match in another column can select a different row.
-                    ListViewItem lvi = this.drListViewExClassDriversAndServices.FindItemWithText(SelectedItem.Text, true, 0);
+                    // The whole name is searched first; only without it are sub-items included, so
+                    // a match in another column can then select a different row.
+                    ListViewItem lvi = this.drListViewExClassDriversAndServices.FindItemWithText(SelectedItem.Text, false, 0, false) ?? this.drListViewExClassDriversAndServices.FindItemWithText(SelectedItem.Text, true, 0);
 
                     if (lvi != null)
                     {

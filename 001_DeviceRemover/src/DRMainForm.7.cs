@@ -282,9 +282,9 @@ namespace DeviceRemover
                 foreach (KeyValuePair<string, ListViewItem> kh in checkedservicedrivers)
                 {
                     // FindItemWithText with includeSubItems false returns the first item whose
-                    // text begins with the name, searching from index 0. Names that no longer
+                    // text is the name, searching from index 0. Names that no longer
                     // exist are skipped.
-                    ListViewItem lvi = drListViewExClassDriversAndServices.FindItemWithText(kh.Key, false, 0);
+                    ListViewItem lvi = drListViewExClassDriversAndServices.FindItemWithText(kh.Key, false, 0, false);
                     if (lvi != null)
                     {
                         lvi.Checked = true;

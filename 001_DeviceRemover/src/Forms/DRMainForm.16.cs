@@ -573,9 +573,8 @@ namespace DeviceRemover.Forms
                 string saveTextFilePath = string.Empty;
                 DRToolStripMenuItemClass tool = sender as DRToolStripMenuItemClass;
                 ServiceController serviceObject = new ServiceController(tool.Tag as string, DRStaticData.WindowsEnvironment.MachineName);
-                // FindItemWithText matches the first item whose text starts with the given name. A
-                // shorter service name can therefore match a longer one listed before it.
-                ListViewItem SelectedServiceRow = drListViewExClassDriversAndServices.FindItemWithText(serviceObject.ServiceName);
+                // FindItemWithText matches the first item whose text is the given name.
+                ListViewItem SelectedServiceRow = drListViewExClassDriversAndServices.FindItemWithText(serviceObject.ServiceName, false, 0, false);
                 if (SelectedServiceRow == null)
                     throw new Exception("SERVICE_OR_DRIVER_ITEM_COULD_NOT_BE_FOUND");
                     

@@ -481,10 +481,8 @@ namespace DeviceRemover.Forms
             try
             {
                 String s1 = backupBinaryFileForServicedrToolStripMenuItemClass.Tag as String;
-                // The entry is found by the text of its first column, matching from the start of
-                // the text and ignoring case. A shorter name that is a prefix of another can
-                // therefore match the wrong entry.
-                ListViewItem li1 = drListViewExClassDriversAndServices.FindItemWithText(s1, false, 0);
+                // The entry is found by the whole text of its first column, ignoring case.
+                ListViewItem li1 = drListViewExClassDriversAndServices.FindItemWithText(s1, false, 0, false);
 
                 if (li1 == null)
                 {

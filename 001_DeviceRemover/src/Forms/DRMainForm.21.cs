@@ -404,9 +404,9 @@ namespace DeviceRemover.Forms
             {
                 
                 // The service row is found by the text stored in the backup item's Tag, matching
-                // from index 0 and accepting a partial match. A null result is turned into an
+                // from index 0 as a whole name. A null result is turned into an
                 // error message.
-                ListViewItem    lviServicesDrivers              =       this.drListViewExClassDriversAndServices.FindItemWithText(backupBinaryFileForServicedrToolStripMenuItemClass.Tag as string, false, 0);
+                ListViewItem    lviServicesDrivers              =       this.drListViewExClassDriversAndServices.FindItemWithText(backupBinaryFileForServicedrToolStripMenuItemClass.Tag as string, false, 0, false);
 
                 if (lviServicesDrivers == null)
                 {

@@ -58,9 +58,9 @@ namespace DeviceRemover.Forms
                     drTabControlDRDevicesListAndTree.SelectedTab = tabPageDriversAndServices;
                 }
 
-                // Only the first column is matched, as a prefix and not case-sensitive. The tab is
+                // Only the first column is matched, as a whole and not case-sensitive. The tab is
                 // switched before the search, so it changes even when no service matches.
-                ListViewItem thisListViewItem = drListViewExClassDriversAndServices.FindItemWithText(serviceName, false, 0);
+                ListViewItem thisListViewItem = drListViewExClassDriversAndServices.FindItemWithText(serviceName, false, 0, false);
 
                 if (thisListViewItem != null) {
                     thisListViewItem.Selected = true;

@@ -735,7 +735,7 @@ namespace DeviceRemover.Forms
             {
                 String strTargetServiceName = backupBinaryFileForServicedrToolStripMenuItemClass.Tag as String;
 
-                ListViewItem sourceLVI = drListViewExClassDriversAndServices.FindItemWithText(strTargetServiceName, false, 0);
+                ListViewItem sourceLVI = drListViewExClassDriversAndServices.FindItemWithText(strTargetServiceName, false, 0, false);
 
                 String strServicePath = sourceLVI.SubItems["ServiceFixedBinaryPath"].Text;
 

@@ -314,9 +314,9 @@ namespace DeviceRemover.Forms
 
                 if (prevItem != null)
                 {
-                    // This search allows prefixes, so if the exact name is gone, the first item
+                    // The whole name is searched first; if the exact name is gone, the first item
                     // whose text starts with the old text may be selected.
-                    ListViewItem p = drListViewExClassDriversAndServices.FindItemWithText(prevItem.Text, true, 0);
+                    ListViewItem p = drListViewExClassDriversAndServices.FindItemWithText(prevItem.Text, false, 0, false) ?? drListViewExClassDriversAndServices.FindItemWithText(prevItem.Text, true, 0);
                     if (p != null)
                     {
                         p.Selected = true;

@@ -433,9 +433,8 @@ namespace DeviceRemover.Forms
                 ListViewItem lviSelectedItem;
                 if (null != lviCurrentSelection)
                 {
-                    // The overload without a start index also searches by text prefix, from the
-                    // first item.
-                    lviSelectedItem = this.drListViewExClassDriversAndServices.FindItemWithText(lviCurrentSelection.Text);
+                    // The whole text is searched for, from the first item.
+                    lviSelectedItem = this.drListViewExClassDriversAndServices.FindItemWithText(lviCurrentSelection.Text, false, 0, false);
                     if (null != lviSelectedItem)
                     {
                         lviSelectedItem.Selected = true;
@@ -447,7 +446,7 @@ namespace DeviceRemover.Forms
                 // reapplied.
                 if (null != lviCurrentSelection2)
                 {
-                    lviSelectedItem = this.drListViewExClassInMemoryLoadedDrivers.FindItemWithText(lviCurrentSelection2.Text);
+                    lviSelectedItem = this.drListViewExClassInMemoryLoadedDrivers.FindItemWithText(lviCurrentSelection2.Text, false, 0, false);
                     if (null != lviSelectedItem)
                     {
                         lviSelectedItem.Selected = true;

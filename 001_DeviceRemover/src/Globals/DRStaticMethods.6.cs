@@ -954,7 +954,7 @@ namespace DeviceRemover.Globals
 
                         _lvi = DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.
                             drListViewExClassDriversAndServices.
-                            FindItemWithText(scDevSer.ServiceName, false, 0);
+                            FindItemWithText(scDevSer.ServiceName, false, 0, false);
 
                         _imagePath = _lvi.SubItems["ServiceFixedBinaryPath"].Text;
                         _imagePathParams = 
