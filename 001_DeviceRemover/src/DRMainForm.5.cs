@@ -1077,7 +1077,7 @@ namespace DeviceRemover
                             tni.Tag = doli;
 
                             //look for the device with the same instance id in the list (we do this because drivers with multiple hardware id's might select the same device more than 1 time):
-                            ListViewItem tmpli = drListViewDRAvailableDevicesList.FindItemWithText(doli.DeviceInstanceID, true, 0);
+                            ListViewItem tmpli = drListViewDRAvailableDevicesList.FindItemWithText(doli.DeviceInstanceID, true, 0, false);
                             if (tmpli != null)
                             {
                                 String tmpSubItemsText = String.Empty;
@@ -1114,7 +1114,7 @@ namespace DeviceRemover
                 // mode simply stay unchecked.
                 foreach (var sli in previouslyCheckedItems)
                 {
-                    ListViewItem posli = drListViewDRAvailableDevicesList.FindItemWithText(sli.Key, true, 0);
+                    ListViewItem posli = drListViewDRAvailableDevicesList.FindItemWithText(sli.Key, true, 0, false);
                     if (posli != null)
                     {
                         posli.Checked = true;
@@ -1145,7 +1145,7 @@ namespace DeviceRemover
                 {
                     // The list selection is found by the saved instance ID, because the old item
                     // no longer belongs to the list.
-                    ListViewItem posli = drListViewDRAvailableDevicesList.FindItemWithText(((DRDataStructures.DeviceInstanceObject)(selectedItem.Tag)).DeviceInstanceID, true, 0);
+                    ListViewItem posli = drListViewDRAvailableDevicesList.FindItemWithText(((DRDataStructures.DeviceInstanceObject)(selectedItem.Tag)).DeviceInstanceID, true, 0, false);
                     if (posli != null)
                     {
                         posli.Selected = true;

@@ -217,10 +217,10 @@ namespace DeviceRemover.Forms
                 var copyNodeSelector = (((ToolStripMenuItem)(sender)).Tag as DRDataStructures.ListNodeColumnDeviceCopySelector);
 
                 // The text is read again from the list view at click time, not from the menu
-                // caption. FindItemWithText(id, true, 0) searches item and subitem text from row 0
-                // and returns the first match. If nothing matches, the result is null and the
+                // caption. FindItemWithText(id, true, 0, false) searches item and subitem text from
+                // row 0 for the whole id and returns the first match. If nothing matches, the result is null and the
                 // exception goes to the error dialog.
-                string stringToCopy = drListViewDRAvailableDevicesList.FindItemWithText(copyNodeSelector.DeviceID, true, 0).SubItems[copyNodeSelector.Index].Text;
+                string stringToCopy = drListViewDRAvailableDevicesList.FindItemWithText(copyNodeSelector.DeviceID, true, 0, false).SubItems[copyNodeSelector.Index].Text;
 
                 DRStaticMethods.ControlOperations.SetClipboardText(stringToCopy);
 
@@ -680,7 +680,7 @@ namespace DeviceRemover.Forms
                     (menuOption.Tag as DRDataStructures.ListNodeColumnDeviceCopySelector);
 
                 stringToOnlineSearch = drListViewDRAvailableDevicesList.FindItemWithText(
-                        columnDeviceCopySelector.DeviceID, true, 0).SubItems[columnDeviceCopySelector.Index].Text;
+                        columnDeviceCopySelector.DeviceID, true, 0, false).SubItems[columnDeviceCopySelector.Index].Text;
 
                 WriteMessageLog(@"Online Search for """ + stringToOnlineSearch + @"""");
 
@@ -708,7 +708,7 @@ namespace DeviceRemover.Forms
 
                 var columnDeviceCopySelector = (menuOption.Tag as DRDataStructures.ListNodeColumnDeviceCopySelector);
 
-                stringToSearch = drListViewDRAvailableDevicesList.FindItemWithText(columnDeviceCopySelector.DeviceID, true, 0).SubItems[columnDeviceCopySelector.Index].Text;
+                stringToSearch = drListViewDRAvailableDevicesList.FindItemWithText(columnDeviceCopySelector.DeviceID, true, 0, false).SubItems[columnDeviceCopySelector.Index].Text;
 
                 DRSearchForDeviceForm.AddSearchTabAndPrepareSearch(stringToSearch, false);
             }
