@@ -1015,17 +1015,20 @@ namespace DeviceRemover.Forms
                         ConfigurationManagerStatusCodes.CR_DEVICE_NOT_THERE ||
                         _TempDeviceInstObject.DeviceNodeStatus == ConfigurationManagerStatusCodes.CR_NO_SUCH_DEVNODE)
                     {
+                        b.Dispose();
                         b = new SolidBrush(Color.Gray);
                         // The overlay is placed on the class icon as a 10 by 10 badge.
                         TempImage = CreateOverlayBitmap(TempImage, SystemIcons.Exclamation);
                     }
                     else if (_TempDeviceInstObject.DeviceProblemNumber == DeviceInstanceProblems.CM_PROB_DISABLED)
                     {
+                        b.Dispose();
                         b = new SolidBrush(Color.DarkGray);
                         TempImage = CreateOverlayBitmap(TempImage, SystemIcons.Exclamation);
                     }
                     else
                     {
+                        b.Dispose();
                         b = new SolidBrush(Color.Red);
                         DrawingFont = GraphicsObjects.FontGenericBoldFont;
                         TempImage = CreateOverlayBitmap(TempImage, SystemIcons.Error);
@@ -1043,6 +1046,7 @@ namespace DeviceRemover.Forms
                     DrawingGraphics.DrawRectangle(Pens.Gainsboro,
                                           new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width,
                                                         e.Bounds.Height - 1));
+                    b.Dispose();
                     b = new SolidBrush(Color.White);
                 }
                 else
