@@ -1270,12 +1270,14 @@ namespace DeviceRemover.Forms
                 // throws, the groups and the user name are not filled either.
                 RefreshTokenPrivilegesList();
                 this.textBoxUserContext.Text = DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings.UserIdentity.Name;
-                // A group whose SID cannot be translated to an account name throws here. That ends
-                // the loop with the groups added so far.
+                // A group whose SID cannot be translated to an account name is shown as its SID.
                 foreach (IdentityReference group in DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings.UserIdentity.Groups)
                 {
+                    string groupName;
+                    try { groupName = group.Translate(typeof(NTAccount)).ToString(); }
+                    catch (IdentityNotMappedException) { groupName = group.Value; }
                     // Image index 3 is DRUsers.ico in imageListAboutImages.
-                    ListViewItem groupItem = this.drListViewExClassUserGroups.Items.Add(group.Translate(typeof(NTAccount)).ToString(), 3);
+                    ListViewItem groupItem = this.drListViewExClassUserGroups.Items.Add(groupName, 3);
                     groupItem.SubItems.Add(group.Value);
                     // This lets pending window messages run between rows while the list fills.
                     Application.DoEvents();
