@@ -55,8 +55,8 @@ namespace DeviceRemover.Classes
 		}
 
 		/// <summary>
-		/// This hides Control.Dispose rather than overriding it, so the static handler and tooltip
-		/// are only released when it is called through this type.
+		/// This hides Control.Dispose rather than overriding it; the Dispose(bool) override below
+		/// releases the static handler and tooltip too, so disposal through any type releases them.
 		/// </summary>
 		public new void Dispose()
 		{
@@ -65,6 +65,17 @@ namespace DeviceRemover.Classes
 				drToolTipButton.Dispose();
 			}
 			base.Dispose();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) {
+				DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= new DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEventDelegate(DeviceRemoverOperations_DeviceRemoverInternalEvent);
+				if (drToolTipButton != null) {
+					drToolTipButton.Dispose();
+				}
+			}
+			base.Dispose(disposing);
 		}
 
 		protected override void OnClick(EventArgs e)

@@ -68,6 +68,21 @@ namespace DeviceRemover.Classes
             base.Dispose();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
+
+                if (drToolTipButton != null)
+                {
+                    drToolTipButton.Dispose();
+                }
+            }
+
+            base.Dispose(disposing);
+        }
+
         [System.ComponentModel.DesignOnly(false)]
         [System.ComponentModel.Description("Property to hold extended Object Information.")]
         [System.ComponentModel.Category("Extra Properties")]

@@ -33,14 +33,21 @@ namespace DeviceRemover.Classes
         }
 
         /// <summary>
-        /// This hides Control.Dispose: the static event handler is removed only when it is called
-        /// through this type.
+        /// This hides Control.Dispose; the Dispose(bool) override below removes the static event
+        /// handler too, so disposal through any type removes it.
         /// </summary>
         public new void Dispose()
         {
             DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
 
             base.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
+            base.Dispose(disposing);
         }
 
         [System.ComponentModel.DesignOnly(false)]

@@ -59,8 +59,8 @@ namespace DeviceRemover.Classes
         }
 
         /// <summary>
-        /// This hides Control.Dispose: the static event handler and the tooltip are released only
-        /// when it is called through this type.
+        /// This hides Control.Dispose; the Dispose(bool) override below releases the static event
+        /// handler and the tooltip too, so disposal through any type releases them.
         /// </summary>
         public new void Dispose()
         {
@@ -72,6 +72,21 @@ namespace DeviceRemover.Classes
             }
 
             base.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
+
+                if (drToolTipButton != null)
+                {
+                    drToolTipButton.Dispose();
+                }
+            }
+
+            base.Dispose(disposing);
         }
 
         [System.ComponentModel.DesignOnly(false)]

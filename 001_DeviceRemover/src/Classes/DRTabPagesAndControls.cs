@@ -46,14 +46,20 @@ namespace DeviceRemover.Classes
 		}
 
 		/// <summary>
-		/// This hides Control.Dispose rather than overriding it, so the handler is removed only
-		/// when Dispose is called through this class's type; a call through a Control or
-		/// IDisposable reference skips the unsubscribe.
+		/// This hides Control.Dispose rather than overriding it; the Dispose(bool) override below
+		/// removes the handler too, so a call through a Control or IDisposable reference unsubscribes.
 		/// </summary>
 		public new void Dispose()
 		{
 			DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= this.DeviceRemoverOperations_DeviceRemoverInternalEvent;
 			base.Dispose();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= this.DeviceRemoverOperations_DeviceRemoverInternalEvent;
+			base.Dispose(disposing);
 		}
 
 		#region "Class Control Properties"
@@ -122,13 +128,20 @@ namespace DeviceRemover.Classes
 		}
 
 		/// <summary>
-		/// The unsubscribe runs only when Dispose is called through a DRTabControlClass reference,
-		/// because this hides the base method.
+		/// This hides the base method; the Dispose(bool) override below unsubscribes too, so
+		/// disposal through any reference unsubscribes.
 		/// </summary>
 		public new void Dispose()
 		{
 			DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= this.DeviceRemoverOperations_DeviceRemoverInternalEvent;
 			base.Dispose();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= this.DeviceRemoverOperations_DeviceRemoverInternalEvent;
+			base.Dispose(disposing);
 		}
 
 		#region "Class Control Properties"
@@ -191,13 +204,20 @@ namespace DeviceRemover.Classes
 		}
 
 		/// <summary>
-		/// Like the other controls, this Dispose hides the base method, so it only unsubscribes
-		/// when called through this type.
+		/// Like the other controls, this Dispose hides the base method; the Dispose(bool) override
+		/// below unsubscribes too, so disposal through any type unsubscribes.
 		/// </summary>
 		public new void Dispose()
 		{
 			DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= this.DeviceRemoverOperations_DeviceRemoverInternalEvent;
 			base.Dispose();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverInternalEvent -= this.DeviceRemoverOperations_DeviceRemoverInternalEvent;
+			base.Dispose(disposing);
 		}
 
 		#region "Class Control Properties"

@@ -29,13 +29,20 @@ namespace DeviceRemover.Classes
         #endregion
 
         /// <summary>
-        /// This hides rather than overrides Dispose, so the unsubscribe only runs when called
-        /// through this class type.
+        /// This hides rather than overrides Dispose; the Dispose(bool) override below unsubscribes
+        /// too, so disposal through any type unsubscribes.
         /// </summary>
         public new void Dispose()
         {
             DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
             base.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                DeviceRemoverOperations.DeviceRemoverInternalEvent -= DeviceRemoverOperations_DeviceRemoverInternalEvent;
+            base.Dispose(disposing);
         }
         #endregion
 
