@@ -129,9 +129,10 @@ namespace DeviceRemover.Classes
             }
             finally
             {
-                if (g != null)
+                // The Graphics belongs to the tooltip's painting; the icon is the image list's copy.
+                if (deviceIcon != null)
                 {
-                    g.Dispose();
+                    deviceIcon.Dispose();
                 }
             }
         }

@@ -468,9 +468,6 @@ namespace DeviceRemover.Forms
             }
             finally
             {
-                if (graphics != null)
-                    graphics.Dispose();
-                
                 if (brush != null)
                     brush.Dispose();
             }

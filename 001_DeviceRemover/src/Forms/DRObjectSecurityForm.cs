@@ -146,8 +146,6 @@ namespace DeviceRemover.Forms
             }
             else
                 e.DrawDefault = true;
-            
-            targetGraphicsObject.Dispose();
         }
 
         private void drToolStripMenuItemClassClose_Click(object sender, EventArgs e)
