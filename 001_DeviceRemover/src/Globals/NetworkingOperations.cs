@@ -72,6 +72,12 @@ namespace DeviceRemover.Globals
                     else
                         return TriStateResult.False;
                 }
+                catch (WebException webException)
+                {
+                    if (webException.Response != null)
+                        webException.Response.Close();
+                    return TriStateResult.False;
+                }
                 catch
                 {
                     return TriStateResult.False;
