@@ -159,7 +159,7 @@ namespace DeviceRemover.Classes
 
         public DRListViewExClass Clone()
         {
-            DRListViewExClass result = new DRListViewExClass();
+            DRListViewExClass result;
             result = this.MemberwiseClone() as DRListViewExClass;
 
             return result;

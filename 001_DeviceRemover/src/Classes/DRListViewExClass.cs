@@ -510,7 +510,7 @@ namespace DeviceRemover.Classes
 
 		public DRListViewExClass Clone()
 		{
-			DRListViewExClass cloneObject = new DRListViewExClass();
+			DRListViewExClass cloneObject;
 			// MemberwiseClone is a shallow copy, so the clone shares every reference field with
 			// this instance, including the context menu and sorter.
 			cloneObject = base.MemberwiseClone() as DRListViewExClass;

@@ -68,9 +68,6 @@ namespace DeviceRemover.Classes
             //Create a new object.
             DRToolStripSeparatorClass drC;
 
-            // This instance is replaced on the next line, and its constructor has already attached
-            // a handler to the internal event channel.
-            drC = new DRToolStripSeparatorClass();
             // MemberwiseClone copies every field shallowly and runs no constructor, so the clone
             // shares tagEx and every other referenced object with the original, and subscribes no
             // handler of its own to the internal event channel.
