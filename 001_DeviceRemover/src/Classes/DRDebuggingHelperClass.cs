@@ -78,7 +78,7 @@ namespace DeviceRemover.Classes
 				return DebuggingErrorHandlingAPI.SymGetOptions();
 			}
 			catch (Win32Exception ex1)
-			{ this.SetLastWin32Exception(ex1.ErrorCode); return SymbolOptions.NONE; }
+			{ this.SetLastWin32Exception(ex1.NativeErrorCode); return SymbolOptions.NONE; }
 
 		}
 		public String SymGetSearchPath()
@@ -98,7 +98,7 @@ namespace DeviceRemover.Classes
 				return searchPath.ToString();
 			}
 			catch (Win32Exception ex1)
-			{ this.SetLastWin32Exception(ex1.ErrorCode); return Win32ErrorMessages.UNKNOWN_4985; }
+			{ this.SetLastWin32Exception(ex1.NativeErrorCode); return Win32ErrorMessages.UNKNOWN_4985; }
 		}
 		public SymbolOptions SymbolSetOptions(SymbolOptions options)
 		{
@@ -111,7 +111,7 @@ namespace DeviceRemover.Classes
 				return this.symOptions;
 			}
 			catch (Win32Exception ex1)
-			{ this.SetLastWin32Exception(ex1.ErrorCode); return SymbolOptions.NONE; }
+			{ this.SetLastWin32Exception(ex1.NativeErrorCode); return SymbolOptions.NONE; }
 		}
 		public Boolean SymbolInitialize(String userSearchPath, Boolean invadeProcess)
 		{
@@ -147,7 +147,7 @@ namespace DeviceRemover.Classes
 				else
 					throw new Win32Exception();
 			}
-			catch (Win32Exception ex1) { SetLastWin32Exception(ex1.ErrorCode); return false; }
+			catch (Win32Exception ex1) { SetLastWin32Exception(ex1.NativeErrorCode); return false; }
 		}
 		private Boolean SymbolActionCallbackProc(IntPtr hProcess, SymRegisterCallbackProc64ActionCode ActionCode,
 			UIntPtr CallbackData, UIntPtr UserContext)
@@ -188,7 +188,7 @@ namespace DeviceRemover.Classes
 				return true;
 			}
 			catch (Win32Exception ex1)
-			{ SetLastWin32Exception(ex1.ErrorCode); return false; }
+			{ SetLastWin32Exception(ex1.NativeErrorCode); return false; }
 		}
 		/// <summary>
 		/// Loads symbols for every module of the running process and reports each result through
@@ -243,7 +243,7 @@ namespace DeviceRemover.Classes
 				return true;
 			}
 			catch (Win32Exception ex1)
-			{ SetLastWin32Exception(ex1.ErrorCode); return false; }
+			{ SetLastWin32Exception(ex1.NativeErrorCode); return false; }
 		}
 		/// <summary>
 		/// An error code of 0 records a "success" exception, so LastWin32Exception is never null
