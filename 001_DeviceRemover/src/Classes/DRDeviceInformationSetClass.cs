@@ -147,6 +147,7 @@ namespace DeviceRemover.Classes {
                 // close the machine CfgMgr API handle
                 if (devicesMachineHandle != IntPtr.Zero) {
                     SetupAPI.CM_Disconnect_Machine(devicesMachineHandle);
+                    devicesMachineHandle = IntPtr.Zero;
                 }
 
                 // connect the CfgMgr API to the local machine
