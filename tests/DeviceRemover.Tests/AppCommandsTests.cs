@@ -32,6 +32,22 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void DeviceDisableByAValueThatIsNoIdentifierLeavesTheDevicesAlone()
+        {
+            // "USB" is the root hub's class and enumerator, not an instance id, hardware id or PDO name.
+            int logBefore = mainForm.Log().Length;
+            Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("DEVICE DISABLE USB")));
+            Assert.True(UiThread.WaitFor(() =>
+            {
+                string log = UiThread.Field<System.Windows.Forms.Control>(mainForm.Form, "drRichTextBoxExDRMessages").Text.Substring(logBefore);
+                return (log.Contains("Could not find any physical devices") || log.Contains("dispatch queue has been processed"))
+                    && !DRStaticData.DeviceRemoverEnvironment.DeviceRemoverCommandShell.ShellDeviceOperationIsRunning;
+            }), mainForm.Log());
+
+            Assert.DoesNotContain("Problem=0x16", mainForm.Devices.Record(UsbRootHub));
+        }
+
+        [Fact]
         public void PtpListsTheEnabledPrivilegesOfTheProcessToken()
         {
             Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("PTP")));

@@ -175,16 +175,52 @@ namespace DeviceRemover.Tests
                     item.Checked = item.SubItems["DEVICE_INSTANCE_ID"].Text == UsbInputDevice || item.SubItems["DEVICE_INSTANCE_ID"].Text == HidMouse;
             });
 
+            string bulkWindowText = RemoveAllCheckedInTheBulkRemovalWindow();
+
+            Assert.Contains("USB Input Device", bulkWindowText);
+            Assert.Contains("HID-compliant mouse", bulkWindowText);
+            string[] listed = mainForm.ListInstanceIds();
+            Assert.DoesNotContain(UsbInputDevice, listed);
+            Assert.DoesNotContain(HidMouse, listed);
+            Assert.Null(mainForm.Devices.Record(UsbInputDevice));
+            Assert.Null(mainForm.Devices.Record(HidMouse));
+        }
+
+        [Fact]
+        public void RemoveAllCheckedRemovesTheCheckedDeviceNotOneWhoseIdItBegins()
+        {
+            const string longer = @"ROOT\DRTESTPREFIX\00001";
+            const string shorter = @"ROOT\DRTESTPREFIX\0000";
+            mainForm.Devices.Add("[Device]\nInstanceId=" + longer + "\nClass=System\nClassGuid={4d36e97d-e325-11ce-bfc1-08002be10318}\nDescription=A Prefix Test Device\n");
+            mainForm.Devices.Add("[Device]\nInstanceId=" + shorter + "\nClass=System\nClassGuid={4d36e97d-e325-11ce-bfc1-08002be10318}\nDescription=B Prefix Test Device\n");
+            mainForm.Click("buttonTriggerHWDetection");
+            mainForm.Reload();
+            UiThread.Run(() =>
+            {
+                mainForm.Form.drTabControlDRDevicesListAndTree.SelectedTab = mainForm.Form.tabPageDevicesList;
+                foreach (ListViewItem item in mainForm.Form.drListViewDRAvailableDevicesList.Items)
+                    item.Checked = item.SubItems["DEVICE_INSTANCE_ID"].Text == shorter;
+            });
+
+            RemoveAllCheckedInTheBulkRemovalWindow();
+
+            Assert.Null(mainForm.Devices.Record(shorter));
+            Assert.NotNull(mainForm.Devices.Record(longer));
+            Assert.Contains(longer, mainForm.ListInstanceIds());
+        }
+
+        // Clicks Remove All Checked, starts the removal in the bulk removal window and closes it
+        // when done; returns the window's text as first shown.
+        private string RemoveAllCheckedInTheBulkRemovalWindow()
+        {
             string bulkWindowText = null;
-            bool removalStarted = false;
             UiThread.Answer = form =>
             {
                 DRDevicesBulkRemovalForm bulkForm = form as DRDevicesBulkRemovalForm;
                 if (bulkForm == null)
                     return UiThread.DefaultAnswer(form);
-                if (!removalStarted)
+                if (bulkWindowText == null)
                 {
-                    removalStarted = true;
                     bulkWindowText = UiThread.FormText(bulkForm);
                     UiThread.Click(UiThread.Field<Button>(bulkForm, "buttonRemoveAllDevices"));
                     return null;
@@ -200,14 +236,39 @@ namespace DeviceRemover.Tests
             {
                 UiThread.Answer = UiThread.DefaultAnswer;
             }
+            return bulkWindowText;
+        }
 
-            Assert.Contains("USB Input Device", bulkWindowText);
-            Assert.Contains("HID-compliant mouse", bulkWindowText);
-            string[] listed = mainForm.ListInstanceIds();
-            Assert.DoesNotContain(UsbInputDevice, listed);
-            Assert.DoesNotContain(HidMouse, listed);
-            Assert.Null(mainForm.Devices.Record(UsbInputDevice));
-            Assert.Null(mainForm.Devices.Record(HidMouse));
+        [Fact]
+        public void CtrlShiftDeleteOpensOnlyTheBulkRemovalNotAlsoRemoveSelected()
+        {
+            int dialogsBefore = UiThread.Snapshot(UiThread.ShownDialogs).Length;
+            bool bulkShown = false;
+            mainForm.SelectInList(VgaAdapter);
+            UiThread.Run(() =>
+            {
+                foreach (ListViewItem item in mainForm.Form.drListViewDRAvailableDevicesList.Items)
+                    item.Checked = item.SubItems["DEVICE_INSTANCE_ID"].Text == ComPort;
+                mainForm.Form.AdjustDeviceViewDeletionControlStates();
+            });
+            UiThread.Answer = form =>
+            {
+                if (form is DRDevicesBulkRemovalForm) { bulkShown = true; return DialogResult.Cancel; }
+                return UiThread.FormText(form).Contains("Do you really want to remove") ? DialogResult.No : UiThread.DefaultAnswer(form);
+            };
+            try
+            {
+                UiThread.Run(() => UiThread.KeyDown(mainForm.Form.drListViewDRAvailableDevicesList, Keys.Delete | Keys.Shift | Keys.Control));
+            }
+            finally
+            {
+                UiThread.Answer = UiThread.DefaultAnswer;
+                UiThread.Run(() => { foreach (ListViewItem item in mainForm.Form.drListViewDRAvailableDevicesList.Items) item.Checked = false; });
+            }
+
+            Assert.True(bulkShown);
+            Assert.DoesNotContain(UiThread.Snapshot(UiThread.ShownDialogs).Skip(dialogsBefore), text => text.Contains("Do you really want to remove"));
+            Assert.Contains(VgaAdapter, mainForm.ListInstanceIds());
         }
 
         [Fact]

@@ -65,6 +65,21 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void CopyInAppendModeAddsTheSourceToTheEndOfTheDestination()
+        {
+            string source = Path.Combine(folder, "part2.txt");
+            string destination = Path.Combine(folder, "whole.txt");
+            File.WriteAllText(source, "world");
+            File.WriteAllText(destination, "hello ");
+            long bytesCopied = 0;
+            Exception error = null;
+
+            Assert.True(DeviceRemover.Classes.DRFileSystemOperationsClass.CopyFile(source, destination, FileMode.Append, ref bytesCopied, ref error), error == null ? "" : error.ToString());
+            Assert.Equal(5, bytesCopied);
+            Assert.Equal("hello world", File.ReadAllText(destination));
+        }
+
+        [Fact]
         public void TextFileEncodingIsToldByItsByteOrderMark()
         {
             Assert.Equal(Encoding.UTF8.WebName, FileSystemOperations.GetFileEncodingType(WriteBytes("utf8.txt", 0xEF, 0xBB, 0xBF, 0x41), Encoding.ASCII).WebName);

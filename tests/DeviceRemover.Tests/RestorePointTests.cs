@@ -32,5 +32,24 @@ namespace DeviceRemover.Tests
             Assert.True(UiThread.WaitFor(() => UiThread.Field<Control>(mainForm.Form, "drRichTextBoxExDRMessages").Text.Contains("System Restore Description: " + description)),
                 mainForm.Log());
         }
+
+        [Fact]
+        public void LsrpShowsTheCreationTimeOfAPointWrittenWithAnOffset()
+        {
+            string file = System.Environment.GetEnvironmentVariable("DR_RESTORE_POINTS_FILE");
+            string[] before = PowerRequestsTests.Lines("DR_RESTORE_POINTS_FILE");
+            System.IO.File.AppendAllText(file, "900\t0\t100\t20240102030405.000000+060\tDR offset test point\n");
+            try
+            {
+                System.DateTime expected = new System.DateTimeOffset(2024, 1, 2, 3, 4, 5, System.TimeSpan.FromHours(1)).LocalDateTime;
+                Assert.True(UiThread.Run(() => DeviceRemoverCommands.ExecuteCommandString("LSRP")));
+                Assert.True(UiThread.WaitFor(() => UiThread.Field<Control>(mainForm.Form, "drRichTextBoxExDRMessages").Text
+                    .Contains("System Restore Description: DR offset test point\r\nSystem Restore Created: " + expected)), mainForm.Log());
+            }
+            finally
+            {
+                System.IO.File.WriteAllLines(file, before);
+            }
+        }
     }
 }

@@ -52,6 +52,34 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void PropertyPaneShowsAValueWithBracesAsItIs()
+        {
+            string shown = UiThread.Run(() =>
+            {
+                using (Form form = new Form())
+                {
+                    ListView source = new ListView { View = View.Details };
+                    source.Columns.Add("ServiceName");
+                    source.Columns.Add("ServiceImagePath");
+                    ListViewItem row = new ListViewItem("Beep");
+                    row.SubItems.Add(@"C:\Tools\a{b.exe");
+                    source.Items.Add(row);
+                    DRListViewItemPropertyGridClass pane = new DRListViewItemPropertyGridClass { Dock = DockStyle.Fill };
+                    form.Controls.Add(source);
+                    form.Controls.Add(pane);
+                    form.Show();
+                    pane.SelectedListViewItem = row;
+                    DRListViewExClass rows = UiThread.Field<DRListViewExClass>(pane, "drListViewExClassSelectedListViewItem");
+                    rows.Items[0].Selected = false;
+                    rows.Items[1].Selected = true;
+                    Application.DoEvents();
+                    return UiThread.Field<Control>(pane, "drRichTextBoxExClassItemProperty").Text;
+                }
+            });
+            Assert.Contains(@"C:\Tools\a{b.exe", shown);
+        }
+
+        [Fact]
         public void RegistryDetailsOfAServiceShowItsImagePath()
         {
             RunMenuItem("Beep", "showRegistryDetailsSerOrDrvdrToolStripMenuItemClass");
@@ -87,6 +115,36 @@ namespace DeviceRemover.Tests
         }
 
         [Fact]
+        public void ListRebuildAndBulkOperationTakeTheServiceWhoseWholeNameMatchesNotOneItBegins()
+        {
+            InstallOwnProcessService("drtestcheckx", "DR test service X", "/bin/sleep 600");
+            InstallOwnProcessService("drtestcheck", "DR test service", "/bin/sleep 600");
+            try
+            {
+                string[] checkedAndOperatedOn = UiThread.Run(() =>
+                {
+                    mainForm.Form.drTabControlDRDevicesListAndTree.SelectedTab = mainForm.Form.tabPageDriversAndServices;
+                    mainForm.Form.BuildServicesAndDriversList(false);
+                    DRListViewExClass list = UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassDriversAndServices");
+                    foreach (ListViewItem item in list.Items)
+                        item.Checked = item.Text == "drtestcheck";
+                    mainForm.Form.BuildServicesAndDriversList(false);
+                    string[] checkedAfter = list.CheckedItems.Cast<ListViewItem>().Select(item => item.Text).ToArray();
+                    foreach (ListViewItem item in list.Items)
+                        item.Checked = false;
+                    using (DRServicesControlBulkOperationForm form = new DRServicesControlBulkOperationForm(mainForm.Form, new[] { "drtestcheck" }, DRDataStructures.ServiceControllerStatusEx.Disable))
+                        return checkedAfter.Concat(UiThread.Field<ListView>(form, "drListViewExClassDriversAndOrServices").Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text)).ToArray();
+                });
+                Assert.Equal(new[] { "drtestcheck", "drtestcheck" }, checkedAndOperatedOn);
+            }
+            finally
+            {
+                RunMenuItem("drtestcheckx", "deleteToolStripMenuItem");
+                RunMenuItem("drtestcheck", "deleteToolStripMenuItem");
+            }
+        }
+
+        [Fact]
         public void StartOfAServiceWhoseProgramIsMissingIsReportedAndItsCommandWindowCloses()
         {
             InstallOwnProcessService("drtestbad", "DR test service without program", "/nonexistent/drtestbad");
@@ -117,14 +175,59 @@ namespace DeviceRemover.Tests
                     UiThread.Field<ComboBox>(form, "serviceStartingModedrComboBoxClass").SelectedItem = "SERVICE_DEMAND_START";
                     UiThread.Field<ComboBox>(form, "serviceErrorControldrComboBoxClass").SelectedItem = "SERVICE_ERROR_IGNORE";
                     UiThread.Field<Control>(form, "serviceBinaryPathdrTextBoxClass").Text = binary;
+                    UiThread.Field<CheckBox>(form, "enableServiceGroupDependenciesdrCheckBoxClass").Checked = true;
+                    UiThread.Field<RadioButton>(form, "dependencyServiceDriverGroupdrRadioButtonClass").Checked = true;
+                    UiThread.Field<Control>(form, "dependencyNamedrTextBoxClass").Text = "TDI";
+                    UiThread.Click(UiThread.Field<Control>(form, "addDependencyNamedrButtonClass"));
                     UiThread.Click(UiThread.Field<Control>(form, "drButtonClassCreate"));
                 }
             });
             Assert.Contains(UiThread.Snapshot(UiThread.ShownDialogs), text => text.Contains("Please enter a valid Service/Driver Name."));
-            Assert.Contains("\nBinaryPath=" + binary + "\n", mainForm.Devices.ServiceRecord("drtestnew"));
+            string record = mainForm.Devices.ServiceRecord("drtestnew");
+            Assert.Contains("\nBinaryPath=" + binary + "\n", record);
+            // The default account is LocalService, passed by name; a group dependency carries its '+'.
+            Assert.Contains("\nStartName=NT AUTHORITY\\LocalService\n", record);
+            Assert.Contains("\nDependencies=+TDI\n", record);
             // Listed (the menu runs on its row), then deleted.
             RunMenuItem("drtestnew", "deleteToolStripMenuItem");
             Assert.Null(mainForm.Devices.ServiceRecord("drtestnew"));
+        }
+
+        [Fact]
+        public void CheckingAFoundServiceTicksItsOwnRowNotALongerNameItBegins()
+        {
+            InstallOwnProcessService("drtestpfxlong", "DR prefix test long", "/bin/true");
+            InstallOwnProcessService("drtestpfx", "DR prefix test", "/bin/true");
+            DRSearchForServiceOrDriverForm searchForm = mainForm.Form.DRSearchForServiceOrDriver;
+            try
+            {
+                UiThread.Run(() => { mainForm.Form.drTabControlDRDevicesListAndTree.SelectedTab = mainForm.Form.tabPageDriversAndServices; mainForm.Form.BuildServicesAndDriversList(false); });
+                mainForm.Click("drToolStripMenuItemClassFindServiceOrDriver");
+                string[] ticked = UiThread.Run(() =>
+                {
+                    UiThread.Field<CheckBox>(searchForm, "drCheckBoxClassUseRegularExpressions").Checked = true;
+                    UiThread.Field<TextBox>(searchForm, "textBoxSearchString").Text = "^drtestpfx$";
+                    UiThread.Click(UiThread.Field<Button>(searchForm, "buttonFind"));
+                    DRServiceOrDriverSearchTabPageClass tab = UiThread.Field<DRServiceOrDriverSearchTabPageClass>(searchForm, "CurrentSelectedTab");
+                    tab.FoundServicesOrDriversListView.Items.Cast<ListViewItem>().Single().Selected = true;
+                    UiThread.OpenMenu(UiThread.Field<ContextMenuStrip>(tab, "foundItemsMenudrContextMenuStripClass"));
+                    UiThread.Click(UiThread.Field<ToolStripItem>(tab, "checkSelectedItemInTargetViewdrToolStripMenuItemClass"));
+                    return UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassDriversAndServices").Items.Cast<ListViewItem>().Where(item => item.Checked).Select(item => item.Text).ToArray();
+                });
+                Assert.Equal(new[] { "drtestpfx" }, ticked);
+            }
+            finally
+            {
+                UiThread.Run(() =>
+                {
+                    foreach (ListViewItem item in UiThread.Field<DRListViewExClass>(mainForm.Form, "drListViewExClassDriversAndServices").Items)
+                        item.Checked = false;
+                    UiThread.Field<CheckBox>(searchForm, "drCheckBoxClassUseRegularExpressions").Checked = false;
+                    searchForm.Hide();
+                });
+                RunMenuItem("drtestpfx", "deleteToolStripMenuItem");
+                RunMenuItem("drtestpfxlong", "deleteToolStripMenuItem");
+            }
         }
 
         [Fact]
@@ -156,6 +259,31 @@ namespace DeviceRemover.Tests
                     searchForm.Hide();
                 });
             }
+        }
+
+        [Fact]
+        public void TreeSearchFindsRootsAndNodesUnderEveryRoot()
+        {
+            string[] hits = UiThread.Run(() =>
+            {
+                using (Form owner = new Form())
+                using (TreeView tree = new TreeView())
+                {
+                    owner.Controls.Add(tree);
+                    tree.Nodes.Add("HKEY_LOCAL_MACHINE").Nodes.Add("SOFTWARE");
+                    tree.Nodes.Add("HKEY_CURRENT_USER").Nodes.Add("Software");
+                    DRGenericLVTVSearchForm searchForm = new DRGenericLVTVSearchForm(tree, owner, "Registry");
+                    try
+                    {
+                        UiThread.Field<TextBox>(searchForm, "drTextBoxClassItemToSearchFor").Text = "e";
+                        UiThread.Click(UiThread.Field<Button>(searchForm, "drButtonClassStartSearch"));
+                        return UiThread.Field<ListView>(searchForm, "drListViewClassExSearchFoundTreeViewItems").Items.Cast<ListViewItem>()
+                            .Select(item => item.SubItems[1].Text).OrderBy(path => path).ToArray();
+                    }
+                    finally { searchForm.Close(); }
+                }
+            });
+            Assert.Equal(new[] { "HKEY_CURRENT_USER", @"HKEY_CURRENT_USER\Software", "HKEY_LOCAL_MACHINE", @"HKEY_LOCAL_MACHINE\SOFTWARE" }, hits);
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DeviceRemover.Classes;
 using DeviceRemover.Forms;
 using DeviceRemover.Globals;
 using Xunit;
@@ -20,6 +22,35 @@ namespace DeviceRemover.Tests
         public ToolWindowsTests(MainFormFixture mainForm)
         {
             this.mainForm = mainForm;
+        }
+
+        [Fact]
+        public void ControlsDisposedWithTheirWindowLeaveTheInternalEvent()
+        {
+            object[] left = UiThread.Run(() =>
+            {
+                Form window = new Form();
+                DRToolStripClass toolStrip = new DRToolStripClass();
+                DRStatusStripClass statusStrip = new DRStatusStripClass();
+                object[] parts = { new DRTextBoxClass(), new DRRichTextBoxExClass(), new DRSplitContainerClass(), new DRTrackBarClass(),
+                    new DRTreeViewExClass(), new DRUserControlClass(), toolStrip, statusStrip, new DRToolStripMenuItemClass(),
+                    new DRToolStripDropDownButtonClass(), new DRToolStripSeparatorClass(), new DRToolStripTextBoxClass(),
+                    new DRToolStripProgressBarClass(), new DRToolStripStatusLabelClass(), new DRToolStripButtonClass(),
+                    new DRButtonClass(), new DRCheckBoxClass(), new DRRadioButtonClass(), new DRComboBoxClass(), new DRLabelClass(),
+                    new DRGroupBoxClass(), new DRListViewClass(), new DRListViewExClass(), new DRProgressBarClass(), new DRPanelClass(),
+                    new DRTabControlClass() };
+                foreach (object part in parts)
+                {
+                    if (part is ToolStripStatusLabel || part is ToolStripProgressBar) statusStrip.Items.Add((ToolStripItem)part);
+                    else if (part is ToolStripItem) toolStrip.Items.Add((ToolStripItem)part);
+                    else window.Controls.Add((Control)part);
+                }
+                window.Dispose();
+                Delegate internalEvent = (Delegate)typeof(DRStaticMethods.DeviceRemoverOperations)
+                    .GetField("DeviceRemoverInternalEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                return internalEvent.GetInvocationList().Select(handler => handler.Target).Where(parts.Contains).ToArray();
+            });
+            Assert.Empty(left);
         }
 
         [Fact]
