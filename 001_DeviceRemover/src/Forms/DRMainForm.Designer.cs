@@ -619,15 +619,15 @@ namespace DeviceRemover.Forms
             this.contextMenuStripDRMessages = new DeviceRemover.Classes.DRContextMenuStripClass(this.components);
             this.drToolStripMenuItemClassFindInDRMessages = new DeviceRemover.Classes.DRToolStripMenuItemClass();
 
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
-            this.InitializeComponentPart6();
-            this.InitializeComponentPart7();
-            this.InitializeComponentPart8();
-            this.InitializeComponentPart9();
-            this.InitializeComponentPart10();
+            this.InitializeMainMenu();
+            this.InitializeToolsMenu();
+            this.InitializeWindowsToolsAndHelpMenus();
+            this.InitializeToolStripAndDeviceTree();
+            this.InitializeDeviceListAndServices();
+            this.InitializeServicesMenuAndLoadedDrivers();
+            this.InitializeLoadedDriversAndProcesses();
+            this.InitializeProcessDetailsAndMessages();
+            this.InitializeMessagesTrayAndLayout();
         }
         #endregion
     }

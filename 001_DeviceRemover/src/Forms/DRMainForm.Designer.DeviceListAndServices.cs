@@ -35,7 +35,7 @@ namespace DeviceRemover.Forms
         /// and DrawSubItem handlers do all the painting. Each AddRange order sets the initial
         /// column and menu order.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeDeviceListAndServices()
         {
             this.stopSelectedDevicedrToolStripMenuItemClass.MenuItemPrivilegedCommandTypeStrings = null;
             this.stopSelectedDevicedrToolStripMenuItemClass.Name = "stopSelectedDevicedrToolStripMenuItemClass";

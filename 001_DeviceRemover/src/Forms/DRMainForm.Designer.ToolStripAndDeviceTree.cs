@@ -17,7 +17,7 @@ namespace DeviceRemover.Forms
         /// <summary>
         /// Image lists load from DRMainForm's resources; the 500 ms timer is enabled here.
         /// </summary>
-        private void InitializeComponentPart5() {
+        private void InitializeToolStripAndDeviceTree() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DRMainForm));
             this.aboutToolStripMenuItem.MenuItemPrivilegedCommandTypeStrings = null;
             this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";

@@ -3,7 +3,7 @@ namespace DeviceRemover.Forms {
 		/// <summary>
 		/// Lays out module, thread, handle and service lists; both remove buttons start disabled.
 		/// </summary>
-		private void InitializeComponentPart9() {
+		private void InitializeProcessDetailsAndMessages() {
 			this.drListViewExClassProcessLoadedModulesList.AllowColumnReorder = true;
 			this.drListViewExClassProcessLoadedModulesList.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
 				this.columnHeaderModuleName,

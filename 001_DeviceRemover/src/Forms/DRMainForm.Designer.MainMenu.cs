@@ -46,14 +46,14 @@ namespace DeviceRemover.Forms
         #endregion
         #endregion
         #region InitializeComponent methods
-        #region InitializeComponentPart2() method - main menu strip and tray objects
+        #region InitializeMainMenu() method - main menu strip and tray objects
 
         #region menu and tray objects
         // .....................................................................
         // .....................................................................
         // .....................................................................
         #region Initialize ...ms menu items
-        private void InitializeComponentPart2()
+        private void InitializeMainMenu()
         {
             // ...................................................................
             //
@@ -1367,7 +1367,7 @@ namespace DeviceRemover.Forms
 #region NameSpaces
 // =============================================================================
 // =============================================================================
-// End of DRMainForm.cs file
+// End of DRMainForm.Designer.MainMenu.cs file
 // =============================================================================
 // =============================================================================
 #endregion

@@ -14,7 +14,7 @@ namespace DeviceRemover.Forms
         /// <summary>
         /// A part of InitializeComponent class  starting with this class constructor element.
         /// </summary>
-        void InitializeComponentPart8()
+        void InitializeLoadedDriversAndProcesses()
         {
             this.saveInMemLoadDrvdrToolStripMenuItemClass.MenuItemAvailableForUser = true;
             this.saveInMemLoadDrvdrToolStripMenuItemClass.MenuItemExecutesPrivilegedOperation = false;

@@ -10,7 +10,7 @@ namespace DeviceRemover.Forms
     {
         #region Windows Form Designer generated code
 
-        private void InitializeComponentPart4()
+        private void InitializeWindowsToolsAndHelpMenus()
         {
             // 
             // drToolStripMenuItemClassINIINFFileExplorer

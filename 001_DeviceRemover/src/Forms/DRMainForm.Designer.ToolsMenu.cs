@@ -14,7 +14,7 @@ namespace DeviceRemover.Forms
 {
     internal sealed partial class DRMainForm : DeviceRemover.Classes.DRBaseForm
     {
-        private void InitializeComponentPart3()
+        private void InitializeToolsMenu()
         {
             applicationToolStripMenuItem.DropDownItems.AddRange(
                 new System.Windows.Forms.ToolStripItem[]

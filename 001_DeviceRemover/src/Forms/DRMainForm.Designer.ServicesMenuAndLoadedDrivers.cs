@@ -7,7 +7,7 @@ namespace DeviceRemover.Forms {
         /// <summary>
         /// Checked-item commands share one click handler and differ only by Tag.
         /// </summary>
-        void InitializeComponentPart7() {
+        void InitializeServicesMenuAndLoadedDrivers() {
             this.startToolStripMenuItem.Click += new System.EventHandler(this.ServiceCommand_Click);
             //
             // stopToolStripMenuItem

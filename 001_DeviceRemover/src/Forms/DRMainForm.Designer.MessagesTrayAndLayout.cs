@@ -20,7 +20,7 @@ namespace DeviceRemover.Forms
         /// Finishes the form setup. Layout runs once, in the final PerformLayout, after every
         /// container resumes.
         /// </summary>
-        private void InitializeComponentPart10()
+        private void InitializeMessagesTrayAndLayout()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(DRMainForm));
             this.drToolStripMenuItemClassFindInDRMessages.Image = Resources.DRSearch;
