@@ -28,7 +28,7 @@ namespace DeviceRemover
         /// Checked-services menu items all share MultipleServicesOperation_Click, so only their Tag
         /// strings ("START", "STOP", "DELETE"…) distinguish them; keep each Tag unique.
         /// </summary>
-        private void InitializeComponentPart5() {
+        private void InitializeDeviceListAndServices() {
             this.drListViewDRAvailableDevicesList.UseCompatibleStateImageBehavior = false;
             this.drListViewDRAvailableDevicesList.View = System.Windows.Forms.View.Details;
             this.drListViewDRAvailableDevicesList.DrawColumnHeader += new DrawListViewColumnHeaderEventHandler(this.listViewDRAvailableDevices_DrawColumnHeader);

@@ -14,7 +14,7 @@ namespace DeviceRemover
         /// <summary>
         /// Window operation items share one click handler, distinguished only by Tag.
         /// </summary>
-        private void InitializeComponentPart6()
+        private void InitializeLoadedDriversAndProcesses()
         {
             this.openOnlineSearchInMemLoadDrvdrToolStripMenuItemClass.RightToLeftAutoMirrorImage = true;
             this.openOnlineSearchInMemLoadDrvdrToolStripMenuItemClass.Size = new System.Drawing.Size(336, 22);

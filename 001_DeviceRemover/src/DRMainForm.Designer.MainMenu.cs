@@ -5,7 +5,7 @@ namespace DeviceRemover
 {
     partial class DRMainForm
     {
-        private void InitializeComponentPart2()
+        private void InitializeMainMenu()
         {
             this.fileToolStripMenuItem.MenuItemAvailableForUser = true;
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";

@@ -5,7 +5,7 @@ namespace DeviceRemover
 {
     partial class DRMainForm : DRBaseForm
     {
-        private void InitializeComponentPart7()
+        private void InitializeMessagesTrayAndLayout()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DRMainForm));
             this.closeProcessHandledrToolStripMenuItemClass.TagEx = null;

@@ -37,7 +37,7 @@ namespace DeviceRemover
 		/// The tree and the list share one context menu, so its handlers must serve either view;
 		/// "physically present" is the display mode checked at start.
 		/// </summary>
-		private void InitializeComponentPart4()
+		private void InitializeToolStripAndDeviceTree()
         {
             //
 			// toolStripButtonSearchForDevice

@@ -20,7 +20,7 @@ namespace DeviceRemover
         /// The reboot, poweroff and shutdown items share one Click handler and differ only in their
         /// Tag strings.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeToolsHelpAndDebugMenus()
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(DRMainForm));
             hibernateToolStripMenuItem.ImageAlign = ContentAlignment.MiddleLeft;
