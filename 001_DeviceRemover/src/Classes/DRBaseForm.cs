@@ -355,7 +355,7 @@ namespace DeviceRemover.Classes
             //Determine if we specified a system menu command object so we can do something specific ...
             switch (m.Msg)
             {
-                case 274: // WM_SYSCOMMAND
+                case (int)WindowsMessages.WM_SYSCOMMAND:
                     var varMenuItemParamValue = m.WParam;
                     // Compared exactly against the ID given to AppendMenu.
                     if (varMenuItemParamValue.ToInt32() == 11134)

@@ -80,7 +80,7 @@ namespace DeviceRemover.Classes
         public bool ShowDialog(IntPtr hWndOwner)
             {
             // Create a string buffer to hold the path of the selected folder.
-            StringBuilder szDisplayNames = new StringBuilder(260);
+            StringBuilder szDisplayNames = new StringBuilder((int)Globals.DRWin32API.FilePathLengths.MAX_PATH);
             IntPtr pidlDir = IntPtr.Zero;
             IntPtr bufferPtr = IntPtr.Zero;
 

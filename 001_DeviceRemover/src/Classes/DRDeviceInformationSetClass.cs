@@ -102,8 +102,8 @@ namespace DeviceRemover.Classes {
                     }
                 }
                 // Reached when the set handle is already zero, for example after a second dispose.
-                // The error is recorded as 6, not thrown to the caller.
-                throw (new Win32Exception(6));
+                // The error is recorded as ERROR_INVALID_HANDLE, not thrown to the caller.
+                throw (new Win32Exception((int)DRWin32API.Win32ErrorCode.ERROR_INVALID_HANDLE));
             }
             catch (Exception ex) {
                 // Every failure ends here. Dispose never throws, so callers must read
@@ -453,7 +453,7 @@ namespace DeviceRemover.Classes {
                 // A null or empty pattern list is rejected with code 259 before the error slot is
                 // cleared.
                 if ((regExpPatterns == null) || (regExpPatterns.Length == 0)) {
-                    SetLastErrorData(new Win32Exception(259));
+                    SetLastErrorData(new Win32Exception((int)DRWin32API.Win32ErrorCode.ERROR_NO_MORE_ITEMS));
                     return (null);
                 }
 
@@ -520,7 +520,7 @@ namespace DeviceRemover.Classes {
                     return (null);
                 }
                 if ((deviceAttributeNames == null) || (deviceAttributeNames.Length == 0)) {
-                    SetLastErrorData(new Win32Exception(259));
+                    SetLastErrorData(new Win32Exception((int)DRWin32API.Win32ErrorCode.ERROR_NO_MORE_ITEMS));
                     return (null);
                 }
 

@@ -578,7 +578,7 @@ namespace DeviceRemover.Classes
                 if (FileSystemOperations.FileSystemObjectExists(fileToCopy) == false)
                 {
                     // Win32 error 2 is ERROR_FILE_NOT_FOUND.
-                    throw new Win32Exception(2);
+                    throw new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND);
                 }
 
                 bffClass.DialogCaption = "Please select the folder where you want to place the selected File:";

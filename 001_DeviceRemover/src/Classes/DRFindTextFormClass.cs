@@ -84,8 +84,8 @@ namespace DeviceRemover.Classes
 			{
 				FINDREPLACE SearchParameters = (FINDREPLACE)Marshal.PtrToStructure(m.LParam, typeof(FINDREPLACE));
 
-				// FR_DIALOGTERM (0x40): the dialog is closing, so a later call may create it again.
-				if(((uint)SearchParameters.Flags & 0x40u) != 0)
+				// FR_DIALOGTERM: the dialog is closing, so a later call may create it again.
+				if((SearchParameters.Flags & FindReplaceFlags.FR_DIALOGTERM) != 0)
 				{
 					this.FindReplaceWindowHandle = IntPtr.Zero;
 					this.textFindDialogVisible = false;

@@ -1948,7 +1948,7 @@ namespace DeviceRemover.Classes
                 {
                     // An empty Data cell fails early with a fixed Win32 error code, before any
                     // native open.
-                    throw new Win32Exception(259);
+                    throw new Win32Exception((int)DRWin32API.Win32ErrorCode.ERROR_NO_MORE_ITEMS);
                 }
                 else
                 {
@@ -1972,7 +1972,7 @@ namespace DeviceRemover.Classes
                         else if (data.Length == 0)
                         {
                             // Fail
-                            throw new Win32Exception(259);
+                            throw new Win32Exception((int)DRWin32API.Win32ErrorCode.ERROR_NO_MORE_ITEMS);
                         }
                         else
                         {
@@ -2018,7 +2018,7 @@ namespace DeviceRemover.Classes
             {
                 if (this.drListViewExClassSelectedKeyValues.SelectedItems[0].SubItems[2].Text.Length == 0)
                 {
-                    throw new Win32Exception(259);
+                    throw new Win32Exception((int)DRWin32API.Win32ErrorCode.ERROR_NO_MORE_ITEMS);
                 }
                 else
                 {
@@ -2039,7 +2039,7 @@ namespace DeviceRemover.Classes
                         else if (data.Length == 0)
                         {
                             // Fail
-                            throw new Win32Exception(259);
+                            throw new Win32Exception((int)DRWin32API.Win32ErrorCode.ERROR_NO_MORE_ITEMS);
                         }
                         else
                         {

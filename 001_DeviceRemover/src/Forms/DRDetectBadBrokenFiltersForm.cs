@@ -324,7 +324,7 @@ namespace DeviceRemover.Forms
                         else
                         {
                             currentListViewItem.ImageIndex = 1;
-                            currentListViewItem.SubItems.Add(new Win32Exception(2).Message).Name = "ServiceBinaryPath";
+                            currentListViewItem.SubItems.Add(new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message).Name = "ServiceBinaryPath";
                         }
                     }
                 }

@@ -240,7 +240,7 @@ namespace DeviceRemover.Forms
                     else
                     {
                         AddedLVItem.ForeColor = Color.Gray;
-                        AddedLVItem.SubItems.Add("Error: " + this.OperationPurposeString + " impossible. Reason: " + new Win32Exception(2).Message).Name = "PendingOperation";
+                        AddedLVItem.SubItems.Add("Error: " + this.OperationPurposeString + " impossible. Reason: " + new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message).Name = "PendingOperation";
                         AddedLVItem.SubItems.Add(FileToOperateOn).Name = "FileFullPath";
                         AddedLVItem.SubItems.Add(DRStaticMethods.SecurityOperations.IsFileProtectedByWindows(FileToOperateOn).ToString()).Name = "FileProtectionStatus";
                         AddedLVItem.Checked = false;
@@ -1469,7 +1469,7 @@ namespace DeviceRemover.Forms
                             }
                             else
                             {
-                                AddedLVItem.SubItems.Add("Error: " + this.OperationPurposeString + " impossible. Reason: " + new Win32Exception(2).Message).Name = "PendingOperation";
+                                AddedLVItem.SubItems.Add("Error: " + this.OperationPurposeString + " impossible. Reason: " + new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message).Name = "PendingOperation";
                                 AddedLVItem.SubItems.Add(SelectedFile).Name = "FileFullPath";
                                 AddedLVItem.SubItems.Add(DRStaticMethods.SecurityOperations.IsFileProtectedByWindows(SelectedFile).ToString()).Name = "FileProtectionStatus";
                                 AddedLVItem.Checked = false;
@@ -1584,7 +1584,7 @@ namespace DeviceRemover.Forms
                         else
                         {
                             AddedLVItem.ForeColor = Color.Gray;
-                            AddedLVItem.SubItems.Add("Error: " + this.OperationPurposeString + " impossible. Reason: " + new Win32Exception(2).Message).Name = "PendingOperation";
+                            AddedLVItem.SubItems.Add("Error: " + this.OperationPurposeString + " impossible. Reason: " + new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message).Name = "PendingOperation";
                             AddedLVItem.SubItems.Add(SelectedFile).Name = "FileFullPath";
                             AddedLVItem.SubItems.Add(DRStaticMethods.SecurityOperations.IsFileProtectedByWindows(SelectedFile).ToString()).Name = "FileProtectionStatus";
                             AddedLVItem.Checked = false;

@@ -42,7 +42,7 @@ namespace DeviceRemover.Globals
                 {
                     // A null or empty path is reported as error 161 through dbCreationError rather
                     // than thrown to the caller.
-                    if (String.IsNullOrEmpty(destinationDBFile)) { throw new Win32Exception(161); /*ERROR_BAD_PATHNAME*/ }
+                    if (String.IsNullOrEmpty(destinationDBFile)) { throw new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_BAD_PATHNAME); }
                     // An existing file is never overwritten: error 183 is reported with the path
                     // appended, e.g. "Cannot create a file when that file already exists.:
                     // C:\db.mdb".

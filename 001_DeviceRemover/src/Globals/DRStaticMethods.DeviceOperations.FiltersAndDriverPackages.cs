@@ -245,7 +245,7 @@ namespace DeviceRemover.Globals
                     {
                         if (servicesKey == null)
                         {
-                            throw new Win32Exception(2);
+                            throw new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND);
                         }
 
                         foreach (string serviceName in servicesKey.GetSubKeyNames())
@@ -348,7 +348,7 @@ namespace DeviceRemover.Globals
 
                 try
                 {
-                    StringBuilder storeLocation = new StringBuilder(260);
+                    StringBuilder storeLocation = new StringBuilder((int)DRWin32API.FilePathLengths.MAX_PATH);
                     UInt32 requiredSize;
 
                     if (!DRWin32API.SetupAPI.SetupGetInfDriverStoreLocation(infFileName, IntPtr.Zero, null, storeLocation, (UInt32)storeLocation.Capacity, out requiredSize))

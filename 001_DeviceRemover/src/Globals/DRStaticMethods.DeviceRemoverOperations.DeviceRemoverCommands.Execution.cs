@@ -1385,7 +1385,7 @@ namespace DeviceRemover.Globals
                     {
                         if (!File.Exists(fileName))
                         {
-                            lockState = new Win32Exception(2).Message;
+                            lockState = new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message;
                         }
                         else
                         {

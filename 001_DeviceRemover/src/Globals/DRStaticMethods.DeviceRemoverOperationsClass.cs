@@ -467,12 +467,12 @@ namespace DeviceRemover.Globals
                                                                 // Win32 error code 259 is ERROR_NO_MORE_ITEMS. A
                                                                 // null list and an empty list are rejected the same
                                                                 // way when the caller supplies the list.
-                                                                throw new Win32Exception(259);
+                                                                throw new Win32Exception((int)DRWin32API.Win32ErrorCode.ERROR_NO_MORE_ITEMS);
                                                             }
 
                                                         if (extraToolsList.Count == 0)
                                                             {
-                                                                throw new Win32Exception(259);
+                                                                throw new Win32Exception((int)DRWin32API.Win32ErrorCode.ERROR_NO_MORE_ITEMS);
                                                             }
 
                                                         extraTools = extraToolsList;

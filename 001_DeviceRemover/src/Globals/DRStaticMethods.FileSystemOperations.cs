@@ -764,7 +764,7 @@ namespace DeviceRemover.Globals
                 try
                 {
                     if (string.IsNullOrEmpty(filePath) || !File.Exists(filePath))
-                        return (filePath ?? string.Empty) + " (" + new Win32Exception(2).Message + ")";
+                        return (filePath ?? string.Empty) + " (" + new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message + ")";
 
                     FileVersionInfo fileVersionInfo = FileVersionInfo.GetVersionInfo(filePath);
 
@@ -857,7 +857,7 @@ namespace DeviceRemover.Globals
                 try
                 {
                     if (string.IsNullOrEmpty(filePath) || !File.Exists(filePath))
-                        throw new FileNotFoundException(new Win32Exception(2).Message, filePath);
+                        throw new FileNotFoundException(new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message, filePath);
 
                     Microsoft.VisualBasic.FileIO.FileSystem.DeleteFile(filePath,
                                                                      Microsoft.VisualBasic.FileIO.UIOption.OnlyErrorDialogs,
@@ -1082,7 +1082,7 @@ namespace DeviceRemover.Globals
                 try
                 {
                     if (string.IsNullOrEmpty(filePath) || !File.Exists(filePath))
-                        throw new FileNotFoundException(new Win32Exception(2).Message, filePath);
+                        throw new FileNotFoundException(new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message, filePath);
 
                     FileInfo fileInfo = new FileInfo(filePath);
                     Bitmap fileBitmap = null;
@@ -1134,7 +1134,7 @@ namespace DeviceRemover.Globals
                 try
                 {
                     if (string.IsNullOrEmpty(fileName) || !File.Exists(fileName))
-                        throw new FileNotFoundException(new Win32Exception(2).Message, fileName);
+                        throw new FileNotFoundException(new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message, fileName);
 
                     X509Certificate signerCertificate = X509Certificate.CreateFromSignedFile(fileName);
 
@@ -1211,7 +1211,7 @@ namespace DeviceRemover.Globals
                 try
                 {
                     if (string.IsNullOrEmpty(filePath) || !File.Exists(filePath))
-                        throw new FileNotFoundException(new Win32Exception(2).Message, filePath);
+                        throw new FileNotFoundException(new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message, filePath);
 
                     string fileDetails = GetFileDetailsText(filePath);
 

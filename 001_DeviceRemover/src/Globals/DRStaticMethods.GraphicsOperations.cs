@@ -119,7 +119,7 @@ namespace DeviceRemover.Globals
                 try
                 {
                     if (string.IsNullOrEmpty(binaryFileName) || !File.Exists(binaryFileName))
-                        throw new FileNotFoundException(new Win32Exception(2).Message, binaryFileName);
+                        throw new FileNotFoundException(new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message, binaryFileName);
 
                     UInt32 extractedCount = DRWin32API.Shell32API.ExtractIconEx(binaryFileName, 0, out largeIconHandle, out smallIconHandle, 1);
                     IntPtr iconHandle = smallIcon ? smallIconHandle : largeIconHandle;
@@ -153,7 +153,7 @@ namespace DeviceRemover.Globals
                 try
                 {
                     if (string.IsNullOrEmpty(binaryFileName) || !File.Exists(binaryFileName))
-                        throw new FileNotFoundException(new Win32Exception(2).Message, binaryFileName);
+                        throw new FileNotFoundException(new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND).Message, binaryFileName);
 
                     Icon fileIcon = Icon.ExtractAssociatedIcon(binaryFileName);
                     if (fileIcon == null)
