@@ -271,7 +271,7 @@ namespace DeviceRemover.Classes
 							{
 								// It was.
 								if ((this.CABCreationFinished != null))
-									CABCreationFinished(operationPackageSettings, makeCabReportContents, new Win32Exception((Int32)makecabProcess.ExitCode, "The Internal Cabinet Packer Component has returned a Error Code equal \"" + makecabProcess.ExitCode.ToString() + "\" and indicated a failure Status. The Operation has been aborted by the User. Details: " + DeviceRemover.Globals.DRStaticData.WindowsEnvironment.Win32ErrorMessages.USER_ABORTED_1223));
+									CABCreationFinished(operationPackageSettings, makeCabReportContents, new Win32Exception(makecabProcess.ExitCode, "The Internal Cabinet Packer Component has returned a Error Code equal \"" + makecabProcess.ExitCode.ToString() + "\" and indicated a failure Status. The Operation has been aborted by the User. Details: " + DeviceRemover.Globals.DRStaticData.WindowsEnvironment.Win32ErrorMessages.USER_ABORTED_1223));
 							}
 							else
 							{
@@ -719,13 +719,13 @@ namespace DeviceRemover.Classes
 							{
 								// It was.
 								if ((this.SEFCreationFinished != null))
-									SEFCreationFinished(operationPackageSettings, new Win32Exception((Int32)iExpressProcess.ExitCode, "The Internal SFX Install Packer Component has returned a Error Code equal \"" + iExpressProcess.ExitCode.ToString() + "\" and indicated a failure Status. The Operation has been aborted by the User. Details: " + DeviceRemover.Globals.DRStaticData.WindowsEnvironment.Win32ErrorMessages.USER_ABORTED_1223));
+									SEFCreationFinished(operationPackageSettings, new Win32Exception(iExpressProcess.ExitCode, "The Internal SFX Install Packer Component has returned a Error Code equal \"" + iExpressProcess.ExitCode.ToString() + "\" and indicated a failure Status. The Operation has been aborted by the User. Details: " + DeviceRemover.Globals.DRStaticData.WindowsEnvironment.Win32ErrorMessages.USER_ABORTED_1223));
 							}
 							else
 							{
 								// It was not userAborted.
 								if ((this.SEFCreationFinished != null))
-									SEFCreationFinished(operationPackageSettings, new Win32Exception((Int32)iExpressProcess.ExitCode, "The Internal SFX Install Packer Component has returned a Error Code equal \"" + iExpressProcess.ExitCode.ToString() + "\" and indicated a failure Status.\n\n" + "Make sure you have full access rights to the creation Folder and/or enough Disk Space on your System and do not use forbidden Characters on the File Names/Paths."));
+									SEFCreationFinished(operationPackageSettings, new Win32Exception(iExpressProcess.ExitCode, "The Internal SFX Install Packer Component has returned a Error Code equal \"" + iExpressProcess.ExitCode.ToString() + "\" and indicated a failure Status.\n\n" + "Make sure you have full access rights to the creation Folder and/or enough Disk Space on your System and do not use forbidden Characters on the File Names/Paths."));
 
 							}
 						}

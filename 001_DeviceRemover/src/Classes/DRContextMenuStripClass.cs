@@ -84,7 +84,7 @@ namespace DeviceRemover.Classes
 				// A new GUID gives each separator a unique name so lookups by name never collide.
 				deviceRemoverToolStripMenuItemSeparator.Name = Guid.NewGuid().ToString();
 
-				AddToolStripMenuItem((ToolStripItem)deviceRemoverToolStripMenuItemSeparator);
+				AddToolStripMenuItem(deviceRemoverToolStripMenuItemSeparator);
 
 				return deviceRemoverToolStripMenuItemSeparator;
 			}

@@ -108,7 +108,7 @@ namespace DeviceRemover.Classes
             try
             {
                 // Get the Item based on the mouse location
-                Point mousePos = (Point)this.drListViewExClassFoundDevices.PointToClient(Cursor.Position);
+                Point mousePos = this.drListViewExClassFoundDevices.PointToClient(Cursor.Position);
                 // The row is found from the cursor position at paint time, not from the tooltip
                 // arguments. If the pointer is no longer over a row, nothing is drawn.
                 ListViewItem itemTemp = this.drListViewExClassFoundDevices.GetItemAt(mousePos.X, mousePos.Y);
@@ -155,7 +155,7 @@ namespace DeviceRemover.Classes
 
         private void drListViewExClassFoundDevices_ItemMouseHover(object sender, ListViewItemMouseHoverEventArgs e)
         {
-            Point mousePos = (Point)e.Item.ListView.PointToClient(Cursor.Position);
+            Point mousePos = e.Item.ListView.PointToClient(Cursor.Position);
 
             if (!this.drSearchForm.drCheckBoxClassNoToolTips.Checked)
             {

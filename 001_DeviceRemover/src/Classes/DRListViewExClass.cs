@@ -174,7 +174,7 @@ namespace DeviceRemover.Classes
 					// Each subitem becomes one Name/Value row, named after the source list's
 					// column at the same index. A source item with more subitems than source
 					// columns throws here and lands in the catch.
-					ListViewItem ListItem = new ListViewItem(((ListView)lviItemObject.ListView).Columns[i].Text);
+					ListViewItem ListItem = new ListViewItem(lviItemObject.ListView.Columns[i].Text);
 					ListItem.SubItems.Add(lviItemObject.SubItems[i].Text);
 					this.Items.Add(ListItem);
 					Application.DoEvents();

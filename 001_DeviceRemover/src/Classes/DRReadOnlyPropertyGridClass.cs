@@ -393,10 +393,9 @@ namespace DeviceRemover.Classes
                             // Backslashes must be escaped before braces, because escaping a brace
                             // adds a backslash that would otherwise be doubled. For example, a{b
                             // becomes a\{b, and C:\x becomes C:\\x.
-                            string bla = e.Item.SubItems[1].Text;
                             decsText = "{\\rtf1 {\\colortbl ;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}" +
                                 "{\\b " + pi.Name + "} \\par \\b0 {" + da.Description + "}\\par " +
-                                "{\\b Value: }\\cf1\\b0 " + bla.Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}") + " \\b0 \\par}";
+                                "{\\b Value: }\\cf1\\b0 " + e.Item.SubItems[1].Text.Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}") + " \\b0 \\par}";
                         }
                         else
                         {
@@ -448,7 +447,7 @@ namespace DeviceRemover.Classes
 
         private void drListViewExClassObjectProperties_DoubleClick(object sender, EventArgs e)
         {
-            ListViewOperations.ListViewItemDblClickMessageBox(sender, (IWin32Window)null);
+            ListViewOperations.ListViewItemDblClickMessageBox(sender, null);
         }
         #endregion
 

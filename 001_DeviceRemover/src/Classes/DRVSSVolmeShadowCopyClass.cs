@@ -268,7 +268,7 @@ namespace DeviceRemover.Classes
 
                     // A managed copy is kept so that CopyFile can build paths on the snapshot
                     // device object.
-                    snapShotProp = (VSS_SNAPSHOT_PROP)RuntimeOperations.GenericMarshal<VSS_SNAPSHOT_PROP>.PtrToStructure(ptrSnapShotProp);
+                    snapShotProp = RuntimeOperations.GenericMarshal<VSS_SNAPSHOT_PROP>.PtrToStructure(ptrSnapShotProp);
                     return true;
                 }
                 else
@@ -316,7 +316,7 @@ namespace DeviceRemover.Classes
                     if (lastHRESULT != HRESULT.S_OK)
                         throw new Exception(lastHRESULT.ToString());
 
-                    snapShotProp = (VSS_SNAPSHOT_PROP)RuntimeOperations.GenericMarshal<VSS_SNAPSHOT_PROP>.PtrToStructure(ptrSnapShotProp);
+                    snapShotProp = RuntimeOperations.GenericMarshal<VSS_SNAPSHOT_PROP>.PtrToStructure(ptrSnapShotProp);
                     return true;
                 }                
             }

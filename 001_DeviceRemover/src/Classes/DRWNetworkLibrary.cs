@@ -620,7 +620,7 @@ namespace DeviceRemover.Classes
 						for(int iii = 0; iii < cEntries; iii++)
 						{
 							NETRESOURCE pNetworkResource =
-								(NETRESOURCE)DRStaticMethods.RuntimeOperations.GenericMarshal<NETRESOURCE>.PtrToStructure(
+								DRStaticMethods.RuntimeOperations.GenericMarshal<NETRESOURCE>.PtrToStructure(
 								new IntPtr(buffer.ToInt64() + offset));
 
 							lNetworkResources.Add(pNetworkResource);
@@ -913,7 +913,7 @@ namespace DeviceRemover.Classes
 					// buffer is released in the finally block.
 					for(int iii = 0; iii < (long)dwEntriesRead; iii++)
 					{
-						SERVER_INFO_101 networkServer = (SERVER_INFO_101)DRStaticMethods.RuntimeOperations.GenericMarshal<SERVER_INFO_101>.PtrToStructure(
+						SERVER_INFO_101 networkServer = DRStaticMethods.RuntimeOperations.GenericMarshal<SERVER_INFO_101>.PtrToStructure(
 							new IntPtr(tmpBuffer.ToInt64() + offset));
 
 						// The extra data attached to each computer is the local machine's group
@@ -992,7 +992,7 @@ namespace DeviceRemover.Classes
 				WNNetworkQueryObjectsResult networkObjectsList = null;
 
 				status = ComputerSearcherGlobalDomainOrWorkGroupInternal(
-					workGroupOrDomainName.ToString(), serverTypeToEnumerate,
+					workGroupOrDomainName, serverTypeToEnumerate,
 					out serversInfoList, out networkObjectsList);
 
 				if(status == WNetErrorCodes.NO_ERROR)

@@ -185,7 +185,7 @@ namespace DeviceRemover.Globals
 								copyServiceSubMenuItem.Click += new System.EventHandler(CopySearchSubMenuItem_Click);
 								// The row and the header are cloned so that the selector holds
 								// copies that do not follow later edits to the live list.
-								copyServiceSubMenuItem.TagEx = new DRDataStructures.ListViewItemMenuOperationSelector(ch.Index, colValue, (targetListViewItem.Clone() as ListViewItem) as System.Windows.Forms.ListViewItem, (ch.Clone() as ColumnHeader) as System.Windows.Forms.ColumnHeader, operationKindForMenu);
+								copyServiceSubMenuItem.TagEx = new DRDataStructures.ListViewItemMenuOperationSelector(ch.Index, colValue, targetListViewItem.Clone() as ListViewItem, ch.Clone() as ColumnHeader, operationKindForMenu);
 								targetToolStripMenuItem.DropDownItems.Add(copyServiceSubMenuItem);
 							}
 							System.Windows.Forms.Application.DoEvents();
@@ -211,7 +211,7 @@ namespace DeviceRemover.Globals
 								}
 								copyServiceSubMenuItem.Image = targetToolStripMenuItem.Image;
 								copyServiceSubMenuItem.Click += new System.EventHandler(CopySearchSubMenuItem_Click);
-								copyServiceSubMenuItem.TagEx = new DRDataStructures.ListViewItemMenuOperationSelector(ch.Index, colValue, (targetListViewItem.Clone() as ListViewItem) as System.Windows.Forms.ListViewItem, (ch.Clone() as ColumnHeader) as System.Windows.Forms.ColumnHeader, operationKindForMenu);
+								copyServiceSubMenuItem.TagEx = new DRDataStructures.ListViewItemMenuOperationSelector(ch.Index, colValue, targetListViewItem.Clone() as ListViewItem, ch.Clone() as ColumnHeader, operationKindForMenu);
 								targetToolStripMenuItem.DropDownItems.Add(copyServiceSubMenuItem);
 							}
 							System.Windows.Forms.Application.DoEvents();

@@ -691,7 +691,7 @@ namespace DeviceRemover.Globals
                     gbGroupBox.Dock = DockStyle.Fill;
 
                     hostedControlObject.Dock = DockStyle.Fill;
-                    gbGroupBox.Controls.Add((Control)hostedControlObject);
+                    gbGroupBox.Controls.Add(hostedControlObject);
 
                     tabPage.Controls.Add(gbGroupBox);
 

@@ -249,7 +249,7 @@ namespace DeviceRemover.Globals
                     }
                     finally
                     {
-                        ((sender as DRWebClientClass).SynchronizationObject as EventWaitHandle).Set();
+                        (sender as DRWebClientClass).SynchronizationObject.Set();
                     }
                 };
 
