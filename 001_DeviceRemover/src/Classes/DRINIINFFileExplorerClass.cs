@@ -456,15 +456,15 @@ namespace DeviceRemover.Classes
         {
             try
             {
-                String NodeSectionWithok = e.Node.Text;
+                String NodeSectionName = e.Node.Text;
                 int FirstFoundIndex = 0;
 
-                if (InfIniFileSectionSelected != null) InfIniFileSectionSelected(NodeSectionWithok);
+                if (InfIniFileSectionSelected != null) InfIniFileSectionSelected(NodeSectionName);
 
                 if (String.Compare((e.Node.Tag as String), "INF_FILE", StringComparison.InvariantCultureIgnoreCase) == 0)
                     FirstFoundIndex = 0;
                 else if (String.Compare((e.Node.Tag as String), "SECTION_VALUE", StringComparison.InvariantCultureIgnoreCase) == 0)
-                    FirstFoundIndex = drRichTextBoxExClassInfFileContent.Find("[" + NodeSectionWithok + "]", 0, RichTextBoxFinds.WholeWord);
+                    FirstFoundIndex = drRichTextBoxExClassInfFileContent.Find("[" + NodeSectionName + "]", 0, RichTextBoxFinds.WholeWord);
                 else
                     FirstFoundIndex = drRichTextBoxExClassInfFileContent.Find((e.Node.Tag as String), RichTextBoxFinds.None);
 
@@ -475,7 +475,7 @@ namespace DeviceRemover.Classes
                     if (FirstFoundIndex == 0)
                         drRichTextBoxExClassInfFileContent.Select(0, 0);
                     else
-                        drRichTextBoxExClassInfFileContent.Select(FirstFoundIndex, (NodeSectionWithok.Length + 2));
+                        drRichTextBoxExClassInfFileContent.Select(FirstFoundIndex, (NodeSectionName.Length + 2));
 
                     drRichTextBoxExClassInfFileContent.ScrollToCaret();
                 }
