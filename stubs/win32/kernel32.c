@@ -7,7 +7,7 @@
  * Entry points the program calls at start-up and in the device and process jobs:
  *   error mode (SetErrorMode, GetErrorMode), modules (LoadLibraryW, LoadLibraryExW, FreeLibrary,
  *   GetModuleFileNameW, FormatMessageW: the system's and ntdll's messages for the codes the stand-ins
- *   set, see the procs block at the end; other modules here carry no message table), the console window (GetConsoleWindow: there is none), processes read from
+ *   set, see the message table further down; other modules here carry no message table), the console window (GetConsoleWindow: there is none), processes read from
  *   /proc (OpenProcess, GetCurrentProcess, GetExitCodeProcess, QueryFullProcessImageNameW,
  *   CreateToolhelp32Snapshot, Process32FirstW/NextW, Module32FirstW/NextW, CloseHandle), memory of
  *   the own process (VirtualAllocEx, VirtualFreeEx) and OutputDebugStringW.
@@ -1048,7 +1048,7 @@ DR_EXPORT void *CreateFileW(const WCHAR *fileName, uint32_t access, uint32_t sha
     int letter = name && strlen(name) == 6 && strncmp(name, "\\\\.\\", 4) == 0 && isalpha((unsigned char)name[4]) && name[5] == ':'
                  ? toupper((unsigned char)name[4]) : 0;
     free(name);
-    if (!letter || !(GetLogicalDrives() & (1u << (letter - 'A')))) { dr_set_error(ERROR_FILE_NOT_FOUND); return (void *)(intptr_t)-1; }
+    if (!letter || !(GetLogicalDrives() & (1u << (letter - 'A')))) { dr_set_error(ERROR_FILE_NOT_FOUND); return INVALID_HANDLE_VALUE; }
     int *object = malloc(sizeof(int));
     *object = letter - 'A';
     dr_set_error(ERROR_SUCCESS);

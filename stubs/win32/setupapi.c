@@ -869,11 +869,11 @@ static void inf_add_reg(char **f, int n)
     if (type == FLG_ADDREG_TYPE_DWORD) dr_reg_set_dword(key, name, n > 4 ? (uint32_t)strtoul(f[4], NULL, 0) : 0);
     else if (flags & FLG_ADDREG_BINVALUETYPE) {
         /* The data as bytes: REG_BINARY, or the type in the high word. */
-        uint32_t regtype = type == FLG_ADDREG_BINVALUETYPE ? 3 : type >> 16;
+        uint32_t regtype = type == FLG_ADDREG_BINVALUETYPE ? REG_BINARY : type >> 16;
         size_t size = n > 4 ? (size_t)(n - 4) : 0;
         uint8_t *bytes = malloc(size + 8);
         for (size_t i = 0; i < size; i++) bytes[i] = (uint8_t)strtoul(f[4 + i], NULL, 16);
-        if (regtype == 4 && size >= 4) { uint32_t v; memcpy(&v, bytes, 4); dr_reg_set_dword(key, name, v); }
+        if (regtype == REG_DWORD && size >= 4) { uint32_t v; memcpy(&v, bytes, 4); dr_reg_set_dword(key, name, v); }
         else { char *b64 = dr_base64_encode(bytes, size); dr_reg_value v = { (char *)name, "bytearray", b64, strlen(b64) }; dr_reg_set_value(key, &v); free(b64); }
         free(bytes);
     } else if (type == FLG_ADDREG_TYPE_MULTI_SZ) {
