@@ -20,7 +20,7 @@ namespace DeviceRemover.Classes
         private DRSplitContainerClass drSplitContainerClassListViewItemAndProperty;
         private DRRichTextBoxExClass drRichTextBoxExClassItemProperty;       
         private DRListViewExClass drListViewExClassSelectedListViewItem;
-        private bool retoreLastSelectedProperty;
+        private bool restoreLastSelectedProperty;
         private ListViewItem lviLastSelectedItem;
 
         #endregion
@@ -121,11 +121,11 @@ namespace DeviceRemover.Classes
         public bool RestoreLastSelectedProperty {
             get
             {
-                return retoreLastSelectedProperty;
+                return restoreLastSelectedProperty;
             }
             set
             {
-                retoreLastSelectedProperty = value;
+                restoreLastSelectedProperty = value;
             }
         }
 

@@ -43,8 +43,8 @@ namespace DeviceRemover.Classes
         Bindable(false), DesignOnly(false),
         Browsable(true), ReadOnly(false),
         DefaultValue("")]
-        public bool RestoreLastSelectedProperty { get { return retoreLastSelectedProperty; } set { retoreLastSelectedProperty = value; } }
-        private bool retoreLastSelectedProperty;
+        public bool RestoreLastSelectedProperty { get { return restoreLastSelectedProperty; } set { restoreLastSelectedProperty = value; } }
+        private bool restoreLastSelectedProperty;
 
         /// <summary>
         /// The DRMainForm, owning this Property Grid
@@ -381,7 +381,7 @@ namespace DeviceRemover.Classes
                 }
                 catch { da = new DescriptionAttribute("No Description available"); }
 
-                string decsText = "";
+                string descriptionText = "";
 
                 //stuff attributes into RTF and show it
                 try
@@ -393,38 +393,38 @@ namespace DeviceRemover.Classes
                             // Backslashes must be escaped before braces, because escaping a brace
                             // adds a backslash that would otherwise be doubled. For example, a{b
                             // becomes a\{b, and C:\x becomes C:\\x.
-                            decsText = "{\\rtf1 {\\colortbl ;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}" +
+                            descriptionText = "{\\rtf1 {\\colortbl ;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}" +
                                 "{\\b " + pi.Name + "} \\par \\b0 {" + da.Description + "}\\par " +
                                 "{\\b Value: }\\cf1\\b0 " + e.Item.SubItems[1].Text.Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}") + " \\b0 \\par}";
                         }
                         else
                         {
-                            decsText = "{\\rtf1 {\\colortbl ;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}" +
+                            descriptionText = "{\\rtf1 {\\colortbl ;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}" +
                                 "{\\b " + pi.Name + "} \\par \\b0 {" + da.Description + "}\\par " +
                                 "{\\b Value: }\\cf1\\b0 No Info available \\b0 \\par}";
                         }
                     }
                     else
                     {
-                        decsText = "{\\rtf1 {\\colortbl ;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}" +
+                        descriptionText = "{\\rtf1 {\\colortbl ;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}" +
                             "{\\b " + pi.Name + "} \\par \\b0 {" + da.Description + "}\\par " +
                             "{\\b Value: }\\cf1\\b0 No Info available \\b0 \\par}";
                     }
 
                     // Assigning Rtf parses the string, and text that is not valid RTF throws,
                     // which leads into the fallback below.
-                    drRichTextBoxExClassPropertyDescription.Rtf = decsText;
+                    drRichTextBoxExClassPropertyDescription.Rtf = descriptionText;
                 }
                 catch (Exception p)
                 {
                     // Any failure while building or showing the description falls back to a block
                     // using only the item text; the exception goes only to debug output.
                     DebuggingOperations.OutputDebugStringDebug(p.ToString());
-                    decsText = "{\\rtf1 {\\colortbl ;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}" +
+                    descriptionText = "{\\rtf1 {\\colortbl ;\\red0\\green128\\blue0;\\red0\\green0\\blue255;}" +
                         "{\\b " + e.Item.Text + "} \\par \\b0 {No Info available}\\par " +
                         "{\\b Value: }\\cf1\\b0 No Info available \\b0 \\par}";
 
-                    drRichTextBoxExClassPropertyDescription.Rtf = decsText;
+                    drRichTextBoxExClassPropertyDescription.Rtf = descriptionText;
                 }//end try-catch
  
             }//end if

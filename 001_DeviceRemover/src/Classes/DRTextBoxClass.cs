@@ -27,7 +27,7 @@ namespace DeviceRemover.Classes
         /// </summary>
         public delegate void WndProcHookDelegate(ref Message m);
 
-        private WndProcHookDelegate bd = null;
+        private WndProcHookDelegate wndProcHook = null;
 
         /// <summary>
         /// WndProc hook event
@@ -37,9 +37,9 @@ namespace DeviceRemover.Classes
             // Synchronized locks on this instance, so adding and removing hook handlers from
             // different threads cannot lose a combination of the delegate.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { bd += value; }
+            add { wndProcHook += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { bd -= value; }
+            remove { wndProcHook -= value; }
         }
 
         /// <summary>
@@ -153,8 +153,8 @@ namespace DeviceRemover.Classes
         {
             // Hook subscribers see the message before the base TextBox processes it and receive it
             // by reference, so a subscriber can change the message the base handler then acts on.
-            if (bd != null)
-                bd(ref m);
+            if (wndProcHook != null)
+                wndProcHook(ref m);
             base.WndProc(ref m);
         }
 

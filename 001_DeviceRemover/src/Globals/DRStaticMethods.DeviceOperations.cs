@@ -437,12 +437,12 @@ namespace DeviceRemover.Globals
             {
                 try
                 {
-                    object imagePathTest = DRStaticMethods.ServiceOperations.ReadRegistryServiceValueByServiceController(scObject, serviceKeyValue, targetMachineName);
+                    object serviceValue = DRStaticMethods.ServiceOperations.ReadRegistryServiceValueByServiceController(scObject, serviceKeyValue, targetMachineName);
 
                     // The string "-1" from the registry reader is treated as not found.
-                    if (Convert.ToString(imagePathTest) != "-1")
+                    if (Convert.ToString(serviceValue) != "-1")
                     {
-                        return imagePathTest.ToString();
+                        return serviceValue.ToString();
                     }
 
                     return DRStaticData.WindowsEnvironment.Win32ErrorMessages.NOT_AVAILABLE_NA_STRING;
@@ -1208,11 +1208,11 @@ namespace DeviceRemover.Globals
                                     byte[] buffer = rkMounted.GetValue(valueName, null) as byte[];
                                     // The binary data is decoded as UTF-16 text so it can be
                                     // compared with the native device path prefix.
-                                    string buffer2 = Encoding.Unicode.GetString(buffer);
+                                    string valueText = Encoding.Unicode.GetString(buffer);
 
-                                    if (buffer2.StartsWith(DRStaticData.HardwareAndDevicesInformation.NativeDevicePathTrailerString, StringComparison.InvariantCultureIgnoreCase))
+                                    if (valueText.StartsWith(DRStaticData.HardwareAndDevicesInformation.NativeDevicePathTrailerString, StringComparison.InvariantCultureIgnoreCase))
                                     {
-                                        mountedDevices.Add(valueName, buffer2);
+                                        mountedDevices.Add(valueName, valueText);
                                     }
                                     else
                                     {

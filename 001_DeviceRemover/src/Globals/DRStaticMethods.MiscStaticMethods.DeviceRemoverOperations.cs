@@ -954,12 +954,12 @@ namespace DeviceRemover.Globals
 					}
 					
 					// Save autocomplete entries to file ...
-					using (XmlTextWriter xmlTextWrtier = new XmlTextWriter(DRStaticData.DeviceRemoverConfiguration.ApplicationAutoCompleteDatabaseFile, Encoding.Unicode))
+					using (XmlTextWriter xmlTextWriter = new XmlTextWriter(DRStaticData.DeviceRemoverConfiguration.ApplicationAutoCompleteDatabaseFile, Encoding.Unicode))
 					{
-						xmlTextWrtier.Formatting = Formatting.Indented;
-						xmlDocument.Save(xmlTextWrtier);
-						xmlTextWrtier.Flush();
-						xmlTextWrtier.Close();
+						xmlTextWriter.Formatting = Formatting.Indented;
+						xmlDocument.Save(xmlTextWriter);
+						xmlTextWriter.Flush();
+						xmlTextWriter.Close();
 					}
 				}
 			}

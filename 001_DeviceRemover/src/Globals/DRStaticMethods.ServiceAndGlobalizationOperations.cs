@@ -1267,7 +1267,7 @@ namespace DeviceRemover.Globals
                     int _msec = 0;
 
                     string _dtString = dateTimeString;
-                    string _ref = string.Empty;
+                    string fieldText = string.Empty;
 
                     // Input is a 25-character CIM datetime, yyyymmddHHMMSS.mmmmmmsUUU. Any other
                     // length, or an unparsable field, returns DateTime.MinValue.
@@ -1284,49 +1284,49 @@ namespace DeviceRemover.Globals
 
                     // Fields of all '*' keep their defaults: current year, month 1, day 1, and
                     // zero for the time parts.
-                    _ref = _dtString.Substring(0, 4);
-                    if ("****" != _ref)
+                    fieldText = _dtString.Substring(0, 4);
+                    if ("****" != fieldText)
                     {
-                        _year = Int32.Parse(_ref);
+                        _year = Int32.Parse(fieldText);
                     }
 
-                    _ref = _dtString.Substring(4, 2);
-                    if ("**" != _ref)
+                    fieldText = _dtString.Substring(4, 2);
+                    if ("**" != fieldText)
                     {
-                        _month = Int32.Parse(_ref);
+                        _month = Int32.Parse(fieldText);
                     }
 
-                    _ref = _dtString.Substring(6, 2);
-                    if ("**" != _ref)
+                    fieldText = _dtString.Substring(6, 2);
+                    if ("**" != fieldText)
                     {
-                        _day = Int32.Parse(_ref);
+                        _day = Int32.Parse(fieldText);
                     }
 
-                    _ref = _dtString.Substring(8, 2);
-                    if ("**" != _ref)
+                    fieldText = _dtString.Substring(8, 2);
+                    if ("**" != fieldText)
                     {
-                        _hour = Int32.Parse(_ref);
+                        _hour = Int32.Parse(fieldText);
                     }
 
-                    _ref = _dtString.Substring(10, 2);
-                    if ("**" != _ref)
+                    fieldText = _dtString.Substring(10, 2);
+                    if ("**" != fieldText)
                     {
-                        _min = Int32.Parse(_ref);
+                        _min = Int32.Parse(fieldText);
                     }
 
-                    _ref = _dtString.Substring(12, 2);
-                    if ("**" != _ref)
+                    fieldText = _dtString.Substring(12, 2);
+                    if ("**" != fieldText)
                     {
-                        _sec = Int32.Parse(_ref);
+                        _sec = Int32.Parse(fieldText);
                     }
 
                     // Only the first 3 of the 6 fractional digits (offset 15) are read, as
                     // milliseconds. The UTC offset at offset 21 is ignored, so the result is the
                     // local wall-clock value as written.
-                    _ref = _dtString.Substring(15, 3);
-                    if ("***" != _ref)
+                    fieldText = _dtString.Substring(15, 3);
+                    if ("***" != fieldText)
                     {
-                        _msec = Int32.Parse(_ref);
+                        _msec = Int32.Parse(fieldText);
                     }
 
                     DateTime dt = new DateTime(_year, _month, _day,
@@ -1346,7 +1346,7 @@ namespace DeviceRemover.Globals
                 (bool booleanValue)
             {
                 Exception ex = null;
-                string _test = string.Empty;
+                string yesNoText = string.Empty;
                 try
                 {
                     if (booleanValue)
@@ -1356,10 +1356,10 @@ namespace DeviceRemover.Globals
                         if (DRStaticMethods.BinaryImageOperations.
                              GetStringEntryFromPEBinaryLocalized("user32.dll",
                              0x325,
-                             ref _test,
+                             ref yesNoText,
                              ref ex))
                         {
-                            return _test.Replace("&", string.Empty);
+                            return yesNoText.Replace("&", string.Empty);
                         } // end if
                     }
                     else
@@ -1368,10 +1368,10 @@ namespace DeviceRemover.Globals
                         if (DRStaticMethods.BinaryImageOperations.
                             GetStringEntryFromPEBinaryLocalized("user32.dll",
                             0x326,
-                            ref _test,
+                            ref yesNoText,
                             ref ex))
                         {
-                            return _test.Replace("&", string.Empty);
+                            return yesNoText.Replace("&", string.Empty);
                         } // end if
 
                     } // end else
@@ -1397,10 +1397,10 @@ namespace DeviceRemover.Globals
                 {
                     // The 3-digit minute offset at position 22 is reformatted as hh:mm after the
                     // sign at position 21 before being parsed with the "zzz" specifier.
-                    Int32 _tmp =
+                    Int32 offsetMinutes =
                         Math.Abs(Int32.Parse(utcString.Substring(22, 3)));
-                    string _tzOffset = (_tmp / 60).ToString
-                        ("D2") + ":" + (_tmp % 60).ToString("D2");
+                    string _tzOffset = (offsetMinutes / 60).ToString
+                        ("D2") + ":" + (offsetMinutes % 60).ToString("D2");
                     utcString = utcString.Substring(0, 22) + _tzOffset;
 
                     return DateTime.ParseExact(utcString,

@@ -712,8 +712,8 @@ namespace DeviceRemover.Globals
                         // image. The architecture-neutral struct reads only the leading file
                         // header, which has the same layout in 32-bit and 64-bit images.
                         DRWin32API.ImageHelperAPI.LOADED_IMAGE loadedImage = DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.ImageHelperAPI.LOADED_IMAGE>.PtrToStructure(libraryHandle);
-                        DRWin32API.ImageHelperAPI.IMAGE_NT_HEADERS_ARCHITECTURE_NEUTRAL notHeader = DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.ImageHelperAPI.IMAGE_NT_HEADERS_ARCHITECTURE_NEUTRAL>.PtrToStructure(loadedImage.FileHeader);
-                        machineType = notHeader.FileHeader.MachineSignature;
+                        DRWin32API.ImageHelperAPI.IMAGE_NT_HEADERS_ARCHITECTURE_NEUTRAL ntHeaders = DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.ImageHelperAPI.IMAGE_NT_HEADERS_ARCHITECTURE_NEUTRAL>.PtrToStructure(loadedImage.FileHeader);
+                        machineType = ntHeaders.FileHeader.MachineSignature;
                     }
                     return machineType;
                 }

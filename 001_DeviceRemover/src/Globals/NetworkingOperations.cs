@@ -126,7 +126,7 @@ namespace DeviceRemover.Globals
             /// <param name="downloadsFinishedDelegate">A delegate to a method that receives the download success</param>
             public static void DownloadFileWithDownloadProgress(Control owner, String downloadsDescription, List<InternetDownloadPackage> internetDownloadPackages, Action<Boolean> downloadsFinishedDelegate)
             {
-                DRProgressStatusMessagesForm degProgressMessagesForm = null;
+                DRProgressStatusMessagesForm progressMessagesForm = null;
 
                 try
                 {
@@ -137,23 +137,23 @@ namespace DeviceRemover.Globals
                     if (internetDownloadPackages == null || internetDownloadPackages.Count == 0)
                         throw new Exception("The parameter \"internetDownloadPackages\" must be valid and contain at least one valid download package.");
 
-                    degProgressMessagesForm = new DRProgressStatusMessagesForm();
-                    Object[] dynamicParameter = new Object[] { owner, degProgressMessagesForm, internetDownloadPackages, downloadsFinishedDelegate };
+                    progressMessagesForm = new DRProgressStatusMessagesForm();
+                    Object[] dynamicParameter = new Object[] { owner, progressMessagesForm, internetDownloadPackages, downloadsFinishedDelegate };
 
                     #region Setup progress messages form
 
-                    degProgressMessagesForm.Text = DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion + " - File download ...";
-                    degProgressMessagesForm.OperationType = "Downloading files";
-                    degProgressMessagesForm.OperationDescription = downloadsDescription;
-                    degProgressMessagesForm.LockControls(true);
-                    degProgressMessagesForm.Show(owner);
-                    degProgressMessagesForm.BringToFront();
-                    degProgressMessagesForm.ReportOperationStatus(DRDataStructures.OperationProgressStatus.OperationPending);
+                    progressMessagesForm.Text = DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion + " - File download ...";
+                    progressMessagesForm.OperationType = "Downloading files";
+                    progressMessagesForm.OperationDescription = downloadsDescription;
+                    progressMessagesForm.LockControls(true);
+                    progressMessagesForm.Show(owner);
+                    progressMessagesForm.BringToFront();
+                    progressMessagesForm.ReportOperationStatus(DRDataStructures.OperationProgressStatus.OperationPending);
                     #endregion
                     #region Write initial messages
 
-                    degProgressMessagesForm.WriteMessageLine("Initializing file download ...");
-                    degProgressMessagesForm.WriteMessageLine("Total downloads in queue: " + internetDownloadPackages.Count.ToString());
+                    progressMessagesForm.WriteMessageLine("Initializing file download ...");
+                    progressMessagesForm.WriteMessageLine("Total downloads in queue: " + internetDownloadPackages.Count.ToString());
 
                     #endregion
                     #region Spawn download thread
@@ -166,8 +166,8 @@ namespace DeviceRemover.Globals
                 }
                 catch (Exception ex)
                 {
-                    if (degProgressMessagesForm != null)
-                        degProgressMessagesForm.ReportOperationStatus(DRDataStructures.OperationProgressStatus.OperationFailed);
+                    if (progressMessagesForm != null)
+                        progressMessagesForm.ReportOperationStatus(DRDataStructures.OperationProgressStatus.OperationFailed);
                     if (downloadsFinishedDelegate != null && owner != null)
                         owner.Invoke(downloadsFinishedDelegate, false);
 
@@ -570,11 +570,11 @@ namespace DeviceRemover.Globals
             {
                 try
                 {
-                    IPAddress addy;
+                    IPAddress ipAddress;
 
                     // Parse the address identifier and return the inferred address family
-                    if (IPAddress.TryParse(networkIdentifier, out addy))
-                        return addy.AddressFamily;
+                    if (IPAddress.TryParse(networkIdentifier, out ipAddress))
+                        return ipAddress.AddressFamily;
                     else
                         return AddressFamily.Unknown;
                 }
