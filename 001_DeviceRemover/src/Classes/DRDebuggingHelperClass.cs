@@ -73,7 +73,7 @@ namespace DeviceRemover.Classes
 		{
 			try
 			{
-				this.SetLastWin32Exception(0);
+				this.SetLastWin32Exception(SystemErrorCodes.ERROR_SUCCESS);
 
 				return DebuggingErrorHandlingAPI.SymGetOptions();
 			}
@@ -90,7 +90,7 @@ namespace DeviceRemover.Classes
 				UInt32 searchPathSize = 520; /* MAX_PATH * 2 */
 				StringBuilder searchPath = new StringBuilder((Int32)searchPathSize);
 
-				this.SetLastWin32Exception(0);
+				this.SetLastWin32Exception(SystemErrorCodes.ERROR_SUCCESS);
 
 				if (!DebuggingErrorHandlingAPI.SymGetSearchPath(this.hProcess, searchPath, searchPathSize))
 					throw new Win32Exception();
@@ -104,7 +104,7 @@ namespace DeviceRemover.Classes
 		{
 			try
 			{
-				this.SetLastWin32Exception(0);
+				this.SetLastWin32Exception(SystemErrorCodes.ERROR_SUCCESS);
 
 				this.symOptions = DebuggingErrorHandlingAPI.SymSetOptions(options);
 
@@ -117,7 +117,7 @@ namespace DeviceRemover.Classes
 		{
 			try
 			{
-				this.SetLastWin32Exception(0);
+				this.SetLastWin32Exception(SystemErrorCodes.ERROR_SUCCESS);
 
 				if (!DebuggingErrorHandlingAPI.SymInitialize(this.hProcess, userSearchPath, invadeProcess))
 					throw new Win32Exception();
@@ -130,7 +130,7 @@ namespace DeviceRemover.Classes
 		{
 			try
 			{
-				this.SetLastWin32Exception(0);
+				this.SetLastWin32Exception(SystemErrorCodes.ERROR_SUCCESS);
 
 				// The delegate is kept in a field and pinned by a GCHandle so the collector cannot
 				// reclaim it while native code still holds the callback pointer.
@@ -200,7 +200,7 @@ namespace DeviceRemover.Classes
 
 			try
 			{
-				SetLastWin32Exception(0);
+				SetLastWin32Exception(SystemErrorCodes.ERROR_SUCCESS);
 
 				using (Process currentProcess = Process.GetCurrentProcess())
 				{

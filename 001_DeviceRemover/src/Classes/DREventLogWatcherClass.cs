@@ -374,7 +374,7 @@ namespace DeviceRemover.Classes
             {
                 if (error == null)
                 {
-                    lastException = new Exception(new Win32Exception(0).Message);
+                    lastException = new Exception(new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS).Message);
                 }
 
                 else

@@ -155,7 +155,7 @@ namespace DeviceRemover.Classes
 					hasLastException = false;
 					// Clearing keeps a non-null LastException whose message comes from Win32 error
 					// code zero.
-					lastException = new Exception(new Win32Exception(0).Message);
+					lastException = new Exception(new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS).Message);
 				} else {
 					hasLastException = true;
 					lastException = error;

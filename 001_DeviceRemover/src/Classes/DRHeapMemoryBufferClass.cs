@@ -129,13 +129,13 @@ namespace DeviceRemover.Classes
 
 		internal DRHeapMemoryBufferClass()
 		{
-			this.exceptionSuccess = new Win32Exception(0);
+			this.exceptionSuccess = new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS);
 		}
 
 		internal DRHeapMemoryBufferClass(bool useProcessOwnHeap)
 		{
 			this.useProcessHeap = useProcessOwnHeap;
-			this.exceptionSuccess = new Win32Exception(0);
+			this.exceptionSuccess = new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS);
 		}
 
 		internal Exception LastError

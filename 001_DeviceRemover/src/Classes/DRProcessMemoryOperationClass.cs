@@ -25,7 +25,7 @@ namespace DeviceRemover.Classes
                 if (win32Error == null)
                 {
                     lastWin32ErrorCode = 0;
-                    lastWin32Exception = new Win32Exception(0);
+                    lastWin32Exception = new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS);
                 }
                 else
                 {

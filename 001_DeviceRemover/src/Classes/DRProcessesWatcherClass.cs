@@ -267,7 +267,7 @@ namespace DeviceRemover.Classes {
 					// Success is recorded as a non-null exception holding the Win32 message for
 					// code 0, not as null, so callers read LastException.Message without a null
 					// check; the event handlers set null on success instead.
-					lastException = new Exception((new System.ComponentModel.Win32Exception(0)).Message);
+					lastException = new Exception((new System.ComponentModel.Win32Exception(Globals.DRWin32API.SystemErrorCodes.ERROR_SUCCESS)).Message);
 				} else {
 					lastException = error;
 				}

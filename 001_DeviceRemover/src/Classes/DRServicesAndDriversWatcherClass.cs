@@ -364,7 +364,7 @@ namespace DeviceRemover.Classes
                 //Check if an exception is given
                 if (error == null)
                 {
-                    lastException = new Exception(new System.ComponentModel.Win32Exception(0).Message);
+                    lastException = new Exception(new System.ComponentModel.Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS).Message);
                 }
                 //Set from parameter
                 else

@@ -84,7 +84,7 @@ namespace DeviceRemover.Classes
 
         public DRVMMemoryBufferClass()
         {
-            exceptionSuccess = new Win32Exception(0);
+            exceptionSuccess = new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS);
 
             // The handle is opened on the tool's own process id with VM operation access only. The
             // constructor throws if the process cannot be opened.

@@ -410,7 +410,7 @@ namespace DeviceRemover.Classes
             {
                 isAtomicOperationRunning = true;
                 if (error == null)
-                    lastException = new Exception(new Win32Exception(0).Message);
+                    lastException = new Exception(new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS).Message);
                 else
                     lastException = error;
             }

@@ -190,7 +190,7 @@ namespace DeviceRemover.Classes
 			{
 				// The default state is "no error": a Win32Exception with code 0 paired with
 				// NO_ERROR.
-				Exception = new System.ComponentModel.Win32Exception(0);
+				Exception = new System.ComponentModel.Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS);
 				ErrCode = WNetErrorCodes.NO_ERROR;
 			}
 
@@ -570,7 +570,7 @@ namespace DeviceRemover.Classes
 					// a later WNetGetLastError does not report text left over from an earlier,
 					// unrelated call.
 					NetworkManagementAPI.WNetSetLastError(WNetErrorCodes.NO_ERROR,
-						(new System.ComponentModel.Win32Exception(0)).Message,
+						(new System.ComponentModel.Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS)).Message,
 						(new System.ComponentModel.Win32Exception(4985)).Message);
 
 					// RESOURCE_CONTEXT with a null container enumerates the disk resources in the
@@ -889,7 +889,7 @@ namespace DeviceRemover.Classes
 					List<SERVER_INFO_101> lServerInfoList = new List<SERVER_INFO_101>();
 
 					NetworkManagementAPI.WNetSetLastError(WNetErrorCodes.NO_ERROR,
-						(new System.ComponentModel.Win32Exception(0)).Message,
+						(new System.ComponentModel.Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS)).Message,
 						(new System.ComponentModel.Win32Exception(4985)).Message);
 
 					// A null server name makes NetServerEnum query from the local machine.

@@ -101,8 +101,7 @@ namespace DeviceRemover.Classes
         {
             if (infFileSections == null)
             {
-                // ERROR_INVALID_HANDLE (6): no INF file is open.
-                LastErrorInformation = new Win32Exception(6, "No INF file is open.");
+                LastErrorInformation = new Win32Exception((int)Globals.DRWin32API.Win32ErrorCode.ERROR_INVALID_HANDLE, "No INF file is open.");
 
                 return null;
             }

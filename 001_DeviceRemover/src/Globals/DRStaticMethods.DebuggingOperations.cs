@@ -484,7 +484,7 @@ namespace DeviceRemover.Globals
 
                     if (string.IsNullOrEmpty(debuggerCommandLine) || (debuggerCommandLine.Trim().Length == 0))
                     {
-                        throw new Win32Exception(2, "No system debugger is registered (AeDebug\\Debugger).");
+                        throw new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND, "No system debugger is registered (AeDebug\\Debugger).");
                     }
 
                     // The placeholders are filled in order: first the process id, then the event.

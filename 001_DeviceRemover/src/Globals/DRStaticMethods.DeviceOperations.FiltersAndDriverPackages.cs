@@ -391,7 +391,7 @@ namespace DeviceRemover.Globals
                 {
                     if (string.IsNullOrEmpty(infFileName) || !DRStaticMethods.FileSystemOperations.FileSystemObjectExists(infFileName))
                     {
-                        throw new Win32Exception(2, "The driver package INF file \"" + infFileName + "\" does not exist.");
+                        throw new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND, "The driver package INF file \"" + infFileName + "\" does not exist.");
                     }
 
                     bool needReboot;

@@ -193,10 +193,9 @@ namespace DeviceRemover.Globals
                                             }
                                         else
                                             {
-                                                // Win32 error code 2 is ERROR_FILE_NOT_FOUND.
                                                 // Callers see the same code the system would report
                                                 // for a missing file.
-                                                throw new Win32Exception(2, "Missing " + DRStaticData.DeviceRemoverConfiguration.ApplicationAutoCompleteDatabaseFile);
+                                                throw new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_FILE_NOT_FOUND, "Missing " + DRStaticData.DeviceRemoverConfiguration.ApplicationAutoCompleteDatabaseFile);
                                             }
                                     }
 

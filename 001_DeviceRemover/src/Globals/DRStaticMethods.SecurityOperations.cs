@@ -587,7 +587,7 @@ namespace DeviceRemover.Globals
 					// Not protected is reported as ERROR_FILE_NOT_FOUND (or success); any other error
 					// means the check itself failed.
 					int lastError = Marshal.GetLastWin32Error();
-					if ((lastError != 0) && (lastError != (int)Win32ErrorCode.ERROR_FILE_NOT_FOUND))
+					if ((lastError != (int)Win32ErrorCode.ERROR_SUCCESS) && (lastError != (int)Win32ErrorCode.ERROR_FILE_NOT_FOUND))
 					{
 						throw new Win32Exception(lastError);
 					}

@@ -406,7 +406,7 @@ namespace DeviceRemover.Globals
                     }
                     // Error code 0 marks success, so a caller can read win32Exception without
                     // testing for null.
-                    win32Exception = new Win32Exception(0);
+                    win32Exception = new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS);
                     return true;
                 } // end try
                 catch
@@ -596,7 +596,7 @@ namespace DeviceRemover.Globals
                         // Start value 2 always reads the local registry, whatever
                         // targetMachineName is. Only the presence of DelayedAutoStart is checked,
                         // not its value, so a value of 0 still reports "Delayed-Flag: 1".
-                        case 2:
+                        case (int)DRWin32API.ServiceEnablingStates.SERVICE_AUTO_START:
                             try
                             {
                                 using (RegistryKey localMachineKey =

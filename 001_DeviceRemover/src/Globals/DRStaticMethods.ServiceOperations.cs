@@ -119,8 +119,7 @@ namespace DeviceRemover.Globals
                 DRVMMemoryBufferClass<QUERY_SERVICE_CONFIG> drVMBuffer = new DRVMMemoryBufferClass<QUERY_SERVICE_CONFIG>();
                 try
                 {
-                    // 0x80000000U is the generic read right passed to OpenSCManager.
-                    scHandle = Advapi32API.OpenSCManager(machineName, null, 0x80000000U);
+                    scHandle = Advapi32API.OpenSCManager(machineName, null, DRConstants.GENERIC_READ);
                     UInt32 returnedLength;
                     if (scHandle != IntPtr.Zero)
                     {
