@@ -333,7 +333,7 @@ namespace DeviceRemover.Classes
             if (this.drListViewExClassFoundDevices.SelectedItems.Count != 0)
             {
                 DeviceInstanceObject diTemp = this.drListViewExClassFoundDevices.SelectedItems[0].Tag as DeviceInstanceObject;
-                this.drToolStripMenuItemClassDeviceDetails.Image = diTemp.DeviceClassIcon as Image;
+                this.drToolStripMenuItemClassDeviceDetails.Image = diTemp.DeviceClassIcon;
                 this.drToolStripMenuItemClassDeviceProperties.Image = this.drToolStripMenuItemClassDeviceDetails.Image;
             }
             else

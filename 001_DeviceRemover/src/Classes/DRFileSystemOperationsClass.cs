@@ -775,8 +775,7 @@ namespace DeviceRemover.Classes
                 {
                     try
                     {
-                        Boolean canSeek = fileStream.CanSeek;
-                        return !canSeek;
+                        return !fileStream.CanSeek;
                     }
                     catch
                     {

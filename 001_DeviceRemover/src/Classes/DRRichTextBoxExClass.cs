@@ -387,7 +387,7 @@ namespace DeviceRemover.Classes
       /// </summary>
       private Object DeviceRemoverOperations_DeviceRemoverInternalEvent(Object deviceRemoverEvent, Object wParam, Object lParam)
       {
-         return (Object)DRStaticMethods.DeviceRemoverOperations.HandleDeviceRemoverInternalEvent(this, deviceRemoverEvent, wParam, lParam);
+         return DRStaticMethods.DeviceRemoverOperations.HandleDeviceRemoverInternalEvent(this, deviceRemoverEvent, wParam, lParam);
       }
 
       /// <summary>

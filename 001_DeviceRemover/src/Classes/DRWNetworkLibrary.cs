@@ -1742,7 +1742,7 @@ namespace DeviceRemover.Classes
 					}
 					else
 					{
-						WNErrorHandling.WNSetLastException(ref lastException, (WNetErrorCodes)retVal);
+						WNErrorHandling.WNSetLastException(ref lastException, retVal);
 						return null;
 					}
 				}
@@ -1878,7 +1878,7 @@ namespace DeviceRemover.Classes
 						}
 						else
 						{
-							WNErrorHandling.WNSetLastException(ref lastException, (WNetErrorCodes)retVal);
+							WNErrorHandling.WNSetLastException(ref lastException, retVal);
 						}
 					}
 				}
@@ -1965,7 +1965,7 @@ namespace DeviceRemover.Classes
 						}
 						else
 						{
-							WNErrorHandling.WNSetLastException(ref lastException, (WNetErrorCodes)retVal);
+							WNErrorHandling.WNSetLastException(ref lastException, retVal);
 						}
 					}
 				}

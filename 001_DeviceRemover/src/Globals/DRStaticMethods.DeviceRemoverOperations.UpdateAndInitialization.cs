@@ -631,7 +631,7 @@ namespace DeviceRemover.Globals
 
                         if (DRStaticMethods.FileSystemOperations.FileSystemObjectExists(deviceRemoverInteropLibraryPath))
                         {
-                            var deviceRemoverInteropLibraryPEFileDateTimeStamp = new DateTime();
+                            DateTime deviceRemoverInteropLibraryPEFileDateTimeStamp;
                             DateTime builtInDeviceRemoverInteropLibraryPEFileDateTimeStamp;
                             // The PE header link timestamps of the file on disk and of the bundled
                             // image are compared, not their version resources.

@@ -258,7 +258,7 @@ namespace DeviceRemover.Globals
                     {
                         // The unnamed default value holds the open command, often a quoted
                         // executable followed by arguments.
-                        defaultWebBrowser = subKey.GetValue((string)null, String.Empty).ToString().ToLowerInvariant();
+                        defaultWebBrowser = subKey.GetValue(null, String.Empty).ToString().ToLowerInvariant();
                         if (String.IsNullOrEmpty(defaultWebBrowser))
                         {
                             throw new Exception("Could not find System Standard Web Browser");

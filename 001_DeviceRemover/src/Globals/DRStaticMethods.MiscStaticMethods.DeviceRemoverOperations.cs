@@ -462,7 +462,7 @@ namespace DeviceRemover.Globals
 
 																	// The quoted file name is passed as both the display
 																	// name and the path.
-																	DRStaticMethods.ProcessOperations.ExecuteApplication_NonElevatedIfPossible_ThrowsException(fileName, fileName, arguments, (Icon)null);
+																	DRStaticMethods.ProcessOperations.ExecuteApplication_NonElevatedIfPossible_ThrowsException(fileName, fileName, arguments, null);
 																	break;
 
 																case DrDts.UserContextLevels.AdminLevel:

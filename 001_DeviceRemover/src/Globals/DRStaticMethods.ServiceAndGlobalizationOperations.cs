@@ -1239,11 +1239,9 @@ namespace DeviceRemover.Globals
                     // Adding the span to DateTime.MinValue and formatting HH:mm:ss drops whole
                     // days. For example 1.02:03:04 gives "02:03:04"; a negative span throws and
                     // the message is returned instead.
-                    DateTime _dt = DateTime.MinValue;
-                    DateTime _dt2 = _dt.Add(timeSpan);
+                    DateTime _dt2 = DateTime.MinValue.Add(timeSpan);
 
-                    string _retString = _dt2.ToString("HH:mm:ss");
-                    return _retString;
+                    return _dt2.ToString("HH:mm:ss");
                 }
                 catch (Exception ex)
                 {

@@ -78,7 +78,7 @@ namespace DeviceRemover.Globals
                                 }
                             }
 
-                            drmsg.ShowMessageBox(theMessage.ToString(), DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion + " - Item Details ...",
+                            drmsg.ShowMessageBox(theMessage, DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion + " - Item Details ...",
                                                     MessageBoxButtons.OK, SystemIcons.Information.ToBitmap(), DRWin32API.BeepType.OK, owner);
                         }
                     }

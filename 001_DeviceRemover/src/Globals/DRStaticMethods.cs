@@ -47,7 +47,7 @@ namespace DeviceRemover.Globals
                     string platformString64 = "_64";
                     if (targetFWVersion == DRDataStructures.NETFrameworkVersions.vPlatformDepended)
                     {
-                        TargetNGenDirectory = DRStaticData.RuntimeEnvironmentInformation.NETRuntimeVersion.ToString();
+                        TargetNGenDirectory = DRStaticData.RuntimeEnvironmentInformation.NETRuntimeVersion;
                     }
                     else
                     {
@@ -620,8 +620,7 @@ namespace DeviceRemover.Globals
                     }
                     // The comparison ignores case, so "mz" also passes. A file shorter than 2
                     // bytes leaves zero bytes and fails the check.
-                    int IsMZHeadner = string.Compare(Encoding.Default.GetString(mzHeader), "MZ", StringComparison.InvariantCultureIgnoreCase);
-                    return (IsMZHeadner == 0);
+                    return (string.Compare(Encoding.Default.GetString(mzHeader), "MZ", StringComparison.InvariantCultureIgnoreCase) == 0);
                 }
                 catch
                 {

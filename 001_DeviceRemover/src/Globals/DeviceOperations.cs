@@ -777,8 +777,7 @@ namespace DeviceRemover.Globals
                                 // REG_MULTI_SZ is split into strings over dataLen bytes, for
                                 // example 22 bytes being "a\0bc\0\0" in UTF-16 giving { "a", "bc"
                                 // }.
-                                String[] srtValues = BinaryDataOperations.ConvertPtrToStringArrayUnicode(ptrBuffer, dataLen);
-                                return srtValues;
+                                return BinaryDataOperations.ConvertPtrToStringArrayUnicode(ptrBuffer, dataLen);
                             }
 
                         default: break;
