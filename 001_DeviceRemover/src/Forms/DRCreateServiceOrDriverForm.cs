@@ -229,7 +229,7 @@ namespace DeviceRemover.Forms
 
             // dwServiceType
 
-            DRWin32API.CreateServiceServiceType DesiredAccess_dwDesiredAccess = 0;
+            DRWin32API.CreateServiceServiceType serviceTypeFlags = 0;
 
             // dwStartType
 
@@ -252,7 +252,7 @@ namespace DeviceRemover.Forms
                     case "SERVICE_FILE_SYSTEM_DRIVER":
                         // 0x00000002
                         {
-                            DesiredAccess_dwDesiredAccess = DRWin32API.CreateServiceServiceType.SERVICE_FILE_SYSTEM_DRIVER;
+                            serviceTypeFlags = DRWin32API.CreateServiceServiceType.SERVICE_FILE_SYSTEM_DRIVER;
 
                             break;
                         }
@@ -260,7 +260,7 @@ namespace DeviceRemover.Forms
                     case "SERVICE_KERNEL_DRIVER":
                         // 0x00000001
                         {
-                            DesiredAccess_dwDesiredAccess = DRWin32API.CreateServiceServiceType.SERVICE_KERNEL_DRIVER;
+                            serviceTypeFlags = DRWin32API.CreateServiceServiceType.SERVICE_KERNEL_DRIVER;
 
                             break;
                         }
@@ -268,7 +268,7 @@ namespace DeviceRemover.Forms
                     case "SERVICE_WIN32_OWN_PROCESS":
                         // 0x00000010
                         {
-                            DesiredAccess_dwDesiredAccess = DRWin32API.CreateServiceServiceType.SERVICE_WIN32_OWN_PROCESS;
+                            serviceTypeFlags = DRWin32API.CreateServiceServiceType.SERVICE_WIN32_OWN_PROCESS;
 
                             break;
                         }
@@ -276,7 +276,7 @@ namespace DeviceRemover.Forms
                     case "SERVICE_WIN32_SHARE_PROCESS":
                         // 0x00000020
                         {
-                            DesiredAccess_dwDesiredAccess = DRWin32API.CreateServiceServiceType.SERVICE_WIN32_SHARE_PROCESS;
+                            serviceTypeFlags = DRWin32API.CreateServiceServiceType.SERVICE_WIN32_SHARE_PROCESS;
 
                             break;
                         }
@@ -288,7 +288,7 @@ namespace DeviceRemover.Forms
                 {
                     // SERVICE_INTERACTIVE_PROCESS is a flag bit, so it is ORed onto the type
                     // chosen above instead of replacing it.
-                    DesiredAccess_dwDesiredAccess = DesiredAccess_dwDesiredAccess | DRWin32API.CreateServiceServiceType.SERVICE_INTERACTIVE_PROCESS;
+                    serviceTypeFlags = serviceTypeFlags | DRWin32API.CreateServiceServiceType.SERVICE_INTERACTIVE_PROCESS;
                 }
 
                 // Service Starting Mode
@@ -441,7 +441,7 @@ namespace DeviceRemover.Forms
 
                     // CreateService receives the LocalService account name and a null password;
                     // a driver keeps null, as there the name is its driver object name.
-                    serviceStartNameUsername = (DesiredAccess_dwDesiredAccess & (DRWin32API.CreateServiceServiceType.SERVICE_WIN32_OWN_PROCESS | DRWin32API.CreateServiceServiceType.SERVICE_WIN32_SHARE_PROCESS)) != 0
+                    serviceStartNameUsername = (serviceTypeFlags & (DRWin32API.CreateServiceServiceType.SERVICE_WIN32_OWN_PROCESS | DRWin32API.CreateServiceServiceType.SERVICE_WIN32_SHARE_PROCESS)) != 0
                         ? @"NT AUTHORITY\" + "LocalService" : null;
                 }
 
@@ -629,7 +629,7 @@ namespace DeviceRemover.Forms
                     serviceName,
                     serviceDisplayName,
                     DRWin32API.CreateServiceDesiredAccess.SC_MANAGER_CREATE_SERVICE,
-                    DesiredAccess_dwDesiredAccess,
+                    serviceTypeFlags,
                     StartType_dwStartType,
                     ErrorControl_dwErrorControl,
                     binaryPathName,

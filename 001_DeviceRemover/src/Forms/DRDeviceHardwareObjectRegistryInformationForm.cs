@@ -448,17 +448,17 @@ namespace DeviceRemover.Forms
                     return;
                 }
 
-                String stricontargetkey = String.Empty;
+                String targetKeyPath = String.Empty;
 
                 //The following is because Registry.LocalMachine.OpenSubKey(J, M) will throw an arg.exception should the node be check without the top HKEY_LOCAL_MACHINE parent node in the targetkey
-                stricontargetkey          = (drTabControlClassDeviceOrDriverRegistryData.SelectedTab.Tag as RegistryKey).ToString();
+                targetKeyPath          = (drTabControlClassDeviceOrDriverRegistryData.SelectedTab.Tag as RegistryKey).ToString();
                 // Drops everything up to and including the first backslash, so
                 // "HKEY_LOCAL_MACHINE\SYSTEM\Foo" becomes "SYSTEM\Foo", the form the registry
                 // editor helper expects relative to the local machine hive. If the key string
                 // holds no backslash, IndexOf returns -1 and the whole string is kept.
-                stricontargetkey          = stricontargetkey.Substring(stricontargetkey.IndexOf("\\", StringComparison.InvariantCultureIgnoreCase) + 1);
+                targetKeyPath          = targetKeyPath.Substring(targetKeyPath.IndexOf("\\", StringComparison.InvariantCultureIgnoreCase) + 1);
 
-                RegistryOperations.OpenLMRegistryKeyInRegistryEditor_TrowsException(stricontargetkey);
+                RegistryOperations.OpenLMRegistryKeyInRegistryEditor_TrowsException(targetKeyPath);
             }
             catch (Exception ex)
             {

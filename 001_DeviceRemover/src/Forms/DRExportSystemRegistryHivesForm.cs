@@ -972,7 +972,7 @@ namespace DeviceRemover.Forms
                     // The options are read once before copying. Later clicks on the disabled
                     // groups cannot change a running export.
                     bool compressOutputFile = GetCheckBoxCheckStatus(drCheckBoxClassGZCompressTargetFiles);
-                    bool removeUncLeaEx = GetCheckBoxCheckStatus(drCheckBoxClassRemoveUncompressedAfterExport);
+                    bool removeUncompressedAfterExport = GetCheckBoxCheckStatus(drCheckBoxClassRemoveUncompressedAfterExport);
                     bool doGenerateMD5 = GetCheckBoxCheckStatus(drCheckBoxClassCreateMD5CheckSumFile);   
                     // Now use the Volume ShadowCopy Notifier instance
                     using (DRVSSVolmeShadowCopyClass drSShadowCopy = new DRVSSVolmeShadowCopyClass())
@@ -1053,7 +1053,7 @@ namespace DeviceRemover.Forms
                                                 renameExistingFile, doGenerateMD5, specialFiles, ref exportedFilesList);
                                         // This removes the uncompressed copy and its .md5. The .gz
                                         // and its own checksum stay in the folder.
-                                        if (removeUncLeaEx == true)
+                                        if (removeUncompressedAfterExport == true)
                                             RemoveUnNeededExportFiles(new string[] { systemStoreFile, systemStoreFile + ".md5" }, specialFiles);
                                     }
                                 }
@@ -1252,7 +1252,7 @@ namespace DeviceRemover.Forms
                         // because this code runs off the UI thread.
                         bool renameExistingFile = GetRadioButtonCheckStatus(drRadioButtonClassRenameExistingFile);
                         bool compressOutputFile = GetCheckBoxCheckStatus(drCheckBoxClassGZCompressTargetFiles);
-                        bool removeUncLeaEx = GetCheckBoxCheckStatus(drCheckBoxClassRemoveUncompressedAfterExport);
+                        bool removeUncompressedAfterExport = GetCheckBoxCheckStatus(drCheckBoxClassRemoveUncompressedAfterExport);
                         bool doGenerateMD5 = GetCheckBoxCheckStatus(drCheckBoxClassCreateMD5CheckSumFile);
 
                         // Determine what export function we have to use
@@ -1284,24 +1284,24 @@ namespace DeviceRemover.Forms
                             case RegistryExportMode.ExportBoth:
                                 {
                                     // Do the actual Export
-                                    ExportFile(exportFileName, targetKey, regPredefinedKey, compressOutputFile, removeUncLeaEx, 
+                                    ExportFile(exportFileName, targetKey, regPredefinedKey, compressOutputFile, removeUncompressedAfterExport, 
                                         renameExistingFile, true, doGenerateMD5, ref exportedFilesList);
                                     // Do the actual Export, now in textual format
-                                    ExportFile(exportFileNameTextual, targetKey, regPredefinedKey, compressOutputFile, removeUncLeaEx,
+                                    ExportFile(exportFileNameTextual, targetKey, regPredefinedKey, compressOutputFile, removeUncompressedAfterExport,
                                         renameExistingFile, false, doGenerateMD5, ref exportedFilesList);
                                     break;
                                 }
                             case RegistryExportMode.ExportBinary:
                                 {
                                     // Do the actual Export
-                                    ExportFile(exportFileName, targetKey, regPredefinedKey, compressOutputFile, removeUncLeaEx,
+                                    ExportFile(exportFileName, targetKey, regPredefinedKey, compressOutputFile, removeUncompressedAfterExport,
                                         renameExistingFile, true, doGenerateMD5, ref exportedFilesList);
                                     break;
                                 }
                             case RegistryExportMode.ExportTextual:
                                 {
                                     // Do the actual Export
-                                    ExportFile(exportFileNameTextual, targetKey, regPredefinedKey, compressOutputFile, removeUncLeaEx,
+                                    ExportFile(exportFileNameTextual, targetKey, regPredefinedKey, compressOutputFile, removeUncompressedAfterExport,
                                         renameExistingFile, false, doGenerateMD5, ref exportedFilesList);
                                     break;
                                 }

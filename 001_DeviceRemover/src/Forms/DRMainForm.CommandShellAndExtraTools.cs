@@ -572,13 +572,13 @@ namespace DeviceRemover.Forms
 
                 if (DRStaticData.DeviceRemoverEnvironment.ShutdownCancelReasonLocks.Count > 0)
                 {
-                    foreach (DRDataStructures.ApplicationShutdownLock desrCriticalLockOp in
+                    foreach (DRDataStructures.ApplicationShutdownLock shutdownLock in
                               DRStaticData.DeviceRemoverEnvironment.ShutdownCancelReasonLocks)
                     {
                         strbReasonShutdownCancelLocks.AppendLine(
                            "Operation Type: " +
-                           desrCriticalLockOp.ShutdownLockReason + "\r\nOperationDescription: " +
-                           desrCriticalLockOp.LockOperationDescription + "\r\n");
+                           shutdownLock.ShutdownLockReason + "\r\nOperationDescription: " +
+                           shutdownLock.LockOperationDescription + "\r\n");
 
                         // Pumps the message loop once per lock, which keeps the UI responsive
                         // while a long lock list is formatted. Any event handler that changes

@@ -176,20 +176,19 @@ namespace DeviceRemover.Forms
 					dioSelectedDevice = GetSelectedDevice();
 					string strLogMessageBuilder = string.Empty;
 					System.Reflection.PropertyInfo[] dioSelectedDevicePropertyInfos = dioSelectedDevice.GetType().GetProperties();
-					foreach (System.Reflection.PropertyInfo anydioPerp in dioSelectedDevicePropertyInfos) {
+					foreach (System.Reflection.PropertyInfo dioPropertyInfo in dioSelectedDevicePropertyInfos) {
 						try {
 							// Indexing [0] throws when the property has no Browsable attribute.
 							// The catch below swallows that, so only properties that explicitly
 							// carry Browsable(true) are written; properties without the attribute
 							// are skipped.
-							System.ComponentModel.BrowsableAttribute dioBrowsableAttribute = anydioPerp.GetCustomAttributes(typeof(System.ComponentModel.BrowsableAttribute), false)[0] as System.ComponentModel.BrowsableAttribute;
+							System.ComponentModel.BrowsableAttribute dioBrowsableAttribute = dioPropertyInfo.GetCustomAttributes(typeof(System.ComponentModel.BrowsableAttribute), false)[0] as System.ComponentModel.BrowsableAttribute;
 							if (dioBrowsableAttribute != null) {
 								if (dioBrowsableAttribute.Browsable) {
-									if (anydioPerp.PropertyType == typeof(string[])) {
-										string[] tempStringArray = anydioPerp.GetValue(dioSelectedDevice, null) as string[];
-										strLogMessageBuilder += anydioPerp.Name + ": " + DeviceRemover.Globals.DRStaticMethods.BinaryDataOperations.ReturnStringFromStringArray(tempStringArray, ";") + "\r\n";
+									if (dioPropertyInfo.PropertyType == typeof(string[])) {
+										strLogMessageBuilder += dioPropertyInfo.Name + ": " + DeviceRemover.Globals.DRStaticMethods.BinaryDataOperations.ReturnStringFromStringArray(dioPropertyInfo.GetValue(dioSelectedDevice, null) as string[], ";") + "\r\n";
 									} else {
-										strLogMessageBuilder += anydioPerp.Name + ": " + anydioPerp.GetValue(dioSelectedDevice, null) + "\r\n";
+										strLogMessageBuilder += dioPropertyInfo.Name + ": " + dioPropertyInfo.GetValue(dioSelectedDevice, null) + "\r\n";
 									}
 								}
 							}
@@ -243,8 +242,8 @@ namespace DeviceRemover.Forms
 					// the stored ID does not reach the wizard call.
 					DeviceRemover.Globals.DRStaticMethods.DeviceOperations.ShowDeviceProblenWizard_RunDLL(this.Handle, System.IntPtr.Zero, DeviceRemover.Globals.DRStaticData.WindowsEnvironment.MachineName, dioSelectedDevice.DeviceInstanceId.Trim(), System.IntPtr.Zero);
 				}
-			} catch (System.Exception exFndHWDTipDev) {
-				DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.ShowStandardErrorDialog(exFndHWDTipDev, this);
+			} catch (System.Exception ex) {
+				DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.ShowStandardErrorDialog(ex, this);
 			}
 		}
 
@@ -448,8 +447,8 @@ namespace DeviceRemover.Forms
 					} catch {
 						drPropertyGridClassServiceDriverFileVersionInformation.SelectedObject = null;
 					}
-				} catch (System.Exception edsoLstChngd) {
-					DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.ShowStandardErrorDialog(edsoLstChngd, this);
+				} catch (System.Exception ex) {
+					DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.ShowStandardErrorDialog(ex, this);
 				}
 			} else {
 				drPropertyGridClassSelectedServiceOrDriverProperty.SelectedObject = null;

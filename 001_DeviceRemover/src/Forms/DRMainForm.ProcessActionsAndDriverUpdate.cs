@@ -28,8 +28,8 @@ namespace DeviceRemover.Forms
         {
             Exception e1 = null;
             ListViewItem li1 = null;
-            Int32 i1 = 0;
-            String s1 = String.Empty;
+            Int32 processId = 0;
+            String processName = String.Empty;
 
             try
             {
@@ -37,21 +37,21 @@ namespace DeviceRemover.Forms
                 // The ProcessId and ProcessName subitems must exist on the context-menu item. If
                 // the tag is not a list item, the null reference is caught below, and that
                 // handler's own use of li1 then throws again.
-                i1 = Convert.ToInt32(li1.SubItems["ProcessId"].Text);
-                s1 = li1.SubItems["ProcessName"].Text;
+                processId = Convert.ToInt32(li1.SubItems["ProcessId"].Text);
+                processName = li1.SubItems["ProcessName"].Text;
 
                 if (DeviceRemover.Globals.DRStaticMethods.SecurityOperations.PromptForPrivilegedExecutionAffirmation(DRDataStructures.PrivilegedCommandType.OperatingSystemFilesModification | DRDataStructures.PrivilegedCommandType.OperatingSystemProcesses, ("ProcessDebugging").Split('|')) == DialogResult.Cancel) { return; }
 
                 // Only a definite True result warns. False or unknown results from the
                 // critical-process check go straight on.
-                if (DeviceRemover.Globals.DRStaticMethods.ProcessOperations.IsProcessCriticalSystemProcess(i1) == DRDataStructures.TriStateResult.True)
+                if (DeviceRemover.Globals.DRStaticMethods.ProcessOperations.IsProcessCriticalSystemProcess(processId) == DRDataStructures.TriStateResult.True)
                 {
-                    if (DRMessageBoxClass.Show("The process \"" + s1 + " [" + i1.ToString() + "]\" you selected seems to be a critical System Process and hence debugging it could crash your System or lead to instability. Do you really want to continue?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.No) { return; }
+                    if (DRMessageBoxClass.Show("The process \"" + processName + " [" + processId.ToString() + "]\" you selected seems to be a critical System Process and hence debugging it could crash your System or lead to instability. Do you really want to continue?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.No) { return; }
                 }
 
                 // This compares the pid with our own process, because attaching a debugger to this
                 // tool would suspend its own UI.
-                if (DeviceRemover.Globals.DRStaticData.DeviceRemoverProcess.ProcessId == i1)
+                if (DeviceRemover.Globals.DRStaticData.DeviceRemoverProcess.ProcessId == processId)
                 {
                     if (DRMessageBoxClass.Show("[WARNING!!!]\n\nYou are about to debug yourself, means the current running Device Remover Instance. Are you sure about that?", "WARNING: " + Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Cancel) { return; }
                 }
@@ -72,7 +72,7 @@ namespace DeviceRemover.Forms
 
                 try
                 {
-                    Process p1 = Process.GetProcessById(i1);
+                    Process p1 = Process.GetProcessById(processId);
                     // The dialog owns the Process object and disposes it on close, so it must not
                     // be wrapped in a using block here.
                     drmessageBoxFormEx1.ObjectsToDisposeOnClose.Add(p1);
@@ -84,13 +84,13 @@ namespace DeviceRemover.Forms
                 // named subitems, so the column order must stay id at index 1 and path at index 3.
                 if (drmessageBoxFormEx1.ShowMessageBox("Do you really want to debug the following Process:\n\nName: " + li1.Text + "\nModule Path: " + li1.SubItems[3].Text + "\nId: " + li1.SubItems[1].Text + "\n\nAre you really sure", Text, MessageBoxButtons.YesNo, SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Question, this) == DialogResult.Yes)
                 {
-                    string s2 = DeviceRemover.Globals.DRStaticMethods.ListViewOperations.GenerateListViewItemTextRepresentationByFirstItemText(li1.ListView as DRListViewExClass, li1);
+                    string processDescription = DeviceRemover.Globals.DRStaticMethods.ListViewOperations.GenerateListViewItemTextRepresentationByFirstItemText(li1.ListView as DRListViewExClass, li1);
 
-                    DeviceRemover.Globals.DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("Starting Debugging Session on Process:\n-----------------\n" + s2);
+                    DeviceRemover.Globals.DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.WriteMessageLog("Starting Debugging Session on Process:\n-----------------\n" + processDescription);
 
                     // The launcher reports failure through the ref exception rather than by
                     // throwing. Rethrowing it routes it into the shared message below.
-                    if (DeviceRemover.Globals.DRStaticMethods.DebuggingOperations.LaunchSystemDebuggerOnProcess(i1, ref e1) == false)
+                    if (DeviceRemover.Globals.DRStaticMethods.DebuggingOperations.LaunchSystemDebuggerOnProcess(processId, ref e1) == false)
                     {
                         throw e1;
                     }
@@ -98,7 +98,7 @@ namespace DeviceRemover.Forms
             }
             catch (Exception exception1)
             {
-                DRMessageBoxClass.Show("Could not start debugging on Process \"" + li1.Text + " [" + i1.ToString() + "]" + "\". Error: " + exception1.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                DRMessageBoxClass.Show("Could not start debugging on Process \"" + li1.Text + " [" + processId.ToString() + "]" + "\". Error: " + exception1.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 
             return;
@@ -112,9 +112,9 @@ namespace DeviceRemover.Forms
                 // This throws if the process has already exited. The outer handler then shows the
                 // error and no dialog appears.
                 Process p1 = Process.GetProcessById(Convert.ToInt32(li1.SubItems["ProcessId"].Text));
-                String s1 = li1.SubItems["ModuleName"].Text;
-                String s2 = DeviceRemover.Globals.DRStaticMethods.RuntimeOperations.GetObjectProperties(p1, false);
-                String s3 = DeviceRemover.Globals.DRStaticMethods.ListViewOperations.GetListViewItemProperties(li1, 0);
+                String modulePath = li1.SubItems["ModuleName"].Text;
+                String processProperties = DeviceRemover.Globals.DRStaticMethods.RuntimeOperations.GetObjectProperties(p1, false);
+                String processItemProperties = DeviceRemover.Globals.DRStaticMethods.ListViewOperations.GetListViewItemProperties(li1, 0);
 
                DRMessageBoxFormEx drmessageBoxFormEx1 = new DRMessageBoxFormEx();
                 drmessageBoxFormEx1.Height = 450;
@@ -192,9 +192,9 @@ namespace DeviceRemover.Forms
                     // The version tab is only added for files that load as a valid PE image. The
                     // file tab only needs the path to exist, so a non-PE file still gets file
                     // details.
-                    if (DeviceRemover.Globals.DRStaticMethods.BinaryImageOperations.IsFileValidPEByImageLoad(s1))
+                    if (DeviceRemover.Globals.DRStaticMethods.BinaryImageOperations.IsFileValidPEByImageLoad(modulePath))
                     {
-                        Icon i1 = DeviceRemover.Globals.DRStaticMethods.GraphicsOperations.GetExeApplicationIcon(s1, SystemIcons.Application);
+                        Icon i1 = DeviceRemover.Globals.DRStaticMethods.GraphicsOperations.GetExeApplicationIcon(modulePath, SystemIcons.Application);
 
                         // GetExeApplicationIcon is given a fallback but may still return null, so
                         // the system icon is substituted before ToBitmap.
@@ -203,19 +203,19 @@ namespace DeviceRemover.Forms
                             i1 = SystemIcons.Application;
                         }
 
-                        drmessageBoxFormEx1.AddTabPageWithPropertyGrid(FileVersionInfo.GetVersionInfo(s1), i1.ToBitmap(), "Selected Process file Version Details");
+                        drmessageBoxFormEx1.AddTabPageWithPropertyGrid(FileVersionInfo.GetVersionInfo(modulePath), i1.ToBitmap(), "Selected Process file Version Details");
                     }
 
-                    if (DeviceRemover.Globals.DRStaticMethods.FileSystemOperations.FileSystemObjectExists(s1))
+                    if (DeviceRemover.Globals.DRStaticMethods.FileSystemOperations.FileSystemObjectExists(modulePath))
                     {
-                        Icon i1 = DeviceRemover.Globals.DRStaticMethods.GraphicsOperations.GetExeApplicationIcon(s1, SystemIcons.Application);
+                        Icon i1 = DeviceRemover.Globals.DRStaticMethods.GraphicsOperations.GetExeApplicationIcon(modulePath, SystemIcons.Application);
 
                         if (i1 == null)
                         {
                             i1 = SystemIcons.Application;
                         }
 
-                        drmessageBoxFormEx1.AddTabPageWithPropertyGrid(new FileInfo(s1), i1.ToBitmap(), "Selected Process file Details");
+                        drmessageBoxFormEx1.AddTabPageWithPropertyGrid(new FileInfo(modulePath), i1.ToBitmap(), "Selected Process file Details");
                     }
                 }
                 catch { }
@@ -225,7 +225,7 @@ namespace DeviceRemover.Forms
                 drmessageBoxFormEx1.ObjectsToDisposeOnClose.Add(p1);
                 // The dialog is non-modal, so several property windows can stay open at once and
                 // each one disposes its own process.
-                drmessageBoxFormEx1.ShowMessageBoxNonModal("Process Information for Process:\n\n" + s2 + "\r\n" + s3, "Process Information for: " + p1.ProcessName + " [" + p1.Id.ToString() + "] ... - " + DeviceRemover.Globals.DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion, MessageBoxButtons.OK, li1.ImageList.Images[li1.ImageKey] as Bitmap, DRWin32API.BeepType.OK, this);
+                drmessageBoxFormEx1.ShowMessageBoxNonModal("Process Information for Process:\n\n" + processProperties + "\r\n" + processItemProperties, "Process Information for: " + p1.ProcessName + " [" + p1.Id.ToString() + "] ... - " + DeviceRemover.Globals.DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion, MessageBoxButtons.OK, li1.ImageList.Images[li1.ImageKey] as Bitmap, DRWin32API.BeepType.OK, this);
             }
             catch (Exception ex)
             {
@@ -287,17 +287,17 @@ namespace DeviceRemover.Forms
             try
             {
                 ListViewItem li1 = this.drContextMenuStripClassProcessesMenu.Tag as ListViewItem;
-                string s1 = DeviceRemover.Globals.DRStaticMethods.ListViewOperations.GenerateListViewItemTextRepresentationByFirstItemText(this.drListViewExClassSystemRunningProcesses, li1);
-                string s2 = string.Empty;
-                DeviceRemover.Globals.DRStaticMethods.FileSystemOperations.SaveStringToFile(s1, DeviceRemover.Globals.DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion + " - Saving Process Information ...", out s2);
+                string processText = DeviceRemover.Globals.DRStaticMethods.ListViewOperations.GenerateListViewItemTextRepresentationByFirstItemText(this.drListViewExClassSystemRunningProcesses, li1);
+                string savedFilePath = string.Empty;
+                DeviceRemover.Globals.DRStaticMethods.FileSystemOperations.SaveStringToFile(processText, DeviceRemover.Globals.DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion + " - Saving Process Information ...", out savedFilePath);
 
                 // An empty output path means the save was cancelled or did not happen, so no
                 // confirmation is shown.
-                if (!string.IsNullOrEmpty(s2))
+                if (!string.IsNullOrEmpty(savedFilePath))
                 {
                     DRMessageBoxFormEx drmessageBoxForm1 = new DRMessageBoxFormEx();
                     drmessageBoxForm1.Height = 400;
-                    drmessageBoxForm1.ShowMessageBox("The following Informaton:\n\n" + s1 + "\n\nhas been saved successfully to:\n\n\"" + s2 + "\"", "Saved Process Information ...", MessageBoxButtons.OK, SystemIcons.Information.ToBitmap(), DRWin32API.BeepType.OK, this);
+                    drmessageBoxForm1.ShowMessageBox("The following Informaton:\n\n" + processText + "\n\nhas been saved successfully to:\n\n\"" + savedFilePath + "\"", "Saved Process Information ...", MessageBoxButtons.OK, SystemIcons.Information.ToBitmap(), DRWin32API.BeepType.OK, this);
                 }
             }
             catch (Exception exception1)
@@ -313,9 +313,9 @@ namespace DeviceRemover.Forms
             try
             {
                 ListViewItem li1 = this.drContextMenuStripClassProcessesMenu.Tag as ListViewItem;
-                string s1 = DeviceRemover.Globals.DRStaticMethods.ListViewOperations.GetListViewItemProperties(li1, 0);
+                string processProperties = DeviceRemover.Globals.DRStaticMethods.ListViewOperations.GetListViewItemProperties(li1, 0);
 
-                DeviceRemover.Globals.DRStaticMethods.PrintingOperations.PrintStringWithPhysicalPrinter("Process Details for Process named " + li1.Text + " on " + DeviceRemover.Globals.DRStaticData.WindowsEnvironment.MachineName, s1, "Process Details for Process named " + li1.Text + " on " + DeviceRemover.Globals.DRStaticData.WindowsEnvironment.MachineName, true);
+                DeviceRemover.Globals.DRStaticMethods.PrintingOperations.PrintStringWithPhysicalPrinter("Process Details for Process named " + li1.Text + " on " + DeviceRemover.Globals.DRStaticData.WindowsEnvironment.MachineName, processProperties, "Process Details for Process named " + li1.Text + " on " + DeviceRemover.Globals.DRStaticData.WindowsEnvironment.MachineName, true);
             }
             catch (Exception exception1)
             {
@@ -329,11 +329,11 @@ namespace DeviceRemover.Forms
         {
             try
             {
-                DRToolStripMenuItemClass dritemConext = sender as DRToolStripMenuItemClass;
+                DRToolStripMenuItemClass clickedMenuItem = sender as DRToolStripMenuItemClass;
                 // Upper-casing the tag lets it match the switch labels however the designer
                 // spelled them. A sender that is not this menu item type, or a null tag, throws
                 // and goes to the error dialog.
-                String s1 = (dritemConext.Tag as String).ToUpperInvariant();
+                String windowCommand = (clickedMenuItem.Tag as String).ToUpperInvariant();
 
                 // The process id comes from the tag of the window submenu, not from the clicked
                 // item. The sender's tag only names the command, so the submenu tag must be set
@@ -350,7 +350,7 @@ namespace DeviceRemover.Forms
                         throw new Win32Exception(1400);
                     }
 
-                    switch (s1)
+                    switch (windowCommand)
                     {
                         case "FRONT":
                             {
@@ -423,7 +423,7 @@ namespace DeviceRemover.Forms
 
                     // Unknown tags fall through the default case and are still logged with the
                     // window handle and its current text.
-                    WriteMessageLog("Window Command \"" + dritemConext + "\" on Window [" + h1.ToString() + "], Window Text:  \"" + DeviceRemover.Globals.DRWin32API.User32API.GetWindowText(h1) + "\" ...");
+                    WriteMessageLog("Window Command \"" + clickedMenuItem + "\" on Window [" + h1.ToString() + "], Window Text:  \"" + DeviceRemover.Globals.DRWin32API.User32API.GetWindowText(h1) + "\" ...");
                 }
             }
             catch (Exception exception1)
@@ -480,9 +480,9 @@ namespace DeviceRemover.Forms
         {
             try
             {
-                String s1 = backupBinaryFileForServicedrToolStripMenuItemClass.Tag as String;
+                String serviceName = backupBinaryFileForServicedrToolStripMenuItemClass.Tag as String;
                 // The entry is found by the whole text of its first column, ignoring case.
-                ListViewItem li1 = drListViewExClassDriversAndServices.FindItemWithText(s1, false, 0, false);
+                ListViewItem li1 = drListViewExClassDriversAndServices.FindItemWithText(serviceName, false, 0, false);
 
                 if (li1 == null)
                 {
@@ -505,8 +505,8 @@ namespace DeviceRemover.Forms
         public void RequestDeviceDriverUpdateFromINFFile(DRDataStructures.DeviceInstanceObject dioSelectedDevice)
         {
             DRMessageBoxFormEx drmessageBoxFormEx1 = null;
-            String s0 = String.Empty;
-            object[] o1 = null;
+            String deviceInfoString = String.Empty;
+            object[] threadArguments = null;
 
             try
             {
@@ -526,11 +526,11 @@ namespace DeviceRemover.Forms
                     }
                     catch { }
 
-                    s0 = DeviceRemover.Globals.DRStaticMethods.DeviceOperations.CreateDeviceInfoStringFromDIO(dioSelectedDevice);
+                    deviceInfoString = DeviceRemover.Globals.DRStaticMethods.DeviceOperations.CreateDeviceInfoStringFromDIO(dioSelectedDevice);
 
                     // Only an explicit No aborts; closing the dialog any other way goes on to the
                     // file picker.
-                    if (drmessageBoxFormEx1.ShowMessageBox("Do you really want to start a INF file based Device Driver Update on the following Device:\n\n\"" + s0 + "\"\n\non your System? Are you really sure?", Text, MessageBoxButtons.YesNo, SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Exclamation, this) == DialogResult.No) { return; }
+                    if (drmessageBoxFormEx1.ShowMessageBox("Do you really want to start a INF file based Device Driver Update on the following Device:\n\n\"" + deviceInfoString + "\"\n\non your System? Are you really sure?", Text, MessageBoxButtons.YesNo, SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Exclamation, this) == DialogResult.No) { return; }
 
                     this.openFileDialogGenericOpenFileDialog.Title = DeviceRemover.Globals.DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion + " - Please select the INF-File for the Driver to Update from ...";
                     this.openFileDialogGenericOpenFileDialog.Filter = "Inf files (*.inf)|*.inf|All files|*";
@@ -539,7 +539,7 @@ namespace DeviceRemover.Forms
 
                     if (this.openFileDialogGenericOpenFileDialog.ShowDialog(this) != DialogResult.Cancel)
                     {
-                        o1 = new object[] { dioSelectedDevice, this.openFileDialogGenericOpenFileDialog.FileName };
+                        threadArguments = new object[] { dioSelectedDevice, this.openFileDialogGenericOpenFileDialog.FileName };
 
                         ParameterizedThreadStart threadParameterizedThread1 = this.UpdateDriverForPlugAndPlayDevicesThread;
                         Thread thread1 = new Thread(threadParameterizedThread1);
@@ -548,7 +548,7 @@ namespace DeviceRemover.Forms
                         // UI and block for a long time. The arguments are passed as the object
                         // array unpacked by the worker.
                         thread1.SetApartmentState(ApartmentState.STA);
-                        thread1.Start(o1);
+                        thread1.Start(threadArguments);
                     }
                 }
             }
@@ -572,20 +572,20 @@ namespace DeviceRemover.Forms
 
         private void UpdateDriverForPlugAndPlayDevicesThread(object parameters)
         {
-            object[] oo1 = parameters as object[];
+            object[] threadArguments = parameters as object[];
             // The layout is fixed: element 0 is the device and element 1 is the INF path.
-            DRDataStructures.DeviceInstanceObject dio = oo1[0] as DRDataStructures.DeviceInstanceObject;
-            String s1 = oo1[1].ToString();
-            String s2 = string.Empty;
-            String s3 = string.Empty;
-            IntPtr r1 = IntPtr.Zero;
+            DRDataStructures.DeviceInstanceObject dio = threadArguments[0] as DRDataStructures.DeviceInstanceObject;
+            String infFilePath = threadArguments[1].ToString();
+            String failureReason = string.Empty;
+            String deviceInfoString = string.Empty;
+            IntPtr rebootRequired = IntPtr.Zero;
 
             try
             {
-                s3 = DeviceRemover.Globals.DRStaticMethods.DeviceOperations.CreateDeviceInfoStringFromDIO(dio);
+                deviceInfoString = DeviceRemover.Globals.DRStaticMethods.DeviceOperations.CreateDeviceInfoStringFromDIO(dio);
 
-                WriteMessageLog("Starting Driver update from Inf-File \"" + s1 + "\" started for Device:");
-                WriteMessageLogNoDate(s3);
+                WriteMessageLog("Starting Driver update from Inf-File \"" + infFilePath + "\" started for Device:");
+                WriteMessageLogNoDate(deviceInfoString);
                 WriteMessageLog("Please wait,...");
 
                 // The lock covers the whole update, and the finally block below always releases
@@ -594,14 +594,14 @@ namespace DeviceRemover.Forms
 
                 // The main window handle is passed as the parent for any setup UI. With no install
                 // flags, a driver is only installed when it is a better match than the current
-                // one. The reboot flag is returned in r1 but is not read.
-                if (DeviceRemover.Globals.DRWin32API.DeviceManagerAPI.UpdateDriverForPlugAndPlayDevices(Handle, dio.DeviceHardwareId, s1, DRWin32API.UpdateDriverForPlugAndPlayDevicesFlags.INSTALLFLAG_ZERO_NO_FLAG_SET, ref r1))
+                // one. The reboot flag is returned in rebootRequired but is not read.
+                if (DeviceRemover.Globals.DRWin32API.DeviceManagerAPI.UpdateDriverForPlugAndPlayDevices(Handle, dio.DeviceHardwareId, infFilePath, DRWin32API.UpdateDriverForPlugAndPlayDevicesFlags.INSTALLFLAG_ZERO_NO_FLAG_SET, ref rebootRequired))
                 {
-                    WriteMessageLog("Starting Driver update from Inf-File \"" + s1 + "\" started for Device:");
-                    WriteMessageLogNoDate(s3);
+                    WriteMessageLog("Starting Driver update from Inf-File \"" + infFilePath + "\" started for Device:");
+                    WriteMessageLogNoDate(deviceInfoString);
                     WriteMessageLog("was successful!");
 
-                    DRMessageBoxClass.Show("Updating the Driver for Device named:\n\n" + s3 + "\n\nwith the Inf-File in:\n\n\"" + s1 + "\"\n\nwas successfully.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DRMessageBoxClass.Show("Updating the Driver for Device named:\n\n" + deviceInfoString + "\n\nwith the Inf-File in:\n\n\"" + infFilePath + "\"\n\nwas successfully.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     // The device view is rebuilt after both success and failure, because a failed
                     // install can still change device state. This runs on the worker thread.
@@ -611,13 +611,13 @@ namespace DeviceRemover.Forms
                 {
                     // The parameterless Win32Exception reads the last Win32 error, so it must be
                     // built right after the failing call, before other API calls overwrite it.
-                    s2 = new Win32Exception().Message;
+                    failureReason = new Win32Exception().Message;
 
-                    WriteMessageLog("Starting Driver update from Inf-File \"" + s1 + "\" started for Device:");
-                    WriteMessageLogNoDate(s3);
-                    WriteMessageLog("failed. Reason: " + s2);
+                    WriteMessageLog("Starting Driver update from Inf-File \"" + infFilePath + "\" started for Device:");
+                    WriteMessageLogNoDate(deviceInfoString);
+                    WriteMessageLog("failed. Reason: " + failureReason);
 
-                    DRMessageBoxClass.Show("Updating the Driver for Device named:\n\n" + s3 + "\n\nwith the Inf-File in:\n\n\"" + s1 + "\"\n\nfailed. The Reason was: " + s2, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    DRMessageBoxClass.Show("Updating the Driver for Device named:\n\n" + deviceInfoString + "\n\nwith the Inf-File in:\n\n\"" + infFilePath + "\"\n\nfailed. The Reason was: " + failureReason, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                     BuildCurrentViewInformation();
                 }
@@ -649,24 +649,24 @@ namespace DeviceRemover.Forms
 
                 if (this.openFileDialogGenericOpenFileDialog.ShowDialog(this) != DialogResult.Cancel)
                 {
-                    DRWin32API.VerifyCatalogFileResult vcfr1 = DeviceRemover.Globals.DRWin32API.SetupAPI.VerifyCatalogFile(this.openFileDialogGenericOpenFileDialog.FileName);
+                    DRWin32API.VerifyCatalogFileResult verificationResult = DeviceRemover.Globals.DRWin32API.SetupAPI.VerifyCatalogFile(this.openFileDialogGenericOpenFileDialog.FileName);
                     // This message is the default text when the verification result has no
                     // NTSTATUS translation.
-                    String s1 = new Win32Exception(13186).Message;
+                    String resultTranslation = new Win32Exception(13186).Message;
                     // The result enum is cast straight to NTSTATUS, so its values must match
                     // NTSTATUS codes for the translation to mean anything.
-                    Exception ex1 = DeviceRemover.Globals.DRStaticMethods.DebuggingOperations.GetExceptionFromNtStatusNULLOnFail((DeviceRemover.Globals.DRWin32API.NTSTATUS)vcfr1);
+                    Exception ex1 = DeviceRemover.Globals.DRStaticMethods.DebuggingOperations.GetExceptionFromNtStatusNULLOnFail((DeviceRemover.Globals.DRWin32API.NTSTATUS)verificationResult);
 
                     if (ex1 != null)
                     {
-                        s1 = ex1.Message;
+                        resultTranslation = ex1.Message;
                     }
 
                     // The Win32 last error is read here after several managed calls, so it may not
                     // come from the verification call.
-                    String s2 = "The Verification Process of the File:\n\n\"" + this.openFileDialogGenericOpenFileDialog.FileName + "\"\n\nreturned the following Informations:\n\nVerification Result: " + vcfr1.ToString() + "\n\nWin32 Last Error: " + new Win32Exception().Message + "\n\nVerification Result Message Translation: " + s1;
+                    String verificationReport = "The Verification Process of the File:\n\n\"" + this.openFileDialogGenericOpenFileDialog.FileName + "\"\n\nreturned the following Informations:\n\nVerification Result: " + verificationResult.ToString() + "\n\nWin32 Last Error: " + new Win32Exception().Message + "\n\nVerification Result Message Translation: " + resultTranslation;
 
-                    DRMessageBoxClass.Show(s2, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DRMessageBoxClass.Show(verificationReport, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (Exception ex2)

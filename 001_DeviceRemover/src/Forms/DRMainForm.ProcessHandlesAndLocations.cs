@@ -255,9 +255,9 @@ namespace DeviceRemover.Forms
                                     DRStaticMethods.ControlOperations.SetClipboardText(drTspMiCopyServiceFriendlyName.Tag as string, System.Windows.Forms.TextDataFormat.Text);
 
                                 }
-                                catch (Exception exWhatDriver)
+                                catch (Exception ex)
                                 {
-                                    DRMessageBoxClass.Show("Could not Copy Data to Clipboard. Reason: " + exWhatDriver.Message, this.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                                    DRMessageBoxClass.Show("Could not Copy Data to Clipboard. Reason: " + ex.Message, this.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                                 }
 
                             }
@@ -275,9 +275,9 @@ namespace DeviceRemover.Forms
                                 // closure, and not the item's Tag.
                                 DRSearchForServiceOrDriver.AddSearchTabAndStartSearch(lviService.Text, false);
                             }
-                            catch (Exception exWhatDriver)
+                            catch (Exception ex)
                             {
-                                DRMessageBoxClass.Show("Could not start Service Search. Reason: " + exWhatDriver.Message, this.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                                DRMessageBoxClass.Show("Could not start Service Search. Reason: " + ex.Message, this.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                             }
 
                         }

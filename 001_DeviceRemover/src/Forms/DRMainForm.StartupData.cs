@@ -245,62 +245,62 @@ namespace DeviceRemover.Forms {
               //
               // Showing messages child form
               //
-              DRMessageBoxFormEx _Temp8 = new DRMessageBoxFormEx();
-              _Temp8.Close();
-              _Temp8.Dispose();
-              _Temp8 = null;
+              DRMessageBoxFormEx preloadedMessageBox = new DRMessageBoxFormEx();
+              preloadedMessageBox.Close();
+              preloadedMessageBox.Dispose();
+              preloadedMessageBox = null;
               //
-              DRMessageBoxFormEx _Temp9 = new DRMessageBoxFormEx();
-              _Temp9.Close();
-              _Temp9.Dispose();
-              _Temp9 = null;
+              DRMessageBoxFormEx secondPreloadedMessageBox = new DRMessageBoxFormEx();
+              secondPreloadedMessageBox.Close();
+              secondPreloadedMessageBox.Dispose();
+              secondPreloadedMessageBox = null;
 
               //
               // Registry CTL
               //
-              DRRegistryKeyExplorerClass _Temp12 = new DRRegistryKeyExplorerClass();
-              _Temp12.Dispose();
-              _Temp12 = null;
+              DRRegistryKeyExplorerClass preloadedRegistryKeyExplorer = new DRRegistryKeyExplorerClass();
+              preloadedRegistryKeyExplorer.Dispose();
+              preloadedRegistryKeyExplorer = null;
 
               //
               // Windows Setup File Explorer
               //
-              DRINIINFFileExplorerClass _Temp17 = new DRINIINFFileExplorerClass();
-              _Temp17.Dispose();
-              _Temp17 = null;
+              DRINIINFFileExplorerClass preloadedInfIniFileExplorer = new DRINIINFFileExplorerClass();
+              preloadedInfIniFileExplorer.Dispose();
+              preloadedInfIniFileExplorer = null;
 
               //
               // Device Driver Search
               //
-              DRServiceOrDriverSearchTabPageClass _Temp11 = new DRServiceOrDriverSearchTabPageClass(this, null);
-              _Temp11.Dispose();
-              _Temp11 = null;
+              DRServiceOrDriverSearchTabPageClass preloadedServiceOrDriverSearchTab = new DRServiceOrDriverSearchTabPageClass(this, null);
+              preloadedServiceOrDriverSearchTab.Dispose();
+              preloadedServiceOrDriverSearchTab = null;
               //
-              DRDeviceSearchTabPageClass _Temp10 = new DRDeviceSearchTabPageClass(this, null);
-              _Temp10.Dispose();
-              _Temp10 = null;
+              DRDeviceSearchTabPageClass preloadedDeviceSearchTab = new DRDeviceSearchTabPageClass(this, null);
+              preloadedDeviceSearchTab.Dispose();
+              preloadedDeviceSearchTab = null;
 
               //
               // Device/driver properties form edit only
               //
-              DRReadOnlyPropertyGridClass _Temp13 = new DRReadOnlyPropertyGridClass();
-              _Temp13.Dispose();
-              _Temp13 = null;
+              DRReadOnlyPropertyGridClass preloadedReadOnlyPropertyGrid = new DRReadOnlyPropertyGridClass();
+              preloadedReadOnlyPropertyGrid.Dispose();
+              preloadedReadOnlyPropertyGrid = null;
 
               //
               // Auto registered and blocked usage of privileged operations in Device Remover
               // should be qualified
               //
-              DRPrivilegedOperationSurfaceForm _Temp18 = new DRPrivilegedOperationSurfaceForm();
-              _Temp18.Dispose();
-              _Temp18 = null;
+              DRPrivilegedOperationSurfaceForm preloadedPrivilegedOperationSurfaceForm = new DRPrivilegedOperationSurfaceForm();
+              preloadedPrivilegedOperationSurfaceForm.Dispose();
+              preloadedPrivilegedOperationSurfaceForm = null;
 
               //
               // It must be approved before continuation
               //
-              DRPrivilegedOperationWarningForm _Temp19 = new DRPrivilegedOperationWarningForm();
-              _Temp19.Dispose();
-              _Temp19 = null;
+              DRPrivilegedOperationWarningForm preloadedPrivilegedOperationWarningForm = new DRPrivilegedOperationWarningForm();
+              preloadedPrivilegedOperationWarningForm.Dispose();
+              preloadedPrivilegedOperationWarningForm = null;
             }
 
             //
@@ -346,28 +346,28 @@ namespace DeviceRemover.Forms {
             //
             // Init serial forms too
             //
-            DRDevicesBulkRemovalForm _Temp = new DRDevicesBulkRemovalForm(this, new Dictionary<String, DeviceInstanceObject>(), true);
-            _Temp.Close();
-            _Temp.Dispose();
-            _Temp = null;
+            DRDevicesBulkRemovalForm preloadedBulkRemovalForm = new DRDevicesBulkRemovalForm(this, new Dictionary<String, DeviceInstanceObject>(), true);
+            preloadedBulkRemovalForm.Close();
+            preloadedBulkRemovalForm.Dispose();
+            preloadedBulkRemovalForm = null;
             //
-            DRAboutBoxForm _Temp1;
+            DRAboutBoxForm preloadedAboutBox;
             // The about box and device details preloads each have their own try, so a failure
             // shows a dialog but does not stop startup.
             try {
-              _Temp1 = new DRAboutBoxForm();
-              _Temp1.Close();
-              _Temp1.Dispose();
+              preloadedAboutBox = new DRAboutBoxForm();
+              preloadedAboutBox.Close();
+              preloadedAboutBox.Dispose();
             }
             catch(Exception ex) {
               DeviceRemoverOperations.ShowStandardErrorDialog(ex, this);
             }
             //
-            DRDeviceDetailsForm _Temp15;
+            DRDeviceDetailsForm preloadedDeviceDetailsForm;
             try {
-              _Temp15 = new DRDeviceDetailsForm(this, null);
-              _Temp15.Close();
-              _Temp15.Dispose();
+              preloadedDeviceDetailsForm = new DRDeviceDetailsForm(this, null);
+              preloadedDeviceDetailsForm.Close();
+              preloadedDeviceDetailsForm.Dispose();
             }
             catch(Exception ex) {
               DeviceRemoverOperations.ShowStandardErrorDialog(ex, this);

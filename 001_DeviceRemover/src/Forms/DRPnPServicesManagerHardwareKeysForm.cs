@@ -412,7 +412,7 @@ namespace DeviceRemover.Forms
                 // This is the full Enum root as RegistryKey.ToString reports it, e.g.
                 // "HKEY_LOCAL_MACHINE\SYSTEM\CURRENTCONTROLSET\ENUM": both in upper case, since Mono
                 // reports key names in lower case and instance IDs and enumerators are upper case.
-                String temp = (@"HKEY_LOCAL_MACHINE\" + CurrentSelectedKey + @"\Enum").ToUpperInvariant();
+                String enumRootPath = (@"HKEY_LOCAL_MACHINE\" + CurrentSelectedKey + @"\Enum").ToUpperInvariant();
 
                 //structures to send back...
                 DRDataStructures.DeviceInstanceObject dioDevice = new DRDataStructures.DeviceInstanceObject();
@@ -420,13 +420,13 @@ namespace DeviceRemover.Forms
                 // Stripping the root leaves the device part with a leading separator. For example
                 // "...\Enum\PCI\VEN_1\3&0" becomes "\PCI\VEN_1\3&0". On the class tab the Enum
                 // root is absent, so the path is left unchanged.
-                String selectedSubTreeKey = currentSelectedRegistryPath.Replace(temp, String.Empty); //remove hardware tree key...
+                String selectedSubTreeKey = currentSelectedRegistryPath.Replace(enumRootPath, String.Empty); //remove hardware tree key...
 
                 if (drTabControlClassPnPAndServiceKeys.SelectedTab == tabPagePnPManagerHardwareKeys)
                     {
                     //Key is stored in SYSTEM\ControlSetxyzAsDefault\Enum...
 
-                    if (currentSelectedRegistryPath == temp)
+                    if (currentSelectedRegistryPath == enumRootPath)
                         {
                         //Is Root key...
                         dioDevice.IsRootNode = true;
@@ -696,14 +696,14 @@ namespace DeviceRemover.Forms
                 String currentSelectedRegistryPath = SelectedRegistryKey.ToString();
                 // The trailing separator makes the Services root itself fail the StartsWith test,
                 // so only keys below it raise the event.
-                String temp = @"HKEY_LOCAL_MACHINE\" + CurrentSelectedKey + @"\Services" + '\\';
+                String servicesRootPath = @"HKEY_LOCAL_MACHINE\" + CurrentSelectedKey + @"\Services" + '\\';
 
                 //get service name
-                if (currentSelectedRegistryPath.StartsWith(temp, StringComparison.InvariantCultureIgnoreCase))
+                if (currentSelectedRegistryPath.StartsWith(servicesRootPath, StringComparison.InvariantCultureIgnoreCase))
                     {
                     // The first segment after the root is the service name. For example
                     // "...\Services\Tcpip\Parameters" gives "Tcpip".
-                    String serviceName = currentSelectedRegistryPath.Substring(temp.Length);
+                    String serviceName = currentSelectedRegistryPath.Substring(servicesRootPath.Length);
                     if (serviceName.Contains("\\"))
                         {
                         serviceName = serviceName.Substring(0, serviceName.IndexOf('\\'));
