@@ -728,7 +728,7 @@ namespace DeviceRemover.Forms
             {
                 this.drProgressBarExSearchProgress.Value = 0;
                 DRStaticMethods.DebuggingOperations.OutputDebugStringError("\r\n" + ex.ToString() + "\r\n");
-                DRMessageBoxClass.Show("Error while searching for object. Reason:\n\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, (MessageBoxOptions)0x1000);
+                DRMessageBoxClass.Show("Error while searching for object. Reason:\n\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, (MessageBoxOptions)DRWin32API.MessageBoxExFlags.SystemModal);
             }
             finally
             {
@@ -924,7 +924,7 @@ namespace DeviceRemover.Forms
             catch (Exception ex)
             {
                 DRStaticMethods.DebuggingOperations.OutputDebugStringError("\r\n" + ex.ToString() + "\r\n");
-                DRMessageBoxClass.Show("Error while selecting found object in target view. Reason:\n\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, (MessageBoxOptions)0x1000);
+                DRMessageBoxClass.Show("Error while selecting found object in target view. Reason:\n\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, (MessageBoxOptions)DRWin32API.MessageBoxExFlags.SystemModal);
             }
         }
 
@@ -971,7 +971,7 @@ namespace DeviceRemover.Forms
             catch (Exception ex)
             {
                 DRStaticMethods.DebuggingOperations.OutputDebugStringError("\r\n" + ex.ToString() + "\r\n");
-                DRMessageBoxClass.Show("Error while selecting found object in target view. Reason:\n\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, (MessageBoxOptions)0x1000);
+                DRMessageBoxClass.Show("Error while selecting found object in target view. Reason:\n\n" + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, (MessageBoxOptions)DRWin32API.MessageBoxExFlags.SystemModal);
             }
         }
 

@@ -168,7 +168,7 @@ namespace DeviceRemover.Forms
                         // left unread and only the header line is logged.
                         uint retVal = (uint)DRWin32API.NativeInterfaceAPI.RtlQueryElevationFlags(out windowsElevationFlags);
 
-                        if (retVal == 0)
+                        if (retVal == (uint)DRWin32API.ApplicationNTStatus.STATUS_SUCCESS)
                         {
                             windowsElevationInformation += "\r\nElevation Enabled: " + DRStaticMethods.BinaryDataOperations.IsFlagSet(windowsElevationFlags, DRWin32API.WindowsElevationFlags.ElevationEnabled).ToString() + "\r\n";
                             windowsElevationInformation += "Virtualization Enabled: " + DRStaticMethods.BinaryDataOperations.IsFlagSet(windowsElevationFlags, DRWin32API.WindowsElevationFlags.VirtEnabled).ToString() + "\r\n";

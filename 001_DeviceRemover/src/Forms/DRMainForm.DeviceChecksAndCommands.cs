@@ -430,7 +430,7 @@ namespace DeviceRemover.Forms
                 {
                     // The system message text for Win32 error code 5 is used as the prefix of the
                     // refusal reason.
-                    WriteMessageLog(new System.ComponentModel.Win32Exception(5).Message + ". Reason: Command Execution is not allowed while the application is shutting down.");
+                    WriteMessageLog(new System.ComponentModel.Win32Exception((int)DRWin32API.Win32ErrorCode.ERROR_ACCESS_DENIED).Message + ". Reason: Command Execution is not allowed while the application is shutting down.");
                     return;
                 }
 

@@ -161,15 +161,15 @@ namespace DeviceRemover.Forms
                 // item Tags must use the same values.
                 switch (windowsOperation)
                 {
-                    case 0: operationName = " Logoff ";
+                    case (int)DRWin32API.ExitWindows.LogOff: operationName = " Logoff ";
                         break;
-                    case 1: operationName = " Shutdown ";
+                    case (int)DRWin32API.ExitWindows.ShutDown: operationName = " Shutdown ";
                         break;
-                    case 8: operationName = " Poweroff ";
+                    case (int)DRWin32API.ExitWindows.PowerOff: operationName = " Poweroff ";
                         break;
-                    case 2: operationName = " Reboot ";
+                    case (int)DRWin32API.ExitWindows.Reboot: operationName = " Reboot ";
                         break;
-                    case 64: operationName = " Reboot (Restarting Apps) ";
+                    case (int)DRWin32API.ExitWindows.RestartApps: operationName = " Reboot (Restarting Apps) ";
                         break;
                     case 4194305: operationName = " Hybrid Shutdown ";
                         break;
@@ -900,7 +900,7 @@ namespace DeviceRemover.Forms
                 ConfigurationManagerStatusCodes legacyReportedStatus = DeviceRemover.Globals.DRWin32API.SetupAPI.CM_Locate_DevNode(ref uint32RootDNHandle, string.Empty, WhatToScanFor);
                 // Zero is success; any other status ends the rescan and is logged by its enum
                 // name.
-                if (((uint)legacyReportedStatus) != 0u)
+                if (legacyReportedStatus != ConfigurationManagerStatusCodes.CR_SUCCESS)
                 {
                     WriteMessageLog("Initiating Hardware Bus and Nodes Enumeration for pending/new Devices ... failed: Reason: " + legacyReportedStatus.ToString());
                     return;
@@ -916,7 +916,7 @@ namespace DeviceRemover.Forms
                 }
 
                 legacyReportedStatus = DeviceRemover.Globals.DRWin32API.SetupAPI.CM_Reenumerate_DevNode(uint32RootDNHandle, ScaningType);
-                if (((uint)legacyReportedStatus) != 0u)
+                if (legacyReportedStatus != ConfigurationManagerStatusCodes.CR_SUCCESS)
                 {
                     WriteMessageLog("Initiating Hardware Bus and Nodes Enumeration for pending/new Devices ... failed: Reason: " + legacyReportedStatus.ToString());
                     return;

@@ -683,10 +683,9 @@ namespace DeviceRemover.Forms
             timerGeneric500Timer.Enabled = false;
             string messageDialogText = "Do you really want to terminate the Application?";
             this.Text = DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion + " on Machine: [" + DRStaticData.WindowsEnvironment.MachineName + "] - " + DRStaticData.DeviceRemoverInformation.AssemblyCopyright;
-            string dr_title_Closing = this.Text;
 
             // Button2 makes No the default, so pressing Enter does not end the program.
-            if (Classes.DRMessageBoxClass.Show(messageDialogText, dr_title_Closing, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, (MessageBoxOptions)0x1000) == DialogResult.Yes)
+            if (Classes.DRMessageBoxClass.Show(messageDialogText, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, (MessageBoxOptions)DRWin32API.MessageBoxExFlags.SystemModal) == DialogResult.Yes)
             {
                 // Perform Shutdown and Cleanup
                 ShutdownAndCleanupApplication();

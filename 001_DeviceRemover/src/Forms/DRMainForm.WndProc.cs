@@ -25,7 +25,7 @@ namespace DeviceRemover.Forms
         protected override void WndProc(ref Message m)
         {
             //If the Message is WM_DEVICECHANGE...
-            if (m.Msg == 0x0219) // WM_DEVICECHANGE
+            if (m.Msg == (int)WindowsMessages.WM_DEVICECHANGE) // WM_DEVICECHANGE
             {
                 // Every WM_DEVICECHANGE message is recorded, including wParam values that the
                 // switch below does not handle and events that occur while real-time output is
@@ -112,7 +112,7 @@ namespace DeviceRemover.Forms
             
 
             //If the message is WM_SYSCOMMAND...
-            else if (m.Msg == 0x0112) // WM_SYSCOMMAND
+            else if (m.Msg == (int)WindowsMessages.WM_SYSCOMMAND) // WM_SYSCOMMAND
             {
                 //Check the embedded ID in the message to figure out which event to handle...
                 if ((m.WParam.ToInt32() == 0x2B1A))
@@ -134,7 +134,7 @@ namespace DeviceRemover.Forms
 
 
             //If the Message is WM_POWERBROADCAST indicating a Power-Management event...
-            else if (m.Msg == 0x0218) // WM_POWERBROADCAST
+            else if (m.Msg == (int)WindowsMessages.WM_POWERBROADCAST) // WM_POWERBROADCAST
             {
                 if (showSystemPowerEventsInLogWindowToolStripMenuItem.Checked)
                 {
@@ -196,15 +196,15 @@ namespace DeviceRemover.Forms
                                 // A status of 0 is STATUS_SUCCESS. On any other status, this
                                 // section is simply left out of the report.
                                 NTSTATUS retValue = PowerManagementAPI.GetSystemIdlenessInformation(PowerInformationLevel.SystemPowerInformation, System.IntPtr.Zero, 0, ref SysPowerInformation, (uint)SysPowerInformationStructSize);
-                                if ((uint)retValue == 0)
+                                if (retValue == NTSTATUS.STATUS_SUCCESS)
                                 {
-                                    powerStatus += "\r\n" + RuntimeOperations.GetObjectFields(SysPowerInformation, (List<System.Type>)null);
+                                    powerStatus += "\r\n" + RuntimeOperations.GetObjectFields(SysPowerInformation, null);
                                 }
 
                                 SYSTEM_POWER_CAPABILITIES SysPowerCapabilitiesInfo = new SYSTEM_POWER_CAPABILITIES();
                                 int SysPowerCapabilitiesInformationStructSize = System.Runtime.InteropServices.Marshal.SizeOf(SysPowerCapabilitiesInfo);
                                 retValue = PowerManagementAPI.GetSystemPowerCapabilitiesInformation(PowerInformationLevel.SystemPowerCapabilities, System.IntPtr.Zero, 0, ref SysPowerCapabilitiesInfo, (uint)SysPowerCapabilitiesInformationStructSize);
-                                if ((uint)retValue == 0)
+                                if (retValue == NTSTATUS.STATUS_SUCCESS)
                                 {
                                     // Array fields of these types are excluded from the field dump
                                     // of the capabilities structure.
@@ -413,7 +413,7 @@ namespace DeviceRemover.Forms
             System.Windows.Forms.ListViewItem lvi = null;
 
             // DBT_DEVICEARRIVAL, DBT_DEVICEQUERYREMOVE, DBT_DEVICEQUERYREMOVEFAILED, DBT_DEVICEREMOVEPENDING, DBT_DEVICEREMOVECOMPLETE and DBT_DEVICETYPESPECIFIC carry a device broadcast header.
-            if (m.WParam.ToInt32() != 0x8000 && m.WParam.ToInt32() != 0x8001 && m.WParam.ToInt32() != 0x8002 && m.WParam.ToInt32() != 0x8004 && m.WParam.ToInt32() != 0x8003 && m.WParam.ToInt32() != 0x8005)
+            if (m.WParam.ToInt32() != (int)WM_DEVICECHANGE_MESSAGES.DBT_DEVICEARRIVAL && m.WParam.ToInt32() != (int)WM_DEVICECHANGE_MESSAGES.DBT_DEVICEQUERYREMOVE && m.WParam.ToInt32() != (int)WM_DEVICECHANGE_MESSAGES.DBT_DEVICEQUERYREMOVEFAILED && m.WParam.ToInt32() != (int)WM_DEVICECHANGE_MESSAGES.DBT_DEVICEREMOVECOMPLETE && m.WParam.ToInt32() != (int)WM_DEVICECHANGE_MESSAGES.DBT_DEVICEREMOVEPENDING && m.WParam.ToInt32() != (int)WM_DEVICECHANGE_MESSAGES.DBT_DEVICETYPESPECIFIC)
             {
                 //Create new item...
                 lvi = this.DRDeviceEventsLogForm.listViewDRDeviceEventsList.Items.Add(System.DateTime.Now.ToString(), 1);
@@ -425,7 +425,7 @@ namespace DeviceRemover.Forms
             }
             else
             {
-                if (m.WParam.ToInt32() == 0x8004) // DBT_DEVICEREMOVECOMPLETE
+                if (m.WParam.ToInt32() == (int)WM_DEVICECHANGE_MESSAGES.DBT_DEVICEREMOVECOMPLETE) // DBT_DEVICEREMOVECOMPLETE
                 {
                     //Create new item...
                     lvi = this.DRDeviceEventsLogForm.listViewDRDeviceEventsList.Items.Add(System.DateTime.Now.ToString(), 2);

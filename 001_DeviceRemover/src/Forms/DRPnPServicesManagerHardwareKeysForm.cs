@@ -276,11 +276,11 @@ namespace DeviceRemover.Forms
                 {
                 while (true)
                     {
-                    UIntPtr HIVE = new UIntPtr(0x80000002); //HKLM...
+                    UIntPtr HIVE = new UIntPtr((uint)DRWin32API.HKEY_PredefinedKeys.HKEY_LOCAL_MACHINE); //HKLM...
                     // The key is opened with notify access only, which is all
                     // RegNotifyChangeKeyValue needs.
                     Int64 result = DRWin32API.Advapi32API.RegOpenKeyEx(HIVE, PnPManagerRegistryKey, 0, DRWin32API.RegSamDesired.Notify, out ptrPnpKey);
-                    if (result != 0)
+                    if (result != DRWin32API.SystemErrorCodes.ERROR_SUCCESS)
                         {
                         // The label is set on the window's thread: text laid out on two threads at once corrupts
                         // the heap of Mono's libgdiplus (its pango font map is not thread safe).
@@ -298,7 +298,7 @@ namespace DeviceRemover.Forms
                         DRWin32API.RegistryChangeNotificationFilter.REG_NOTIFY_CHANGE_ALL, //notify any change in this Key...
                         RegistryEventToWait.SafeWaitHandle.DangerousGetHandle(), //OS-Event Synchronization Handel wich is used to indicate Registry changes...
                         true); //is asynchronous operation...
-                    if (result != 0)
+                    if (result != DRWin32API.SystemErrorCodes.ERROR_SUCCESS)
                         {
                         DRStaticMethods.ControlOperations.SetControlValueThreadSafe(drToolStripStatusLabelRegisteredKeyChangesInfo, "Text", "Error monitoring Key: " + new Win32Exception((Int32)result).Message);
                         break;

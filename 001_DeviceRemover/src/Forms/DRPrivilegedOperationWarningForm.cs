@@ -407,7 +407,7 @@ namespace DeviceRemover.Forms
                     {
                         // Only DialogResult.Yes is logged as granted. Any other non-Cancel result
                         // is not logged at all.
-                        strMessage += " granted. Reason: " + new Win32Exception(0).Message;
+                        strMessage += " granted. Reason: " + new Win32Exception(DRWin32API.SystemErrorCodes.ERROR_SUCCESS).Message;
                         DRStaticMethods.DebuggingOperations.OutputDebugStringDebug(strMessage);
                     }
                 }

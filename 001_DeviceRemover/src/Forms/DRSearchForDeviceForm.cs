@@ -21,7 +21,7 @@ namespace DeviceRemover.Forms
         /// MessageBoxOptions defines no member for this value, so it is cast in and passed through
         /// to the dialogs below.
         /// </summary>
-        private const MessageBoxOptions SystemModalMessageBoxOption = (MessageBoxOptions)0x1000;
+        private const MessageBoxOptions SystemModalMessageBoxOption = (MessageBoxOptions)DRWin32API.MessageBoxExFlags.SystemModal;
 
         private DRMainForm drMainForm = null;
         private DRDeviceSearchTabPageClass CurrentSelectedTab = null;

@@ -493,7 +493,7 @@ namespace DeviceRemover.Forms
                         "Please enter a valid search string!",
                         Text,
                         MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1,
-                        (MessageBoxOptions) 0x1000);
+                        (MessageBoxOptions)DRWin32API.MessageBoxExFlags.SystemModal);
                     return;
                 }
 
@@ -576,7 +576,7 @@ namespace DeviceRemover.Forms
                         "Could not find Services/Drivers with the String \"" + textBoxSearchString.Text +
                         "\".",
                         Text, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1,
-                        (MessageBoxOptions) 0x1000);
+                        (MessageBoxOptions)DRWin32API.MessageBoxExFlags.SystemModal);
                     textBoxSearchString.SelectAll();
                     textBoxSearchString.Focus();
                 }
@@ -587,7 +587,7 @@ namespace DeviceRemover.Forms
                 DRMessageBoxClass.Show(
                     "Error while searching for Services/Drivers. Reason:\n\n" + exc.Message,
                     Text, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1,
-                    (MessageBoxOptions) 0x1000);
+                    (MessageBoxOptions)DRWin32API.MessageBoxExFlags.SystemModal);
                 textBoxSearchString.SelectAll();
                 textBoxSearchString.Focus();
             }

@@ -50,7 +50,7 @@ namespace DeviceRemover.Forms
                 if(textBoxErrorCode.Text.Trim().Length == 0)
                 {
                     DRMessageBoxClass.Show("Please enter a valid Number!", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
-                    MessageBoxDefaultButton.Button1, (MessageBoxOptions)0x00001000);
+                    MessageBoxDefaultButton.Button1, (MessageBoxOptions)DRWin32API.MessageBoxExFlags.SystemModal);
                 }
                 else
                 {
@@ -153,7 +153,7 @@ namespace DeviceRemover.Forms
                         {
                             DRStaticMethods.DebuggingOperations.OutputDebugStringError("\r\n" + Ex.ToString() + "\r\n");
                             DRMessageBoxClass.Show("Could not translate \"" + textBoxErrorCode.Text + "\". Reason:\n\n" + Ex.ToString(), Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
-                            MessageBoxDefaultButton.Button1, (MessageBoxOptions)0x00001000);
+                            MessageBoxDefaultButton.Button1, (MessageBoxOptions)DRWin32API.MessageBoxExFlags.SystemModal);
                         }
                     }
                 }
