@@ -1501,7 +1501,7 @@ namespace DeviceRemover.Forms
                                         // bitmap. The bitmap is disposed later through
                                         // DisposeInternal.
                                         executablesIconFromFile.Dispose();
-                                        this.imageListDeviceRemoverLoadedModules.Images.Add(moduleFileName, (Image)iconAsBitmap);
+                                        this.imageListDeviceRemoverLoadedModules.Images.Add(moduleFileName, iconAsBitmap);
                                     }
 
                                     // Each item refers to its image by file name key rather than
@@ -1544,7 +1544,7 @@ namespace DeviceRemover.Forms
 
         private void drListViewExClassDeviceRemoverExecutableInfo_DoubleClick(object sender, EventArgs e)
         {
-            DRStaticMethods.ListViewOperations.ListViewItemDblClickMessageBox((object)this.drListViewExClassDeviceRemoverExecutableInfo, (IWin32Window)this);
+            DRStaticMethods.ListViewOperations.ListViewItemDblClickMessageBox(this.drListViewExClassDeviceRemoverExecutableInfo, this);
         }
 
         private void drListViewExClassDeviceRemoverExecutableInfo_SelectedIndexChanged(object sender, EventArgs e)

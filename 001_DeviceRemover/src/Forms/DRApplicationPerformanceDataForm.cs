@@ -84,7 +84,7 @@ namespace DeviceRemover.Forms
         {
             if (drListViewExClassLoadedModules.SelectedItems.Count != 0)
             {
-                DeviceRemover.Globals.DRStaticMethods.FileSystemOperations.ShowFilePropertiesDialog(this.drMainForm, (string)drListViewExClassLoadedModules.SelectedItems[0].SubItems[1].Text);
+                DeviceRemover.Globals.DRStaticMethods.FileSystemOperations.ShowFilePropertiesDialog(this.drMainForm, drListViewExClassLoadedModules.SelectedItems[0].SubItems[1].Text);
             }
         }
 
@@ -1024,7 +1024,7 @@ namespace DeviceRemover.Forms
 
         private void topmostToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DeviceRemover.Globals.DRStaticMethods.ControlOperations.ToggleFormTopmost((Form)this, (ToolStripMenuItem)topmostToolStripMenuItem);
+            DeviceRemover.Globals.DRStaticMethods.ControlOperations.ToggleFormTopmost(this, topmostToolStripMenuItem);
         }
 
         private void drToolStripMenuItemClassPinFormToParent_Click(object sender, EventArgs e)

@@ -128,7 +128,7 @@ namespace DeviceRemover.Forms
                         String[] subKeyNames = rootNode.GetSubKeyNames();
                         foreach (String subKey in subKeyNames)
                         {
-                            DRDataStructures.DeviceClassFilters dcf2 = new DRDataStructures.DeviceClassFilters();
+                            DRDataStructures.DeviceClassFilters dcf2;
                             drWorkingForm.ProgressBarMessage = "Registry Key: " + subKey;
 
                             RegistryKey currentNode = HKEY_LOCAL_MACHINE.OpenSubKey(RegistryHardwareClassesKey + subKey, false);

@@ -1101,8 +1101,8 @@ namespace DeviceRemover.Forms
                     // Determine an icon to use in final message-box
                     MessageBoxIcon messageBoxIcon = MessageBoxIcon.Information;
                     // Create an export summary string
-                    exportSummary = "Export started: " + Convert.ToString(this.ExportStartTime.ToString()) + "\r\n" +
-                    "Export finished: " + Convert.ToString(this.ExportFinishedTime.ToString()) + "\r\n" +
+                    exportSummary = "Export started: " + this.ExportStartTime.ToString() + "\r\n" +
+                    "Export finished: " + this.ExportFinishedTime.ToString() + "\r\n" +
                     "Total Export Time: " + DRStaticMethods.GlobalizationOperations.ReturnTimeSpanTimeInformationNoTicks(ExportFinishTimer.Elapsed) + "\r\n" +
                     "Total files exported: " + exportedFilesList.Count.ToString() + "\r\n" +
                     "Total files size in Folder: " + DRStaticMethods.BinaryDataOperations.ConvertToMBString(DRStaticMethods.FileSystemOperations.GetDirectoryTotalSize(exportLocation)) + " MB" +
@@ -1324,8 +1324,8 @@ namespace DeviceRemover.Forms
                     // Determine an icon to use in final message-box
                     MessageBoxIcon messageBoxIcon = MessageBoxIcon.Information;
                     // Create an export summary string
-                    exportSummary = "Export started: " + Convert.ToString(this.ExportStartTime.ToString()) + "\r\n" +
-                    "Export finished: " + Convert.ToString(this.ExportFinishedTime.ToString()) + "\r\n" +
+                    exportSummary = "Export started: " + this.ExportStartTime.ToString() + "\r\n" +
+                    "Export finished: " + this.ExportFinishedTime.ToString() + "\r\n" +
                     "Total Export Time: " + DRStaticMethods.GlobalizationOperations.ReturnTimeSpanTimeInformationNoTicks(ExportFinishTimer.Elapsed) + "\r\n" +
                     "Total files exported: " + exportedFilesList.Count.ToString() + "\r\n" +
                     "Total files size in Folder: " + DRStaticMethods.BinaryDataOperations.ConvertToMBString(DRStaticMethods.FileSystemOperations.GetDirectoryTotalSize(exportLocation)) + " MB" +
@@ -1698,7 +1698,7 @@ namespace DeviceRemover.Forms
                     // The writer is disposed even if writing throws. Disposing after Close has no
                     // further effect.
                     if (stmMD5 != null)
-                        ((IDisposable)stmMD5).Dispose();
+                        stmMD5.Dispose();
                 }
                 // Add the checksum file to the exported files list
                 exportedFilesList.Add(chkSumFile);

@@ -553,7 +553,7 @@ namespace DeviceRemover.Forms
                                      "and Message:" + "\n\n" +
                                      "\""      + ejectVetoReasons.ToString()    + "\"" + "\n\n" +
                                      "for Device:" + "\n\n" +
-                                     "Veto Code: " + "\""  + ejectIssueReasonString.ToString()         + "\""   + "\n" +
+                                     "Veto Code: " + "\""  + ejectIssueReasonString         + "\""   + "\n" +
                                      "Device ID: " + "\""  + dioSelectedDevice.DeviceInstanceId        + "\""   + "\n\n" +
                                      "Device Details:" + "\n\n"                                                 +
                                      sDeviceInfoString;

@@ -705,7 +705,7 @@ namespace DeviceRemover.Forms
             try
             {
                 Exception CaughtException = null;
-                List<ControlPanelItem> ControlPanelItemsEntries = new List<ControlPanelItem>();
+                List<ControlPanelItem> ControlPanelItemsEntries;
 
                 // When the shell cannot list the Control Panel items, the menu is built from the
                 // file system instead, on the thread that owns the menu.

@@ -599,8 +599,7 @@ namespace DeviceRemover.Forms
         {
             // load the about window, and
             // tell it to show the about tab page.
-            var workdir = new DRAboutBoxForm(this) { SelectedTabIndex = 0 };
-            workdir.ShowDialog();
+            new DRAboutBoxForm(this) { SelectedTabIndex = 0 }.ShowDialog();
         }
 
         /// <summary>

@@ -473,7 +473,7 @@ namespace DeviceRemover.Forms
 			// A false result must come with exTerminateCSRSS set, because the message reads its
 			// Message.
 			if (!DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.CrashOSByCSRSSTermination(ref exTerminateCSRSS)) {
-				DeviceRemover.Classes.DRMessageBoxClass.Show((IWin32Window)this, "Could not terminate the csrss (Client/Server Runtime Sub-System) Process. Reason:\n\n" + exTerminateCSRSS.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				DeviceRemover.Classes.DRMessageBoxClass.Show(this, "Could not terminate the csrss (Client/Server Runtime Sub-System) Process. Reason:\n\n" + exTerminateCSRSS.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 		}
 

@@ -108,8 +108,7 @@ namespace DeviceRemover.Forms
                         DRMessageBoxFormEx drMessageBoxForm = new DRMessageBoxFormEx();
                         // The menu item's image is used as the icon of the success box; it may be a
                         // non-Bitmap Image, in which case the cast yields null.
-                        Bitmap bitmapImage = createSystemRestorePointdrToolStripMenuItemClass.Image as Bitmap;
-                        drMessageBoxForm.ShowMessageBox(message, this.Text, MessageBoxButtons.OK, bitmapImage, DRWin32API.BeepType.OK, this);
+                        drMessageBoxForm.ShowMessageBox(message, this.Text, MessageBoxButtons.OK, createSystemRestorePointdrToolStripMenuItemClass.Image as Bitmap, DRWin32API.BeepType.OK, this);
                     });
                 }
                 else

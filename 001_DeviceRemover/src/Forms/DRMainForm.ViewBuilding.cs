@@ -407,7 +407,7 @@ namespace DeviceRemover.Forms
                     // entries for one key.
                     if (!imageListDRDeviceClassImages.Images.ContainsKey(dsIco.DeviceClassGuid.ToString()))
                         imageListDRDeviceClassImages.Images.Add(dsIco.DeviceClassGuid.ToString(),
-                            (Image)dsIco.DeviceClassIcon.ToBitmap());
+                            dsIco.DeviceClassIcon.ToBitmap());
 
                     // The class table is keyed the same way, and Dictionary.Add throws on a
                     // duplicate key, so a repeated GUID keeps the first class name seen.

@@ -154,7 +154,7 @@ namespace DeviceRemover.Forms
 
                         try
                         {
-                            SYSTEM_POWER_STATUS DeviceRemoverAppSystemPowerStatus = new SYSTEM_POWER_STATUS();
+                            SYSTEM_POWER_STATUS DeviceRemoverAppSystemPowerStatus;
 
                             bool getSuccess = Kernel32API.GetSystemPowerStatus(out DeviceRemoverAppSystemPowerStatus);
                             if (getSuccess)
@@ -374,13 +374,13 @@ namespace DeviceRemover.Forms
                 // stops the default processing below.
                 try
                 {
-                    NMHDR nmh = (NMHDR)Globals.DRStaticMethods.RuntimeOperations.GenericMarshal<NMHDR>.PtrToStructure(m.LParam);
+                    NMHDR nmh = Globals.DRStaticMethods.RuntimeOperations.GenericMarshal<NMHDR>.PtrToStructure(m.LParam);
 
                     // A code of -510 marks a Run File dialog notification, and only then is lParam
                     // marshalled as the larger NMRUNFILEDLG structure.
                     if (nmh.code == -510)
                     {
-                        NMRUNFILEDLG nmrfd = (NMRUNFILEDLG)Globals.DRStaticMethods.RuntimeOperations.GenericMarshal<NMRUNFILEDLG>.PtrToStructure(m.LParam);
+                        NMRUNFILEDLG nmrfd = Globals.DRStaticMethods.RuntimeOperations.GenericMarshal<NMRUNFILEDLG>.PtrToStructure(m.LParam);
 
                         if (!DRStaticData.DeviceRemoverEnvironment.DeviceRemoverCommandShell.DisableRealTimeOutput)
                             WriteMessageLog("Executing " + Globals.DRStaticMethods.FileSystemOperations.QuoteSpacedPathIfNeeded(nmrfd.lpszFile) + " ...");
@@ -441,14 +441,14 @@ namespace DeviceRemover.Forms
                 // The header is read first, and its device type selects the larger structure that
                 // is then marshalled from the same lParam. Reading a type-specific structure
                 // before checking the type would misread the memory.
-                DRWin32API.DEV_BROADCAST_HDR hdr = (DRWin32API.DEV_BROADCAST_HDR)DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_HDR>.PtrToStructure(m.LParam);
+                DRWin32API.DEV_BROADCAST_HDR hdr = DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_HDR>.PtrToStructure(m.LParam);
 
                 string devNodesChanged = DRStaticData.WindowsEnvironment.Win32ErrorMessages.NOT_AVAILABLE_NA_STRING;
 
                 switch (hdr.dbch_devicetype)
                 {
                     case DeviceRemover.Globals.DRWin32API.DEV_BROADCAST_HDR_DEVICE_TYPE.DEVICETYPE_DEVICEINTERFACE:
-                        DRWin32API.DEV_BROADCAST_DEVICEINTERFACE devIf = (DRWin32API.DEV_BROADCAST_DEVICEINTERFACE)DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_DEVICEINTERFACE>.PtrToStructure(m.LParam);
+                        DRWin32API.DEV_BROADCAST_DEVICEINTERFACE devIf = DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_DEVICEINTERFACE>.PtrToStructure(m.LParam);
 
                         lvi.SubItems.Add(devIf.dbcc_devicetype.ToString());
                         string deviceName = devIf.dbcc_name;
@@ -458,7 +458,7 @@ namespace DeviceRemover.Forms
                         break;
 
                     case DeviceRemover.Globals.DRWin32API.DEV_BROADCAST_HDR_DEVICE_TYPE.DEVICETYPE_HANDLE:
-                        DRWin32API.DEV_BROADCAST_HANDLE devH = (DRWin32API.DEV_BROADCAST_HANDLE)DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_HANDLE>.PtrToStructure(m.LParam);
+                        DRWin32API.DEV_BROADCAST_HANDLE devH = DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_HANDLE>.PtrToStructure(m.LParam);
 
                         lvi.SubItems.Add(devH.dbch_devicetype.ToString());
 
@@ -467,7 +467,7 @@ namespace DeviceRemover.Forms
                         break;
 
                     case DeviceRemover.Globals.DRWin32API.DEV_BROADCAST_HDR_DEVICE_TYPE.DEVICETYPE_OEM:
-                        DRWin32API.DEV_BROADCAST_OEM oem = (DRWin32API.DEV_BROADCAST_OEM)DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_OEM>.PtrToStructure(m.LParam);
+                        DRWin32API.DEV_BROADCAST_OEM oem = DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_OEM>.PtrToStructure(m.LParam);
 
                         lvi.SubItems.Add(oem.dbch_devicetype.ToString());
                         devNodesChanged = "Oem Identifier:{" + oem.dbco_identifier.ToString() + ", Oem Function Value:{" + oem.dbco_suppfunc.ToString() + "}";
@@ -475,7 +475,7 @@ namespace DeviceRemover.Forms
                         break;
 
                     case DeviceRemover.Globals.DRWin32API.DEV_BROADCAST_HDR_DEVICE_TYPE.DEVICETYPE_PORT:
-                        DRWin32API.DEV_BROADCAST_PORT devPort = (DRWin32API.DEV_BROADCAST_PORT)DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_PORT>.PtrToStructure(m.LParam);
+                        DRWin32API.DEV_BROADCAST_PORT devPort = DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_PORT>.PtrToStructure(m.LParam);
 
                         lvi.SubItems.Add(devPort.dbcp_devicetype.ToString());
                         string portName = devPort.dbcp_name;
@@ -485,7 +485,7 @@ namespace DeviceRemover.Forms
                         break;
 
                     case DeviceRemover.Globals.DRWin32API.DEV_BROADCAST_HDR_DEVICE_TYPE.DEVICETYPE_VOLUME:
-                        DRWin32API.DEV_BROADCAST_VOLUME devVolume = (DRWin32API.DEV_BROADCAST_VOLUME)DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_VOLUME>.PtrToStructure(m.LParam);
+                        DRWin32API.DEV_BROADCAST_VOLUME devVolume = DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.DEV_BROADCAST_VOLUME>.PtrToStructure(m.LParam);
                         lvi.SubItems.Add(devVolume.dbcv_devicetype.ToString());
 
                         // The unit mask holds one bit per drive letter, and it is mapped to a

@@ -703,7 +703,7 @@ namespace DeviceRemover.Forms
    }
    else
    {
-    Owner =  (Form)DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm;
+    Owner =  DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm;
     drToolStripMenuItemClassPinFormToParent.Checked = true;
    }
   }

@@ -491,7 +491,7 @@ namespace DeviceRemover.Forms
             // non-negative codes are examined here.
             if (nCode >= 0)
             {
-                if ((wParam == (int) DRWin32API.WM_KEYDOWN) || (wParam == (int) DRWin32API.WM_SYSKEYDOWN))
+                if ((wParam == DRWin32API.WM_KEYDOWN) || (wParam == DRWin32API.WM_SYSKEYDOWN))
                 {
                     DRWin32API.KBDLLHOOKSTRUCT hookStruct =
                         DRStaticMethods.RuntimeOperations.GenericMarshal<DRWin32API.KBDLLHOOKSTRUCT>.PtrToStructure(

@@ -592,7 +592,7 @@ namespace DeviceRemover.Forms
                             try
                             {
                                 DRDataStructures.TriStateResult firewallState = DRDataStructures.TriStateResult.Unknown;
-                                List<string> firewallApplicationDisplayNameList = new List<string>();
+                                List<string> firewallApplicationDisplayNameList;
                                 this.WriteProgressMessage("Probing for local Firewalls and Status ...");
                                 // The return value reports whether the probe itself worked.
                                 // firewallState holds its answer, and it is read only when status
@@ -711,8 +711,7 @@ namespace DeviceRemover.Forms
                     //if Class Guid is empty or null create new NULL Guid
                     if (win32_PnPEntityUnmanaged.ClassGuid == null)
                     {
-                        Guid guidEmpty = Guid.Empty;
-                        strDevicePNPClassGuid = guidEmpty.ToString();
+                        strDevicePNPClassGuid = Guid.Empty.ToString();
                     }
                     else
                     {
@@ -790,8 +789,7 @@ namespace DeviceRemover.Forms
                     //if Class Guid is empty or null create new NULL Guid
                     if (win32_PnPEntityUnmanaged.ClassGuid == null)
                     {
-                        Guid guidEmpty = Guid.Empty;
-                        strDevicePNPClassGuid = guidEmpty.ToString();
+                        strDevicePNPClassGuid = Guid.Empty.ToString();
                     }
                     else
                     {

@@ -1420,7 +1420,7 @@ namespace DeviceRemover.Forms
 
     private bool LoadWMIWQLHistoryDatabaseFile(string fileName, ref Exception error)
     {
-      List<string> entries = new List<string>();
+      List<string> entries;
 
       if (!DeviceRemoverOperations.WMIQueriesDatabase.LoadAndGetWMIQueriesDatabaseEntries(fileName, out entries, ref error))
       {
