@@ -33,11 +33,6 @@ namespace DeviceRemover.Forms
         private Process DRProcess;
 
         /// <summary>
-        /// Blocking event used on form oppening event.
-        /// </summary>
-        private readonly System.Threading.ManualResetEvent MainThreadBlockingEvent;
-
-        /// <summary>
         /// Device remover main form.
         /// </summary>
         private readonly DRMainForm drMainForm;
@@ -66,8 +61,6 @@ namespace DeviceRemover.Forms
             // Registers this instance globally before InitializeComponent runs, so code reaching
             // it through the shared forms list may see a form whose controls are not yet created.
             DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.SplashForm = this;
-
-            MainThreadBlockingEvent = new System.Threading.ManualResetEvent(false);
 
             drMainForm = drmainForm;
 
@@ -313,7 +306,7 @@ namespace DeviceRemover.Forms
         }
 
         /// <summary>
-        /// This proc thread does the splash form opacity fading.
+        /// This does the splash form opacity fading, on the thread that owns the form.
         /// </summary>
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
         private void FadeInSplashThreadProc()
@@ -337,7 +330,6 @@ namespace DeviceRemover.Forms
                 // 1.0 exactly; if it never does, the loop never ends.
                 if (Opacity.Equals(1.0))
                 {
-                    MainThreadBlockingEvent.Set();
                     break;
                 }
 
