@@ -984,7 +984,7 @@ namespace DeviceRemover.Forms
         private void drListViewDRAvailableDevices_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
         {
             DeviceInstanceObject _TempDeviceInstObject = e.Item.Tag as DeviceInstanceObject;
-            Brush b = new SolidBrush(e.Item.ListView.ForeColor);
+            SolidBrush b = new SolidBrush(e.Item.ListView.ForeColor);
             var DefaultStringFormat = new StringFormat();
 
             Graphics DrawingGraphics = e.Graphics;
@@ -1014,21 +1014,18 @@ namespace DeviceRemover.Forms
                         ConfigurationManagerStatusCodes.CR_DEVICE_NOT_THERE ||
                         _TempDeviceInstObject.DeviceNodeStatus == ConfigurationManagerStatusCodes.CR_NO_SUCH_DEVNODE)
                     {
-                        b.Dispose();
-                        b = new SolidBrush(Color.Gray);
+                        b.Color = Color.Gray;
                         // The overlay is placed on the class icon as a 10 by 10 badge.
                         TempImage = CreateOverlayBitmap(TempImage, SystemIcons.Exclamation);
                     }
                     else if (_TempDeviceInstObject.DeviceProblemNumber == DeviceInstanceProblems.CM_PROB_DISABLED)
                     {
-                        b.Dispose();
-                        b = new SolidBrush(Color.DarkGray);
+                        b.Color = Color.DarkGray;
                         TempImage = CreateOverlayBitmap(TempImage, SystemIcons.Exclamation);
                     }
                     else
                     {
-                        b.Dispose();
-                        b = new SolidBrush(Color.Red);
+                        b.Color = Color.Red;
                         DrawingFont = GraphicsObjects.FontGenericBoldFont;
                         TempImage = CreateOverlayBitmap(TempImage, SystemIcons.Error);
                     }
@@ -1045,8 +1042,7 @@ namespace DeviceRemover.Forms
                     DrawingGraphics.DrawRectangle(Pens.Gainsboro,
                                           new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width,
                                                         e.Bounds.Height - 1));
-                    b.Dispose();
-                    b = new SolidBrush(Color.White);
+                    b.Color = Color.White;
                 }
                 else
                 {
