@@ -217,10 +217,9 @@ namespace DeviceRemover.Forms
                 var copyNodeSelector = (((ToolStripMenuItem)(sender)).Tag as DRDataStructures.ListNodeColumnDeviceCopySelector);
 
                 // The text is read again from the list view at click time, not from the menu
-                // caption. FindItemWithText(id, true, 0, false) searches item and subitem text from
-                // row 0 for the whole id and returns the first match. If nothing matches, the result is null and the
-                // exception goes to the error dialog.
-                string stringToCopy = drListViewDRAvailableDevicesList.FindItemWithText(copyNodeSelector.DeviceID, true, 0, false).SubItems[copyNodeSelector.Index].Text;
+                // caption: the first row whose device instance id is the whole id. If nothing
+                // matches, the result is null and the exception goes to the error dialog.
+                string stringToCopy = DRStaticMethods.ListViewOperations.FindListViewItemByDeviceInstanceId(drListViewDRAvailableDevicesList, copyNodeSelector.DeviceID).SubItems[copyNodeSelector.Index].Text;
 
                 DRStaticMethods.ControlOperations.SetClipboardText(stringToCopy);
 
@@ -679,8 +678,8 @@ namespace DeviceRemover.Forms
                 var columnDeviceCopySelector =
                     (menuOption.Tag as DRDataStructures.ListNodeColumnDeviceCopySelector);
 
-                stringToOnlineSearch = drListViewDRAvailableDevicesList.FindItemWithText(
-                        columnDeviceCopySelector.DeviceID, true, 0, false).SubItems[columnDeviceCopySelector.Index].Text;
+                stringToOnlineSearch = DRStaticMethods.ListViewOperations.FindListViewItemByDeviceInstanceId(drListViewDRAvailableDevicesList,
+                        columnDeviceCopySelector.DeviceID).SubItems[columnDeviceCopySelector.Index].Text;
 
                 WriteMessageLog(@"Online Search for """ + stringToOnlineSearch + @"""");
 
@@ -708,7 +707,7 @@ namespace DeviceRemover.Forms
 
                 var columnDeviceCopySelector = (menuOption.Tag as DRDataStructures.ListNodeColumnDeviceCopySelector);
 
-                stringToSearch = drListViewDRAvailableDevicesList.FindItemWithText(columnDeviceCopySelector.DeviceID, true, 0, false).SubItems[columnDeviceCopySelector.Index].Text;
+                stringToSearch = DRStaticMethods.ListViewOperations.FindListViewItemByDeviceInstanceId(drListViewDRAvailableDevicesList, columnDeviceCopySelector.DeviceID).SubItems[columnDeviceCopySelector.Index].Text;
 
                 DRSearchForDeviceForm.AddSearchTabAndPrepareSearch(stringToSearch, false);
             }

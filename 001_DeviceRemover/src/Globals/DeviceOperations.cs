@@ -311,8 +311,9 @@ namespace DeviceRemover.Globals
                         DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.LockControlsWhileDeleting(true);
 
                     //Get a reference to the device in the UI to show the message
-                    DRDataStructures.DeviceInstanceObject dioReference = (DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.drListViewDRAvailableDevicesList
-                            .FindItemWithText(deviceToRemove.DeviceInstanceId, true, 0, false).Tag as DRDataStructures.DeviceInstanceObject);
+                    DRDataStructures.DeviceInstanceObject dioReference = (ListViewOperations.FindListViewItemByDeviceInstanceId(
+                            DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.drListViewDRAvailableDevicesList,
+                            deviceToRemove.DeviceInstanceId).Tag as DRDataStructures.DeviceInstanceObject);
 
                     // The description is built from the argument, while the removal runs on the
                     // list view's object. The log text therefore shows what the caller passed in.
