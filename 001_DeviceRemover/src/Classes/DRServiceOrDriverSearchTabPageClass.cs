@@ -239,7 +239,7 @@ namespace DeviceRemover.Classes
             // taking the first hit.
             targetListViewItem =
 
-                FindMainListItemByExactText(foundServiceOrDriversListViewItem.Text);
+                ListViewOperations.FindListViewItemByText(drMainForm.drListViewExClassDriversAndServices, foundServiceOrDriversListViewItem.Text);
 
             // A found item that is no longer in the main list is skipped without any message.
             if (targetListViewItem != null)
@@ -248,19 +248,6 @@ namespace DeviceRemover.Classes
 
                 targetListViewItem.EnsureVisible();
             }
-        }
-
-        private ListViewItem FindMainListItemByExactText(string text)
-        {
-            foreach (ListViewItem item in drMainForm.drListViewExClassDriversAndServices.Items)
-            {
-                if (string.Equals(item.Text, text, StringComparison.OrdinalIgnoreCase))
-                {
-                    return item;
-                }
-            }
-
-            return null;
         }
 
         /// <summary>
@@ -275,7 +262,7 @@ namespace DeviceRemover.Classes
             {
                 targetListViewItem =
 
-                    FindMainListItemByExactText(foundServiceOrDriversListViewItem.Text);
+                    ListViewOperations.FindListViewItemByText(drMainForm.drListViewExClassDriversAndServices, foundServiceOrDriversListViewItem.Text);
 
                 if (targetListViewItem != null)
                 {

@@ -1195,7 +1195,7 @@ namespace DeviceRemover.Forms
 
             // Is already added dependency?
 
-            if (serviceDependenciesdrListViewExClass.Items.Count > 0 && serviceDependenciesdrListViewExClass.FindItemWithText(dependencyNamedrTextBoxClass.Text.Trim(), false, 0, false) != null)
+            if (DRStaticMethods.ListViewOperations.FindListViewItemByText(serviceDependenciesdrListViewExClass, dependencyNamedrTextBoxClass.Text.Trim()) != null)
             {
                 DRMessageBoxClass.Show("The Service/Driver/Group Name" + "\n" + "\n" + "\"" + dependencyNamedrTextBoxClass.Text.Trim() + "\"" + "\n" + "\n" + "is already included!", Text,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);

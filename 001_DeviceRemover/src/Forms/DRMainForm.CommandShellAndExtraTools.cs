@@ -735,7 +735,7 @@ namespace DeviceRemover.Forms
             {
                 String strTargetServiceName = backupBinaryFileForServicedrToolStripMenuItemClass.Tag as String;
 
-                ListViewItem sourceLVI = drListViewExClassDriversAndServices.FindItemWithText(strTargetServiceName, false, 0, false);
+                ListViewItem sourceLVI = DRStaticMethods.ListViewOperations.FindListViewItemByText(drListViewExClassDriversAndServices, strTargetServiceName);
 
                 String strServicePath = sourceLVI.SubItems["ServiceFixedBinaryPath"].Text;
 

@@ -482,7 +482,7 @@ namespace DeviceRemover.Forms
             {
                 String serviceName = backupBinaryFileForServicedrToolStripMenuItemClass.Tag as String;
                 // The entry is found by the whole text of its first column, ignoring case.
-                ListViewItem li1 = drListViewExClassDriversAndServices.FindItemWithText(serviceName, false, 0, false);
+                ListViewItem li1 = DRStaticMethods.ListViewOperations.FindListViewItemByText(drListViewExClassDriversAndServices, serviceName);
 
                 if (li1 == null)
                 {

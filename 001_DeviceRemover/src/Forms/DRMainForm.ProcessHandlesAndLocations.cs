@@ -406,7 +406,7 @@ namespace DeviceRemover.Forms
                 // The service row is found by the text stored in the backup item's Tag, matching
                 // from index 0 as a whole name. A null result is turned into an
                 // error message.
-                ListViewItem    lviServicesDrivers              =       this.drListViewExClassDriversAndServices.FindItemWithText(backupBinaryFileForServicedrToolStripMenuItemClass.Tag as string, false, 0, false);
+                ListViewItem    lviServicesDrivers              =       DRStaticMethods.ListViewOperations.FindListViewItemByText(this.drListViewExClassDriversAndServices, backupBinaryFileForServicedrToolStripMenuItemClass.Tag as string);
 
                 if (lviServicesDrivers == null)
                 {

@@ -433,7 +433,7 @@ namespace DeviceRemover.Forms
 
                     if (oldSelectedItem != null)
                     {
-                        ListViewItem foundLVItem = this.drListViewExClassInMemoryLoadedDrivers.FindItemWithText(oldSelectedItem.Text, false, 0, false);
+                        ListViewItem foundLVItem = DRStaticMethods.ListViewOperations.FindListViewItemByText(this.drListViewExClassInMemoryLoadedDrivers, oldSelectedItem.Text);
                         if (foundLVItem != null)
                         {
                             foundLVItem.Selected = true;

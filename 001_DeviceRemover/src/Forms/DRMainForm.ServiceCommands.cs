@@ -570,8 +570,8 @@ namespace DeviceRemover.Forms
                 string saveTextFilePath = string.Empty;
                 DRToolStripMenuItemClass tool = sender as DRToolStripMenuItemClass;
                 ServiceController serviceObject = new ServiceController(tool.Tag as string, DRStaticData.WindowsEnvironment.MachineName);
-                // FindItemWithText matches the first item whose text is the given name.
-                ListViewItem SelectedServiceRow = drListViewExClassDriversAndServices.FindItemWithText(serviceObject.ServiceName, false, 0, false);
+                // FindListViewItemByText matches the first item whose text is the given name.
+                ListViewItem SelectedServiceRow = DRStaticMethods.ListViewOperations.FindListViewItemByText(drListViewExClassDriversAndServices, serviceObject.ServiceName);
                 if (SelectedServiceRow == null)
                     throw new Exception("SERVICE_OR_DRIVER_ITEM_COULD_NOT_BE_FOUND");
                     

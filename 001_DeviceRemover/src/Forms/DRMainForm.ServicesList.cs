@@ -414,15 +414,7 @@ namespace DeviceRemover.Forms
                 {
                     // The item whose whole name equals the key is looked up, so a name that only
                     // begins with the key is not taken.
-                    ListViewItem lviCurrent = null;
-                    foreach (ListViewItem lviCandidate in this.drListViewExClassDriversAndServices.Items)
-                    {
-                        if (String.Equals(lviCandidate.Text, kvpCurrent.Key, StringComparison.Ordinal))
-                        {
-                            lviCurrent = lviCandidate;
-                            break;
-                        }
-                    }
+                    ListViewItem lviCurrent = DRStaticMethods.ListViewOperations.FindListViewItemByText(this.drListViewExClassDriversAndServices, kvpCurrent.Key);
                     if (null != lviCurrent)
                     {
                         lviCurrent.Checked = true;
@@ -434,7 +426,7 @@ namespace DeviceRemover.Forms
                 if (null != lviCurrentSelection)
                 {
                     // The whole text is searched for, from the first item.
-                    lviSelectedItem = this.drListViewExClassDriversAndServices.FindItemWithText(lviCurrentSelection.Text, false, 0, false);
+                    lviSelectedItem = DRStaticMethods.ListViewOperations.FindListViewItemByText(this.drListViewExClassDriversAndServices, lviCurrentSelection.Text);
                     if (null != lviSelectedItem)
                     {
                         lviSelectedItem.Selected = true;
@@ -446,7 +438,7 @@ namespace DeviceRemover.Forms
                 // reapplied.
                 if (null != lviCurrentSelection2)
                 {
-                    lviSelectedItem = this.drListViewExClassInMemoryLoadedDrivers.FindItemWithText(lviCurrentSelection2.Text, false, 0, false);
+                    lviSelectedItem = DRStaticMethods.ListViewOperations.FindListViewItemByText(this.drListViewExClassInMemoryLoadedDrivers, lviCurrentSelection2.Text);
                     if (null != lviSelectedItem)
                     {
                         lviSelectedItem.Selected = true;

@@ -60,7 +60,7 @@ namespace DeviceRemover.Forms
 
                 // Only the first column is matched, as a whole and not case-sensitive. The tab is
                 // switched before the search, so it changes even when no service matches.
-                ListViewItem thisListViewItem = drListViewExClassDriversAndServices.FindItemWithText(serviceName, false, 0, false);
+                ListViewItem thisListViewItem = DRStaticMethods.ListViewOperations.FindListViewItemByText(drListViewExClassDriversAndServices, serviceName);
 
                 if (thisListViewItem != null) {
                     thisListViewItem.Selected = true;

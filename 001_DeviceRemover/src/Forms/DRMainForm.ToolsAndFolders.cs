@@ -474,7 +474,7 @@ namespace DeviceRemover.Forms
                 // The first item whose text matches the name is searched for from index 0, and
                 // property column 0 is read. The same name is used in both the document title and
                 // the header.
-                strListViewItemString = DRStaticMethods.ListViewOperations.GetListViewItemProperties(drListViewExClassDriversAndServices.FindItemWithText(strDataStringR, false, 0, false), 0);
+                strListViewItemString = DRStaticMethods.ListViewOperations.GetListViewItemProperties(DRStaticMethods.ListViewOperations.FindListViewItemByText(drListViewExClassDriversAndServices, strDataStringR), 0);
                 DRStaticMethods.PrintingOperations.PrintStringWithPhysicalPrinter("Service Details for Service named " + strDataStringR + " on " + DRStaticData.WindowsEnvironment.MachineName, strListViewItemString, "Service Details for Service named " + strDataStringR + " on " + DRStaticData.WindowsEnvironment.MachineName, true);
             }
             catch (Exception ex)

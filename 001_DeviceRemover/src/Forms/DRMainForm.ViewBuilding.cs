@@ -303,9 +303,9 @@ namespace DeviceRemover.Forms
 
                 foreach (KeyValuePair<string, ListViewItem> kvp in prevDriversServicesItemsChecked)
                 {
-                    // A whole-text match (isPrefixSearch false) from index 0. An item that is no
+                    // A whole-text match from index 0. An item that is no
                     // longer present stays unchecked with no error.
-                    ListViewItem min = drListViewExClassDriversAndServices.FindItemWithText(kvp.Key, false, 0, false);
+                    ListViewItem min = DRStaticMethods.ListViewOperations.FindListViewItemByText(drListViewExClassDriversAndServices, kvp.Key);
 
                     if (min != null)
                         min.Checked = true;
@@ -316,7 +316,7 @@ namespace DeviceRemover.Forms
                 {
                     // The whole name is searched first; if the exact name is gone, the first item
                     // whose text starts with the old text may be selected.
-                    ListViewItem p = drListViewExClassDriversAndServices.FindItemWithText(prevItem.Text, false, 0, false) ?? drListViewExClassDriversAndServices.FindItemWithText(prevItem.Text, true, 0);
+                    ListViewItem p = DRStaticMethods.ListViewOperations.FindListViewItemByText(drListViewExClassDriversAndServices, prevItem.Text) ?? drListViewExClassDriversAndServices.FindItemWithText(prevItem.Text, true, 0);
                     if (p != null)
                     {
                         p.Selected = true;

@@ -164,8 +164,8 @@ namespace DeviceRemover.Forms
                 foreach (string serviceName in ServiceNames)
                 {
                     // Matches on the first column's whole text, case-insensitively
-                    // (FindItemWithText without prefix search), starting at index 0.
-                    ListViewItem listViewItem = drMainForm.drListViewExClassDriversAndServices.FindItemWithText(serviceName, false, 0, false);
+                    // (FindListViewItemByText), starting at index 0.
+                    ListViewItem listViewItem = DRStaticMethods.ListViewOperations.FindListViewItemByText(drMainForm.drListViewExClassDriversAndServices, serviceName);
                     drDRWorkingForm.ProgressBarMessage = "Preparing Service: " + serviceName;
                     if (listViewItem != null)
                     {

@@ -407,6 +407,16 @@ namespace DeviceRemover.Globals
 			}
 
 			/// <summary>
+			/// The first row whose text (its first column) is the given text as a whole, case
+			/// ignored; null when there is none, also in an empty list, where FindItemWithText
+			/// with a start index throws.
+			/// </summary>
+			public static ListViewItem FindListViewItemByText(ListView listView, string text)
+			{
+				return (listView.Items.Count == 0) ? null : listView.FindItemWithText(text, false, 0, false);
+			}
+
+			/// <summary>
 			/// The first device row (Tag a device node) whose device instance id contains the
 			/// given text, case ignored; null when there is none.
 			/// </summary>

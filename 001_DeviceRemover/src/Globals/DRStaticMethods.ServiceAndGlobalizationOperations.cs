@@ -952,9 +952,9 @@ namespace DeviceRemover.Globals
                     {
                         _sc = scDevSer;
 
-                        _lvi = DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.
-                            drListViewExClassDriversAndServices.
-                            FindItemWithText(scDevSer.ServiceName, false, 0, false);
+                        _lvi = ListViewOperations.FindListViewItemByText(
+                            DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.MainForm.drListViewExClassDriversAndServices,
+                            scDevSer.ServiceName);
 
                         _imagePath = _lvi.SubItems["ServiceFixedBinaryPath"].Text;
                         _imagePathParams = 
