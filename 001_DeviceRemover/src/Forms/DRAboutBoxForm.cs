@@ -1273,11 +1273,8 @@ namespace DeviceRemover.Forms
                 // A group whose SID cannot be translated to an account name is shown as its SID.
                 foreach (IdentityReference group in DRStaticData.DeviceRemoverEnvironment.UserEnvironmentSettings.UserIdentity.Groups)
                 {
-                    string groupName;
-                    try { groupName = group.Translate(typeof(NTAccount)).ToString(); }
-                    catch (IdentityNotMappedException) { groupName = group.Value; }
                     // Image index 3 is DRUsers.ico in imageListAboutImages.
-                    ListViewItem groupItem = this.drListViewExClassUserGroups.Items.Add(groupName, 3);
+                    ListViewItem groupItem = this.drListViewExClassUserGroups.Items.Add(DRStaticMethods.SecurityOperations.TranslateSidToAccountName(group.Value), 3);
                     groupItem.SubItems.Add(group.Value);
                     // This lets pending window messages run between rows while the list fills.
                     Application.DoEvents();

@@ -59,7 +59,7 @@ namespace DeviceRemover.Forms
                     {
                         // Rules were read as SecurityIdentifier, so the value is a SID string;
                         // a SID with no account mapping is shown as the SID string itself.
-                        string userNameFromSID = TranslateSidToAccountName(rule.IdentityReference.Value);
+                        string userNameFromSID = DRStaticMethods.SecurityOperations.TranslateSidToAccountName(rule.IdentityReference.Value);
                         ListViewItem item = this.drListViewExClassSelectedObjectSecurity.Items.Add(userNameFromSID);
 
                         item.SubItems.Add(rule.IdentityReference.Value);
@@ -79,7 +79,7 @@ namespace DeviceRemover.Forms
 
                     foreach (FileSystemAccessRule currentAuthRule in authData)
                     {
-                        string userNameFromSID = TranslateSidToAccountName(currentAuthRule.IdentityReference.Value);
+                        string userNameFromSID = DRStaticMethods.SecurityOperations.TranslateSidToAccountName(currentAuthRule.IdentityReference.Value);
                         ListViewItem item = this.drListViewExClassSelectedObjectSecurity.Items.Add(userNameFromSID);
 
                         item.SubItems.Add(currentAuthRule.IdentityReference.Value);
@@ -99,18 +99,6 @@ namespace DeviceRemover.Forms
                 // Closes the form once it is shown when any rule fails, after the
                 // rows already added.
                 this.Shown += (sender, e) => this.Close();
-            }
-        }
-
-        private static string TranslateSidToAccountName(string sid)
-        {
-            try
-            {
-                return new SecurityIdentifier(sid).Translate(typeof(NTAccount)).Value;
-            }
-            catch (IdentityNotMappedException)
-            {
-                return sid;
             }
         }
 

@@ -183,6 +183,22 @@ namespace DeviceRemover.Globals
 			}
 
 			/// <summary>
+			/// Returns the account name (DOMAIN\user) of a SID string, or the SID string itself
+			/// when it maps to no account.
+			/// </summary>
+			public static string TranslateSidToAccountName(string sid)
+			{
+				try
+				{
+					return new SecurityIdentifier(sid).Translate(typeof(NTAccount)).Value;
+				}
+				catch (IdentityNotMappedException)
+				{
+					return sid;
+				}
+			}
+
+			/// <summary>
 			/// Returns the account name (DOMAIN\user) of a well-known SID, e.g. "NT AUTHORITY\SYSTEM"
 			/// for LocalSystemSid in the language of the system. When the SID has no account name
 			/// the SID string is returned; null when the SID cannot be made.
