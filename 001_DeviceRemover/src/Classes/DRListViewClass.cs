@@ -157,10 +157,10 @@ namespace DeviceRemover.Classes
             }
         }
 
-        public DRListViewExClass Clone()
+        public DRListViewClass Clone()
         {
-            DRListViewExClass result;
-            result = this.MemberwiseClone() as DRListViewExClass;
+            DRListViewClass result;
+            result = this.MemberwiseClone() as DRListViewClass;
 
             return result;
         }
