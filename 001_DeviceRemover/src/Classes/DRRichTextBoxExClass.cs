@@ -483,18 +483,18 @@ namespace DeviceRemover.Classes
 
       /// <summary>
       /// Loadfile method of the RichTextBox control.
-      /// Tries to load an RTF file as PlainText, then as RichText, then as UnicodePlainText.
+      /// Tries to load an RTF file as RichText, then as PlainText, then as UnicodePlainText.
       /// Throws an exception, if no loading is possible.
       /// </summary>
       /// <param name="path"></param>
       public void LoadFileEx(String path)
       {
-         // Formats are tried in a fixed order: PlainText, then RichText, then UnicodePlainText.
-         // The first one that loads without throwing wins, so changing the order changes how a
-         // file is shown.
+         // Formats are tried in a fixed order: RichText, then PlainText, then UnicodePlainText.
+         // The first one that loads without throwing wins; PlainText never fails, so RichText
+         // comes first or an RTF file would show its control codes.
          try
          {
-            LoadFile(path, RichTextBoxStreamType.PlainText);
+            LoadFile(path, RichTextBoxStreamType.RichText);
             // LoadedFileName is set only after a load succeeds. A failed attempt leaves the
             // previous name in place.
             loadedFileName = path;
@@ -503,7 +503,7 @@ namespace DeviceRemover.Classes
          {
             try
             {
-               LoadFile(path, RichTextBoxStreamType.RichText);
+               LoadFile(path, RichTextBoxStreamType.PlainText);
                loadedFileName = path;
             }
             catch
