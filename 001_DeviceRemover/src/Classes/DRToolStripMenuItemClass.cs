@@ -134,15 +134,15 @@ namespace DeviceRemover.Classes
 
         /// <summary>
         /// MemberwiseClone is shallow, so reference fields such as the command string array are
-        /// shared with the original. When requested, disposing Events drops the copy's handler
-        /// list.
+        /// shared with the original. When requested, the copy gets an empty handler list of its
+        /// own in place of the shared one.
         /// </summary>
         public DRToolStripMenuItemClass Clone(bool RemoveEventHandlers)
         {
              DRToolStripMenuItemClass clonedInstance;
              clonedInstance = base.MemberwiseClone() as DRToolStripMenuItemClass;
              if (RemoveEventHandlers)
-                 clonedInstance.Events.Dispose();
+                 typeof(Component).GetField("events", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(clonedInstance, null);
              return clonedInstance;
         }
         #endregion

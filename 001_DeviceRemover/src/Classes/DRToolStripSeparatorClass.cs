@@ -73,12 +73,12 @@ namespace DeviceRemover.Classes
             // handler of its own to the internal event channel.
             drC = (DRToolStripSeparatorClass)this.MemberwiseClone();
 
-            // Because the copy is shallow, the Events list disposed here is the same instance the
-            // original holds.
+            // Because the copy is shallow, it holds the original's Events list; disposing that
+            // would drop the original's handlers too, so the copy's reference is cleared instead
+            // and it makes an empty list of its own.
             if (RemoveEventHandlers)
             {
-                // Dispose cloned Events before the presetting the cloned object Events
-                drC.Events.Dispose();
+                typeof(Component).GetField("events", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(drC, null);
             }
 
             // Callers get a separate separator object whose reference fields still point to the
