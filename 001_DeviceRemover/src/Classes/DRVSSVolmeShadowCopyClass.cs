@@ -225,21 +225,18 @@ namespace DeviceRemover.Classes
                         throw new Exception(lastHRESULT.ToString());
                     WaitForAsyncObjectVista_ThrowsException(ppAsyncObject);
 
-                    // The return values of StartSnapshotSet, AddToSnapshotSet and SetBackupState
-                    // are discarded, so the checks after them only test the HRESULT from the
-                    // previous call.
-                    ivssBackupComponents.StartSnapshotSet(out snapshotSetId);
+                    lastHRESULT = ivssBackupComponents.StartSnapshotSet(out snapshotSetId);
                     if (lastHRESULT != HRESULT.S_OK)
                         throw new Exception(lastHRESULT.ToString());
 
                     // The out parameter overwrites snapshotSetId. GetSnapshotProperties and
                     // DeleteSnapshots both use this last value.
-                    ivssBackupComponents.AddToSnapshotSet(volumeName, Guid.Empty, out snapshotSetId);
+                    lastHRESULT = ivssBackupComponents.AddToSnapshotSet(volumeName, Guid.Empty, out snapshotSetId);
                     if (lastHRESULT != HRESULT.S_OK)
                         throw new Exception(lastHRESULT.ToString());
 
                     // Copy backup type, with no components selected and no bootable system state.
-                    ivssBackupComponents.SetBackupState(false, false, VSS_BACKUP_TYPE.VSS_BT_COPY, false);
+                    lastHRESULT = ivssBackupComponents.SetBackupState(false, false, VSS_BACKUP_TYPE.VSS_BT_COPY, false);
                     if (lastHRESULT != HRESULT.S_OK)
                         throw new Exception(lastHRESULT.ToString());
 
@@ -284,15 +281,15 @@ namespace DeviceRemover.Classes
                         throw new Exception(lastHRESULT.ToString());
                     WaitForAsyncObjectXP_ThrowsException(ppAsyncObject);
 
-                    ivssBackupComponents.StartSnapshotSet(out snapshotSetId);
+                    lastHRESULT = ivssBackupComponents.StartSnapshotSet(out snapshotSetId);
                     if (lastHRESULT != HRESULT.S_OK)
                         throw new Exception(lastHRESULT.ToString());
 
-                    ivssBackupComponents.AddToSnapshotSet(volumeName, Guid.Empty, out snapshotSetId);
+                    lastHRESULT = ivssBackupComponents.AddToSnapshotSet(volumeName, Guid.Empty, out snapshotSetId);
                     if (lastHRESULT != HRESULT.S_OK)
                         throw new Exception(lastHRESULT.ToString());
 
-                    ivssBackupComponents.SetBackupState(false, false, VSS_BACKUP_TYPE.VSS_BT_COPY, false);
+                    lastHRESULT = ivssBackupComponents.SetBackupState(false, false, VSS_BACKUP_TYPE.VSS_BT_COPY, false);
                     if (lastHRESULT != HRESULT.S_OK)
                         throw new Exception(lastHRESULT.ToString());
 
