@@ -223,12 +223,12 @@ namespace DeviceRemover
                 //check if all device activity shoud be blocked
                 if (this.block_WM_DEVICECHANGE_drToolStripMenuItemClass.Checked == true)
                 {
+                    //dispatch the event
+                    base.WndProc(ref m);
                     //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                     m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                     //write the event to the message log
                     WriteMessageLog("Device Remover is in full Hardware Configuration Change Blocking Mode ans has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                    //dispatch the event
-                    base.WndProc(ref m);
                     //exit the routine
                     return;
                 }
@@ -246,12 +246,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_CONFIGCHANGECANCELED_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
@@ -260,12 +260,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_CONFIGCHANGED_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
@@ -274,12 +274,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_CUSTOMEVENT_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
@@ -288,12 +288,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_DEVICEARRIVAL_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
@@ -302,12 +302,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_DEVICEQUERYREMOVE_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
@@ -316,12 +316,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_DEVICEQUERYREMOVEFAILED_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
@@ -330,12 +330,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_DEVICEREMOVECOMPLETE_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
@@ -344,12 +344,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_DEVICEREMOVEPENDING_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
@@ -358,12 +358,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_DEVICETYPESPECIFIC_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
@@ -372,12 +372,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_DEVNODES_CHANGED_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
@@ -386,12 +386,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_QUERYCHANGECONFIG_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
@@ -400,12 +400,12 @@ namespace DeviceRemover
                             //.. and check if it's blocked or not
                             if (this.block_DBT_USERDEFINED_drToolStripMenuItemClass.Checked == true)
                             {
+                                //dispatch the event
+                                base.WndProc(ref m);
                                 //block the event into the system by setting the MessageResult to BROADCAST_QUERY_DENY
                                 m.Result = (IntPtr)DeviceRemover.Globals.DRWin32API.BROADCAST_QUERY_DENY;
                                 //write the event to the message log
                                 WriteMessageLog("Device Remover has blocked the Request \"WM_DEVICECHANGE\" with Hardware Request Detail \"" + wDeviceChangeFlagString + "\" on your System with Message Return Code \"BROADCAST_QUERY_DENY\" ...");
-                                //dispatch the event
-                                base.WndProc(ref m);
                                 //exit the routine
                                 return;
                             }
