@@ -97,8 +97,8 @@ namespace DeviceRemover.Forms
                 string message = "The System Restore Point named:\"\r\n" + parameterArray[0].ToString() + "\"\r\nhas been created successfully!";
                 WriteMessageLog(message);
                 // With no wait handle the caller expects this thread to tell the user; with a
-                // handle it signals instead and shows no success box. The failure path below never
-                // sets the handle, so a caller blocking on it is not released when creation fails.
+                // handle it signals instead and shows no success box. The failure path below sets
+                // the handle too, so a caller blocking on it is released when creation fails.
                 if (parameterArray[1] == null)
                 {
                     // The box is made on this window's thread: a form lays out its text when it is made, and text
@@ -131,6 +131,8 @@ namespace DeviceRemover.Forms
                     drMessageBoxForm.ShowMessageBox("Could not create System Restore Point. Reason:\r\n" + ex.Message, this.Text, MessageBoxButtons.OK,
                         SystemIcons.Exclamation.ToBitmap(), DRWin32API.BeepType.Exclamation, this);
                 });
+                if (((object[])parameter)[1] != null)
+                    ((EventWaitHandle)((object[])parameter)[1]).Set();
             }
         }
 
@@ -455,11 +457,11 @@ namespace DeviceRemover.Forms
                             DRStaticData.WindowsEnvironment.MachineName), ref exceptionResult);
 
                         // Only a controller whose ImagePath, after FixServiceOrDriverBinaryPath,
-                        // equals the menu Tag exactly is taken, so any difference in case or form
+                        // equals the menu Tag, ignoring case, is taken, so any difference in form
                         // between the two paths means no match and the warning below. A fresh
                         // controller is created because the whole array is disposed in the
                         // finally.
-                        if (DRStaticMethods.FileSystemOperations.FileSystemObjectExists(driverSCBinaryPath) && driverSCBinaryPath == driverPath)
+                        if (DRStaticMethods.FileSystemOperations.FileSystemObjectExists(driverSCBinaryPath) && string.Equals(driverSCBinaryPath, driverPath, StringComparison.OrdinalIgnoreCase))
                         {
                             selectedDriverSC = new ServiceController(driverSC.ServiceName, DRStaticData.WindowsEnvironment.MachineName);
                             break;
