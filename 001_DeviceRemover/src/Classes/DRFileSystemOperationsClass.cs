@@ -77,7 +77,7 @@ namespace DeviceRemover.Classes
         /// <summary>
         /// Reads line by line and rebuilds the text with AppendLine. Every line ending becomes
         /// Environment.NewLine, and a file whose last line has no terminator still gets one. The
-        /// reader picks the encoding itself, so sourceEncoding is not used in this overload.
+        /// reader decodes with sourceEncoding unless the file starts with a byte order mark.
         /// </summary>
         public static Boolean ReadTextFileNonInvasive(String fileName, Encoding sourceEncoding,
                                                          out String textFileContent, out Int64 readTextLinesCount,
@@ -94,7 +94,7 @@ namespace DeviceRemover.Classes
             {
                 using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
-                    using (StreamReader sr = new StreamReader(fs))
+                    using (StreamReader sr = new StreamReader(fs, sourceEncoding))
                     {
                         // Presizes the builder to the file's byte count. A file over
                         // Int32.MaxValue bytes wraps to a negative capacity in this cast, and the
