@@ -175,7 +175,7 @@ namespace DeviceRemover.Forms
                                     if (p.PropertyType != typeof(IdentityReferenceCollection))
                                     {
                                         propertyName = p.Name;
-                                        propertyValue = p.GetValue(ownedIdentity, null).ToString();
+                                        propertyValue = Convert.ToString(p.GetValue(ownedIdentity, null));
                                         propertyDescription = DRStaticMethods.RuntimeOperations.GetObjectPropertyDescriptionAttributeString(ownedIdentity.GetType().GetProperty(p.Name));
                                         ListViewItem deviceDetails = drListViewExClassDeviceDetails.Items.Add( propertyName);
                                         deviceDetails.SubItems.Add(propertyValue);
