@@ -1,3 +1,4 @@
+using System.Linq;
 using DeviceRemover.Globals;
 using Xunit;
 using DeviceRemoverCommands = DeviceRemover.Globals.DRStaticMethods.DeviceRemoverOperations.DeviceRemoverCommands;
@@ -77,6 +78,15 @@ namespace DeviceRemover.Tests
             Assert.Contains("Showing the System Monitor tab failed.", mainForm.Log());
             Assert.Equal(tabs, UiThread.Run(() => mainForm.Form.drTabControlDRDevicesListAndTree.TabPages.Count));
             Assert.Equal(errorsBefore, UiThread.Snapshot(UiThread.ErrorReports).Length);
+        }
+
+        [Fact]
+        public void ReloadAcdRunTwiceLeavesTheCommandBoxItsEntries()
+        {
+            UiThread.Run(() => mainForm.Form.ExecuteCommand("PHEN;FLUSHACD;RELOADACD;RELOADACD"));
+
+            Assert.Contains("PHEN;FLUSHACD;RELOADACD;RELOADACD", UiThread.Run(() =>
+                UiThread.Field<System.Windows.Forms.TextBox>(mainForm.Form, "textBoxCommand").AutoCompleteCustomSource.Cast<string>().ToArray()));
         }
 
         [Fact]

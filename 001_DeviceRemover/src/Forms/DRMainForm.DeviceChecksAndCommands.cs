@@ -394,7 +394,6 @@ namespace DeviceRemover.Forms
         private void AutoCompleteDatabaseReloaded()
         {
             textBoxCommand.AutoCompleteCustomSource.Clear();
-            textBoxCommand.AutoCompleteCustomSource.AddRange(DRStaticData.DeviceRemoverEnvironment.CommandsAutoCompleteEntriesList.ToArray());
             DRStaticData.DeviceRemoverEnvironment.DeviceRemoverForms.CommandShellForm.ClearAutoComplete();
             // The shell form is cleared first and then handed the main box's collection instead of
             // a copy of it.
@@ -403,6 +402,8 @@ namespace DeviceRemover.Forms
             //Apply autocomplete contents to the the "ApplicationCommand" DRToolStripTextBox
             drToolStripTextBoxApplicationCommand.AutoCompleteCustomSource.Clear();
             drToolStripTextBoxApplicationCommand.AutoCompleteCustomSource = textBoxCommand.AutoCompleteCustomSource;
+            // Filled last: from the second reload on, the clears above empty the shared collection.
+            textBoxCommand.AutoCompleteCustomSource.AddRange(DRStaticData.DeviceRemoverEnvironment.CommandsAutoCompleteEntriesList.ToArray());
         }
 
         private void AutoCompleteDatabasePurged()
