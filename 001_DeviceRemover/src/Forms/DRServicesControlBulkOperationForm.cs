@@ -343,9 +343,9 @@ namespace DeviceRemover.Forms
 
         /// <summary>
         /// Processes the rows in order, one at a time. A failure on one item is written into that
-        /// row and does not stop the loop. Only the abort flag ends the run early. The row and
-        /// status label updates are made directly from this thread, while EnableUI goes through the
-        /// thread-safe invoke helper.
+        /// row and does not stop the loop. Only the abort flag ends the run early. The row, status
+        /// label and button updates, and the message box forms, are made on the UI thread through
+        /// Invoke, while EnableUI goes through the thread-safe invoke helper.
         /// </summary>
         private void ServiceCommandDispatcherThread()
         {
@@ -365,8 +365,11 @@ namespace DeviceRemover.Forms
                 {
                     try
                     {
-                        listViewItem.EnsureVisible();
-                        listViewItem.Text = "Connecting to Service ...";
+                        Invoke((MethodInvoker)delegate
+                        {
+                            listViewItem.EnsureVisible();
+                            listViewItem.Text = "Connecting to Service ...";
+                        });
                         // Sub item 1 is the first cloned column, used as the service name on the
                         // local machine. The constructor does not open the service, so a bad name
                         // only fails at the first member access below.
@@ -379,97 +382,136 @@ namespace DeviceRemover.Forms
                         switch (this.RequestedServiceStatus)
                         {
                             case ServiceControllerStatusEx.Stopped:
-                                listViewItem.BackColor = Color.Yellow;
-                                listViewItem.Text = "Stopping Service, please wait ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.BackColor = Color.Yellow;
+                                    listViewItem.Text = "Stopping Service, please wait ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                });
                                 serviceController.Stop();
                                 // Each wait is limited to one minute. If the status is not reached
                                 // in time, WaitForStatus throws, and the row is marked as failed
                                 // even though the stop request was sent.
                                 serviceController.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 1, 0));
-                                listViewItem.Text = "Service stopped successfully ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
-                                listViewItem.ForeColor = Color.DarkGreen;
-                                listViewItem.BackColor = SystemColors.Window;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.Text = "Service stopped successfully ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    listViewItem.ForeColor = Color.DarkGreen;
+                                    listViewItem.BackColor = SystemColors.Window;
+                                });
                                 break;
 
                             case ServiceControllerStatusEx.Running:
-                                listViewItem.BackColor = Color.Yellow;
-                                listViewItem.Text = "Starting Service, please wait ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.BackColor = Color.Yellow;
+                                    listViewItem.Text = "Starting Service, please wait ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                });
                                 serviceController.Start();
                                 serviceController.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 1, 0));
-                                listViewItem.Text = "Service started successfully ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
-                                listViewItem.ForeColor = Color.DarkGreen;
-                                listViewItem.BackColor = SystemColors.Window;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.Text = "Service started successfully ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    listViewItem.ForeColor = Color.DarkGreen;
+                                    listViewItem.BackColor = SystemColors.Window;
+                                });
                                 break;
 
                             case ServiceControllerStatusEx.Paused:
-                                listViewItem.BackColor = Color.Yellow;
-                                listViewItem.Text = "Pausing Service, please wait ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.BackColor = Color.Yellow;
+                                    listViewItem.Text = "Pausing Service, please wait ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                });
                                 serviceController.Pause();
                                 serviceController.WaitForStatus(ServiceControllerStatus.Paused, new TimeSpan(0, 1, 0));
-                                listViewItem.Text = "Service paused successfully ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
-                                listViewItem.ForeColor = Color.DarkGreen;
-                                listViewItem.BackColor = SystemColors.Window;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.Text = "Service paused successfully ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    listViewItem.ForeColor = Color.DarkGreen;
+                                    listViewItem.BackColor = SystemColors.Window;
+                                });
                                 break;
 
                             case ServiceControllerStatusEx.Continue:
-                                listViewItem.BackColor = Color.Yellow;
-                                listViewItem.Text = "Continuing Service, please wait ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.BackColor = Color.Yellow;
+                                    listViewItem.Text = "Continuing Service, please wait ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                });
                                 serviceController.Continue();
                                 serviceController.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 1, 0));
-                                listViewItem.Text = "Service continued successfully ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
-                                listViewItem.ForeColor = Color.DarkGreen;
-                                listViewItem.BackColor = SystemColors.Window;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.Text = "Service continued successfully ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    listViewItem.ForeColor = Color.DarkGreen;
+                                    listViewItem.BackColor = SystemColors.Window;
+                                });
                                 break;
 
                             case ServiceControllerStatusEx.Restart:
-                                listViewItem.BackColor = Color.Yellow;
-                                listViewItem.Text = "Restarting Service, please wait ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.BackColor = Color.Yellow;
+                                    listViewItem.Text = "Restarting Service, please wait ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                });
                                 // A service that is already stopped skips the stop step and is
                                 // only started.
                                 if (serviceController.Status != ServiceControllerStatus.Stopped)
                                 {
-                                    listViewItem.Text = "Stopping Service, please wait ...";
-                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    Invoke((MethodInvoker)delegate
+                                    {
+                                        listViewItem.Text = "Stopping Service, please wait ...";
+                                        drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                        drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    });
                                     serviceController.Stop();
                                     serviceController.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 1, 0));
                                 }
-                                listViewItem.Text = "Starting Service, please wait ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.Text = "Starting Service, please wait ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                });
                                 serviceController.Start();
                                 serviceController.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 1, 0));
-                                listViewItem.Text = "Service restarted successfully ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
-                                listViewItem.ForeColor = Color.DarkGreen;
-                                listViewItem.BackColor = SystemColors.Window;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.Text = "Service restarted successfully ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    listViewItem.ForeColor = Color.DarkGreen;
+                                    listViewItem.BackColor = SystemColors.Window;
+                                });
                                 break;
 
                             case ServiceControllerStatusEx.Enable:
                                 Exception ex = null;
-                                listViewItem.BackColor = Color.Yellow;
-                                listViewItem.Text = "Enabling Service to \"" + this.EnablingModeString + "\", please wait ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.BackColor = Color.Yellow;
+                                    listViewItem.Text = "Enabling Service to \"" + this.EnablingModeString + "\", please wait ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                });
 
                                 // With no mode chosen, nothing is changed, yet the row still
                                 // reports success.
@@ -509,18 +551,24 @@ namespace DeviceRemover.Forms
                                     }
                                 }
 
-                                listViewItem.Text = "Service enabled successfully ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
-                                listViewItem.ForeColor = Color.DarkGreen;
-                                listViewItem.BackColor = SystemColors.Window;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.Text = "Service enabled successfully ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    listViewItem.ForeColor = Color.DarkGreen;
+                                    listViewItem.BackColor = SystemColors.Window;
+                                });
                                 break;
 
                             case ServiceControllerStatusEx.Disable:
-                                listViewItem.BackColor = Color.Yellow;
-                                listViewItem.Text = "Disabling Service, please wait ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.BackColor = Color.Yellow;
+                                    listViewItem.Text = "Disabling Service, please wait ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                });
 
                                 Exception exX = null;
                                 DRStaticMethods.ServiceOperations.EnableServiceObject(serviceController.ServiceName, DRStaticData.WindowsEnvironment.MachineName, true, ServiceEnablingStates.SERVICE_DISABLED, false, ref exX);
@@ -529,18 +577,24 @@ namespace DeviceRemover.Forms
                                     throw exX;
                                 }
 
-                                listViewItem.Text = "Service disabled successfully ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
-                                listViewItem.ForeColor = Color.DarkGreen;
-                                listViewItem.BackColor = SystemColors.Window;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.Text = "Service disabled successfully ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    listViewItem.ForeColor = Color.DarkGreen;
+                                    listViewItem.BackColor = SystemColors.Window;
+                                });
                                 break;
 
                             case ServiceControllerStatusEx.Delete:
-                                listViewItem.BackColor = Color.Yellow;
-                                listViewItem.Text = "Deleting Service, please wait ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.BackColor = Color.Yellow;
+                                    listViewItem.Text = "Deleting Service, please wait ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                });
 
                                 // Uses the handle that ServiceController opened. DeleteService
                                 // only marks the service for deletion; it is removed once every
@@ -548,9 +602,12 @@ namespace DeviceRemover.Forms
                                 // below.
                                 if (Advapi32API.DeleteService(serviceController.ServiceHandle.DangerousGetHandle()))
                                 {
-                                    listViewItem.Text = "Service deleted successfully ...";
-                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    Invoke((MethodInvoker)delegate
+                                    {
+                                        listViewItem.Text = "Service deleted successfully ...";
+                                        drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                        drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    });
                                 }
                                 else
                                 {
@@ -559,15 +616,21 @@ namespace DeviceRemover.Forms
                                     throw new Win32Exception();
                                 }
 
-                                listViewItem.ForeColor = Color.DarkGreen;
-                                listViewItem.BackColor = SystemColors.Window;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.ForeColor = Color.DarkGreen;
+                                    listViewItem.BackColor = SystemColors.Window;
+                                });
                                 break;
 
                             case ServiceControllerStatusEx.Interrogate:
-                                listViewItem.BackColor = Color.Yellow;
-                                listViewItem.Text = "Interrogating Service, please wait ...";
-                                drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.BackColor = Color.Yellow;
+                                    listViewItem.Text = "Interrogating Service, please wait ...";
+                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                });
 
                                 SERVICE_STATUS_PACK1 serviceStatus = new SERVICE_STATUS_PACK1();
                                 // INTERROGATE asks the service to report its current status to the
@@ -575,29 +638,36 @@ namespace DeviceRemover.Forms
                                 // used further.
                                 if (Advapi32API.ControlService(serviceController.ServiceHandle.DangerousGetHandle(), SERVICE_CONTROL.INTERROGATE, ref serviceStatus))
                                 {
-                                    listViewItem.Text = "Service Interrogating successfully ...";
-                                    drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    Invoke((MethodInvoker)delegate
+                                    {
+                                        listViewItem.Text = "Service Interrogating successfully ...";
+                                        drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                                        drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                                    });
                                 }
                                 else
                                 {
                                     throw new Win32Exception();
                                 }
 
-                                listViewItem.ForeColor = Color.DarkGreen;
-                                listViewItem.BackColor = SystemColors.Window;
+                                Invoke((MethodInvoker)delegate
+                                {
+                                    listViewItem.ForeColor = Color.DarkGreen;
+                                    listViewItem.BackColor = SystemColors.Window;
+                                });
                                 break;
                         }
 
                         // Writes the refreshed status into sub item 7 of the row.
-                        listViewItem.SubItems[7].Text = serviceController.Status.ToString();
+                        string serviceStatusString = serviceController.Status.ToString();
+                        Invoke((MethodInvoker)delegate { listViewItem.SubItems[7].Text = serviceStatusString; });
                         serviceController.Dispose();
                     }
                     catch (Exception ex)
                     {
                         // The row text keeps the operation name and the outer message. A Win32
                         // base exception's message is appended after it in brackets.
-                        listViewItem.Text = operationMessageString + " failed. Reason: " + ex.Message;
+                        Invoke((MethodInvoker)delegate { listViewItem.Text = operationMessageString + " failed. Reason: " + ex.Message; });
                         Exception exx = null;
                         try
                         {
@@ -613,27 +683,34 @@ namespace DeviceRemover.Forms
                         {
                             if (exx is Win32Exception)
                             {
-                                listViewItem.Text = listViewItem.Text + " (" + exx.Message + ")";
+                                Invoke((MethodInvoker)delegate { listViewItem.Text = listViewItem.Text + " (" + exx.Message + ")"; });
                             }
                         }
-                        drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
-                        drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.Red;
+                        Invoke((MethodInvoker)delegate
+                        {
+                            drToolStripStatusLabelClassCurrentProcessMessage.Text = listViewItem.Text;
+                            drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.Red;
+                        });
                         if (serviceController != null)
                         {
                             try
                             {
-                                listViewItem.SubItems[8].Text = serviceController.Status.ToString();
+                                string serviceStatusString = serviceController.Status.ToString();
+                                Invoke((MethodInvoker)delegate { listViewItem.SubItems[8].Text = serviceStatusString; });
                             }
                             catch
                             {
                             }
                         }
-                        listViewItem.BackColor = SystemColors.Window;
-                        listViewItem.ForeColor = Color.Red;
+                        Invoke((MethodInvoker)delegate
+                        {
+                            listViewItem.BackColor = SystemColors.Window;
+                            listViewItem.ForeColor = Color.Red;
+                        });
                         serviceController.Dispose();
                     }
 
-                    drMessageBoxForm = new DRMessageBoxFormEx();
+                    Invoke((MethodInvoker)delegate { drMessageBoxForm = new DRMessageBoxFormEx(); });
                     // Only a thread with a message loop pumps: under Mono a worker's DoEvents can take the event
                     // that the user interface thread waits for while it scrolls a window, which then waits for ever.
                     if (Application.MessageLoop) Application.DoEvents();
@@ -646,9 +723,12 @@ namespace DeviceRemover.Forms
                         FormCanBeClosed = true;
                         AbortServiceOperations = false;
                         DRStaticMethods.ControlOperations.InvokeControlMethodThreadSafeInstance(this, "EnableUI", new object[] { true });
-                        buttonProgressAllServicesOrDrivers.Text = "Process aborted!";
-                        drToolStripStatusLabelClassCurrentProcessMessage.Text = buttonProgressAllServicesOrDrivers.Text;
-                        drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.Red;
+                        Invoke((MethodInvoker)delegate
+                        {
+                            buttonProgressAllServicesOrDrivers.Text = "Process aborted!";
+                            drToolStripStatusLabelClassCurrentProcessMessage.Text = buttonProgressAllServicesOrDrivers.Text;
+                            drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.Red;
+                        });
                         return;
                     }
                 }
@@ -656,16 +736,19 @@ namespace DeviceRemover.Forms
                 // After a full run the button is disabled for good, so the same selection cannot
                 // be processed twice from this form.
                 DRStaticMethods.ControlOperations.InvokeControlMethodThreadSafeInstance(this, "EnableUI", new object[] { true });
-                buttonProgressAllServicesOrDrivers.Enabled = false;
-                buttonProgressAllServicesOrDrivers.Text = "Process finished!";
-                drToolStripStatusLabelClassCurrentProcessMessage.Text = buttonProgressAllServicesOrDrivers.Text;
-                drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                Invoke((MethodInvoker)delegate
+                {
+                    buttonProgressAllServicesOrDrivers.Enabled = false;
+                    buttonProgressAllServicesOrDrivers.Text = "Process finished!";
+                    drToolStripStatusLabelClassCurrentProcessMessage.Text = buttonProgressAllServicesOrDrivers.Text;
+                    drToolStripStatusLabelClassCurrentProcessMessage.ForeColor = Color.DarkGreen;
+                });
 
                 // Reset before the final message box, so the user can close the form while the box
                 // is shown.
                 FormCanBeClosed = true;
                 AbortServiceOperations = false;
-                drMessageBoxForm = new DRMessageBoxFormEx();
+                Invoke((MethodInvoker)delegate { drMessageBoxForm = new DRMessageBoxFormEx(); });
                 drMessageBoxForm.ShowMessageBox("All \"" + operationMessageString + "\" Operations have been finished. See the Service Status Column for more Information!", Text, MessageBoxButtons.OK, SystemIcons.Information.ToBitmap(), BeepType.OK, this);
 
                 // Perform the Operations ...
