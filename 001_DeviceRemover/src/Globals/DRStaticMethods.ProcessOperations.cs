@@ -53,8 +53,8 @@ namespace DeviceRemover.Globals
                 try
                 {
                     RuntimeHelpers.PrepareConstrainedRegions();
-                    // Loops until the query succeeds; every failure frees the buffer, bumps the
-                    // length and retries, so a status that never clears keeps this loop running.
+                    // Loops until the query succeeds; a length mismatch frees the buffer, bumps the
+                    // length and retries, and any other failure ends the call with an error.
                     while (true)
                     {
                         processesBuffer.AllocateMemory(((Int32)dataLength), MEMORY_STATE.MEM_COMMIT,
@@ -81,15 +81,11 @@ namespace DeviceRemover.Globals
                         }
                         else
                         {
-                            // Any other non-success status is treated like a size mismatch and
-                            // retried as well.
+                            // Any other non-success status would fail again on a retry, so it ends
+                            // the call.
                             if (nativeApiCallResult != 0)
                             {
-                                //we need again to reallocate structure
-                                processesBuffer.FreeMemory(MEMORY_STATE.MEM_RELEASE);
-                                dataLength++;
-                                Application.DoEvents();
-                                continue;
+                                throw new Exception(nativeApiCallResult.ToString());
                             }
                             else
                             {
@@ -558,7 +554,7 @@ namespace DeviceRemover.Globals
                                         // Resume is sent only to threads that report a suspended
                                         // wait; ResumeThread lowers a suspend count by only one
                                         // per call.
-                                        if (pT.WaitReason == ThreadWaitReason.Suspended)
+                                        if (pT.ThreadState == ThreadState.Wait && pT.WaitReason == ThreadWaitReason.Suspended)
                                         {
                                             Kernel32API.ResumeThread(pOpenThread);
                                         }
@@ -568,7 +564,7 @@ namespace DeviceRemover.Globals
                                     {
                                         // Threads already suspended are skipped, so repeated
                                         // suspend calls do not keep raising the count.
-                                        if (pT.WaitReason != ThreadWaitReason.Suspended)
+                                        if (pT.ThreadState != ThreadState.Wait || pT.WaitReason != ThreadWaitReason.Suspended)
                                         {
                                             Kernel32API.SuspendThread(pOpenThread);
                                         }
