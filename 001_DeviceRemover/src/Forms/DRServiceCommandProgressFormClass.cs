@@ -250,9 +250,7 @@ namespace DeviceRemover.Forms {
                     // catch below.
                     serviceController.WaitForStatus(serviceStatusCommand);
                     drMainForm.WriteMessageLog(string.Format("Waiting for Service \"{0}\" to enter the Service Status \"{1}\" ... success.", serviceController.ServiceName, serviceStatusCommand.ToString()));
-                    // This is called directly from the worker thread, not through
-                    // InvokeControlMethodThreadSafe as the failure path does.
-                    DialogCleanupAndShutdown();
+                    DRStaticMethods.ControlOperations.InvokeControlMethodThreadSafe(this, "DialogCleanupAndShutdown", null, BindingFlags.InvokeMethod | BindingFlags.Instance | BindingFlags.Public);
                 }
             }
             catch (Exception ex) {
