@@ -389,7 +389,7 @@ namespace DeviceRemover.Globals
                 {
                     Microsoft.VisualBasic.Devices.Computer myComputer = new Microsoft.VisualBasic.Devices.Computer();
 
-                    myComputer.Network.DownloadFile(fromAddress, toDestination, userName, userPassword, showDownloadUI, 100, overwriteExistingFile, UICancelOption.ThrowException);
+                    myComputer.Network.DownloadFile(fromAddress, toDestination, userName, userPassword, showDownloadUI, 100000, overwriteExistingFile, UICancelOption.ThrowException);
 
                     if (showDownloadSuccessDialog)
                         DeviceRemover.Classes.DRMessageBoxClass.Show("The download from:\n\n\"" + fromAddress + "\"\n\nto:\n\n\"" + toDestination + "\"\n\nhas been finished successfully.", DRStaticData.DeviceRemoverInformation.AssemblyNameAndVersion, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
