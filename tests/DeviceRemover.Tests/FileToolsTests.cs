@@ -75,11 +75,12 @@ namespace DeviceRemover.Tests
         public void RawHiveExportsShadowCopySessionShutsDownAfterItsCleanup()
         {
             // The Raw hive export's sequence: Shutdown after Dispose must not release the backup components again.
+            // A second cleanup has nothing left to free or delete.
             var shutdown = System.Threading.Tasks.Task.Run(() =>
             {
                 using (var shadowCopy = new DeviceRemover.Classes.DRVSSVolmeShadowCopyClass())
                     return shadowCopy.InitializeVolumeShadowCopyInterface() && shadowCopy.DoSnapShotVolume(Path.GetPathRoot(windows))
-                        && shadowCopy.CleanupSnapshots() && shadowCopy.ShudownVolumeShadowCopyInterface();
+                        && shadowCopy.CleanupSnapshots() && shadowCopy.CleanupSnapshots() && shadowCopy.ShudownVolumeShadowCopyInterface();
             });
             Assert.True(shutdown.Wait(30000) && shutdown.Result);
         }

@@ -357,7 +357,7 @@ namespace DeviceRemover.Classes
                 }
                 isAtomicOperationRunning = true;
                 
-                // Does nothing and returns true if no snapshot set was started.
+                // Does nothing and returns true if no snapshot set was started or it is deleted already.
                 if (snapshotSetId != Guid.Empty)
                 {
                     Int64 lDeletedSnapshots_Dummy = 0;
@@ -367,6 +367,7 @@ namespace DeviceRemover.Classes
                     // snapShotProp keeps its managed copy.
                     if (ptrSnapShotProp != IntPtr.Zero)
                         VSSVolumeShadowCopyAPI.VssFreeSnapshotPropertiesPlatformSafePtr(ptrSnapShotProp);
+                    ptrSnapShotProp = IntPtr.Zero;
 
                     if (DRStaticData.WindowsEnvironment.IsWindowsXP)
                     {
@@ -383,6 +384,7 @@ namespace DeviceRemover.Classes
                         if (lastHRESULT != HRESULT.S_OK)
                             throw new Exception(lastHRESULT.ToString());
                     }
+                    snapshotSetId = Guid.Empty;
                 }
                 return true;
             }
