@@ -524,7 +524,7 @@ namespace DeviceRemover.Classes
 				catch(Exception ex)
 				{
 					// Only an exception while starting the worker lands here. Failures inside the
-					// search itself are reported later through LastException.
+					// search itself are reported later through SearchError and LastException.
 					lastException = new WNDetailedErrorDescription(ex, WNetErrorCodes.ERROR_EXTENDED_ERROR);
 
 					if(SearchError != null)
@@ -711,8 +711,6 @@ namespace DeviceRemover.Classes
 				status = ComputerSearcherLocalDomainOrWorkGroupInternal(
 					out networkObjectsLocalCollection, out queryResult);
 
-				// On failure the asynchronous path records the status in lastException but raises
-				// no SearchError. Callers learn of the failure only by reading LastException.
 				if(status == WNetErrorCodes.NO_ERROR)
 				{
 					if(SearchFinished != null)
@@ -722,8 +720,13 @@ namespace DeviceRemover.Classes
 				}
 				else
 				{	
-					// Only the returned status is stored. It replaces the more detailed exception
-					// recorded inside the search.
+					// As in the synchronous search, SearchError fires with the exception recorded
+					// inside the search before the returned status replaces it.
+					if(SearchError != null)
+					{
+						SearchError(this, instanceIdentifier, lastException);
+					}
+
 					WNErrorHandling.WNSetLastException(ref lastException, status);
 				}
 
@@ -1004,8 +1007,13 @@ namespace DeviceRemover.Classes
 				}
 				else
 				{
-					// Only the returned status is stored. It replaces the more detailed exception
-					// recorded inside the search.
+					// As in the synchronous search, SearchError fires with the exception recorded
+					// inside the search before the returned status replaces it.
+					if(SearchError != null)
+					{
+						SearchError(this, instanceIdentifier, lastException);
+					}
+
 					WNErrorHandling.WNSetLastException(ref lastException, status);
 				}
 
