@@ -532,17 +532,9 @@ namespace DeviceRemover
 
                 foreach (KeyValuePair<string, ListViewItem> kvp in CheckedList)
                 {
-                    // This does an exact-text match from index 0 that ignores sub-items, so only
+                    // This does a whole-text match from index 0 that ignores sub-items, so only
                     // the first item whose text matches is checked again.
-                    ListViewItem lvi = null;
-                    foreach (ListViewItem lviCandidate in this.drListViewExClassDriversAndServices.Items)
-                    {
-                        if (lviCandidate.Text == kvp.Key)
-                        {
-                            lvi = lviCandidate;
-                            break;
-                        }
-                    }
+                    ListViewItem lvi = DRStaticMethods.ListViewOperations.FindListViewItemByText(this.drListViewExClassDriversAndServices, kvp.Key);
                     
                     if(lvi != null)
                     {
@@ -556,7 +548,7 @@ namespace DeviceRemover
                 {
                     // The whole name is searched first; only without it are sub-items included, so
                     // a match in another column can then select a different row.
-                    ListViewItem lvi = this.drListViewExClassDriversAndServices.FindItemWithText(SelectedItem.Text, false, 0, false) ?? this.drListViewExClassDriversAndServices.FindItemWithText(SelectedItem.Text, true, 0);
+                    ListViewItem lvi = DRStaticMethods.ListViewOperations.FindListViewItemByText(this.drListViewExClassDriversAndServices, SelectedItem.Text) ?? this.drListViewExClassDriversAndServices.FindItemWithText(SelectedItem.Text, true, 0);
 
                     if (lvi != null)
                     {

@@ -327,7 +327,7 @@ namespace DeviceRemover
 				string serviceBinaryPath = backupBinaryFileForServicedrToolStripMenuItemClass.Tag.ToString();
 				// The Tag string is matched against the first column of the drivers and services
 				// list only, without partial matches. Finding no match is reported as an error.
-				ListViewItem myServiceItem = this.drListViewExClassDriversAndServices.FindItemWithText(serviceBinaryPath, false, 0, false);
+				ListViewItem myServiceItem = DRStaticMethods.ListViewOperations.FindListViewItemByText(this.drListViewExClassDriversAndServices, serviceBinaryPath);
 
 				if (myServiceItem == null)
 				{

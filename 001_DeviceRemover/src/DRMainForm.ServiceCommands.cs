@@ -525,8 +525,8 @@ namespace DeviceRemover
 
 				var TargetServiceController = new ServiceController(ServiceCommandTargetDriverOrServiceMenuItem.Tag.ToString(), DRStaticData.WindowsEnvironment.MachineName);
 
-				// FindItemWithText matches the item whose text is the whole name.
-				ListViewItem TargetServiceListViewItem = drListViewExClassDriversAndServices.FindItemWithText(TargetServiceController.ServiceName, false, 0, false);
+				// FindListViewItemByText matches the item whose text is the whole name.
+				ListViewItem TargetServiceListViewItem = DRStaticMethods.ListViewOperations.FindListViewItemByText(drListViewExClassDriversAndServices, TargetServiceController.ServiceName);
 				if (TargetServiceListViewItem == null)
 				{
 					// Thrown when no row matches, so nothing is saved for a service that is not in

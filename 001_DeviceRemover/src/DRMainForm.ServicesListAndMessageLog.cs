@@ -281,10 +281,9 @@ namespace DeviceRemover
                 }
                 foreach (KeyValuePair<string, ListViewItem> kh in checkedservicedrivers)
                 {
-                    // FindItemWithText with includeSubItems false returns the first item whose
-                    // text is the name, searching from index 0. Names that no longer
-                    // exist are skipped.
-                    ListViewItem lvi = drListViewExClassDriversAndServices.FindItemWithText(kh.Key, false, 0, false);
+                    // FindListViewItemByText returns the first item whose text is the name,
+                    // searching from index 0. Names that no longer exist are skipped.
+                    ListViewItem lvi = DRStaticMethods.ListViewOperations.FindListViewItemByText(drListViewExClassDriversAndServices, kh.Key);
                     if (lvi != null)
                     {
                         lvi.Checked = true;

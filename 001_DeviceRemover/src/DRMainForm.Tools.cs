@@ -808,14 +808,9 @@ namespace DeviceRemover
         // The Tag must have been set to the service name before this item is clicked. A null Tag
         // throws here, and the outer handler reports it.
         szServiceName = builtInMenu.Tag.ToString();
-        // FindItemWithText matches rows whose text begins with the given name and searches from
-        // index 0. With the service names "Tcp" and "Tcpip", asking for "Tcp" can return either row,
-        // so the search continues until the row whose text equals the name is found.
-        ListViewItem lviRow = this.drListViewExClassDriversAndServices.FindItemWithText(szServiceName, false, 0);
-        while (lviRow != null && !string.Equals(lviRow.Text, szServiceName, StringComparison.OrdinalIgnoreCase))
-        {
-          lviRow = (lviRow.Index + 1 < this.drListViewExClassDriversAndServices.Items.Count) ? this.drListViewExClassDriversAndServices.FindItemWithText(szServiceName, false, lviRow.Index + 1) : null;
-        }
+        // The row whose whole text is the given name is taken, searching from index 0, so with the
+        // service names "Tcp" and "Tcpip", asking for "Tcp" returns the "Tcp" row.
+        ListViewItem lviRow = DRStaticMethods.ListViewOperations.FindListViewItemByText(this.drListViewExClassDriversAndServices, szServiceName);
         // Column 0 is passed as the starting column for collecting the row's property text.
         szInformationData = DRStaticMethods.ListViewOperations.GetListViewItemProperties(lviRow, 0);
         // Perform Operation, print Service Details
